@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; only its presence on a GameObject matters.
+/// </summary>
+public class DragDropContainer : MonoBehaviour
+{
+}
