@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoBuf;
-using Data_Mode;
 
 /// <summary>
 /// Window listing daily activities, filtered by category and ordered so that activities the player

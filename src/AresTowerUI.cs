@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using Data_Mode;
 using System.Collections.Generic;
 
 /// <summary>

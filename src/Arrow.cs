@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using ProtoBuf;
-using Data_Mode;
 
 /// <summary>
 /// Arrow on a parabolic path. It is caught if it enters the boat area, or missed once it falls to

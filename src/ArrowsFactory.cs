@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using ProtoBuf;
-using Data_Mode;
 
 /// <summary>
 /// Spawns arrows at intervals; subclasses supply CreateArrow.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using Data_Mode;
 
 public class BillbordName:MonoBehaviour
 {

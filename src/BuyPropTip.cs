@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Module.Log;
 using MsgPacket;
-using Games.GlobleData;
 
 /// <summary>
 /// Buy dialog. The quantity comes from the input box or the on-screen keypad, is capped at

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Text.RegularExpressions;
 
-using Common.ClientLibrary;
 /// <summary>
 /// 处理聊天特殊显示的中间层
 /// </summary>

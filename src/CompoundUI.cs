@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Proto;
 
 /// <summary>
 /// Window for combining or breaking items; one instance is reached through static methods via

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Module.Log;
 
 /// <summary>
 /// One reward tier row in the spending-reward list: shows the tier's items and which of three claim

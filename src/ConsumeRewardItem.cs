@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Proto;
 
 /// <summary>
 /// 单条充值奖励信息显示控制

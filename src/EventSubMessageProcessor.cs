@@ -1,6 +1,5 @@
 using System;
-using GameCore;
-using Proto;
+using static Proto;
 using Details = Proto.GameMessage.Details;
 
 /// <summary>

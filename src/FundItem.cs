@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Module.Log;
 
 /// <summary>
 /// Selectable fund tier. At most one item is selected across all instances, tracked by the static

@@ -1,6 +1,5 @@
 using System;
-using Proto;
-using GameCore;
+using static Proto;
 using Details = Proto.GameMessage.Details;
 
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using Global_Define;
-using MsgType;
 using UnityEngine;
 
 public class GroupPray : MonoBehaviour, IUIEntry {

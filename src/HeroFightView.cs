@@ -1,5 +1,4 @@
 using Global_Define;
-using MsgType;
 using UnityEngine;
 
 public class FieldItem : MonoBehaviour

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using WeldaNix;
-using Message;
 
 /// <summary>
 /// 活跃度活动 显示逻辑基类

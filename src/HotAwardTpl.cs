@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using WeldaNix.ClientClass;
 /// <summary>
 /// 热门活动的奖励区
 /// </summary>

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using WeldaNix.ClientClass;
-using WeldaNix;
 
 /// <summary>
 /// 热门活动的容器

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using WeldaNix;
-using Skill;
-using ClientDataModel;
-using Message;
 public class HotSoulLevelUp : HotActivityLogic, IUIEntry
 {
     #region IUIEntry 成员

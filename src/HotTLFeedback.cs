@@ -1,8 +1,5 @@
 using UnityEngine;
 
-using WeldaNix;
-using Skill;
-using ClientDataModel;
 public class HotTLFeedback : HotActivityLogic, IUIEntry
 {
     #region IUIEntry 成员

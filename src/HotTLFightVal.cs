@@ -1,9 +1,5 @@
 using UnityEngine;
 
-using WeldaNix;
-using Skill;
-using ClientDataModel;
-using Message;
 public class HotTLFightVal : HotActivityLogic, IUIEntry
 {
     #region IUIEntry 成员

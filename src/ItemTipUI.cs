@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 /// <summary>
 /// Tooltip for one item, with buttons that depend on where it was opened from. The bag overload
 /// keeps the slot index and item so the button handlers can act on them later.

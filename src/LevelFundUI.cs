@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Module.Log;
 
 /// <summary>
 /// Level fund window. The top list shows purchasable tiers, and the bottom list shows the level

@@ -1,14 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Proto;
+using static Proto;
 using ICSharpCode.SharpZipLib.Zip;
 using System.IO;
 using System;
 using System.Collections;
 using System.Linq;
-using Network;
 using Mail;
-using Thinksquirrel.CGProcedural;
 
 internal partial class MainPlayer : ClientRole
 {
@@ -21,9 +19,7 @@ internal partial class MainPlayer : ClientRole
     public delegate void MailTakeAttachResultEventHandler(Mail.ErrorCode ec, long mailSN);
     public delegate void MailReceiveHavenoReadHandler(int number);
 
-    public delegate void ForeachTeamMemberFunc(TeamMember member);
     public delegate bool GetAllItemConditionDelegate(ClientItem item);
-    public delegate void ForeachTeamMemberFunc2(TeamMember role, int index);
 
     /// <summary>
     /// Collects the award items of every current quest whose reference matches the holiday type.
@@ -473,7 +469,7 @@ internal partial class MainPlayer : ClientRole
                     }
 
                     var mci = new MailCacheItem(text, attach);
-                    MainPlayer.instance_.MailCache.Add(mailSN, mci);
+                    MainPlayer.instance_.mailCache_.Add(mailSN, mci);
 
                     if (MainPlayer.MailContentResultEvent != null)
                         MainPlayer.MailContentResultEvent(result, mailSN, text, attach);
@@ -495,8 +491,8 @@ internal partial class MainPlayer : ClientRole
                     {
                         // The mail is removed from both the digest cache and the content cache so
                         // neither keeps a deleted mail.
-                        MainPlayer.instance_.mailBoxCache.Remove(Proto.Mail.get_mail_sn(msg, i));
-                        MainPlayer.instance_.MailCache.Remove(Proto.Mail.get_mail_sn(msg, i));
+                        MainPlayer.instance_.mailBoxCache_.Remove(Proto.Mail.get_mail_sn(msg, i));
+                        MainPlayer.instance_.mailCache_.Remove(Proto.Mail.get_mail_sn(msg, i));
                     }
 
                     // The success notice and the drop event are raised only when at least one
@@ -523,8 +519,8 @@ internal partial class MainPlayer : ClientRole
                     {
                         long mailsn = Proto.Mail.get_mail_sn(msg, i);
                         // Clears the attachment in both caches. The digest is also marked as read.
-                        MainPlayer.Instance.mailBoxCache.ClearAttack(mailsn);
-                        MainPlayer.Instance.MailCache.TakeAttach(mailsn);
+                        MainPlayer.Instance.mailBoxCache_.ClearAttack(mailsn);
+                        MainPlayer.Instance.mailCache_.TakeAttach(mailsn);
                     }
                     LOG.Trace(ErrorCodes.GetText(ErrorCodes.MAIL_ATTACK_GOT_SUCCESS));
 
@@ -573,7 +569,7 @@ internal partial class MainPlayer : ClientRole
                     {
                         // Set only when the unread count rises; a drop or no change leaves the
                         // flag as it was.
-                        MainPlayer.Instance.isRequestedDglist = true;
+                        MainPlayer.Instance.isRequestedDglist_ = true;
                     }
 
                     if (MainPlayer.MailReceiveResultEvent != null)

@@ -2,15 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using fogs.proto.msg;
 
-using Module.Log;
-using Module.Pool;
-using UI;
 using UnityEngine;
-using ICSharpCode.SharpZipLib.Checksums;
-using Proto;
-using Data;
+using static Proto;
 using Object = UnityEngine.Object;
 
 //主玩家控制

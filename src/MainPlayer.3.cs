@@ -1,10 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Util;
 using System.Collections.Generic;
-using Template;
-using Common.ClientConfig;
 using SchemaInstance;
 
 
@@ -627,78 +624,6 @@ partial class MainPlayer : ClientRole
 	#endregion
 	#endregion	
 	#region 补偿
-	public class CompensateData{
-		public string id;
-		public string comment;
-		public long amount;
-		public int bagType;
-		public int pos;
-		public CompensateData(string id_, string comment_, long amount_, int bagType_, int pos_)
-		{
-			id = id_;
-			comment = comment_;
-			amount = amount_;
-			bagType = bagType_;
-			pos = pos_;
-		}
-		public CompensateData(IntPtr ptr)
-		{
-			id = Proto.Compensate.get_id(ptr);
-			comment = Proto.Compensate.get_comment(ptr);
-			amount = Proto.Compensate.get_amount(ptr);
-			bagType = Proto.Compensate.get_type(ptr);
-			pos = Proto.Compensate.get_pos(ptr);
-		}
-	}
-
-	public class CompensateCacheList{
-		public List<CompensateData> mDataCache_ = new List<CompensateData>();
-
-		public int Count{
-			get{ return mDataCache_.Count; }
-		}
-		public CompensateData this[string id] {
-			get {
-				foreach(CompensateData data in mDataCache_)
-				{
-					if (data.id == id) return data;
-				}
-				return null;
-			}
-		}
-		public CompensateData GetByIndex(int index) {
-			if (index >= mDataCache_.Count)
-				return null;
-			return mDataCache_[index];
-		}
-		public bool Add(CompensateData data) {
-			foreach(CompensateData existData in mDataCache_)
-			{
-				if (data.id == existData.id)
-					return false;
-			}
-			mDataCache_.Add(data);
-			return true;
-		}
-		public void Remove(int index) {
-			if (index >= mDataCache_.Count)
-				return;
-			mDataCache_.RemoveAt(index);
-		}
-		public void Remove(string id) {
-			foreach(CompensateData data in mDataCache_)
-			{
-				if (data.id == id)
-				{
-					mDataCache_.Remove(data);
-					return;
-				}
-			}
-		}
-		public void Clear() {
-			mDataCache_.Clear();
-		}
-	};
 	public CompensateCacheList CompensateCache
 	{
 		get{ return CompensateCache_; }

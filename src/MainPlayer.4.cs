@@ -2,9 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Proto;
+using static Proto;
 using System.Linq;
-using ClassLibrary;
 
 partial class MainPlayer : ClientRole
 {

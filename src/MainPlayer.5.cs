@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Proto.Bag;
-using Proto;
 
 internal partial class MainPlayer : ClientRole {
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Proto;
+using static Proto;
 
 partial class MainPlayer : ClientRole
 {
@@ -71,11 +71,11 @@ partial class MainPlayer : ClientRole
 			// selfrank stays -1 when the player's group is not in the list; otherwise it is the
 			// zero-based position.
 			int selfrank = -1;
-			GroupRankInfo[] array = new GroupRankInfo[count];
+			global::GroupRankInfo[] array = new global::GroupRankInfo[count];
 			for(int i = 0; i < array.Length; i++)
 			{
 				IntPtr pInfo = Misc.QueryRankInfoResult.get_group_rank(obj, i);
-				array[i] = GroupRankInfo.ReadRankInfo(pInfo);
+				array[i] = global::GroupRankInfo.ReadRankInfo(pInfo);
 				if(array[i].sn == Instance.GroupSn)
 					selfrank = i;
 			}
@@ -87,11 +87,11 @@ partial class MainPlayer : ClientRole
 			int count = Misc.QueryRankInfoResult.rank_info_size(obj);
 			// selfrank stays -1 when the player is not in the list.
 			int selfrank = -1;
-			PlayerRankInfo[] array = new PlayerRankInfo[count];
+			global::PlayerRankInfo[] array = new global::PlayerRankInfo[count];
 			for(int i = 0; i < array.Length; i++)
 			{
 				IntPtr pInfo = Misc.QueryRankInfoResult.get_rank_info(obj, i);
-				array[i] = PlayerRankInfo.ReadRankInfo(pInfo);
+				array[i] = global::PlayerRankInfo.ReadRankInfo(pInfo);
 				if(array[i].sn == Instance.Sn)
 					selfrank = i;
 			}
@@ -194,8 +194,8 @@ partial class MainPlayer : ClientRole
 		// current state.
 		if (!isRequestedList_)
 		{
-			bool isOnline = Relation.get_online(obj);
-			int sn = Relation.get_sn(obj);
+			bool isOnline = Proto.Relation.get_online(obj);
+			int sn = Proto.Relation.get_sn(obj);
 			foreach (int _sn in Friends.Keys)
 			{
 				if (Friends[_sn].YourSN == sn)
@@ -218,7 +218,7 @@ partial class MainPlayer : ClientRole
 	
     public void FindPlayerInfo(string name)
     {
-		using (MsgPacket.Relations msg = new MsgPacket.Relations(Relation.Action.Info))
+		using (MsgPacket.Relations msg = new MsgPacket.Relations(Proto.Relation.Action.Info))
 		{
 			msg.SetName(name);
 			msg.Send();
@@ -227,10 +227,10 @@ partial class MainPlayer : ClientRole
 
 	private void OnRecivePlayerInfo(IntPtr ptr)
 	{
-		int errorCode = Relation.get_errorcode(ptr);
+		int errorCode = Proto.Relation.get_errorcode(ptr);
 		if (errorCode == 0)
 		{
-			IntPtr mem = Relation.get_mem(ptr);
+			IntPtr mem = Proto.Relation.get_mem(ptr);
 			ClientRelationMem cMem = new ClientRelationMem();
 			cMem.ReadFromMemProto(mem);
 			if (FindPlayerInfoBack != null)
@@ -245,12 +245,12 @@ partial class MainPlayer : ClientRole
 
 	private void OnReciveRemoveRelation(IntPtr ptr)
 	{
-		int rs = Relation.get_rs(ptr);
-		string name = Relation.get_name(ptr);
-		int errorCode = Relation.get_errorcode(ptr);
+		int rs = Proto.Relation.get_rs(ptr);
+		string name = Proto.Relation.get_name(ptr);
+		int errorCode = Proto.Relation.get_errorcode(ptr);
 		if (errorCode == 0)
 		{
-			int sn = Relation.get_sn(ptr);
+			int sn = Proto.Relation.get_sn(ptr);
 			// The friend bit takes precedence; a single delete removes from at most one list.
 			if ((rs & (int)Proto.Relation.RelationBits.Friend) != 0)
 			{
@@ -275,9 +275,9 @@ partial class MainPlayer : ClientRole
 	private void OnReciveAddRelation(IntPtr ptr)
 	{
 		string msg = string.Empty;
-		int new_rs = Relation.get_rs(ptr);
-		Relation.ErrorCode errorCode = (Relation.ErrorCode)Relation.get_errorcode(ptr);
-		IntPtr mem = Relation.get_mem(ptr);
+		int new_rs = Proto.Relation.get_rs(ptr);
+		Relation.ErrorCode errorCode = (Relation.ErrorCode)Proto.Relation.get_errorcode(ptr);
+		IntPtr mem = Proto.Relation.get_mem(ptr);
 		ClientRelationMem cMem = new ClientRelationMem();
 		cMem.ReadFromMemProto(mem);
 		if (errorCode == Relation.ErrorCode.OK)
@@ -312,7 +312,7 @@ partial class MainPlayer : ClientRole
 
 	private void OnReciveDigestList(IntPtr ptr)
 	{
-		int count = Relation.digests_size(ptr);
+		int count = Proto.Relation.digests_size(ptr);
 		// An empty digest keeps the current lists and leaves isRequestedList_ set, so
 		// GetReletionList will send the request again.
 		if (count > 0)
@@ -323,7 +323,7 @@ partial class MainPlayer : ClientRole
 		for (int index = 0; index < count; index++)
 		{
 			ClientRelationMem cMem = new ClientRelationMem();
-			IntPtr memPtr = Relation.get_digests(ptr, index);
+			IntPtr memPtr = Proto.Relation.get_digests(ptr, index);
 			cMem.ReadFromProto(memPtr);
 
 			// A member with both bits set goes only to Friends. Add throws if the same sn appears
@@ -359,7 +359,7 @@ partial class MainPlayer : ClientRole
 				return;
 			}
 		}
-		using (MsgPacket.Relations msg = new MsgPacket.Relations(Relation.Action.Add))
+		using (MsgPacket.Relations msg = new MsgPacket.Relations(Proto.Relation.Action.Add))
 		{
 			msg.SetSn(sn);
 			msg.SetName(name);
@@ -376,7 +376,7 @@ partial class MainPlayer : ClientRole
 		{
 			if (isRequestedList_)
 			{
-				using (MsgPacket.Relations msg = new MsgPacket.Relations(Relation.Action.DigestList))
+				using (MsgPacket.Relations msg = new MsgPacket.Relations(Proto.Relation.Action.DigestList))
 				{
 					msg.Send();
 				}
@@ -391,7 +391,7 @@ partial class MainPlayer : ClientRole
 
     public void SendRemoveRelationMsg(int sn, int rs)
     {
-		using (MsgPacket.Relations msg = new MsgPacket.Relations(Relation.Action.Delete))
+		using (MsgPacket.Relations msg = new MsgPacket.Relations(Proto.Relation.Action.Delete))
 		{
 			msg.SetSn(sn);
 			msg.SetRs(rs);

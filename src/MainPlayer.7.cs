@@ -631,9 +631,9 @@ internal partial class MainPlayer : ClientRole
 
 	private void RaiseSoulChangedEvent(int index1, int index2)
 	{
-		if (this.OnSoulChanged != null)
+		if (OnSoulChanged != null)
 		{
-			this.OnSoulChanged(index1, index2);
+			OnSoulChanged(index1, index2);
 		}
 	}
 
@@ -1041,9 +1041,9 @@ internal partial class MainPlayer : ClientRole
 
 	private void RaiseUpdateDeployEvent(SoulDeploy sd, int pos, int leveloffset = 0, int spiritoffset = 0)
 	{
-		if (this.OnUpdateDeployEvent != null)
+		if (OnUpdateDeployEvent != null)
 		{
-			this.OnUpdateDeployEvent(sd, pos, leveloffset, spiritoffset);
+			OnUpdateDeployEvent(sd, pos, leveloffset, spiritoffset);
 		}
 	}
 
@@ -1289,9 +1289,9 @@ internal partial class MainPlayer : ClientRole
 		int addExp = starSoulResult.exp - stars_[starSoulResult.starPos].exp;
 		starSoulResult.addExp = addExp;
 		stars_[starSoulResult.starPos].exp = starSoulResult.exp;
-		if (this.StarSoulChanged != null)
+		if (StarSoulChanged != null)
 		{
-			this.StarSoulChanged(starSoulResult);
+			StarSoulChanged(starSoulResult);
 		}
 	}
 
@@ -1310,9 +1310,9 @@ internal partial class MainPlayer : ClientRole
 		int addExp = starSoulResult.exp - stars_[starSoulResult.starPos].exp;
 		starSoulResult.addExp = addExp;
 		stars_[starSoulResult.starPos].exp = starSoulResult.exp;
-		if (this.StarSoulChanged != null)
+		if (StarSoulChanged != null)
 		{
-			this.StarSoulChanged(starSoulResult);
+			StarSoulChanged(starSoulResult);
 		}
 	}
 }

@@ -1,8 +1,7 @@
 using System;
-using Proto;
+using static Proto;
 using System.Collections;
 using System.Collections.Generic;
-using Module.Log;
 
 partial class MainPlayer : ClientRole
 {

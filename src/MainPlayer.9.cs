@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Proto;
-using Games.Items;
+using static Proto;
 using UnityEngine;
-using Games.GlobeDefine;
-using Games.Mission;
 using Net;
 
 internal partial class MainPlayer : ClientRole

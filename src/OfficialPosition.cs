@@ -1,5 +1,5 @@
 using System;
-using Proto;
+using static Proto;
 
 /// <summary>
 /// Candidate read from the server. op_id is never set by Read and stays at its previous value.

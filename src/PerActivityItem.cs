@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using ProtoBuf;
-using Data_Mode;
 
 /// <summary>
 /// One row of the activity list. Clicking it opens the activity unless the press turned into a

@@ -1,6 +1,4 @@
 using UnityEngine;
-using G9;
-using G9.Generic;
 
 /// <summary>
 /// Moves this role straight toward the latest server destination. Only the most recently started

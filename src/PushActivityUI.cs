@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using Data_Mode;
 
 /// <summary>
 /// Reminder that counts down first to the activity's start, then to its end.

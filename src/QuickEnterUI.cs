@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// Shortcuts used by the helper guide to jump to game screens.

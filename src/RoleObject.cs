@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Mono.Xml;
-using Proto;
 using GameData;
 using G9ZModel;
 

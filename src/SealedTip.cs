@@ -1,9 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using Module.Log;
-using Games.GlobleData;
-using Games.Item;
-using Games.Sky;
 
 /// <summary>
 /// Tooltip for one sealed book; only one is live at a time because Awake stores it in the static

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Module.Log;
-using GamePacket;
 using MsgPacket;
 
 public class SelectCampUI : MonoBehaviour

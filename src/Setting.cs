@@ -1,7 +1,4 @@
 using UnityEngine;
-using Games.Datas;
-using Games.LogicObj;
-using ICSharpCode.SharpZipLib.Checksums;
 using ICSharpCode.SharpZipLib.Zip;
 
 public class Setting

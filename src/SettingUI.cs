@@ -1,7 +1,5 @@
 using UnityEngine;
-using Module.Log;
 using MsgPacket;
-using Games.ConstNum;
 using Module;
 
 public class SettingUI : MonoBehaviour

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Games.Items;
 
 //仙录
 public class SkyStoreHouse : MonoBehaviour

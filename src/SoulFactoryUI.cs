@@ -1,5 +1,4 @@
 using UnityEngine;
-using Proto;
 
 public class SoulFactoryUI : MonoBehaviour {
     public static SoulFactoryUI instance_;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Proto;
 
 /// <summary>
 /// One draw button per temple index. It subscribes to MainPlayer events in Start and unsubscribes

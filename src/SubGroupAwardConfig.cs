@@ -1,8 +1,5 @@
 using System;
 
-using WeldaNix;
-using Skill;
-using Message;
 
 /// <summary>
 /// 分组活动的中子活动的配置

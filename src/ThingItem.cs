@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using Data_Mode;
 
 /// <summary>
 /// Item slot. Clicking shows a tooltip only while an item is set.

@@ -1,4 +1,3 @@
-using MsgType;
 using UnityEngine;
 using Global_Define;
 

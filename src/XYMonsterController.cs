@@ -2,11 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using G9;
-using G9.Generic;
 using G9ZModel;
-using Proto.SyncEvent;
-using G9Logic;
+using static Proto.SyncEvent;
 
 /// <summary>
 /// Finds the role nearest the main player on the ground plane, limited to MAX_SQ_RANGE. Each getter

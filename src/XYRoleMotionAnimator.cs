@@ -1,4 +1,3 @@
-using G9.Map;
 using G9ZModel;
 using System;
 using System.Collections.Generic;

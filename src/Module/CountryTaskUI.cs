@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Module.Log;
-using Module.ClientNet;
 namespace Module
 {
     namespace UICtrl

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Module.Log;
-using Module.ClientNet;
 namespace Module
 {
     namespace UICtrl

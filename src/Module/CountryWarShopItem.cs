@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 namespace Module
 {
     namespace UICtrl

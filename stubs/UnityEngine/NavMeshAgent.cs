@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine's navigation (NavMeshAgent): keeps its destination; there is no
+// navigation mesh here, so no path is ever found.
+namespace UnityEngine
+{
+    public sealed class NavMeshAgent : Behaviour
+    {
+        public Vector3 destination { get; set; }
+        public float speed { get; set; } = 3.5f;
+        public bool hasPath { get { return false; } }
+        public bool SetDestination(Vector3 target)
+        {
+            destination = target;
+            return false;
+        }
+        public void Stop() { }
+        public void ResetPath() { }
+    }
+}
