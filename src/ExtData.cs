@@ -564,5 +564,14 @@ public partial class Proto {
         public extern static void set_king_attired(IntPtr obj, int val);
         [DllImport("libproto", EntryPoint = "Proto_ExtData_get_king_attired", CallingConvention = CallingConvention.Cdecl)]
         public extern static int get_king_attired(IntPtr obj);
+
+        public static bool has_pay_amount_data(IntPtr obj) { return _has_pay_amount_data(obj) == 1; }
+        public static bool has_tl_vip_lvup_falg(IntPtr obj) { return _has_tl_vip_lvup_falg(obj) == 1; }
+        public static bool has_cost_amount_data(IntPtr obj) { return _has_cost_amount_data(obj) == 1; }
+        public static bool has_question_data(IntPtr obj) { return _has_question_data(obj) == 1; }
+        public static bool has_country_war_award_time(IntPtr obj) { return _has_country_war_award_time(obj) == 1; }
+        public static bool has_king_attired(IntPtr obj) { return _has_king_attired(obj) == 1; }
+        public static void set_first_pay_gift(IntPtr obj, bool val) { _set_first_pay_gift(obj, val ? 1 : 0); }
+        public static bool get_first_pay_gift(IntPtr obj) { return _get_first_pay_gift(obj) == 1; }
     }
 }

@@ -98,5 +98,18 @@ public partial class Proto
 		public static extern void set_camp(System.IntPtr obj, int val);
 		[DllImport("libproto", EntryPoint = "Proto_GroupRankInfo_get_camp", CallingConvention = CallingConvention.Cdecl)]
 		public static extern int get_camp(System.IntPtr obj);
+
+		public static string get_name(System.IntPtr obj) { return ReadString(_get_name, obj); }
+		public static string get_leader_name(System.IntPtr obj) { return ReadString(_get_leader_name, obj); }
+
+		private delegate System.IntPtr StringGetter(System.IntPtr obj, ref int len);
+		private static string ReadString(StringGetter getter, System.IntPtr obj)
+		{
+			int len = 0;
+			System.IntPtr p = getter(obj, ref len);
+			byte[] bs = new byte[len];
+			Marshal.Copy(p, bs, 0, len);
+			return System.Text.Encoding.UTF8.GetString(bs);
+		}
     }
 }

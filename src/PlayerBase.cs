@@ -430,5 +430,16 @@ public partial class PlayerBase{
 	public static extern void set_godweapon_apprid(IntPtr obj, int val);
 	[DllImport("libproto", EntryPoint = "Proto_PlayerBase_get_godweapon_apprid", CallingConvention = CallingConvention.Cdecl)]
 	public static extern int get_godweapon_apprid(IntPtr obj);
+
+	public static string get_group_name(IntPtr obj)
+	{
+		int len = 0;
+		IntPtr p = _get_group_name(obj, ref len);
+		byte[] bs = new byte[len];
+		Marshal.Copy(p, bs, 0, len);
+		return System.Text.Encoding.UTF8.GetString(bs);
+	}
+	public static void set_wing_equiped(IntPtr obj, bool val) { _set_wing_equiped(obj, val ? 1 : 0); }
+	public static bool get_wing_equiped(IntPtr obj) { return _get_wing_equiped(obj) == 1; }
 }	// class PlayerBase
 }	// class Proto

@@ -144,7 +144,7 @@ public class GlobalTable
 /// Bindings for the weapon message; scalar fields get has, set and get, while soul_stone is a
 /// nested message reached only by pointer.
 /// </summary>
-public class GodWeapon
+public partial class GodWeapon
 		{
 		/// <summary>
 		/// Create and Free must be paired exactly once per object, as for every message type in

@@ -15,15 +15,15 @@ public partial class Proto
 			public static bool has_total_enter_game_cnt( IntPtr obj ) { return _has_total_enter_game_cnt( obj ) == 1; }
 			public static bool has_enter_game_account_cnt( IntPtr obj ) { return _has_enter_game_account_cnt( obj ) == 1; }
 			public static bool has_king_enter_game_account_cnt( IntPtr obj ) { return _has_king_enter_game_account_cnt( obj ) == 1; }
-			public static bool has_game9z_enter_game_account_cnt( IntPtr obj ) { return _has_game9z_enter_game_account_cnt( obj ) == 1; }
+			public static bool has_game9z_enter_game_account_cnt( IntPtr obj ) { return _has_belrovio_enter_game_account_cnt( obj ) == 1; }
 			public static bool has_king_just_create_char_new_account_cnt( IntPtr obj ) { return _has_king_just_create_char_new_account_cnt( obj ) == 1; }
-			public static bool has_game9z_just_create_char_new_account_cnt( IntPtr obj ) { return _has_game9z_just_create_char_new_account_cnt( obj ) == 1; }
+			public static bool has_game9z_just_create_char_new_account_cnt( IntPtr obj ) { return _has_belrovio_just_create_char_new_account_cnt( obj ) == 1; }
 			public static bool has_king_enter_game_new_account_cnt( IntPtr obj ) { return _has_king_enter_game_new_account_cnt( obj ) == 1; }
-			public static bool has_game9z_enter_game_new_account_cnt( IntPtr obj ) { return _has_game9z_enter_game_new_account_cnt( obj ) == 1; }
+			public static bool has_game9z_enter_game_new_account_cnt( IntPtr obj ) { return _has_belrovio_enter_game_new_account_cnt( obj ) == 1; }
 			public static bool has_king_total_login_cnt( IntPtr obj ) { return _has_king_total_login_cnt( obj ) == 1; }
-			public static bool has_game9z_total_login_cnt( IntPtr obj ) { return _has_game9z_total_login_cnt( obj ) == 1; }
+			public static bool has_game9z_total_login_cnt( IntPtr obj ) { return _has_belrovio_total_login_cnt( obj ) == 1; }
 			public static bool has_king_new_account_cnt( IntPtr obj ) { return _has_king_new_account_cnt( obj ) == 1; }
-			public static bool has_game9z_new_account_cnt( IntPtr obj ) { return _has_game9z_new_account_cnt( obj ) == 1; }
+			public static bool has_game9z_new_account_cnt( IntPtr obj ) { return _has_belrovio_new_account_cnt( obj ) == 1; }
 		}
 
 		/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using UnityEngine;
 using ICSharpCode.SharpZipLib.Zip;

@@ -216,6 +216,20 @@ namespace UnityEngine
 
         public int GetClipCount() { return m_States.Count; }
 
+        // an instantiated copy gets the same clips, stopped
+        internal void CopyClips(Animation source)
+        {
+            m_States.Clear();
+            foreach (AnimationState s in source.m_States)
+            {
+                AnimationState c = new AnimationState(this, s.clip, s.name);
+                c.speed = s.speed;
+                c.layer = s.layer;
+                c.wrapMode = s.wrapMode;
+                m_States.Add(c);
+            }
+        }
+
         public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
     }
 }

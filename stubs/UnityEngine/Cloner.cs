@@ -26,7 +26,7 @@ namespace UnityEngine
             if ((object)root == null && original is Component) root = ((Component)original).gameObject;
             if ((object)root == null)
             {
-                Object copy = original.CloneShallow();
+                Object copy = original is Material ? new Material((Material)original) : original.CloneShallow();
                 copy.name = original.name + "(Clone)";
                 return copy;
             }
@@ -40,7 +40,11 @@ namespace UnityEngine
             dst.localRotation = place ? rotation : src.rotation;
             dst.localScale = src.localScale;
 
-            foreach (KeyValuePair<Component, Component> p in pairs) CopyFields(p.Key, p.Value, map);
+            foreach (KeyValuePair<Component, Component> p in pairs)
+            {
+                CopyFields(p.Key, p.Value, map);
+                if (p.Key is Animation) ((Animation)p.Value).CopyClips((Animation)p.Key);
+            }
 
             copyRoot.m_ActiveSelf = root.m_ActiveSelf;
             PlayerLoop.RefreshActivation(copyRoot);

@@ -47,22 +47,11 @@ namespace UnityEngine
                 return (object)p == null || p.m_GameObject.activeInHierarchy;
             }
         }
-        public bool active
-        {
-            get { return activeInHierarchy; }
-            set { SetActive(value); }
-        }
 
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value) return;
             m_ActiveSelf = value;
-            PlayerLoop.RefreshActivation(this);
-        }
-
-        public void SetActiveRecursively(bool state)
-        {
-            foreach (Transform t in m_Transform.SelfAndDescendants()) t.m_GameObject.m_ActiveSelf = state;
             PlayerLoop.RefreshActivation(this);
         }
 

@@ -108,6 +108,7 @@ namespace UnityEngine
         internal static bool Deliver(GameObject go, string name, object value)
         {
             bool received = false;
+            if (!go.activeInHierarchy) return false;   // inactive objects get no messages
             foreach (Component c in go.m_Components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;

@@ -13,8 +13,6 @@ namespace UnityEngine
         internal bool m_Started;
         internal bool m_OnEnableCalled;
 
-        public bool useGUILayout { get; set; } = true;
-
         public static void print(object message) { Debug.Log(message); }
 
         // ---- coroutines ----
@@ -51,7 +49,6 @@ namespace UnityEngine
             return StartCoroutine(routine, methodName);
         }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine, null); }
 
         public void StopCoroutine(string methodName)
         {

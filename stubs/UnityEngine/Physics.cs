@@ -6,7 +6,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
 
         // distance along the ray to this collider, or -1
         internal virtual float Intersect(Ray ray) { return -1f; }

@@ -143,6 +143,7 @@ namespace UnityEngine
                 mb.m_Awoken = true;
                 Messages.Send(mb, "Awake");
                 if (mb.m_Destroyed) return;
+                active = mb.m_GameObject.activeInHierarchy;   // Awake may have changed it
             }
             bool shouldBeEnabled = active && mb.m_Enabled && mb.m_Awoken;
             if (shouldBeEnabled && !mb.m_OnEnableCalled)
@@ -359,7 +360,7 @@ namespace UnityEngine
             int index;
             if (!s_LevelIndex.TryGetValue(level, out index))
             {
-                index = s_LevelIndex.Count;
+                index = s_LevelIndex.Count + 1;   // 0 is the scene the program starts in
                 s_LevelIndex[level] = index;
             }
             return index;

@@ -73,7 +73,6 @@ namespace UnityEngine
     {
         public bool updateWhenOffscreen { get; set; }
         public Transform[] bones { get; set; } = new Transform[0];
-        public Mesh sharedMesh { get; set; }
     }
 
     public sealed class Shader : Object
@@ -106,12 +105,10 @@ namespace UnityEngine
         {
             name = source.name;
             shader = source.shader;
-            renderQueue = source.renderQueue;
             CopyPropertiesFromMaterial(source);
         }
 
         public Shader shader { get; set; }
-        public int renderQueue { get; set; } = -1;
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
@@ -143,25 +140,10 @@ namespace UnityEngine
         }
     }
 
-    public enum FilterMode
-    {
-        Point = 0,
-        Bilinear = 1,
-        Trilinear = 2
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat = 0,
-        Clamp = 1
-    }
-
     public class Texture : Object
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     public sealed class Texture2D : Texture
@@ -175,35 +157,11 @@ namespace UnityEngine
 
     public sealed class Mesh : Object
     {
-        public Vector3[] vertices { get; set; } = new Vector3[0];
-        public int[] triangles { get; set; } = new int[0];
-        public Vector2[] uv { get; set; } = new Vector2[0];
-        public Color32[] colors32 { get; set; } = new Color32[0];
-        public Bounds bounds { get; set; }
-        public void Clear()
-        {
-            vertices = new Vector3[0];
-            triangles = new int[0];
-            uv = new Vector2[0];
-            colors32 = new Color32[0];
-        }
-        public void RecalculateBounds()
-        {
-            if (vertices.Length == 0)
-            {
-                bounds = new Bounds();
-                return;
-            }
-            Bounds b = new Bounds(vertices[0], Vector3.zero);
-            foreach (Vector3 v in vertices) b.Encapsulate(v);
-            bounds = b;
-        }
     }
 
     public sealed class MeshFilter : Component
     {
         public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
     }
 
     public sealed class RenderSettings : Object

@@ -1,0 +1,252 @@
+using System;
+using System.Runtime.InteropServices;
+
+public partial class Proto
+{
+	/// <summary>
+	/// Bindings for the C2SActivity message handle.
+	/// </summary>
+	public class C2SActivity
+	{
+		[DllImport("libproto", EntryPoint = "create_Proto_C2SActivity", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr Create();
+
+		[DllImport("libproto", EntryPoint = "free_Proto_C2SActivity", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void Free(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "clear_Proto_C2SActivity", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void Clear(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "copyfrom_Proto_C2SActivity", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void CopyFrom(IntPtr obj, IntPtr from);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_parse_from_buf", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int Parse(IntPtr obj, IntPtr buf, int size);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_serialize_to_buf", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int Serialize(IntPtr obj, IntPtr buf, int size);
+
+		/// <summary>
+		/// Server messages carried in subid; each names the part that holds its data.
+		/// </summary>
+		public enum Action
+		{
+			SoulTemple = 1,
+			CostAmount = 2,
+			TLVipLvUpAward = 3,
+		}
+
+		/// <summary>
+		/// Client requests carried in subid (MsgPacket); the server answers with its own kinds.
+		/// </summary>
+		public enum Request
+		{
+			FirstPay = 1,
+			SoulLevelUpAward = 2,
+			EquipValAward = 3,
+			FightValAward = 4,
+			BorrowArrowExchange = 5,
+			LuckyPackage = 6,
+			ChargeAward = 7,
+			VipTLAward = 8,
+			ConsumeAward = 9,
+			SoulTempleInfo = 10,
+			SoulTempleExtract = 11,
+			CardChangeGift = 12,
+			ActiveRequest = 13,
+			BorrowArrowEnter = 14,
+			BorrowArrowStart = 15,
+			QuestionRequest = 16,
+			QuestionAnswer = 17,
+			QuestionAnswerByAmount = 18,
+			QuestionStatus = 19,
+			Compensate = 20,
+		}
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_subid", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_subid(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_subid", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_subid(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_cost_amount", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_cost_amount(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_tl_vip_lv_up_award", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_tl_vip_lv_up_award(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_score_type", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_score_type(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_score_type", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_score_type(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_integral", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_integral(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_integral", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_integral(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_amount", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_amount(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_amount", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_amount(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_level", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_level(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_level", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_level(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_index", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_index(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_index", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_index(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_code", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_code(IntPtr obj, [MarshalAs(UnmanagedType.LPWStr)] string str);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_code", CallingConvention = CallingConvention.Cdecl)]
+		private static extern IntPtr _get_code(IntPtr obj, ref int len);
+		public static string get_code(IntPtr obj)
+		{
+			int len = 0;
+			IntPtr p = _get_code(obj, ref len);
+			byte[] bs = new byte[len];
+			Marshal.Copy(p, bs, 0, len);
+			return System.Text.Encoding.UTF8.GetString(bs);
+		}
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_question_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_question_id(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_question_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_question_id(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_answer_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_answer_id(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_answer_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_answer_id(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_status", CallingConvention = CallingConvention.Cdecl)]
+		private static extern void _set_status(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_status", CallingConvention = CallingConvention.Cdecl)]
+		private static extern int _get_status(IntPtr obj);
+		public static void set_status(IntPtr obj, bool val)
+		{
+			_set_status(obj, val ? 1 : 0);
+		}
+		public static bool get_status(IntPtr obj)
+		{
+			return _get_status(obj) == 1;
+		}
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_compensate_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_compensate_id(IntPtr obj, [MarshalAs(UnmanagedType.LPWStr)] string str);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_compensate_id", CallingConvention = CallingConvention.Cdecl)]
+		private static extern IntPtr _get_compensate_id(IntPtr obj, ref int len);
+		public static string get_compensate_id(IntPtr obj)
+		{
+			int len = 0;
+			IntPtr p = _get_compensate_id(obj, ref len);
+			byte[] bs = new byte[len];
+			Marshal.Copy(p, bs, 0, len);
+			return System.Text.Encoding.UTF8.GetString(bs);
+		}
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_soul_temple", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_soul_temple(IntPtr obj);
+
+		/// <summary>
+		/// Bindings for the BoatArrow part of a C2SActivity message; its handle is owned by the parent message.
+		/// </summary>
+		public class BoatArrow
+		{
+			/// <summary>
+			/// Bindings for the ScoreToMoney part of a BoatArrow message; its handle is owned by the parent message.
+			/// </summary>
+			public class ScoreToMoney
+			{
+				public enum Type
+				{
+					normal = 1,
+					amount = 2,
+				}
+			}
+		}
+
+		/// <summary>
+		/// Bindings for the CostAmount part of a C2SActivity message; its handle is owned by the parent message.
+		/// </summary>
+		public class CostAmount
+		{
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_CostAmount_set_subid", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void set_subid(IntPtr obj, int val);
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_CostAmount_get_subid", CallingConvention = CallingConvention.Cdecl)]
+			public static extern int get_subid(IntPtr obj);
+
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_CostAmount_get_flag_info", CallingConvention = CallingConvention.Cdecl)]
+			public static extern IntPtr get_flag_info(IntPtr obj);
+
+			/// <summary>
+			/// Bindings for the FlagInfo part of a CostAmount message; its handle is owned by the parent message.
+			/// </summary>
+			public class FlagInfo
+			{
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_CostAmount_FlagInfo_size_index", CallingConvention = CallingConvention.Cdecl)]
+				public static extern int index_size(IntPtr obj);
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_CostAmount_FlagInfo_add_index", CallingConvention = CallingConvention.Cdecl)]
+				public static extern void add_index(IntPtr obj, int val);
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_CostAmount_FlagInfo_get_index", CallingConvention = CallingConvention.Cdecl)]
+				public static extern int get_index(IntPtr obj, int index);
+
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_CostAmount_FlagInfo_size_flag", CallingConvention = CallingConvention.Cdecl)]
+				public static extern int flag_size(IntPtr obj);
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_CostAmount_FlagInfo_add_flag", CallingConvention = CallingConvention.Cdecl)]
+				private static extern void _add_flag(IntPtr obj, int val);
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_CostAmount_FlagInfo_get_flag", CallingConvention = CallingConvention.Cdecl)]
+				private static extern int _get_flag(IntPtr obj, int index);
+				public static void add_flag(IntPtr obj, bool val)
+				{
+					_add_flag(obj, val ? 1 : 0);
+				}
+				public static bool get_flag(IntPtr obj, int index)
+				{
+					return _get_flag(obj, index) == 1;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Bindings for the SoulTemple part of a C2SActivity message; its handle is owned by the parent message.
+		/// </summary>
+		public class SoulTemple
+		{
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_SoulTemple_get_new_obatin_resp", CallingConvention = CallingConvention.Cdecl)]
+			public static extern IntPtr get_new_obatin_resp(IntPtr obj);
+
+			/// <summary>
+			/// Bindings for the NewObtainInfo part of a SoulTemple message; its handle is owned by the parent message.
+			/// </summary>
+			public class NewObtainInfo
+			{
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_SoulTemple_NewObtainInfo_set_index", CallingConvention = CallingConvention.Cdecl)]
+				public static extern void set_index(IntPtr obj, int val);
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_SoulTemple_NewObtainInfo_get_index", CallingConvention = CallingConvention.Cdecl)]
+				public static extern int get_index(IntPtr obj);
+
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_SoulTemple_NewObtainInfo_has_items_id", CallingConvention = CallingConvention.Cdecl)]
+				private static extern int _has_items_id(IntPtr obj);
+				public static bool has_items_id(IntPtr obj)
+				{
+					return _has_items_id(obj) == 1;
+				}
+				[DllImport("libproto", EntryPoint = "Proto_C2SActivity_SoulTemple_NewObtainInfo_get_items_id", CallingConvention = CallingConvention.Cdecl)]
+				public static extern IntPtr get_items_id(IntPtr obj);
+			}
+		}
+
+		/// <summary>
+		/// Bindings for the TLVipLvUpAward part of a C2SActivity message; its handle is owned by the parent message.
+		/// </summary>
+		public class TLVipLvUpAward
+		{
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_TLVipLvUpAward_get_flag_info", CallingConvention = CallingConvention.Cdecl)]
+			public static extern IntPtr get_flag_info(IntPtr obj);
+		}
+	}
+}

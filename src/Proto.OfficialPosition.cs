@@ -1,0 +1,103 @@
+using System;
+using System.Runtime.InteropServices;
+
+public partial class Proto
+{
+	/// <summary>
+	/// Bindings for the OfficialPosition message handle.
+	/// </summary>
+	public class OfficialPosition
+	{
+		[DllImport("libproto", EntryPoint = "create_Proto_OfficialPosition", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr Create();
+
+		[DllImport("libproto", EntryPoint = "free_Proto_OfficialPosition", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void Free(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "clear_Proto_OfficialPosition", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void Clear(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "copyfrom_Proto_OfficialPosition", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void CopyFrom(IntPtr obj, IntPtr from);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_parse_from_buf", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int Parse(IntPtr obj, IntPtr buf, int size);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_serialize_to_buf", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int Serialize(IntPtr obj, IntPtr buf, int size);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_set_op_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_op_id(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_get_op_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_op_id(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_set_player_sn", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_player_sn(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_get_player_sn", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_player_sn(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_set_name", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_name(IntPtr obj, [MarshalAs(UnmanagedType.LPWStr)] string str);
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_get_name", CallingConvention = CallingConvention.Cdecl)]
+		private static extern IntPtr _get_name(IntPtr obj, ref int len);
+		public static string get_name(IntPtr obj)
+		{
+			int len = 0;
+			IntPtr p = _get_name(obj, ref len);
+			byte[] bs = new byte[len];
+			Marshal.Copy(p, bs, 0, len);
+			return System.Text.Encoding.UTF8.GetString(bs);
+		}
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_set_occupation", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_occupation(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_get_occupation", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_occupation(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_set_level", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_level(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_get_level", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_level(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_set_fightval", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_fightval(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_get_fightval", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_fightval(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_set_reputation", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_reputation(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPosition_get_reputation", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_reputation(IntPtr obj);
+	}
+
+	/// <summary>
+	/// Bindings for the OfficialPositionList message handle.
+	/// </summary>
+	public class OfficialPositionList
+	{
+		[DllImport("libproto", EntryPoint = "create_Proto_OfficialPositionList", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr Create();
+
+		[DllImport("libproto", EntryPoint = "free_Proto_OfficialPositionList", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void Free(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "clear_Proto_OfficialPositionList", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void Clear(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "copyfrom_Proto_OfficialPositionList", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void CopyFrom(IntPtr obj, IntPtr from);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPositionList_parse_from_buf", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int Parse(IntPtr obj, IntPtr buf, int size);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPositionList_serialize_to_buf", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int Serialize(IntPtr obj, IntPtr buf, int size);
+
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPositionList_size_op", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int op_size(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPositionList_add_op", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr add_op(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_OfficialPositionList_get_op", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_op(IntPtr obj, int index);
+	}
+}

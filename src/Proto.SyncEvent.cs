@@ -1,0 +1,77 @@
+using System;
+using System.Runtime.InteropServices;
+
+public partial class Proto
+{
+	/// <summary>
+	/// Bindings for the SyncEvent message handle.
+	/// </summary>
+	public class SyncEvent
+	{
+		[DllImport("libproto", EntryPoint = "create_Proto_SyncEvent", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr Create();
+
+		[DllImport("libproto", EntryPoint = "free_Proto_SyncEvent", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void Free(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "clear_Proto_SyncEvent", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void Clear(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "copyfrom_Proto_SyncEvent", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void CopyFrom(IntPtr obj, IntPtr from);
+
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_parse_from_buf", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int Parse(IntPtr obj, IntPtr buf, int size);
+
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_serialize_to_buf", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int Serialize(IntPtr obj, IntPtr buf, int size);
+
+		/// <summary>
+		/// Bindings for the Equip part of a SyncEvent message; its handle is owned by the parent message.
+		/// </summary>
+		public class Equip
+		{
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_Equip_set_equip", CallingConvention = CallingConvention.Cdecl)]
+			private static extern void _set_equip(IntPtr obj, int val);
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_Equip_get_equip", CallingConvention = CallingConvention.Cdecl)]
+			private static extern int _get_equip(IntPtr obj);
+			public static void set_equip(IntPtr obj, bool val)
+			{
+				_set_equip(obj, val ? 1 : 0);
+			}
+			public static bool get_equip(IntPtr obj)
+			{
+				return _get_equip(obj) == 1;
+			}
+
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_Equip_size_part", CallingConvention = CallingConvention.Cdecl)]
+			public static extern int part_size(IntPtr obj);
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_Equip_add_part", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void add_part(IntPtr obj, int val);
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_Equip_get_part", CallingConvention = CallingConvention.Cdecl)]
+			public static extern int get_part(IntPtr obj, int index);
+
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_Equip_size_index", CallingConvention = CallingConvention.Cdecl)]
+			public static extern int index_size(IntPtr obj);
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_Equip_add_index", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void add_index(IntPtr obj, int val);
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_Equip_get_index", CallingConvention = CallingConvention.Cdecl)]
+			public static extern int get_index(IntPtr obj, int index);
+		}
+
+		/// <summary>
+		/// Bindings for the Position part of a SyncEvent message; its handle is owned by the parent message.
+		/// </summary>
+		public class Position
+		{
+			public enum TeleportType
+			{
+				Normal = 1,
+				BreakTrap = 2,
+				Assault = 3,
+				SkillTeleport = 4,
+				Retreat = 5,
+			}
+		}
+	}
+}

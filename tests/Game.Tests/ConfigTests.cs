@@ -1,0 +1,45 @@
+using System.IO;
+using Xunit;
+
+public class ConfigTests
+{
+    // The shipped tables: res/table at the project root.
+    static string TableFolder()
+    {
+        string dir = System.AppContext.BaseDirectory;
+        while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
+            dir = Path.GetDirectoryName(dir);
+        return Path.Combine(dir, "res", "table");
+    }
+
+    [Fact]
+    public void ManagerFillsRowsFromItsTable()
+    {
+        MapReferenceManager mgr = new MapReferenceManager();
+        mgr.Load(TableFolder());
+        MapReference map = mgr.GetReference(101);
+        Assert.Equal("黄巾副本", map.Name);
+        Assert.Equal(10, map.NeedLevelMin);
+        Assert.Null(mgr.GetReference(9999));
+    }
+
+    [Fact]
+    public void StructListCellBecomesArray()
+    {
+        System.Type type = StructListToXML.GetStructListType("DropTableConfig[]");
+        DropTableConfig[] drops = (DropTableConfig[])StructListToXML.XMLToArray(
+            "<ArrayOfDropTableConfig><DropTableConfig><item_ref>1001</item_ref><count>2</count></DropTableConfig></ArrayOfDropTableConfig>", type);
+        Assert.Single(drops);
+        Assert.Equal(1001, drops[0].item_ref);
+        Assert.Null(StructListToXML.XMLToArray(string.Empty, type));
+    }
+
+    [Fact]
+    public void MiscRowsFillGameConfig()
+    {
+        Global.misc_mgr.Load(TableFolder());
+        Assert.Equal(10, Global.config.hp_bottle.suits[1].count);
+        Assert.Equal(3, Global.config.group_pray.PrayCount);
+        Assert.Equal(1001, Global.misc_mgr.GetMiscReference(14).misc_conf[0].p1);
+    }
+}
