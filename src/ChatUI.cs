@@ -6,7 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 
 
-public class ChatUI:MonoBehaviour
+public partial class ChatUI:MonoBehaviour
 {
 	public const int option_width_ = 160;
 	public const int option_height_ = 325;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Module.UICtrl;
 
 public class CountryDefenceIcon : MonoBehaviour
 {

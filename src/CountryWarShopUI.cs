@@ -1,5 +1,6 @@
 using ProtoBuf;
 using UnityEngine;
+using Module.UICtrl;
 
 /// <summary>
 /// War shop window; builds one item per store config entry once, then refreshes the cooldown

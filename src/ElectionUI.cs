@@ -1,5 +1,6 @@
 using ProtoBuf;
 using UnityEngine;
+using Module.UICtrl;
 using System.Collections.Generic;
 
 /// <summary>

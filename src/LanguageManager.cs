@@ -4,7 +4,6 @@ using System.Reflection;
 using System.IO;
 using System.Text;
 using System;
-using AutoMove;
 
 /// <summary>
 /// 语言系统

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Module.UICtrl;
 
 /// <summary>
 /// Confirmation dialog for the king's special actions; the chosen action is static and set by Show

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Module.UICtrl;
 using System.Collections.Generic;
 
 /// <summary>

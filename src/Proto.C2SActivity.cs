@@ -61,6 +61,11 @@ public partial class Proto
 			QuestionAnswerByAmount = 18,
 			QuestionStatus = 19,
 			Compensate = 20,
+			InterceptProvender = 21,
+			OnlineGift = 22,
+			LevelFundBuy = 23,
+			LevelFundAward = 24,
+			ConsumeIngotAward = 25,
 		}
 
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_subid", CallingConvention = CallingConvention.Cdecl)]
@@ -147,6 +152,24 @@ public partial class Proto
 			Marshal.Copy(p, bs, 0, len);
 			return System.Text.Encoding.UTF8.GetString(bs);
 		}
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_name", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_name(IntPtr obj, [MarshalAs(UnmanagedType.LPWStr)] string str);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_name", CallingConvention = CallingConvention.Cdecl)]
+		private static extern IntPtr _get_name(IntPtr obj, ref int len);
+		public static string get_name(IntPtr obj)
+		{
+			int len = 0;
+			IntPtr p = _get_name(obj, ref len);
+			byte[] bs = new byte[len];
+			Marshal.Copy(p, bs, 0, len);
+			return System.Text.Encoding.UTF8.GetString(bs);
+		}
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_type", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_type(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_type", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_type(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_soul_temple", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_soul_temple(IntPtr obj);

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using GameData;
+using static GameData;
 using G9ZModel;
 
 /// <summary>

@@ -46,6 +46,10 @@ public class BloodyBattleConfig
 
 public class BoatArrowConfig
 {
+    public ArrowConfig[] Arrow;
+    public int Time;
+    public int Amount;
+    public int DoubleMoney;
 }
 
 public class BorderBossConfig
@@ -84,13 +88,33 @@ public class ConstString
 public class CountryConfig
 {
     public CountryVoteConfig[] VoteConfig;
-    public KingPrivilegeConfig[] KingPrivileges;
+    public int VoterLimitLevel;
+    public int PublishExpireTime;
+    public string[] KingPrivileges;
+    public OfficialConfig[] Officials;
+    public KingAvatarConfig[] KingAvatars;
+    public int SendGiftMaxCount;
+    public int PublishTaskMaxCount;
+    public int BorderAlertMaxCount;
+    public int ForbidMaxCount;
 }
 
-public class KingPrivilegeConfig
+/// <summary>
+/// One official position; Officials[0] is the king.
+/// </summary>
+public class OfficialConfig
 {
+    public int Id;
     public string Name;
-    public string Desc;
+    public string Head;
+    public ItemsConfig[] DailyAward;
+}
+
+public class KingAvatarConfig
+{
+    public int Camp;
+    public int Occupation;
+    public int ItemId;
 }
 
 public class CountryVoteConfig
@@ -101,6 +125,12 @@ public class CountryVoteConfig
 
 public class CountryWarConfig
 {
+    public CountryWarStoreConfig[] Store;
+    /// <summary>
+    /// The rule text and the award items the rule panel shows.
+    /// </summary>
+    public string RuleDes;
+    public int[] RuleAwards;
 }
 
 public class CountryWarStoreConfig
@@ -217,6 +247,10 @@ public class EquipRandomPropertyCostConfig
 
 public class EquipRecastGetConfig
 {
+    /// <summary>
+    /// Share (1/10000) of the enhancement items that recasting gives back.
+    /// </summary>
+    public int ReturnRate;
 }
 
 public class FarmConfig
@@ -275,6 +309,8 @@ public class GroupConfig
 
 public class GroupDungeonConfig
 {
+    public GatherConfig[] GatItems;
+    public int killcount;
 }
 
 public class GroupFeteConfig
@@ -319,6 +355,13 @@ public class GroupQuestConfig
 
 public class GroupTerritoryBattleConfig
 {
+    public GroupTerritoryMap[] Maps;
+}
+
+public class GroupTerritoryMap
+{
+    public int MapId;
+    public int ScoreTime;
 }
 
 public class GroupTreeConfig
@@ -329,6 +372,7 @@ public class HiddenAttr
 {
     public int EnchanceLevel;
     public int QualityLevel;
+    public int AddPercent;
 }
 
 public class HiddenAttrsConfig
@@ -439,10 +483,14 @@ public class HpBottleSuit
 
 public class ImperialContestConfig
 {
+    public int FirstMapId;
+    public int SecondMapId;
 }
 
 public class ItemPushConfig
 {
+    public int[] PushItems;
+    public int[] FreshmanGifts;
 }
 
 public class KingDefenceConfig
@@ -462,7 +510,19 @@ public class LearnSkillConfig
 
 public class LevelFundConfig
 {
+    public LevelFundInfo[] Funds;
 }
+
+/// <summary>
+/// One fund tier: its type (1 up), price in gold, and the gold paid back at each level.
+/// </summary>
+public class LevelFundInfo
+{
+    public int type;
+    public int amount;
+    public LevelFundItemInfo[] levelFundItemInfo;
+}
+
 
 public class LimitTimeCommonConfig
 {
@@ -511,6 +571,14 @@ public class MapPosConfig
 
 public class MarsTowerConfig
 {
+    public int MapId;
+    public MarsTowerLevel[] Levels;
+}
+
+public class MarsTowerLevel
+{
+    public string BossName;
+    public int WipeCost;
 }
 
 public class MaterialListConfig
@@ -535,6 +603,9 @@ public class MiscFactorConfig
 public class MoneyTreeConfig
 {
     public string Tips;
+    public int Times;
+    public int[] Money;
+    public int[] CostGold;
 }
 
 public class OfflineArenaConfig
@@ -616,7 +687,11 @@ public class PayAwardConfig
 
 public class PayConfig
 {
-    public PayAmountConfig[] RMB_amount;
+    /// <summary>
+    /// Gold per RMB.
+    /// </summary>
+    public int RMB_amount;
+    public PayAmountConfig[] charges;
     public PayAwardConfig[] award;
     public ItemsConfig[] first_pay_award;
 }
@@ -640,6 +715,11 @@ public class ProvenderInfoConfig
 
 public class QuestionConfig
 {
+    public int TotalCount;
+    public int FreeCount;
+    public int Amount;
+    public int RightRate;
+    public QuestionIndexConfig[] IndexReward;
 }
 
 public class QuestionIndexConfig
@@ -667,7 +747,15 @@ public class QuickGetItemTip
 
 public class QuickVipCards
 {
-    public int[] cards;
+    public QuickVipCard[] cards;
+}
+
+public class QuickVipCard
+{
+    public string title;
+    public string icon;
+    public int amount;
+    public int item_id;
 }
 
 public class RidingAloneConfig
@@ -888,12 +976,38 @@ public class TimeLimitLevelUpActivityConfig
 {
 }
 
-public class VipConfig
+/// <summary>
+/// VIP privileges; the lookups by VIP level are in VipConfig.cs.
+/// </summary>
+public partial class VipConfig
 {
 }
 
 public class WarlordsConfig
 {
+    public WarlordsLvMap[] LvMap;
+    public string Tips;
+    public int[] ComboPrompt;
+}
+
+/// <summary>
+/// One level bracket of the warlords fight: its three maps and its awards by result (win, loss,
+/// draw) and by rank.
+/// </summary>
+public class WarlordsLvMap
+{
+    public int MinLevel;
+    public int MaxLevel;
+    public int[] MapID;
+    public WarlordsAward[] ResultAward;
+    public WarlordsAward[] RankAward;
+}
+
+public class WarlordsAward
+{
+    public int money;
+    public int exp;
+    public int honor;
 }
 
 public class WingConfig

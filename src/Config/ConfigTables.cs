@@ -43,6 +43,7 @@ public static class ConfigTables
         Load(folder, Global.skybook_mgr.TableName, Global.skybook_mgr.Load);
         Load(folder, Global.question_mgr.TableName, Global.question_mgr.Load);
         Load(folder, Global.godweapon_mgr.TableName, Global.godweapon_mgr.Load);
+        Load(folder, ChatNpcPosTable.mgr.TableName, ChatNpcPosTable.mgr.Load);
     }
 
     private static void Load(string folder, string table, Action<string> load)

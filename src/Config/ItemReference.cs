@@ -202,6 +202,108 @@ public class ItemReference : PropDefine
         return list.ToArray();
     }
 
+    /// <summary>
+    /// The row of the misc table's SOULSTONE_UPGRADE_COST entry for a soul stone level (p1).
+    /// </summary>
+    static bool GetSoulStoneCostRow(int level, out MiscConfig row)
+    {
+        row = default(MiscConfig);
+        MiscReference mr = Global.misc_mgr.GetMiscReference(MiscConfType.SOULSTONE_UPGRADE_COST);
+        if (mr == null || mr.misc_conf == null)
+            return false;
+        foreach (MiscConfig c in mr.misc_conf)
+        {
+            if (c.p1 == level)
+            {
+                row = c;
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The item (p4) and count (p5) that raise a soul stone from its level (stars); false when
+    /// the level has no cost row.
+    /// </summary>
+    public static bool GetMiscReferenceForSoulLeveUpCost(ClientItem item, out int type_id, out int count)
+    {
+        type_id = 0;
+        count = 0;
+        MiscConfig row;
+        if (item == null || !GetSoulStoneCostRow(item.stars, out row) || row.p4 == 0)
+            return false;
+        type_id = row.p4;
+        count = row.p5;
+        return true;
+    }
+
+    /// <summary>
+    /// What replacing a soul stone gives back, from the cost row of its level: money (p6), gold
+    /// (p7) and the items p8/p9, p10/p11, p12/p13, as "，返还：名称x数量..."; empty when nothing.
+    /// </summary>
+    public static string GetMiscReferenceForSoulInsert(ClientItem item)
+    {
+        MiscConfig row;
+        if (item == null || !GetSoulStoneCostRow(item.stars, out row))
+            return string.Empty;
+        List<string> parts = new List<string>();
+        if (row.p6 > 0)
+            parts.Add("铜钱x" + row.p6);
+        if (row.p7 > 0)
+            parts.Add("元宝x" + row.p7);
+        AddReturnItem(parts, row.p8, row.p9);
+        AddReturnItem(parts, row.p10, row.p11);
+        int id12, count13;
+        Int32.TryParse(row.p12, out id12);
+        Int32.TryParse(row.p13, out count13);
+        AddReturnItem(parts, id12, count13);
+        if (parts.Count == 0)
+            return string.Empty;
+        return "，返还：" + string.Join("，", parts.ToArray());
+    }
+
+    static void AddReturnItem(List<string> parts, int item_id, int count)
+    {
+        if (item_id == 0 || count <= 0)
+            return;
+        ItemReference r = Global.item_mgr.GetReference(item_id);
+        parts.Add((r == null ? item_id.ToString() : r.Name) + "x" + count);
+    }
+
+    /// <summary>
+    /// What recasting an equipment (clearing its stars) gives back: of each item spent on its
+    /// enhancement levels below its stars (rows of the misc table's EQUIP_ENCHANCE_COST entry: p1
+    /// level, p4 item, p5 count), the share equip_recast_get.ReturnRate (1/10000), in table order.
+    /// </summary>
+    public static List<ItemCheck> GetRecastEquipReward(ClientItem item)
+    {
+        List<ItemCheck> ret = new List<ItemCheck>();
+        MiscReference mr = Global.misc_mgr.GetMiscReference(MiscConfType.EQUIP_ENCHANCE_COST);
+        if (item == null || mr == null || mr.misc_conf == null || Global.config.equip_recast_get == null)
+            return ret;
+        int rate = Global.config.equip_recast_get.ReturnRate;
+        Dictionary<int, ItemCheck> by_item = new Dictionary<int, ItemCheck>();
+        foreach (MiscConfig c in mr.misc_conf)
+        {
+            if (c.p1 >= item.stars || c.p4 == 0 || c.p5 <= 0)
+                continue;
+            ItemCheck check;
+            if (!by_item.TryGetValue(c.p4, out check))
+            {
+                check = new ItemCheck();
+                check.itemRef = c.p4;
+                by_item.Add(c.p4, check);
+                ret.Add(check);
+            }
+            check.itemCnt += c.p5;
+        }
+        foreach (ItemCheck check in ret)
+            check.itemCnt = (int)((long)check.itemCnt * rate / 10000);
+        ret.RemoveAll(delegate (ItemCheck c) { return c.itemCnt <= 0; });
+        return ret;
+    }
+
     public bool HasFlag(uint flag)
     {
         return (Flags & flag) != 0;

@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// One row of the role table: players by occupation and level, NPCs and monsters.
+/// One row of the role table: players by occupation and level, NPCs and monsters. Name is kept
+/// in the base, Table.RoleReference.
 /// </summary>
-public class RoleReference : PropDefine
+public class RoleReference : Table.RoleReference
 {
     [EditorAttribute("ID,40")]
     public int ID;
-
-    [EditorAttribute("名称,100")]
-    public string Name;
 
     [EditorAttribute("版本,40")]
     public short Version;
@@ -127,6 +125,18 @@ public class SkillReference : PropDefine
     [EditorAttribute("图标,100")]
     public string Icon;
 
+    [EditorAttribute("冷却(毫秒),60")]
+    public int CoolDown;
+
+    [EditorAttribute("施放距离,60")]
+    public float Distance;
+
+    [EditorAttribute("目标类型,60")]
+    public int TargetType;
+
+    [EditorAttribute("动作,100")]
+    public string Action;
+
     [EditorAttribute("等级效果,200")]
     public SkillLevelConfig[] level_effect;
 
@@ -165,6 +175,10 @@ public class SkillReference : PropDefine
         Int32.TryParse(resource_reader.GetValueByCol("Filter"), out this.Filter);
         this.IgnorePublicCD = resource_reader.GetValueByCol("IgnorePublicCD") == "1";
         this.Icon = resource_reader.GetValueByCol("Icon");
+        Int32.TryParse(resource_reader.GetValueByCol("CoolDown"), out this.CoolDown);
+        Single.TryParse(resource_reader.GetValueByCol("Distance"), out this.Distance);
+        Int32.TryParse(resource_reader.GetValueByCol("TargetType"), out this.TargetType);
+        this.Action = resource_reader.GetValueByCol("Action");
         try
         {
             System.Type stype = StructListToXML.GetStructListType("SkillLevelConfig[]");
@@ -254,6 +268,14 @@ public class MapReference : PropDefine
 
     [EditorAttribute("说明,300")]
     public string MapDesc;
+
+    /// <summary>
+    /// Entries a day: the free entries.
+    /// </summary>
+    public int EnterCount
+    {
+        get { return FreeEnterCount; }
+    }
 
     /// <summary>
     /// The index-th position of MapPos (e.g. 2 = the entry warp point); null when there is none.

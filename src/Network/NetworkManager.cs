@@ -43,7 +43,7 @@ public static class NetworkManager
 	/// <summary>
 	/// The top-level message of each protocol type: Send serializes through it and Process parses
 	/// into a new handle of it. libproto's store is schema-less, so a type with no message class of
-	/// its own (CHAT: the chat part names none) uses Proto.Boolean's functions, which read and
+	/// its own uses Proto.Boolean's functions, which read and
 	/// write any message the same way.
 	/// </summary>
 	static readonly Dictionary<int, MessageBinding> Bindings = new Dictionary<int, MessageBinding>
@@ -78,6 +78,7 @@ public static class NetworkManager
 		{ (int)Proto.PROTOCAL_TYPE.MISC, Bind(Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Parse, Proto.Misc.Serialize) },
 		{ (int)Proto.PROTOCAL_TYPE.SKILL, Bind(Proto.C2SSkill.Create, Proto.C2SSkill.Free, Proto.C2SSkill.Parse, Proto.C2SSkill.Serialize) },
 		{ (int)Proto.PROTOCAL_TYPE.COUNTRY, Bind(Proto.C2SCountry.Create, Proto.C2SCountry.Free, Proto.C2SCountry.Parse, Proto.C2SCountry.Serialize) },
+		{ (int)Proto.PROTOCAL_TYPE.CHAT, Bind(Proto.Chat.Create, Proto.Chat.Free, Proto.Chat.Parse, Proto.Chat.Serialize) },
 		{ (int)Proto.PROTOCAL_TYPE.ACTIVITY, Bind(Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, Proto.C2SActivity.Serialize) },
 		{ (int)Proto.PROTOCAL_TYPE.DUNGEON, Bind(Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Parse, Proto.C2SDungeon.Serialize) },
 		{ (int)Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Bind(Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Parse, Proto.TeamDungeon.Serialize) },

@@ -13,7 +13,7 @@ namespace Quest
 
         public static string Execute(short questGroup)
         {
-            return EditorEnumDescribe<Quest.QuestGroup>.GetName(questGroup);
+            return EditorEnumDescribe<global::QuestGroup>.GetName(questGroup);
         }
     }
 

@@ -419,7 +419,7 @@ partial class MainPlayer : ClientRole
 		}
 		else if (subid == (int)Proto.PVP.Type.Result)
 		{
-			PVPResultUI.OnPVPResult((PVPResult)Proto.PVP.get_result(ptr));
+			PVPResultUI.OnPVPResult((int)Proto.PVP.get_result(ptr));
 		}
 	}
 

@@ -35,6 +35,26 @@ public class ConfigTests
     }
 
     [Fact]
+    public void MiscRowWithBadStructListNamesItsId()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "ConfigTests_" + System.Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        try
+        {
+            File.WriteAllText(Path.Combine(folder, "MiscReference.txt"),
+                "ID\tName\tmisc_conf\n7\tbroken\t<ArrayOfMiscConfig><MiscConfig><p1>x</p1></MiscConfig></ArrayOfMiscConfig>\n");
+            ResourceUtilReader reader = new ResourceUtilReader(folder, "MiscReference");
+            Assert.True(reader.Read());
+            System.Exception e = Assert.ThrowsAny<System.Exception>(() => new MiscReference().LoadReference(reader));
+            Assert.StartsWith("ID:7 ", e.Message);
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
     public void MiscRowsFillGameConfig()
     {
         Global.misc_mgr.Load(TableFolder());

@@ -9,6 +9,7 @@ using Xunit;
 
 // NetworkManager and MsgPacket over loopback, against a TcpListener standing for the server.
 // Frames: u32 payloadLength | u32 protocolType | payload (little-endian).
+[Collection("PlayerLoop")]
 public class NetworkTests
 {
 	const int TimeoutMs = 5000;

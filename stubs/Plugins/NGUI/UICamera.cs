@@ -1,9 +1,10 @@
 // Replaces NGUI 2.x UICamera: turns pointer input on its camera into UI events. Each frame it
 // reads the mouse; a press raycasts into the scene and sends OnPress(true) to the object hit, a
 // move while pressed sends OnDrag(delta), a release sends OnPress(false), and OnClick (or
-// OnDoubleClick for a second click within 0.25 s) when released over the same object. The last
-// hit and the id of the touch being handled (-1 is the left mouse button) are kept for the
-// handlers to read.
+// OnDoubleClick for a second click within 0.25 s) when released over the same object; a drag
+// released over another object sends that object OnDrop(the dragged object). The object under the
+// pointer is found before OnPress(false) goes out, as in NGUI. The last hit and the id of the
+// touch being handled (-1 is the left mouse button) are kept for the handlers to read.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -54,8 +55,13 @@ public class UICamera : MonoBehaviour
             mPressed = null;
             if (pressed != null)
             {
+                GameObject current = Raycast(cam, pos);
                 pressed.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-                if (!mDragged && Raycast(cam, pos) == pressed)
+                if (mDragged && current != null && current != pressed)
+                {
+                    current.SendMessage("OnDrop", pressed, SendMessageOptions.DontRequireReceiver);
+                }
+                else if (!mDragged && current == pressed)
                 {
                     float now = Time.realtimeSinceStartup;
                     if (mLastClicked == pressed && now - mLastClickTime < 0.25f)
