@@ -4,7 +4,7 @@ using System;
 /// <summary>
 /// Runs one round: owns the arrow transmitters, the score, both bonus timers and the UI events.
 /// </summary>
-public class BorrowArrowManager
+public partial class BorrowArrowManager
 {
     static BorrowArrowManager instance_;
     /// <summary>

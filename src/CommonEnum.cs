@@ -34,6 +34,8 @@ public class EditionType
 	public const int TAIWAN = 3;
     [EditorEnumAttribute("越南")]
     public const int VIETNAM = 4;
+    public const int VN = VIETNAM;
+    public const int EDITION_TYPE_WHITE = COMMON;
     public const int ALL = 99;
 }
 public class ActionTypes

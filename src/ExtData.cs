@@ -571,6 +571,9 @@ public partial class Proto {
         public static bool has_question_data(IntPtr obj) { return _has_question_data(obj) == 1; }
         public static bool has_country_war_award_time(IntPtr obj) { return _has_country_war_award_time(obj) == 1; }
         public static bool has_king_attired(IntPtr obj) { return _has_king_attired(obj) == 1; }
+        public static bool has_level_gift_bag(IntPtr obj) { return _has_level_gift_bag(obj) == 1; }
+        public static bool has_open_server_gift(IntPtr obj) { return _has_open_server_gift(obj) == 1; }
+        public static bool has_offline_data(IntPtr obj) { return _has_offline_data(obj) == 1; }
         public static void set_first_pay_gift(IntPtr obj, bool val) { _set_first_pay_gift(obj, val ? 1 : 0); }
         public static bool get_first_pay_gift(IntPtr obj) { return _get_first_pay_gift(obj) == 1; }
     }

@@ -11,4 +11,5 @@ public class GameObjectType
     public const Int32 NPC = 1;
     [EditorEnumAttribute("宠物")]
     public const Int32 PET = 2;
+    public const Int32 Role = PLAYER;
 }

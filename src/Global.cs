@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Static holder for server selection, shared configuration managers and client-wide lookup tables.
 /// Every field is process-wide and shared by all callers.
 /// </summary>
-static class Global
+static partial class Global
 {
 	/// <summary>
 	/// Identity of the selected server. Nothing here sets these values; they start as zero and

@@ -167,7 +167,7 @@ public class GroupOperateMemberView : MonoBehaviour {
             ViceLeaderBox.isChecked = false;
             RecruitedBox.isChecked = false;
             EliteBox.isChecked = true;
-        } else if (memberData.Post == (int)GroupMemberType.VICELEADER) {
+        } else if (memberData.Post == (int)GroupMemberType.VICE_LEADER) {
             ViceLeaderBox.isChecked = true;
             MemberBox.isChecked = false;
             RecruitedBox.isChecked = false;
@@ -208,8 +208,8 @@ public class GroupOperateMemberView : MonoBehaviour {
 
         // Only the first checked box whose post differs is sent. Reselecting the current post
         // sends nothing.
-        if (memberData.Post != (int)GroupMemberType.VICELEADER && ViceLeaderBox.isChecked) {
-            MainPlayer.Instance.GroupAppointment(GroupView.SelectMemberSn, (int)GroupMemberType.VICELEADER);
+        if (memberData.Post != (int)GroupMemberType.VICE_LEADER && ViceLeaderBox.isChecked) {
+            MainPlayer.Instance.GroupAppointment(GroupView.SelectMemberSn, (int)GroupMemberType.VICE_LEADER);
         } else if (memberData.Post != (int)GroupMemberType.MEMBER && MemberBox.isChecked) {
             MainPlayer.Instance.GroupAppointment(GroupView.SelectMemberSn, (int)GroupMemberType.MEMBER);
         } else if (memberData.Post != (int)GroupMemberType.RECRUITED && RecruitedBox.isChecked) {

@@ -41,7 +41,7 @@ public class InfoPushSystem
         }
         // Gear is suggested only when it can be equipped, the new-equip guide flag is set, and it
         // beats the fight value of the item in the same slot, where an empty slot counts as 0.
-        if (item.reference.IK1 == (int)EQUIP_TYPE.EQUIP_TYPE_EQUIP && ErrorCodes.IsOK(MainPlayer.Instance.CanEquipItem(item)) && MainPlayer.Instance.IsGuideFlagSet((uint)UserGuideFlagCommon.UNGFC_GET_NEW_EQUIP))
+        if (item.reference.IK1 == (int)EQUIP_TYPE.EQUIP_TYPE_EQUIP && ErrorCodes.IsOK(MainPlayer.Instance.CanEquipItem(item)) && MainPlayer.Instance.IsGuideFlagSet((int)UserGuideFlagCommon.UNGFC_GET_NEW_EQUIP))
         {
             int current_fight = 0;
             if (MainPlayer.Instance.Equip[(int)item.reference.IK3] != null)

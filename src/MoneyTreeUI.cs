@@ -512,7 +512,7 @@ public class TreeAwardButton : MonoBehaviour
 /// <summary>
 /// 新手引导
 /// </summary>
-public class NoviceGuideUI : MonoBehaviour
+public partial class NoviceGuideUI : MonoBehaviour
 {
     public static int CurrentNoviceAction_ = -1;
 

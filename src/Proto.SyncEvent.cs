@@ -60,6 +60,40 @@ public partial class Proto
 		}
 
 		/// <summary>
+		/// Bindings for the CastSkill part of a SyncEvent message; its handle is owned by the parent message.
+		/// A role casts a skill: the skill, its target and, for a skill cast on the ground, the point (x, y on the ground plane).
+		/// </summary>
+		public class CastSkill
+		{
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_CastSkill_set_skill_refid", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void set_skill_refid(IntPtr obj, int val);
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_CastSkill_get_skill_refid", CallingConvention = CallingConvention.Cdecl)]
+			public static extern int get_skill_refid(IntPtr obj);
+
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_CastSkill_set_target_sn", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void set_target_sn(IntPtr obj, int val);
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_CastSkill_get_target_sn", CallingConvention = CallingConvention.Cdecl)]
+			public static extern int get_target_sn(IntPtr obj);
+
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_CastSkill_has_x", CallingConvention = CallingConvention.Cdecl)]
+			private static extern int _has_x(IntPtr obj);
+			public static bool has_x(IntPtr obj)
+			{
+				return _has_x(obj) == 1;
+			}
+
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_CastSkill_set_x", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void set_x(IntPtr obj, float val);
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_CastSkill_get_x", CallingConvention = CallingConvention.Cdecl)]
+			public static extern float get_x(IntPtr obj);
+
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_CastSkill_set_y", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void set_y(IntPtr obj, float val);
+			[DllImport("libproto", EntryPoint = "Proto_SyncEvent_CastSkill_get_y", CallingConvention = CallingConvention.Cdecl)]
+			public static extern float get_y(IntPtr obj);
+		}
+
+		/// <summary>
 		/// Bindings for the Position part of a SyncEvent message; its handle is owned by the parent message.
 		/// </summary>
 		public class Position

@@ -267,7 +267,7 @@ public class Radar
 
     void InitLocateWhenOpen()
     {
-        RoleObject[] roles = RoleObject.GetAll();
+        RoleObject[] roles = System.Linq.Enumerable.ToArray(RoleObject.GetAll());
         foreach( RoleObject role in roles )
         {
             OnAddRole(role);

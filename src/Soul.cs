@@ -6,6 +6,8 @@ using System.Collections.Generic;
 /// first.
 /// </summary>
 public class Soul : IComparable<Soul> {
+    public const int FIRST_SOUL_REFID = 4001;                               // 第一个战魂的物品ID,拾取时引导魂灵
+    public const int SOUL_ITEM_IK3 = ItemKind3.ITEM_EQUIP_MATERIAL_SOUL;    // 战魂灵石,拾取时引导魂灵升级
 	public struct ItemCount
     {
         public ItemCount(int refId, int count)

@@ -304,7 +304,7 @@ public class TeamView : MonoBehaviour , IUIEntry
 		if (Instance != null)
 		{
 			// Uses the saved MapId_, and does nothing until the window instance exists.
-			MainPlayer.Instance.JoinDungeonRoom(MapId_, teamData.index, teamData.leaderSn);
+			MainPlayer.Instance.JoinDungeonRoom(MapId_, teamData.index, teamData.leaderSn, string.Empty);
 		}
 	}
 	public void OnButtonJoinQuick()
@@ -314,7 +314,7 @@ public class TeamView : MonoBehaviour , IUIEntry
 			GameMessgeUI.ShowPrompt(ErrorCodes.OFFLINE_ARENA_NO_COUNT);
 			return;
 		}
-		MainPlayer.Instance.JoinDungeonRoom(MapId_);
+		MainPlayer.Instance.JoinDungeonRoom(MapId_, -1, -1, string.Empty);
 	}
 	public void OnButtonCreateRoom()
 	{
@@ -324,7 +324,7 @@ public class TeamView : MonoBehaviour , IUIEntry
 			return;
 		}
 		// The map id is cast to short for the request. -1 is passed as the first argument.
-		MainPlayer.Instance.CreateDungeon(-1, (short)MapId_);
+		MainPlayer.Instance.CreateDungeon(-1, (short)MapId_, null);
 	}
 	/// <summary>
 	/// 发送申请列表

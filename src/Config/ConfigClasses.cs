@@ -14,7 +14,7 @@ public class ActiveOption
     public int id;
     public int activeValueGet;
     public int activeGetMax;
-    public int rewardActiveUtilMax;
+    public bool rewardActiveUtilMax;
 }
 
 public class ActiveReward
@@ -289,14 +289,14 @@ public class GodWeaponConfig
 
 public class GodWeaponLevelUp
 {
-    public int ItemCostID;
+    public short ItemCostID;
     public int ItemCostCount;
     public int baseper;
 }
 
 public class GodWeaponRecastConfig
 {
-    public int ItemCostID;
+    public short ItemCostID;
     public int ItemCostCount;
 }
 
@@ -332,6 +332,8 @@ public class GroupFeteAction
 {
     public GroupFeteCost[] Cost;
     public int FreeCount;
+    /// <summary>The experience the action gives the group's idol.</summary>
+    public int IkonExp;
 }
 
 public class GroupFeteCost
@@ -616,7 +618,7 @@ public class OfflineArenaConfig
 public class OfflineExpConfigArray
 {
     public OfflineExpConsume[] consume;
-    public OfflineExpLevel[] levelList;
+    public OfflineExpPerLevel[] levelList;
 }
 
 public class OfflineExpConsume
@@ -625,7 +627,7 @@ public class OfflineExpConsume
     public int Consumes;
 }
 
-public class OfflineExpLevel
+public class OfflineExpPerLevel
 {
     public int ExpPerHour;
 }
@@ -705,12 +707,17 @@ public class ProductConfig
 
 public class ProvenderConfig
 {
+    public ProvenderInfoConfig[] Info;
+    public int InterceptPercent;
 }
 
 public class ProvenderInfoConfig
 {
     public string Name;
     public int Quality;
+    public int Money;
+    public int Exp;
+    public int Reputation;
 }
 
 public class QuestionConfig

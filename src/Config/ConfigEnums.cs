@@ -3,7 +3,7 @@
 
 public enum ACTIVE_DUNGEON
 {
-    ARENS_TOWER = 10,
+    ARENS_TOWER = 12,
 }
 
 public enum ACTIVITYID
@@ -39,7 +39,7 @@ namespace Global_Define
         WORLD_BOSS = 7,
         WARLORD_FIGHT = 8,
         GROUP_PRAY = 9,
-        QUESTION = 12,
+        QUESTION = 10,
     }
 
     /// <summary>

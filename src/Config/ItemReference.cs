@@ -26,7 +26,7 @@ public class ItemReference : PropDefine
     public int IK2;
 
     [EditorAttribute("小类,60")]
-    public int IK3;
+    public short IK3;
 
     [EditorAttribute("品质,60")]
     public int Quality;
@@ -68,7 +68,7 @@ public class ItemReference : PropDefine
     public int MaxStar;
 
     [EditorAttribute("套装,60")]
-    public int SuitID;
+    public short SuitID;
 
     [EditorAttribute("转换装备,60")]
     public int ConvertEquipId;
@@ -283,23 +283,31 @@ public class ItemReference : PropDefine
         if (item == null || mr == null || mr.misc_conf == null || Global.config.equip_recast_get == null)
             return ret;
         int rate = Global.config.equip_recast_get.ReturnRate;
-        Dictionary<int, ItemCheck> by_item = new Dictionary<int, ItemCheck>();
+        Dictionary<int, int> index_by_item = new Dictionary<int, int>();
         foreach (MiscConfig c in mr.misc_conf)
         {
             if (c.p1 >= item.stars || c.p4 == 0 || c.p5 <= 0)
                 continue;
-            ItemCheck check;
-            if (!by_item.TryGetValue(c.p4, out check))
+            int index;
+            if (!index_by_item.TryGetValue(c.p4, out index))
             {
-                check = new ItemCheck();
-                check.itemRef = c.p4;
-                by_item.Add(c.p4, check);
-                ret.Add(check);
+                ItemCheck added = new ItemCheck();
+                added.itemRef = c.p4;
+                index = ret.Count;
+                index_by_item.Add(c.p4, index);
+                ret.Add(added);
             }
+            // ItemCheck is a struct: the changed copy is written back.
+            ItemCheck check = ret[index];
             check.itemCnt += c.p5;
+            ret[index] = check;
         }
-        foreach (ItemCheck check in ret)
+        for (int i = 0; i < ret.Count; i++)
+        {
+            ItemCheck check = ret[i];
             check.itemCnt = (int)((long)check.itemCnt * rate / 10000);
+            ret[i] = check;
+        }
         ret.RemoveAll(delegate (ItemCheck c) { return c.itemCnt <= 0; });
         return ret;
     }
@@ -359,7 +367,7 @@ public class ItemReference : PropDefine
         Int16.TryParse(resource_reader.GetValueByCol("EditionType"), out this.EditionType);
         Int32.TryParse(resource_reader.GetValueByCol("IK1"), out this.IK1);
         Int32.TryParse(resource_reader.GetValueByCol("IK2"), out this.IK2);
-        Int32.TryParse(resource_reader.GetValueByCol("IK3"), out this.IK3);
+        Int16.TryParse(resource_reader.GetValueByCol("IK3"), out this.IK3);
         Int32.TryParse(resource_reader.GetValueByCol("Quality"), out this.Quality);
         Int32.TryParse(resource_reader.GetValueByCol("level"), out this.level);
         Int32.TryParse(resource_reader.GetValueByCol("ItemLevel"), out this.ItemLevel);
@@ -373,7 +381,7 @@ public class ItemReference : PropDefine
         this.CanNotUseInFight = resource_reader.GetValueByCol("CanNotUseInFight") == "1";
         Int32.TryParse(resource_reader.GetValueByCol("EndTime"), out this.EndTime);
         Int32.TryParse(resource_reader.GetValueByCol("MaxStar"), out this.MaxStar);
-        Int32.TryParse(resource_reader.GetValueByCol("SuitID"), out this.SuitID);
+        Int16.TryParse(resource_reader.GetValueByCol("SuitID"), out this.SuitID);
         Int32.TryParse(resource_reader.GetValueByCol("ConvertEquipId"), out this.ConvertEquipId);
         Int32.TryParse(resource_reader.GetValueByCol("EquipConvertPer"), out this.EquipConvertPer);
         Int32.TryParse(resource_reader.GetValueByCol("EquipConvertMoneyCost"), out this.EquipConvertMoneyCost);

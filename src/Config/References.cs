@@ -31,6 +31,21 @@ public class RoleReference : Table.RoleReference
     [EditorAttribute("资源路径,150")]
     public string Resource;
 
+    [EditorAttribute("外观缩放(%),60")]
+    public int apprscale;
+
+    [EditorAttribute("身体半径(1/100),60")]
+    public int BodyRadius;
+
+    [EditorAttribute("物件AI,60")]
+    public bool isObjectAI;
+
+    [EditorAttribute("怪物类型,60")]
+    public int monster_type;
+
+    [EditorAttribute("升级经验,80")]
+    public int nextlevelexp;
+
     public override void LoadReference(ResourceUtilReader resource_reader)
     {
         Int32.TryParse(resource_reader.GetValueByCol("ID"), out this.ID);
@@ -42,6 +57,11 @@ public class RoleReference : Table.RoleReference
         Int32.TryParse(resource_reader.GetValueByCol("Camp"), out this.Camp);
         this.Icon = resource_reader.GetValueByCol("Icon");
         this.Resource = resource_reader.GetValueByCol("Resource");
+        Int32.TryParse(resource_reader.GetValueByCol("apprscale"), out this.apprscale);
+        Int32.TryParse(resource_reader.GetValueByCol("BodyRadius"), out this.BodyRadius);
+        this.isObjectAI = resource_reader.GetValueByCol("isObjectAI") == "1";
+        Int32.TryParse(resource_reader.GetValueByCol("monster_type"), out this.monster_type);
+        Int32.TryParse(resource_reader.GetValueByCol("nextlevelexp"), out this.nextlevelexp);
     }
 }
 
@@ -388,13 +408,13 @@ public class QuestReference : PropDefine
     public bool IsAutoMoveEnable_Condition;
 
     [EditorAttribute("奖励铜钱,60")]
-    public float AwardMoney;
+    public int AwardMoney;
 
     [EditorAttribute("奖励经验,60")]
-    public float AwardExp;
+    public int AwardExp;
 
     [EditorAttribute("奖励声望,60")]
-    public float AwardReputation;
+    public int AwardReputation;
 
     [EditorAttribute("完成条件,200")]
     public QuestConditionCfg[] ConditionCfg;
@@ -446,9 +466,9 @@ public class QuestReference : PropDefine
         this.NoCancel = resource_reader.GetValueByCol("NoCancel") == "1";
         this.HideCondition = resource_reader.GetValueByCol("HideCondition") == "1";
         this.IsAutoMoveEnable_Condition = resource_reader.GetValueByCol("IsAutoMoveEnable_Condition") == "1";
-        Single.TryParse(resource_reader.GetValueByCol("AwardMoney"), out this.AwardMoney);
-        Single.TryParse(resource_reader.GetValueByCol("AwardExp"), out this.AwardExp);
-        Single.TryParse(resource_reader.GetValueByCol("AwardReputation"), out this.AwardReputation);
+        Int32.TryParse(resource_reader.GetValueByCol("AwardMoney"), out this.AwardMoney);
+        Int32.TryParse(resource_reader.GetValueByCol("AwardExp"), out this.AwardExp);
+        Int32.TryParse(resource_reader.GetValueByCol("AwardReputation"), out this.AwardReputation);
         try
         {
             System.Type stype = StructListToXML.GetStructListType("QuestConditionCfg[]");

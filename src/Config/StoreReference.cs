@@ -21,7 +21,7 @@ public class StoreReference : PropDefine
     public int limited_count;
     public int current_count;
     public uint begin_tick;
-    public int end_tick;
+    public uint end_tick;
 
     /// <summary>
     /// 0 when the goods have no per-player limit.

@@ -30,13 +30,13 @@ namespace Module
             // An unknown camp value leaves the previous sprites in place.
             switch (camp)
             {
-                case (int)MainPlayer.Camp.SHU:
+                case (int)PlayerMode.CAMP.SHU:
                     wordSprite.spriteName = "guojia_shu";
                     break;
-                case (int)MainPlayer.Camp.WEI:
+                case (int)PlayerMode.CAMP.WEI:
                     wordSprite.spriteName = "guojia_wei";
                     break;
-                case (int)MainPlayer.Camp.WU:
+                case (int)PlayerMode.CAMP.WU:
                     wordSprite.spriteName = "guojia_wu";
                     break;
             }
@@ -49,13 +49,13 @@ namespace Module
             {
                 switch (camp)
                 {
-                    case (int)MainPlayer.Camp.SHU:
+                    case (int)PlayerMode.CAMP.SHU:
                         colorSprite.spriteName = "bg_pingpu_lv";
                         break;
-                    case (int)MainPlayer.Camp.WEI:
+                    case (int)PlayerMode.CAMP.WEI:
                         colorSprite.spriteName = "bg_pingpu_huang";
                         break;
-                    case (int)MainPlayer.Camp.WU:
+                    case (int)PlayerMode.CAMP.WU:
                         colorSprite.spriteName = "bg_pingpu_hong";
                         break;
                 }

@@ -128,8 +128,8 @@ public class ClientRole
 	public float dest_x;
 	public float dest_z;
 	/// <summary>Unit move direction.</summary>
-	public float MoveX;
-	public float MoveZ;
+	public int MoveX;
+	public int MoveZ;
 	/// <summary>Facing sent with the last move.</summary>
 	public float frontage_x;
 	public float frontage_z = 1f;
@@ -521,10 +521,10 @@ public class ClientRole
 		X = x; Z = z; dest_x = destX; dest_z = destZ; Speed = speed;
 		float dx = destX - x, dz = destZ - z;
 		float len = (float)Math.Sqrt(dx * dx + dz * dz);
+		MoveX = Math.Sign(dx); MoveZ = Math.Sign(dz);
 		if (len > 0f)
 		{
-			MoveX = dx / len; MoveZ = dz / len;
-			frontage_x = MoveX; frontage_z = MoveZ;
+			frontage_x = dx / len; frontage_z = dz / len;
 		}
 		if (OnEventMove != null) OnEventMove(speed);
 	}

@@ -291,8 +291,8 @@ public class MainPlayControl : MonoBehaviour, G9ZModel.IRoleController
 		ClientRole cr = Role;
 		if (cr == null)
 			return;
-		moveX_ = cr.MoveX;
-		moveZ_ = cr.MoveZ;
+		moveX_ = cr.frontage_x;
+		moveZ_ = cr.frontage_z;
 	}
 
 	public void OnEventMoveDone(float x, float z)

@@ -98,8 +98,8 @@ public static class Equip
 	public const int EQUIP_HOLE_METAIL_TYPE = ItemKind3.EQUIP_SOULSTONE;
 }
 
-/// <summary>An item reference id and a count, for lists of needed or given items.</summary>
-public class ItemCheck
+/// <summary>An item reference id and a count, for lists of needed or given items (a value type).</summary>
+public struct ItemCheck
 {
 	public int itemRef;
 	public int itemCnt;

@@ -21,7 +21,10 @@ partial class MainPlayer : ClientRole
 	public static MainPlayer Create(IntPtr playerInfo, IntPtr playerBase, IntPtr extData)
 	{
 		if (instance_ == null)
+		{
 			instance_ = new MainPlayer();
+			instance_.NewSkyBookSlots();
+		}
 		instance_.RegisterNetworkHandlers();
 		instance_.ReadAll(playerInfo, playerBase, extData);
 		ClientRole.Add(instance_);
@@ -34,6 +37,14 @@ partial class MainPlayer : ClientRole
 		if (instance_ != null)
 			ClientRole.Remove(instance_);
 		instance_ = null;
+	}
+
+	/// <summary>The sky-book slot lists (SkyBook, SkyBookStore, SkyBookStorehouse) hold one entry per slot, refilled in place.</summary>
+	void NewSkyBookSlots()
+	{
+		foreach (ClientSkyBookWithIndex[] slots in new[] { SkyBook, SkyBookStore, SkyBookStorehouse })
+			for (int i = 0; i < slots.Length; i++)
+				slots[i] = new ClientSkyBookWithIndex();
 	}
 
 	void ReadAll(IntPtr playerInfo, IntPtr playerBase, IntPtr extData)

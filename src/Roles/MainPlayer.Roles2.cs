@@ -254,7 +254,7 @@ partial class MainPlayer : ClientRole
 	public int GetRewardCount()
 	{
 		int n = 0;
-		if (signIn_ != null && !signIn_.isToday_)
+		if (!signIn_.isToday_)
 			++n;
 		if (hasReward())
 			++n;

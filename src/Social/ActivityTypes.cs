@@ -24,6 +24,10 @@ public class ContestPlayerData
     public int player_sn;
     public string player_name = string.Empty;
     public int player_lv;
+    /// <summary>RoleOccupation.</summary>
+    public int player_occ;
+    /// <summary>The camp (see CampType).</summary>
+    public int player_camp;
     public string group_name = string.Empty;
     public int rank;
     public int score;

@@ -77,26 +77,29 @@ public enum QuestFailReason
 
 /// <summary>
 /// The guide flags (one bit each in MainPlayer's guide flags, kept by the server): each marks a
-/// guide step the player has seen, so the main screen shows it once.
+/// guide step the player has seen, so the main screen shows it once. Each is the step's number in
+/// GuideActionType, the same number NoviceGuideUI runs as its current action.
 /// </summary>
 public static class GuideFlag
 {
-    public const int USE_TOUCH = 1;
-    public const int FIRST_ENTER_DUNGEON = 2;
-    public const int AUTO_FIGHT = 3;
-    public const int EQUIP = 4;
-    public const int EQUIP_XIANGQIAN = 5;
-    public const int ERSKY = 6;
-    public const int EQUIP_STRENGTHEN = 7;
-    public const int EQUIP_RANDOMP = 8;
-    public const int SKILL = 9;
-    public const int EQUIP_FORGE = 10;
-    public const int EQUIP_COMBINE = 11;
-    public const int SOUL = 12;
-    public const int SOUL_UP_STEP = 13;
-    public const int SOULDEPLOY = 14;
-    public const int TREASURE = 15;
-    public const int SOUL_TEMPLE = 16;
-    public const int WING = 17;
-    public const int ONE_MAP_ADD_MP = 18;
+    public const int USE_TOUCH = GuideActionType.FirstUesTouch;
+    /// <summary>The first dungeon's story dialogue, set by DialogueUI when the story is over.</summary>
+    public const int FIRST_ENTER_DUNGEON = GuideActionType.FirstDialogue;
+    public const int AUTO_FIGHT = GuideActionType.FirstAutoFight;
+    public const int EQUIP = GuideActionType.FirstEquip;
+    public const int EQUIP_XIANGQIAN = GuideActionType.FirstStars;
+    public const int ERSKY = GuideActionType.FirstERSkyBook;
+    public const int EQUIP_STRENGTHEN = GuideActionType.FirstEquipStrengthen;
+    public const int EQUIP_RANDOMP = GuideActionType.FirstEquipRandomP;
+    public const int SKILL = GuideActionType.FirstSkill;
+    public const int EQUIP_FORGE = GuideActionType.FirstEquipForge;
+    public const int EQUIP_COMBINE = GuideActionType.FirstEquipConbine;
+    public const int SOUL = GuideActionType.FirstSoul;
+    public const int SOUL_UP_STEP = GuideActionType.FirstSoulUp;
+    public const int SOULDEPLOY = GuideActionType.FirstSoulDeploy;
+    public const int TREASURE = GuideActionType.FirstTreasury;
+    public const int SOUL_TEMPLE = GuideActionType.FirstSoulTemple;
+    public const int WING = GuideActionType.FirstWing;
+    /// <summary>The first HP bottle: from then on dungeons show the add-HP button and auto-fight.</summary>
+    public const int ONE_MAP_ADD_MP = GuideActionType.FirstBlood;
 }

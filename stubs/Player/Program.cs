@@ -5,10 +5,9 @@
 // given:
 //     Player [--frames N] [--seconds S] [--until-level NAME]
 // --until-level ends the run once the named scene has loaded (e.g. Login).
-// Scenes are engine assets and are not rebuilt, with one exception: the loading scene
-// "AsyncLevelLoader" holds the AsyncLevelLoader object with its bar, percent and tip labels and five
-// backgrounds; without it no scene change of the game can run, so this program places it when
-// that scene loads, as the scene asset would. Progress and tips are written to the console.
+// Scenes are engine assets and are not rebuilt: a scene the game loads comes up empty (the loading
+// scene "AsyncLevelLoader" too, so the loading chain stops there; the tests run the chain's loaders
+// themselves). Scene changes are written to the console.
 using System;
 using System.Diagnostics;
 using UnityEngine;
@@ -39,7 +38,6 @@ public static class Program
 
         Stopwatch clock = Stopwatch.StartNew();
         string level = Application.loadedLevelName;
-        LoadingScreen screen = null;
         int frames = 0;
         while (!PlayerLoop.IsQuitting)
         {
@@ -49,22 +47,10 @@ public static class Program
             {
                 level = Application.loadedLevelName;
                 Console.WriteLine("[player] scene " + level + " (frame " + frames + ")");
-                if (level == "AsyncLevelLoader")
-                {
-                    screen = new LoadingScreen();
-                }
-                else
-                {
-                    screen = null;
-                }
                 if (level == untilLevel)
                 {
                     break;
                 }
-            }
-            if (screen != null)
-            {
-                screen.Report();
             }
             if ((maxFrames > 0 && frames >= maxFrames) || (maxSeconds > 0 && clock.Elapsed.TotalSeconds >= maxSeconds))
             {
@@ -73,70 +59,5 @@ public static class Program
         }
         Console.WriteLine("[player] ended after " + frames + " frames in scene " + Application.loadedLevelName);
         return 0;
-    }
-
-    /// <summary>
-    /// The content of the loading scene: the AsyncLevelLoader object and the widgets it is wired to.
-    /// </summary>
-    sealed class LoadingScreen
-    {
-        readonly UILabel percent;
-        readonly UILabel warmprompt;
-        string lastPercent;
-        string lastPrompt;
-        string lastTips;
-        AsyncDataLoader lastLoader;
-
-        public LoadingScreen()
-        {
-            GameObject root = new GameObject("AsyncLevelLoader");
-            root.SetActive(false);
-            AsyncLevelLoader loader = root.AddComponent<AsyncLevelLoader>();
-            loader.loadingbareffect = Child(root, "loadingbareffect").transform;
-            warmprompt = Child(root, "Warmprompt").AddComponent<UILabel>();
-            percent = Child(root, "percent").AddComponent<UILabel>();
-            loader.Warmprompt = warmprompt;
-            loader.percent = percent;
-            for (int i = 0; i < loader.loadtexs.Length; i++)
-            {
-                loader.loadtexs[i] = Child(root, "loadtex" + i).AddComponent<UITexture>();
-            }
-            root.SetActive(true);
-        }
-
-        static GameObject Child(GameObject parent, string name)
-        {
-            GameObject go = new GameObject(name);
-            go.transform.parent = parent.transform;
-            return go;
-        }
-
-        public void Report()
-        {
-            AsyncDataLoader loader = AsyncLevelLoader.DataLoader;
-            if (loader != lastLoader && loader != null)
-            {
-                lastLoader = loader;
-                Console.WriteLine("[loading] " + loader.GetType().Name);
-            }
-            if (loader != null && loader.Tips != lastTips)
-            {
-                lastTips = loader.Tips;
-                if (!string.IsNullOrEmpty(lastTips))
-                {
-                    Console.WriteLine("[loading] " + lastTips);
-                }
-            }
-            if (percent.text != lastPercent)
-            {
-                lastPercent = percent.text;
-                Console.WriteLine("[loading] " + lastPercent);
-            }
-            if (warmprompt.text != lastPrompt)
-            {
-                lastPrompt = warmprompt.text;
-                Console.WriteLine("[loading] tip: " + lastPrompt);
-            }
-        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's legacy animation (Animation, AnimationState, AnimationClip, WrapMode,
-// PlayMode): it keeps which clips it has and which one plays, with their time, speed and wrap mode
+// PlayMode, TrackedReference): it keeps which clips it has and which one plays, with their time, speed and wrap mode
 // (time runs with Time.time); it moves no bones.
 using System.Collections;
 using System.Collections.Generic;
@@ -29,7 +29,13 @@ namespace UnityEngine
         public WrapMode wrapMode { get; set; }
     }
 
-    public sealed class AnimationState
+    // an engine-side reference; converts to true when the thing it names exists, as in the engine
+    public abstract class TrackedReference
+    {
+        public static implicit operator bool(TrackedReference exists) { return (object)exists != null; }
+    }
+
+    public sealed class AnimationState : TrackedReference
     {
         internal readonly Animation m_Owner;
         bool m_Playing;

@@ -57,9 +57,12 @@ public class StartupTests
     private static void Run(AsyncDataLoader loader)
     {
         XYCoroutineEngine.Execute(loader.Execute());
-        for (int i = 0; i < 1000 && !loader.IsDone; i++)
+        // The loaders read their files on worker threads (WWW): frames run until done, for 10 s at most.
+        System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        while (!loader.IsDone && clock.Elapsed.TotalSeconds < 10)
         {
             PlayerLoop.RunFrame();
+            System.Threading.Thread.Sleep(1);
         }
         Assert.True(loader.IsDone, loader.GetType().Name + " did not finish");
     }

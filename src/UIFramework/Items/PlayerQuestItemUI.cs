@@ -4,7 +4,7 @@ using UnityEngine;
 /// One row of a list of quests or places (the quest window's quest list, the world map's list of
 /// exits and NPCs): its name, a mark on rows that have a quest and a mark on exits. Choosing the
 /// row sends functionName with the row's index to the target: when the row's check box turns on
-/// (OnActivate), or on a click for a row without a check box. active_ marks the rows of the pool
+/// (OnActivate), or on a click for a row without one. active_ marks the rows of the pool
 /// the list uses.
 /// </summary>
 public class PlayerQuestItemUI : MonoBehaviour
@@ -20,6 +20,8 @@ public class PlayerQuestItemUI : MonoBehaviour
     public UILabel NameLabel;
     public GameObject QuestMark;
     public GameObject WarpPointMark;
+    /// <summary>The row's check box (on the row itself); rows of one list form a radio group.</summary>
+    public UICheckbox check;
 
     public bool active_ = false;
 
@@ -48,7 +50,7 @@ public class PlayerQuestItemUI : MonoBehaviour
 
     void OnClick()
     {
-        if (GetComponent<UICheckbox>() == null)
+        if (check == null)
             Choose();
     }
 
