@@ -156,7 +156,7 @@ public class ClientItem
 	/// <summary>occupation -1 (or below 0) means any occupation.</summary>
 	public bool ItemOccupationCanUse()
 	{
-		return MainPlayer.Instance == null || reference == null || reference.occupation < 0
+		return MainPlayer.Instance == null || reference == null || reference.occupation == 100
 			|| reference.occupation == MainPlayer.Instance.Occupation;
 	}
 

@@ -116,7 +116,7 @@ public class ClientRole
 	int sn_;
 	string name_ = string.Empty;
 	int occupation_;
-	int groupSn_;
+	int groupSn_ = -1;
 
 	public ClientItem[] Equip = new ClientItem[ItemKind3.MAX_EQUIP + 1];
 
@@ -322,7 +322,7 @@ public class ClientRole
 	public bool IsCivy { get { return official_position == 0; } }
 	public bool IsRidingState { get { return RideApprid != 0; } }
 	public bool IsWingState { get { return wing_apprid != 0; } }
-	public bool IsInGroup() { return GroupSn != 0; }
+	public bool IsInGroup() { return GroupSn != -1; }
 
 	/// <summary>The model id of the occupation.</summary>
 	public int GetDefaultAppid()

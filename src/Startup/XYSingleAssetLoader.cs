@@ -131,6 +131,8 @@ public static class XYSingleAssetLoader
 
     private static IEnumerator Load(AsyncLoadRequest request)
     {
+        // Done at the earliest a frame later, so the caller holds its request when the callback runs.
+        yield return null;
         UnityEngine.Object kept;
         if (kept_.TryGetValue(request.path, out kept) && kept)
         {

@@ -67,6 +67,31 @@ public class UIFrameworkTests
         ServerOpenGiftUI.OpenUI();
         Assert.False(WindowControl.CheckWindowShow((int)WindowControl.ID.WND_SERVER_OPEN_GIFT));
     }
+
+    [Fact]
+    public void ShopInitializeOpensTheShopWhenTheStoreListArrives()
+    {
+        GivePrefabs("ShopUI");
+        ShopUI.Initialize();
+        MainPlayer mp = MainPlayer.Create(System.IntPtr.Zero, System.IntPtr.Zero, System.IntPtr.Zero);
+        System.IntPtr msg = Proto.Store.Create();
+        try
+        {
+            System.IntPtr update = Proto.Store.get_store_update(msg);
+            Proto.Store.StoreUpdate.set_version(update, 7);
+            Proto.Store.StoreOne.set_id(Proto.Store.StoreUpdate.add_stores(update), 1);
+            Assert.False(WindowControl.CheckWindowShow((int)WindowID.WindowID_Shopping));
+
+            mp.OnStoreData(update);
+            Assert.True(WindowControl.CheckWindowShow((int)WindowID.WindowID_Shopping));
+        }
+        finally
+        {
+            Proto.Store.Free(msg);
+            MainPlayer.Release();
+            UIManager.DestroyAllWnd();
+        }
+    }
 }
 
 /// <summary>Receives the tab a window's tab group reports.</summary>
@@ -83,6 +108,117 @@ public class TabWindowProbe : MonoBehaviour
 [Collection("PlayerLoop")]
 public class UIFrameworkLoopTests
 {
+    /// <summary>The message window, given as its prefab (inactive, as an asset is) with its three lines.</summary>
+    static GameMessgeUI GiveMessageWindow()
+    {
+        UIManager.DestroyAllWnd();
+        GameMessgeUI.prompts_.Clear();
+        GameMessgeUI.rolls_.Clear();
+        GameMessgeUI.systemMsgs_.Clear();
+        GameObject prefab = new GameObject("GameMessgeUI");
+        prefab.SetActive(false);
+        GameMessgeUI ui = prefab.AddComponent<GameMessgeUI>();
+        ui.promptLabel = AddLine(prefab, "Prompt", out ui.promptRoot);
+        ui.rollLabel = AddLine(prefab, "Roll", out ui.rollRoot);
+        ui.systemMsgLabel = AddLine(prefab, "System", out ui.systemMsgRoot);
+        UIManager.prefabs_["GameMessgeUI"] = prefab;
+        return ui;
+    }
+
+    static UILabel AddLine(GameObject window, string name, out GameObject root)
+    {
+        root = new GameObject(name);
+        root.transform.parent = window.transform;
+        root.SetActive(false);
+        GameObject label = new GameObject(name + "Label");
+        label.transform.parent = root.transform;
+        return label.AddComponent<UILabel>();
+    }
+
+    /// <summary>Runs frames for the given seconds of game time (10 s of real time at most).</summary>
+    static void RunFor(float seconds)
+    {
+        float end = Time.realtimeSinceStartup + seconds;
+        System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        while (Time.realtimeSinceStartup < end && clock.Elapsed.TotalSeconds < 10)
+            PlayerLoop.RunFrame();
+    }
+
+    static void DestroyMessageWindow()
+    {
+        GameMessgeUI shown = Object.FindObjectOfType<GameMessgeUI>();
+        if (shown != null)
+            Object.DestroyImmediate(shown.gameObject);
+        Object.DestroyImmediate(UIManager.prefabs_["GameMessgeUI"]);
+        UIManager.DestroyAllWnd();
+    }
+
+    [Fact]
+    public void PromptsAndSystemLinesShowInTurnEachForItsTime()
+    {
+        GiveMessageWindow();
+        try
+        {
+            GameMessgeUI.ShowPrompt("first", false);
+            GameMessgeUI.ShowPrompt("", false);
+            GameMessgeUI.ShowPrompt("second", false, 0, 40, 3f);
+            GameMessgeUI.ShowSystemMsg("war begins", string.Empty);
+            GameMessgeUI.ShowSystemMsg("hello", "GM");
+            GameMessgeUI ui = Object.FindObjectOfType<GameMessgeUI>();
+            Assert.NotNull(ui);
+            PlayerLoop.RunFrame();
+            Assert.True(ui.promptRoot.activeSelf && ui.systemMsgRoot.activeSelf);
+            Assert.Equal("first", ui.promptLabel.text);
+            Assert.Equal("war begins", ui.systemMsgLabel.text);
+
+            RunFor(1.3f);
+            Assert.Equal("first", ui.promptLabel.text);
+            RunFor(0.3f);
+            Assert.Equal("second", ui.promptLabel.text);
+            RunFor(3.1f);
+            Assert.False(ui.promptRoot.activeSelf);
+            Assert.Equal("war begins", ui.systemMsgLabel.text);
+
+            RunFor(0.5f);
+            Assert.Equal("GM: hello", ui.systemMsgLabel.text);
+            RunFor(GameMessgeUI.SystemMsgTime);
+            Assert.False(ui.systemMsgRoot.activeSelf);
+        }
+        finally
+        {
+            DestroyMessageWindow();
+        }
+    }
+
+    [Fact]
+    public void RollingNoticeCrossesInItsTimeAndAnUrgentOneGoesBeforeTheWaiting()
+    {
+        GiveMessageWindow();
+        try
+        {
+            // speed 4: a crossing takes RollTime / 4 = 2 s; twice, 1 s apart: 6 s
+            GameMessgeUI.ShowPromptRoll("sale", 4f, 2f, 1f);
+            GameMessgeUI.ShowPromptRoll("rain", 4f, 1f, 0f);
+            GameMessgeUI ui = Object.FindObjectOfType<GameMessgeUI>();
+            PlayerLoop.RunFrame();
+            Assert.Equal("sale", ui.rollLabel.text);
+            GameMessgeUI.ShowPromptRoll("king crowned", true, 4f, 1f, 0f);
+
+            RunFor(5.8f);
+            Assert.Equal("sale", ui.rollLabel.text);
+            RunFor(0.3f);
+            Assert.Equal("king crowned", ui.rollLabel.text);
+            RunFor(2.1f);
+            Assert.Equal("rain", ui.rollLabel.text);
+            RunFor(2.1f);
+            Assert.False(ui.rollRoot.activeSelf);
+        }
+        finally
+        {
+            DestroyMessageWindow();
+        }
+    }
+
     static UITabCheckbox AddTab(GameObject window, string name, bool startsChecked)
     {
         GameObject go = new GameObject(name);

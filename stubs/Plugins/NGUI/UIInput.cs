@@ -1,7 +1,6 @@
 // Replaces NGUI 2.x UIInput: a text entry box. Keeps its text, the hint shown while it is empty
 // and not selected (defaultText), the length limit, the per-character validator and the
-// selection; the label under it shows what the box shows. Typed characters come through Insert,
-// which applies the validator and maxChars.
+// selection; the label under it shows what the box shows. No keyboard is attached.
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
@@ -61,21 +60,6 @@ public class UIInput : MonoBehaviour
     void OnSelect(bool isSelected)
     {
         selected = isSelected;
-    }
-
-    /// <summary>Types characters into the box, through the validator and within maxChars.</summary>
-    public void Insert(string input)
-    {
-        if (string.IsNullOrEmpty(input)) return;
-        string s = mText;
-        for (int i = 0; i < input.Length; ++i)
-        {
-            if (maxChars > 0 && s.Length >= maxChars) break;
-            char c = input[i];
-            if (validator != null) c = validator(s, c);
-            if (c != 0) s += c;
-        }
-        text = s;
     }
 
     void UpdateLabel()
