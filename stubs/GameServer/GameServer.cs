@@ -14,6 +14,7 @@
 //   ENTER_GAME [SN: the role's sn]                       -> MAIN_PLAYER_INFO [PlayerInfo],
 //                                                           MAIN_PLAYER_BASE [PlayerBase],
 //                                                           MAIN_PLAYER_EXT [ExtData]
+// The in-game requests (CHAT, QUEST, ITEM_MAIN) are answered in GameServer.InGame.cs and its parts.
 // Any other type is logged and dropped; the connection stays open.
 using System;
 using System.Collections.Generic;
@@ -50,7 +51,7 @@ namespace GameServerStandIn
         }
     }
 
-    public class GameServer : IDisposable
+    public partial class GameServer : IDisposable
     {
         delegate int BufferFunc(IntPtr obj, IntPtr buf, int size);
 
@@ -172,10 +173,16 @@ namespace GameServerStandIn
                 Read(payload, Proto.SN.Create, Proto.SN.Free, Proto.SN.Parse, msg => OnEnterGame(session, msg));
                 break;
             default:
-                Log("dropped " + (Proto.PROTOCAL_TYPE)type + " (" + payload.Length + " bytes) from " + (session.Account ?? "(no account)"));
+                bool handled = false;
+                HandleInGame(session, (Proto.PROTOCAL_TYPE)type, payload, ref handled);
+                if (!handled)
+                    Log("dropped " + (Proto.PROTOCAL_TYPE)type + " (" + payload.Length + " bytes) from " + (session.Account ?? "(no account)"));
                 break;
             }
         }
+
+        // The in-game requests: each part of the server answers its own kinds and sets handled.
+        partial void HandleInGame(Session session, Proto.PROTOCAL_TYPE type, byte[] payload, ref bool handled);
 
         void OnLogin(Session session, IntPtr msg)
         {
@@ -250,7 +257,11 @@ namespace GameServerStandIn
             // Every part of ExtData is optional; a new role has none of them yet.
             Send(session, Proto.PROTOCAL_TYPE.MAIN_PLAYER_EXT, Proto.ExtData.Create, Proto.ExtData.Free, Proto.ExtData.Serialize,
                 m => { });
+            EnteredGame(session, role);
         }
+
+        // The in-game part (GameServer.InGame.cs): the role is in the game on this connection.
+        partial void EnteredGame(Session session, RoleRecord role);
 
         bool LoggedIn(Session session, string what)
         {

@@ -10,7 +10,7 @@ using System.Text.Unicode;
 
 namespace GameServerStandIn
 {
-    public class RoleRecord
+    public partial class RoleRecord
     {
         public int Sn { get; set; }
         public string Name { get; set; }
@@ -38,7 +38,7 @@ namespace GameServerStandIn
         public List<RoleRecord> Roles { get; set; } = new List<RoleRecord>();
     }
 
-    public class ServerState
+    public partial class ServerState
     {
         // Create results, as the client's role selection reads them.
         public const int CreateOk = 0;

@@ -1,0 +1,78 @@
+// Stands in for the game server: chat (CHAT, Proto.Chat). A line said (Action.Message) goes out as
+// a Message filled with the sender's sn, name and camp from the server's state, to:
+//   world   every role in the game;
+//   camp    every role in the game of the sender's camp;
+//   private the role named (when it is in the game) and the sender, with the receiver's sn and name.
+// Team and group lines are dropped: the server keeps no teams or groups. GM commands and item
+// queries are dropped too.
+using System;
+using System.Collections.Generic;
+
+namespace GameServerStandIn
+{
+    public partial class GameServer
+    {
+        void OnChat(Session session, IntPtr msg)
+        {
+            Proto.Chat.Action action = (Proto.Chat.Action)Proto.Chat.get_subid(msg);
+            if (action != Proto.Chat.Action.Message)
+            {
+                Log("dropped chat " + action + " of " + session.InGameSn + ": not kept here");
+                return;
+            }
+            RoleRecord sender = state_.FindRole(session.InGameSn);
+            int channel = Proto.Chat.get_channel(msg);
+            string content = Proto.Chat.get_content(msg);
+            if (sender == null || string.IsNullOrEmpty(content))
+            {
+                Log("dropped an empty chat line of " + session.InGameSn);
+                return;
+            }
+
+            RoleRecord receiver = null;
+            List<KeyValuePair<Session, RoleRecord>> to;
+            switch (channel)
+            {
+            case Chat.WORLD:
+                to = InGame(null);
+                break;
+            case Chat.CAMP:
+                to = InGame(r => r.Camp == sender.Camp);
+                break;
+            case Chat.PRIVATE:
+                receiver = state_.FindRoleByName(Proto.Chat.get_receiver_name(msg));
+                int receiverSn = receiver == null ? 0 : receiver.Sn;
+                to = InGame(r => r.Sn == receiverSn || r.Sn == sender.Sn);
+                if (receiver == null || !to.Exists(p => p.Value.Sn == receiverSn))
+                {
+                    Log("dropped a private line of '" + sender.Name + "' to '" + Proto.Chat.get_receiver_name(msg) + "': not in the game");
+                    return;
+                }
+                break;
+            default:
+                Log("dropped a chat line of '" + sender.Name + "' on channel " + channel + ": no teams or groups are kept");
+                return;
+            }
+
+            foreach (KeyValuePair<Session, RoleRecord> one in to)
+            {
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.CHAT, Proto.Chat.Create, Proto.Chat.Free, Proto.Chat.Serialize, m =>
+                {
+                    Proto.Chat.set_subid(m, (int)Proto.Chat.Action.Message);
+                    Proto.Chat.set_channel(m, channel);
+                    Proto.Chat.set_channel_type(m, channel);
+                    Proto.Chat.set_content(m, content);
+                    Proto.Chat.set_sender_sn(m, sender.Sn);
+                    Proto.Chat.set_sender_name(m, sender.Name);
+                    Proto.Chat.set_sender_camp(m, sender.Camp);
+                    if (receiver != null)
+                    {
+                        Proto.Chat.set_receiver_sn(m, receiver.Sn);
+                        Proto.Chat.set_receiver_name(m, receiver.Name);
+                    }
+                });
+            }
+            Log("chat of '" + sender.Name + "' on channel " + channel + " to " + to.Count + " roles");
+        }
+    }
+}

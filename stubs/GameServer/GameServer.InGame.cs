@@ -1,0 +1,85 @@
+// Stands in for the game server: the in-game requests. HandleInGame is given every type that the
+// login part (GameServer.cs) does not know, and hands each in-game request of a role in the game to
+// its part:
+//   CHAT      [Proto.Chat]      GameServer.Chat.cs
+//   QUEST     [Proto.C2SQuest]  GameServer.Quest.cs
+//   ITEM_MAIN [Proto.C2SItem]   GameServer.Items.cs
+// Each answer is computed from the request and the role's state (ServerState.InGame.cs). Any other
+// type, and a request before the connection's role is in the game, is left unhandled (logged and
+// dropped by Handle).
+using System;
+using System.Collections.Generic;
+
+namespace GameServerStandIn
+{
+    public partial class GameServer
+    {
+        // The connections whose role has entered the game (a connection back at the role list has
+        // InGameSn 0 until it enters again).
+        readonly List<Session> inGame_ = new List<Session>();
+        readonly ItemTable items_ = ItemTable.Load();
+
+        partial void HandleInGame(Session session, Proto.PROTOCAL_TYPE type, byte[] payload, ref bool handled)
+        {
+            if (session.InGameSn == 0)
+                return;
+            switch (type)
+            {
+            case Proto.PROTOCAL_TYPE.CHAT:
+                Read(payload, Proto.Chat.Create, Proto.Chat.Free, Proto.Chat.Parse, msg => OnChat(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.QUEST:
+                Read(payload, Proto.C2SQuest.Create, Proto.C2SQuest.Free, Proto.C2SQuest.Parse, msg => OnQuest(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.ITEM_MAIN:
+                Read(payload, Proto.C2SItem.Create, Proto.C2SItem.Free, Proto.C2SItem.Parse, msg => OnItemMain(session, msg));
+                handled = true;
+                break;
+            }
+        }
+
+        partial void EnteredGame(Session session, RoleRecord role)
+        {
+            lock (inGame_)
+            {
+                if (!inGame_.Contains(session))
+                    inGame_.Add(session);
+            }
+            SendBag(session, role.Sn);
+        }
+
+        /// <summary>The connections in the game now, with their roles, that match (null: all).</summary>
+        List<KeyValuePair<Session, RoleRecord>> InGame(Predicate<RoleRecord> match)
+        {
+            List<Session> sessions;
+            lock (inGame_)
+                sessions = new List<Session>(inGame_);
+            List<KeyValuePair<Session, RoleRecord>> found = new List<KeyValuePair<Session, RoleRecord>>();
+            foreach (Session s in sessions)
+            {
+                int sn = s.InGameSn;
+                RoleRecord role = sn == 0 ? null : state_.FindRole(sn);
+                if (role != null && (match == null || match(role)))
+                    found.Add(new KeyValuePair<Session, RoleRecord>(s, role));
+            }
+            return found;
+        }
+
+        /// <summary>Sends to a connection; a connection that is gone leaves the game.</summary>
+        void SendInGame(Session session, Proto.PROTOCAL_TYPE type, Func<IntPtr> create, Action<IntPtr> free, BufferFunc serialize, Action<IntPtr> fill)
+        {
+            try
+            {
+                Send(session, type, create, free, serialize, fill);
+            }
+            catch (Exception e)
+            {
+                Log("cannot send " + type + " to " + (session.Account ?? "(no account)") + ": " + e.Message);
+                lock (inGame_)
+                    inGame_.Remove(session);
+            }
+        }
+    }
+}
