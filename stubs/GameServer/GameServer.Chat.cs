@@ -3,8 +3,9 @@
 //   world   every role in the game;
 //   camp    every role in the game of the sender's camp;
 //   private the role named (when it is in the game) and the sender, with the receiver's sn and name.
-// Team and group lines are dropped: the server keeps no teams or groups. GM commands and item
-// queries are dropped too.
+//   team    every member of the sender's team in the game (GameServer.Team.cs);
+//   group   every member of the sender's group in the game (GameServer.Group.cs).
+// A team or group line of a role in none is dropped. GM commands and item queries are dropped too.
 using System;
 using System.Collections.Generic;
 
@@ -49,8 +50,18 @@ namespace GameServerStandIn
                     return;
                 }
                 break;
+            case Chat.TEAM:
+            case Chat.GROUP:
+                List<int> mates = channel == Chat.TEAM ? TeamMatesOf(sender.Sn) : GroupMatesOf(sender.Sn);
+                if (mates.Count == 0)
+                {
+                    Log("dropped a chat line of '" + sender.Name + "' on channel " + channel + ": in no team or group");
+                    return;
+                }
+                to = InGame(r => mates.Contains(r.Sn));
+                break;
             default:
-                Log("dropped a chat line of '" + sender.Name + "' on channel " + channel + ": no teams or groups are kept");
+                Log("dropped a chat line of '" + sender.Name + "' on channel " + channel + ": not kept here");
                 return;
             }
 

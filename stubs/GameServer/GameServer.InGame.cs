@@ -4,6 +4,8 @@
 //   CHAT      [Proto.Chat]      GameServer.Chat.cs
 //   QUEST     [Proto.C2SQuest]  GameServer.Quest.cs
 //   ITEM_MAIN [Proto.C2SItem]   GameServer.Items.cs
+//   TEAM_DUNGEON [Proto.TeamDungeon] GameServer.Team.cs
+//   GROUP     [Proto.Group]     GameServer.Group.cs
 // Each answer is computed from the request and the role's state (ServerState.InGame.cs). Any other
 // type, and a request before the connection's role is in the game, is left unhandled (logged and
 // dropped by Handle).
@@ -35,6 +37,14 @@ namespace GameServerStandIn
                 break;
             case Proto.PROTOCAL_TYPE.ITEM_MAIN:
                 Read(payload, Proto.C2SItem.Create, Proto.C2SItem.Free, Proto.C2SItem.Parse, msg => OnItemMain(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.TEAM_DUNGEON:
+                Read(payload, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Parse, msg => OnTeamDungeon(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.GROUP:
+                Read(payload, Proto.Group.Create, Proto.Group.Free, Proto.Group.Parse, msg => OnGroup(session, msg));
                 handled = true;
                 break;
             }

@@ -7,7 +7,7 @@ using Xunit;
 
 /// <summary>
 /// In-game jobs through the game's own code against the game server's stand-in, run in this
-/// process on a free loopback port: chat, quests and the bag.
+/// process on a free loopback port: chat, quests, the bag, teams and groups.
 /// </summary>
 [Collection("PlayerLoop")]
 public class ServerJobsTests
@@ -140,6 +140,78 @@ public class ServerJobsTests
 		finally
 		{
 			Leave();
+		}
+	}
+
+	[Fact]
+	public void ATeamRoomMadeHasThePlayerAsCaptain_TeamChatReachesIt_LeavingEndsIt()
+	{
+		try
+		{
+			using (EnterGame("team-tester", "Guanyu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Chat.Reset();
+				mp.CreateDungeon(-1, (short)7, null);
+				Assert.True(LoginTests.PumpUntil(() => mp.teamID > 0), "no team info after creating a room");
+				Assert.True(mp.IsTeamCaptain());
+
+				Chat.Instance.SendChat(Chat.TEAM, "to the gate", Chat.TEAM);
+				Assert.True(LoginTests.PumpUntil(() => ChatLines().Count == 1), "no team line back");
+				Assert.Equal("to the gate", ChatLines()[0].content);
+				Assert.Equal(mp.Sn, ChatLines()[0].senderSN);
+
+				mp.ExitDungeonRoom(7);
+				Assert.True(LoginTests.PumpUntil(() => mp.teamID == -1), "still in the team after leaving");
+				Assert.False(mp.IsTeamCaptain());
+			}
+		}
+		finally
+		{
+			Leave();
+			Chat.Reset();
+		}
+	}
+
+	[Fact]
+	public void AGroupMadeIsTheLeadersAndListed_GroupChatReachesIt_LeavingEmptiesIt()
+	{
+		int entered = 0;
+		Action onEnter = () => entered++;
+		MainPlayer.GroupEnterSucces += onEnter;
+		try
+		{
+			using (EnterGame("group-tester", "Zhangfei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Chat.Reset();
+				mp.CreateGroup("Shuhan", "peach garden");
+				Assert.True(LoginTests.PumpUntil(() => entered == 1), "no join result after creating a group");
+				Assert.True(mp.GroupSn > 0);
+				Assert.Equal("Shuhan", mp.GroupName);
+				Assert.Equal("peach garden", mp.GroupNoice);
+				Assert.Equal(1, mp.GetGroupMemberCount());
+				Assert.Equal(GroupMemberType.LEADER, mp.GetGroupMemberBySn(mp.Sn).Post);
+
+				mp.RequestGroupList(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.groupsInfo.Count == 1), "the group is not listed");
+				Assert.Equal(mp.GroupSn, mp.groupsInfo[0].Sn);
+				Assert.Equal("Zhangfei", mp.groupsInfo[0].LeaderName);
+				Assert.Equal(1, mp.groupsInfo[0].MemberCount);
+
+				Chat.Instance.SendChat(Chat.GROUP, "drink", Chat.GROUP);
+				Assert.True(LoginTests.PumpUntil(() => ChatLines().Count == 1), "no group line back");
+				Assert.Equal("drink", ChatLines()[0].content);
+
+				mp.ExitGroup();
+				Assert.True(LoginTests.PumpUntil(() => mp.GetGroupMemberCount() == 0), "still a member after leaving");
+			}
+		}
+		finally
+		{
+			MainPlayer.GroupEnterSucces -= onEnter;
+			Leave();
+			Chat.Reset();
 		}
 	}
 

@@ -1,0 +1,236 @@
+// Stands in for the game server: teams. The client forms its teams through the team-dungeon rooms
+// (TEAM_DUNGEON, Proto.TeamDungeon, subid a ClientMessageType); the server keeps each room as a
+// team (its id, dungeon, password, captain and members, in the order they came) and tells the
+// members through TEAM (Proto.Team), as the client's MainPlayer.OnTeam reads it:
+//   Create  (not in a team)            a new team, the sender its captain: TEAM_INFO to the sender.
+//   Join    (index = team id, or target_sn = its captain; password as set at Create)
+//                                      the sender joins when the team is not full (4): TEAM_INFO of
+//                                      the whole team to the sender, TEAM_INFO naming only the
+//                                      newcomer to the others (the client adds what it is given).
+//   Exit                               LEAVE {sn, Leave} to every member and the leaver; when the
+//                                      captain leaves, the first other member becomes captain
+//                                      (CHANGE_CAPTAIN to the rest); an empty team is gone.
+//   Kick    (captain only, target_sn)  LEAVE {sn, Kicked} to every member and the kicked one.
+// Members whose role is not in the game go in TEAM_INFO as offline members. Invite, List, Ready
+// and Start are dropped: the client reads no answer to them. Team chat lines go to the sender's
+// team (GameServer.Chat.cs).
+using System;
+using System.Collections.Generic;
+
+namespace GameServerStandIn
+{
+    public partial class GameServer
+    {
+        /// <summary>A team: the captain is one of Members.</summary>
+        class TeamRecord
+        {
+            public int Id;
+            public int DungeonRef;
+            public string Password;
+            public int CaptainSn;
+            public readonly List<int> Members = new List<int>();
+        }
+
+        /// <summary>Members of a team at most (the client counts 3 others as full).</summary>
+        const int TeamMax = 4;
+
+        readonly object teamLock_ = new object();
+        readonly List<TeamRecord> teams_ = new List<TeamRecord>();
+        int nextTeamId_ = 1;
+
+        TeamRecord TeamOfLocked(int sn)
+        {
+            return teams_.Find(t => t.Members.Contains(sn));
+        }
+
+        /// <summary>The sns of the role's team (the role's own included); empty when it has none.</summary>
+        List<int> TeamMatesOf(int sn)
+        {
+            lock (teamLock_)
+            {
+                TeamRecord team = TeamOfLocked(sn);
+                return team == null ? new List<int>() : new List<int>(team.Members);
+            }
+        }
+
+        void OnTeamDungeon(Session session, IntPtr msg)
+        {
+            Proto.TeamDungeon.ClientMessageType type = Proto.TeamDungeon.get_subid(msg);
+            int sn = session.InGameSn;
+            switch (type)
+            {
+            case Proto.TeamDungeon.ClientMessageType.Create:
+                TeamCreate(session, sn, Proto.TeamDungeon.get_dungeon_ref(msg), Proto.TeamDungeon.get_password(msg));
+                break;
+            case Proto.TeamDungeon.ClientMessageType.Join:
+                TeamJoin(sn, Proto.TeamDungeon.get_index(msg), Proto.TeamDungeon.get_target_sn(msg), Proto.TeamDungeon.get_password(msg));
+                break;
+            case Proto.TeamDungeon.ClientMessageType.Exit:
+                TeamLeave(sn, Proto.Team.LeaveType.Leave);
+                break;
+            case Proto.TeamDungeon.ClientMessageType.Kick:
+                TeamKick(sn, Proto.TeamDungeon.get_target_sn(msg));
+                break;
+            default:
+                Log("dropped team " + type + " of " + sn + ": the client reads no answer to it");
+                break;
+            }
+        }
+
+        void TeamCreate(Session session, int sn, int dungeonRef, string password)
+        {
+            TeamRecord team;
+            lock (teamLock_)
+            {
+                if (TeamOfLocked(sn) != null)
+                {
+                    Log("dropped team create of " + sn + ": already in a team");
+                    return;
+                }
+                team = new TeamRecord { Id = nextTeamId_++, DungeonRef = dungeonRef, Password = password ?? string.Empty, CaptainSn = sn };
+                team.Members.Add(sn);
+                teams_.Add(team);
+            }
+            Log("team " + team.Id + " created by " + sn + " (dungeon " + dungeonRef + ")");
+            SendTeamInfo(team.Id, sn, null);
+        }
+
+        void TeamJoin(int sn, int teamId, int captainSn, string password)
+        {
+            TeamRecord team;
+            List<int> others;
+            lock (teamLock_)
+            {
+                if (TeamOfLocked(sn) != null)
+                {
+                    Log("dropped team join of " + sn + ": already in a team");
+                    return;
+                }
+                team = teams_.Find(t => t.Id == teamId) ?? teams_.Find(t => t.CaptainSn == captainSn);
+                if (team == null || team.Members.Count >= TeamMax || (team.Password.Length > 0 && team.Password != (password ?? string.Empty)))
+                {
+                    Log("refused team join of " + sn + " to team " + teamId + " (captain " + captainSn + "): none, full or wrong password");
+                    return;
+                }
+                others = new List<int>(team.Members);
+                team.Members.Add(sn);
+            }
+            Log(sn + " joins team " + team.Id);
+            SendTeamInfo(team.Id, sn, null);
+            foreach (int other in others)
+                SendTeamInfo(team.Id, other, sn);
+        }
+
+        void TeamKick(int sn, int target)
+        {
+            lock (teamLock_)
+            {
+                TeamRecord team = TeamOfLocked(sn);
+                if (team == null || team.CaptainSn != sn || target == sn || !team.Members.Contains(target))
+                {
+                    Log("dropped team kick of " + target + " by " + sn + ": not its captain or not a member");
+                    return;
+                }
+            }
+            TeamLeave(target, Proto.Team.LeaveType.Kicked);
+        }
+
+        /// <summary>leaver leaves its team; everyone in it (leaver included) is told.</summary>
+        void TeamLeave(int leaver, Proto.Team.LeaveType type)
+        {
+            List<int> told;
+            int newCaptain = 0;
+            lock (teamLock_)
+            {
+                TeamRecord team = TeamOfLocked(leaver);
+                if (team == null)
+                {
+                    Log("dropped team leave of " + leaver + ": in no team");
+                    return;
+                }
+                told = new List<int>(team.Members);
+                team.Members.Remove(leaver);
+                if (team.Members.Count == 0)
+                    teams_.Remove(team);
+                else if (team.CaptainSn == leaver)
+                    newCaptain = team.CaptainSn = team.Members[0];
+            }
+            Log(leaver + " leaves its team (" + type + ")");
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => told.Contains(r.Sn)))
+            {
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.TEAM, Proto.Team.Create, Proto.Team.Free, Proto.Team.Serialize, m =>
+                {
+                    Proto.Team.set_subid(m, (int)Proto.Team.Action.LEAVE);
+                    IntPtr leave = Proto.Team.get_leave_result(m);
+                    Proto.Team.Leave.set_sn(leave, leaver);
+                    Proto.Team.Leave.set_type(leave, type);
+                });
+                if (newCaptain != 0 && one.Value.Sn != leaver)
+                {
+                    SendInGame(one.Key, Proto.PROTOCAL_TYPE.TEAM, Proto.Team.Create, Proto.Team.Free, Proto.Team.Serialize, m =>
+                    {
+                        Proto.Team.set_subid(m, (int)Proto.Team.Action.CHANGE_CAPTAIN);
+                        Proto.SN.set_sn(Proto.Team.get_change_captain(m), newCaptain);
+                    });
+                }
+            }
+        }
+
+        /// <summary>
+        /// TEAM_INFO of team teamId to the role to: every member, or (only given) that one member.
+        /// Nothing when the role is not in the game.
+        /// </summary>
+        void SendTeamInfo(int teamId, int to, int? only)
+        {
+            int captain;
+            List<int> members;
+            lock (teamLock_)
+            {
+                TeamRecord team = teams_.Find(t => t.Id == teamId);
+                if (team == null)
+                    return;
+                captain = team.CaptainSn;
+                members = only.HasValue ? new List<int> { only.Value } : new List<int>(team.Members);
+            }
+            List<KeyValuePair<Session, RoleRecord>> online = InGame(r => members.Contains(r.Sn));
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Sn == to))
+            {
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.TEAM, Proto.Team.Create, Proto.Team.Free, Proto.Team.Serialize, m =>
+                {
+                    Proto.Team.set_subid(m, (int)Proto.Team.Action.TEAM_INFO);
+                    IntPtr info = Proto.Team.get_team_info(m);
+                    Proto.Team.TeamInfo.set_teamid(info, teamId);
+                    Proto.Team.TeamInfo.set_captain_sn(info, captain);
+                    foreach (int sn in members)
+                    {
+                        KeyValuePair<Session, RoleRecord> on = online.Find(p => p.Value.Sn == sn);
+                        if (on.Value != null)
+                        {
+                            RoleRecord r = on.Value;
+                            IntPtr member = Proto.Team.TeamInfo.add_online_member(info);
+                            Proto.Team.MemberInfo.set_sn(member, r.Sn);
+                            Proto.Team.MemberInfo.set_name(member, r.Name);
+                            Proto.Team.MemberInfo.set_occupation(member, r.Occupation);
+                            Proto.Team.MemberInfo.set_camp(member, r.Camp);
+                            Proto.Team.MemberInfo.set_level(member, r.Level);
+                            Proto.Team.MemberInfo.set_hp(member, MaxHp(r));
+                            Proto.Team.MemberInfo.set_maxhp(member, MaxHp(r));
+                            Proto.Team.MemberInfo.set_x(member, r.X);
+                            Proto.Team.MemberInfo.set_y(member, r.Y);
+                        }
+                        else
+                        {
+                            RoleRecord r = state_.FindRole(sn);
+                            if (r == null)
+                                continue;
+                            IntPtr member = Proto.Team.TeamInfo.add_offline_member(info);
+                            Proto.Team.OfflineMemberInfo.set_sn(member, r.Sn);
+                            Proto.Team.OfflineMemberInfo.set_name(member, r.Name);
+                            Proto.Team.OfflineMemberInfo.set_occupation(member, r.Occupation);
+                        }
+                    }
+                });
+            }
+        }
+    }
+}
