@@ -1083,7 +1083,9 @@ partial class MainPlayer : ClientRole
 		{
 			if (candidate_list[i].player_sn == player_sn)
 			{
-				candidate_list[i].Update(score);
+				KingCandidate candidate = candidate_list[i];
+				candidate.Update(score);
+				candidate_list[i] = candidate;
 				if (OnEventUpdateCandidate != null)
 					OnEventUpdateCandidate(player_sn, score);
 				break;

@@ -47,6 +47,22 @@ namespace GameServerStandIn
                 Read(payload, Proto.Group.Create, Proto.Group.Free, Proto.Group.Parse, msg => OnGroup(session, msg));
                 handled = true;
                 break;
+            case Proto.PROTOCAL_TYPE.MAIL:
+                Read(payload, Proto.Mail.Create, Proto.Mail.Free, Proto.Mail.Parse, msg => OnMail(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.STORE_2:
+                Read(payload, Proto.Store.Create, Proto.Store.Free, Proto.Store.Parse, msg => OnStore(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.MISC:
+                Read(payload, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Parse, msg => OnMisc(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.COUNTRY:
+                Read(payload, Proto.C2SCountry.Create, Proto.C2SCountry.Free, Proto.C2SCountry.Parse, msg => OnCountry(session, msg));
+                handled = true;
+                break;
             }
         }
 

@@ -215,6 +215,141 @@ public class ServerJobsTests
 		}
 	}
 
+	[Fact]
+	public void TheMailboxHoldsTheWelcomeMail_UnreadAndListed()
+	{
+		int total = -1;
+		MainPlayer.MailDigestListResultEventHandler onList = (ec, count) => { if (ec == Mail.ErrorCode.kSuccess) total = count; };
+		MainPlayer.MailDigestListResultEvent += onList;
+		try
+		{
+			using (EnterGame("mail-tester", "Zhugeliang"))
+			{
+				// The client has no mail request of its own (its mail window is not in the tree):
+				// the requests go as the Proto.Mail its handler reads back.
+				foreach (Proto.Mail.Action action in new[] { Proto.Mail.Action.HasUnread, Proto.Mail.Action.DigestList })
+				{
+					IntPtr msg = Proto.Mail.Create();
+					Proto.Mail.set_action(msg, action);
+					NetworkManager.Send(Proto.PROTOCAL_TYPE.MAIL, msg);
+					Proto.Mail.Free(msg);
+				}
+				Assert.True(LoginTests.PumpUntil(() => total == 1), "no mailbox list");
+				Assert.Equal(1, MainPlayer.Instance.mail_unreadcount);
+			}
+		}
+		finally
+		{
+			MainPlayer.MailDigestListResultEvent -= onList;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheStoreListsTheTablesGoods_ABuyTakesTheAmountAndFillsTheBag()
+	{
+		LoadItems();
+		try
+		{
+			using (EnterGame("store-tester", "Zhaoyun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount > 0), "no store list or amount");
+				StoreReference potion = null;
+				foreach (StoreReference goods in mp.storeData.Values)
+				{
+					if (goods.Item == 1001)
+						potion = goods;
+				}
+				Assert.NotNull(potion);
+				int before = mp.amount;
+				mp.BuyStoreItem(potion.ID, 3);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == before - 3 * potion.Price), "the amount was not taken");
+				Assert.Equal(1001, mp.Bag[3].refid);
+				Assert.Equal(3, mp.Bag[3].count);
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void MiscShortcutGuideFlagSignInAndRankingAreKeptAndAnswered()
+	{
+		int signCount = -1;
+		Action<bool, int> onSign = (today, count) => { if (today) signCount = count; };
+		int selfRank = -2;
+		Action<Proto.RankInfo.Type, PlayerRankInfo[], int> onRank = (type, rows, self) => selfRank = self;
+		MainPlayer.SignInChangedEvent += onSign;
+		MainPlayer.OnUpdateRankEvent += onRank;
+		try
+		{
+			using (EnterGame("misc-tester", "Zhaoyun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.ShortcutSet(3, 0, 1234);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetShortCut(3).refid == 1234), "the shortcut was not set");
+				mp.TellServerToSetFlag(77, false);
+				Assert.True(LoginTests.PumpUntil(() => mp.IsGuideFlagSet(77)), "the guide flag was not set");
+				mp.OnSignInSet();
+				Assert.True(LoginTests.PumpUntil(() => signCount == 1), "no sign-in answer");
+				mp.QueryRankInfo((Proto.RankInfo.Type)2);
+				Assert.True(LoginTests.PumpUntil(() => selfRank == 0), "the only role is not first in the ranking");
+			}
+		}
+		finally
+		{
+			MainPlayer.SignInChangedEvent -= onSign;
+			MainPlayer.OnUpdateRankEvent -= onRank;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void AVoteForACandidateCountsAndMakesTheKing()
+	{
+		int updated = -1;
+		Action<int, int> onUpdate = (sn, score) => updated = score;
+		bool listed = false, officials = false;
+		Action onList = () => listed = true, onOfficials = () => officials = true;
+		MainPlayer.OnEventUpdateCandidate += onUpdate;
+		MainPlayer.OnEventKingCandList += onList;
+		MainPlayer.OnEventOfficialList += onOfficials;
+		try
+		{
+			using (EnterGame("country-tester", "Liubei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.RequestCandidateList();
+				Assert.True(LoginTests.PumpUntil(() => listed), "no candidate list");
+				Assert.Equal(0, mp.GetCandidateBySN(mp.Sn).score);
+				Assert.Equal(mp.Sn, mp.GetCandidateBySN(mp.Sn).player_sn);
+
+				mp.RequestVote(0, mp.Sn);
+				Assert.True(LoginTests.PumpUntil(() => updated == 1), "the vote was not counted");
+				listed = false;
+				mp.RequestCandidateList();
+				Assert.True(LoginTests.PumpUntil(() => listed), "no candidate list after the vote");
+				Assert.Equal(1, mp.GetCandidateBySN(mp.Sn).score);
+
+				mp.RequestOfficialList();
+				Assert.True(LoginTests.PumpUntil(() => officials), "no official list");
+				Assert.Equal(1, mp.my_prestige_rank);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEventUpdateCandidate -= onUpdate;
+			MainPlayer.OnEventKingCandList -= onList;
+			MainPlayer.OnEventOfficialList -= onOfficials;
+			Leave();
+		}
+	}
+
 	/// <summary>The shipped item table (res/table): 1001 a stackable potion (99), 2001 a sword.</summary>
 	static void LoadItems()
 	{

@@ -1,0 +1,201 @@
+// Stands in for the game server: the country (COUNTRY, Proto.C2SCountry, subid a
+// Proto.C2SCountry.Request), computed from the roles of every account and the votes kept here in
+// memory. Each camp holds its own election, in weeks (Monday 00:00 UTC to the next Monday); its
+// candidates are the camp's CandidateCount roles of the highest level (then fight value, then the
+// older role), and each role of the camp has one vote a week. Answers are the COUNTRY messages the
+// client's MainPlayer.OnCountry reads (subid a Proto.C2SCountry.Action):
+//   CandidateList   CandidateList: the camp's candidates with the votes they hold (score) and the
+//                   week's vote_begin_time / vote_end_time (unix seconds).
+//   Vote (index, sn)
+//                   a vote of a role not yet voting this week for a candidate of its camp is kept:
+//                   UpdateCandidate (player_sn, score) to every role of the camp in the game.
+//   OfficialList    OfficialList: the camp's candidates holding votes, most votes first, op_id their
+//                   place (1 the king), reputation their votes; at most OfficialCount.
+//   PrestigeRank    PrestigeRank: the camp's roles by votes held, then level and fight value, with
+//                   the op_id of their office (0 none).
+// The war, daily award, gift, chat ban, quest, dress and declare-war requests are logged and dropped.
+using System;
+using System.Collections.Generic;
+
+namespace GameServerStandIn
+{
+    public partial class GameServer
+    {
+        const int CandidateCount = 10;
+        const int OfficialCount = 9;
+        const int PrestigeRankSize = 50;
+        const int WeekSeconds = 7 * 24 * 3600;
+
+        readonly object countryLock_ = new object();
+        /// <summary>The votes of the week that begins at voteWeek_: voter sn to candidate sn.</summary>
+        readonly Dictionary<int, int> votes_ = new Dictionary<int, int>();
+        long voteWeek_;
+
+        static long WeekBegin()
+        {
+            DateTime today = DateTime.UtcNow.Date;
+            DateTime monday = today.AddDays(-(((int)today.DayOfWeek + 6) % 7));
+            return new DateTimeOffset(monday, TimeSpan.Zero).ToUnixTimeSeconds();
+        }
+
+        /// <summary>The votes for each sn this week (starts a new week's votes when one began).</summary>
+        Dictionary<int, int> Scores()
+        {
+            lock (countryLock_)
+            {
+                long week = WeekBegin();
+                if (week != voteWeek_)
+                {
+                    voteWeek_ = week;
+                    votes_.Clear();
+                }
+                Dictionary<int, int> scores = new Dictionary<int, int>();
+                foreach (int candidate in votes_.Values)
+                    scores[candidate] = (scores.TryGetValue(candidate, out int n) ? n : 0) + 1;
+                return scores;
+            }
+        }
+
+        static int ScoreOf(Dictionary<int, int> scores, int sn)
+        {
+            return scores.TryGetValue(sn, out int n) ? n : 0;
+        }
+
+        List<RoleRecord> Candidates(int camp)
+        {
+            List<RoleRecord> roles = RankedRoles().FindAll(r => r.Camp == camp);
+            return roles.GetRange(0, Math.Min(CandidateCount, roles.Count));
+        }
+
+        /// <summary>The camp's officials: candidates holding votes, most first.</summary>
+        List<RoleRecord> Officials(int camp, Dictionary<int, int> scores)
+        {
+            List<RoleRecord> officials = Candidates(camp).FindAll(r => ScoreOf(scores, r.Sn) > 0);
+            // A stable sort: equal votes keep the candidates' order.
+            List<RoleRecord> sorted = new List<RoleRecord>(officials);
+            sorted.Sort((a, b) => ScoreOf(scores, a.Sn) != ScoreOf(scores, b.Sn) ? ScoreOf(scores, b.Sn).CompareTo(ScoreOf(scores, a.Sn))
+                : officials.IndexOf(a).CompareTo(officials.IndexOf(b)));
+            return sorted.GetRange(0, Math.Min(OfficialCount, sorted.Count));
+        }
+
+        void OnCountry(Session session, IntPtr msg)
+        {
+            Proto.C2SCountry.Request request = (Proto.C2SCountry.Request)Proto.C2SCountry.get_subid(msg);
+            RoleRecord role = state_.FindRole(session.InGameSn);
+            if (role == null)
+                return;
+            switch (request)
+            {
+            case Proto.C2SCountry.Request.CandidateList:
+                CountryCandidates(session, role);
+                break;
+            case Proto.C2SCountry.Request.Vote:
+                CountryVote(role, Proto.C2SCountry.get_sn(msg));
+                break;
+            case Proto.C2SCountry.Request.OfficialList:
+                CountryOfficials(session, role, Proto.C2SCountry.Action.OfficialList);
+                break;
+            case Proto.C2SCountry.Request.PrestigeRank:
+                CountryOfficials(session, role, Proto.C2SCountry.Action.PrestigeRank);
+                break;
+            default:
+                Log("dropped country " + request + " of " + role.Sn + ": not kept here");
+                break;
+            }
+        }
+
+        void SendCountry(Session session, Proto.C2SCountry.Action action, Action<IntPtr> fill)
+        {
+            SendInGame(session, Proto.PROTOCAL_TYPE.COUNTRY, Proto.C2SCountry.Create, Proto.C2SCountry.Free, Proto.C2SCountry.Serialize, m =>
+            {
+                Proto.C2SCountry.set_subid(m, (int)action);
+                fill(m);
+            });
+        }
+
+        static void FillCandidate(IntPtr one, RoleRecord role, int score)
+        {
+            Proto.KingCandidate.set_player_sn(one, role.Sn);
+            Proto.KingCandidate.set_name(one, role.Name);
+            Proto.KingCandidate.set_level(one, role.Level);
+            Proto.KingCandidate.set_occupation(one, role.Occupation);
+            Proto.KingCandidate.set_fightval(one, FightValue(role));
+            Proto.KingCandidate.set_score(one, score);
+        }
+
+        void CountryCandidates(Session session, RoleRecord role)
+        {
+            Dictionary<int, int> scores = Scores();
+            List<RoleRecord> candidates = Candidates(role.Camp);
+            long begin = WeekBegin();
+            SendCountry(session, Proto.C2SCountry.Action.CandidateList, m =>
+            {
+                IntPtr list = Proto.C2SCountry.get_candidate_list(m);
+                foreach (RoleRecord c in candidates)
+                    FillCandidate(Proto.C2SCountry.CandidateList.add_candidates(list), c, ScoreOf(scores, c.Sn));
+                Proto.C2SCountry.CandidateList.set_vote_begin_time(list, (uint)begin);
+                Proto.C2SCountry.CandidateList.set_vote_end_time(list, (uint)(begin + WeekSeconds));
+            });
+            Log("candidates of camp " + role.Camp + " for " + role.Sn + ": " + candidates.Count);
+        }
+
+        void CountryVote(RoleRecord voter, int sn)
+        {
+            Scores();
+            RoleRecord candidate = Candidates(voter.Camp).Find(r => r.Sn == sn);
+            if (candidate == null)
+            {
+                Log("dropped a vote of " + voter.Sn + " for " + sn + ": not a candidate of camp " + voter.Camp);
+                return;
+            }
+            lock (countryLock_)
+            {
+                if (votes_.ContainsKey(voter.Sn))
+                {
+                    Log("dropped a vote of " + voter.Sn + " for " + sn + ": already voted this week");
+                    return;
+                }
+                votes_[voter.Sn] = sn;
+            }
+            int score = ScoreOf(Scores(), sn);
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Camp == voter.Camp))
+                SendCountry(one.Key, Proto.C2SCountry.Action.UpdateCandidate, m =>
+                    FillCandidate(Proto.C2SCountry.get_update_candidate(m), candidate, score));
+            Log("vote of " + voter.Sn + " for " + sn + ": " + score + " votes");
+        }
+
+        void CountryOfficials(Session session, RoleRecord role, Proto.C2SCountry.Action action)
+        {
+            Dictionary<int, int> scores = Scores();
+            List<RoleRecord> officials = Officials(role.Camp, scores);
+            List<RoleRecord> listed;
+            if (action == Proto.C2SCountry.Action.OfficialList)
+                listed = officials;
+            else
+            {
+                List<RoleRecord> ranked = RankedRoles().FindAll(r => r.Camp == role.Camp);
+                listed = new List<RoleRecord>(ranked);
+                listed.Sort((a, b) => ScoreOf(scores, a.Sn) != ScoreOf(scores, b.Sn) ? ScoreOf(scores, b.Sn).CompareTo(ScoreOf(scores, a.Sn))
+                    : ranked.IndexOf(a).CompareTo(ranked.IndexOf(b)));
+                listed = listed.GetRange(0, Math.Min(PrestigeRankSize, listed.Count));
+            }
+            SendCountry(session, action, m =>
+            {
+                IntPtr list = action == Proto.C2SCountry.Action.OfficialList ? Proto.C2SCountry.get_official_list(m) : Proto.C2SCountry.get_prestige_rank(m);
+                foreach (RoleRecord r in listed)
+                {
+                    IntPtr one = Proto.OfficialPositionList.add_op(list);
+                    int office = officials.FindIndex(o => o.Sn == r.Sn);
+                    Proto.OfficialPosition.set_op_id(one, office + 1);
+                    Proto.OfficialPosition.set_player_sn(one, r.Sn);
+                    Proto.OfficialPosition.set_name(one, r.Name);
+                    Proto.OfficialPosition.set_occupation(one, r.Occupation);
+                    Proto.OfficialPosition.set_level(one, r.Level);
+                    Proto.OfficialPosition.set_fightval(one, FightValue(r));
+                    Proto.OfficialPosition.set_reputation(one, ScoreOf(scores, r.Sn));
+                }
+            });
+            Log(action + " of camp " + role.Camp + " for " + role.Sn + ": " + listed.Count);
+        }
+    }
+}

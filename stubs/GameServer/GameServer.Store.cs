@@ -1,0 +1,273 @@
+// Stands in for the game server: the store (STORE_2, Proto.Store, subid a Proto.Store.Request).
+// The goods are the items of the game's item table (ItemReference.txt, which the client reads too)
+// that have a QuickBuyPrice: one of the item each, paid in amount (cost type 1) at that price. The
+// role's amount is kept with the role (a role gets StarterAmount when the store first sees it).
+// Answers, as the client's MainPlayer.OnStore reads them (subid a Proto.Store.Action):
+//   StoreList (version)   SYNC_AMOUNT (the role's amount), then STORE_UPDATE with the goods'
+//                         version and, when the client's version is another, the goods.
+//   Buy (store_id, count) when the goods exist, the amount pays for them and the bag has room:
+//                         the items into the bag (ITEM_MAIN AddItem per slot filled, as
+//                         GameServer.Items.cs sends them), then SYNC_AMOUNT with what is left.
+//   QuickBuyItem (item_id, count)
+//                         the same for the goods of that item.
+// A refused buy is logged and dropped (the client checks amount and room before it asks). The
+// mystery shop has no goods here (its list request is dropped).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+
+namespace GameServerStandIn
+{
+    public partial class RoleRecord
+    {
+        /// <summary>The role's amount (the store's currency); null until the store first sees the role.</summary>
+        public int? Amount { get; set; }
+    }
+
+    public partial class GameServer
+    {
+        /// <summary>What a role has to spend when the store first sees it.</summary>
+        const int StarterAmount = 100;
+
+        readonly StoreTable store_ = StoreTable.Load();
+
+        void OnStore(Session session, IntPtr msg)
+        {
+            Proto.Store.Request request = (Proto.Store.Request)Proto.Store.get_subid(msg);
+            int sn = session.InGameSn;
+            switch (request)
+            {
+            case Proto.Store.Request.StoreList:
+                SendAmount(session, sn);
+                StoreList(session, Proto.Store.get_version(msg));
+                break;
+            case Proto.Store.Request.Buy:
+                StoreBuy(session, sn, store_.Get(Proto.Store.get_store_id(msg)), Proto.Store.get_count(msg));
+                break;
+            case Proto.Store.Request.QuickBuyItem:
+                StoreBuy(session, sn, store_.GetByItem(Proto.Store.get_item_id(msg)), Proto.Store.get_count(msg));
+                break;
+            default:
+                Log("dropped store " + request + " of " + sn + ": not kept here");
+                break;
+            }
+        }
+
+        void StoreList(Session session, uint version)
+        {
+            bool same = version == StoreTable.Version;
+            SendStore(session, Proto.Store.Action.STORE_UPDATE, m =>
+            {
+                IntPtr update = Proto.Store.get_store_update(m);
+                Proto.Store.StoreUpdate.set_version(update, StoreTable.Version);
+                if (same)
+                    return;
+                foreach (StoreTable.Goods goods in store_.All)
+                {
+                    IntPtr one = Proto.Store.StoreUpdate.add_stores(update);
+                    Proto.Store.StoreOne.set_id(one, goods.Id);
+                    Proto.Store.StoreOne.set_name(one, goods.Name);
+                    Proto.Store.StoreOne.set_item_id(one, goods.ItemId);
+                    Proto.Store.StoreOne.set_item_cnt(one, goods.ItemCount);
+                    Proto.Store.StoreOne.set_main_type(one, goods.MainType);
+                    Proto.Store.StoreOne.set_cost_type(one, goods.CostType);
+                    Proto.Store.StoreOne.set_price(one, goods.Price);
+                    Proto.Store.StoreOne.set_sort(one, goods.Id);
+                }
+            });
+            Log("store list to " + session.InGameSn + ": " + (same ? "version " + version + " unchanged" : store_.All.Count + " goods"));
+        }
+
+        void StoreBuy(Session session, int sn, StoreTable.Goods goods, int count)
+        {
+            if (goods == null || count <= 0)
+            {
+                Log("dropped a buy of " + sn + ": no such goods or count " + count);
+                return;
+            }
+            string refused = null;
+            List<ItemRecord> filled = null;
+            int left = state_.ChangeRole(sn, role =>
+            {
+                int amount = role.Amount ?? StarterAmount;
+                role.Amount = amount;
+                int cost = goods.Price * count;
+                if (cost > amount)
+                {
+                    refused = "costs " + cost + ", has " + amount;
+                    return amount;
+                }
+                filled = PutInBag(role, goods.ItemId, goods.ItemCount * count);
+                if (filled == null)
+                {
+                    refused = "no room in the bag";
+                    return amount;
+                }
+                role.Amount = amount - cost;
+                return role.Amount.Value;
+            });
+            if (refused != null)
+            {
+                Log("dropped a buy of " + count + " x goods " + goods.Id + " of " + sn + ": " + refused);
+                return;
+            }
+            SendAddedItems(session, filled);
+            SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), left));
+            Log(sn + " bought " + count + " x goods " + goods.Id + " (item " + goods.ItemId + "): amount now " + left);
+        }
+
+        void SendAmount(Session session, int sn)
+        {
+            int amount = state_.ChangeRole(sn, role =>
+            {
+                if (role.Amount == null)
+                    role.Amount = StarterAmount;
+                return role.Amount.Value;
+            });
+            SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
+        }
+
+        /// <summary>
+        /// Puts count of the item into the role's bag, in the free slots (a slot holds up to the
+        /// item's stack size); copies of the items made, or null (and nothing put) when there is no
+        /// room.
+        /// </summary>
+        List<ItemRecord> PutInBag(RoleRecord role, int refId, int count)
+        {
+            if (role.Bag == null)
+                return null;
+            ItemTable.Row row = items_.Get(refId);
+            int stack = row == null ? 1 : row.Stack;
+            List<int> free = new List<int>();
+            for (int i = 0; i < BagSize; i++)
+            {
+                if (role.ItemAt(i) == null)
+                    free.Add(i);
+            }
+            if ((count + stack - 1) / stack > free.Count)
+                return null;
+            List<ItemRecord> made = new List<ItemRecord>();
+            for (int f = 0; count > 0; f++)
+            {
+                ItemRecord item = role.AddItem(free[f], refId, Math.Min(stack, count));
+                count -= item.Count;
+                made.Add(new ItemRecord { Index = item.Index, RefId = item.RefId, Count = item.Count, Sn = item.Sn });
+            }
+            return made;
+        }
+
+        /// <summary>The items put into the bag, as ITEM_MAIN AddItem (the client's bag handler reads them).</summary>
+        void SendAddedItems(Session session, List<ItemRecord> added)
+        {
+            foreach (ItemRecord item in added)
+            {
+                SendItemMain(session, AddItemReply, m =>
+                {
+                    IntPtr add = Proto.C2SItem.get_add_item(m);
+                    Proto.C2SItem.AddItem.set_index(add, item.Index);
+                    IntPtr one = Proto.C2SItem.AddItem.get_item(add);
+                    Proto.Item.set_refid(one, item.RefId);
+                    Proto.Item.set_count(one, item.Count);
+                    Proto.Item.set_sn(one, item.Sn);
+                });
+            }
+        }
+
+        void SendStore(Session session, Proto.Store.Action action, Action<IntPtr> fill)
+        {
+            SendInGame(session, Proto.PROTOCAL_TYPE.STORE_2, Proto.Store.Create, Proto.Store.Free, Proto.Store.Serialize, m =>
+            {
+                Proto.Store.set_subid(m, (int)action);
+                fill(m);
+            });
+        }
+    }
+
+    /// <summary>
+    /// The store's goods, made from the game's item table (ItemReference.txt, found as ItemTable
+    /// finds it): each item with a QuickBuyPrice above 0, in the table's order, store ids from 1.
+    /// </summary>
+    public class StoreTable
+    {
+        /// <summary>The goods do not change while the server runs.</summary>
+        public const uint Version = 1;
+        const string FileName = "ItemReference.txt";
+
+        public class Goods
+        {
+            public int Id;
+            public string Name;
+            public int ItemId;
+            public int ItemCount = 1;
+            /// <summary>1: the "other" page of the store.</summary>
+            public int MainType = 1;
+            /// <summary>1: paid in amount.</summary>
+            public int CostType = 1;
+            public int Price;
+        }
+
+        public readonly List<Goods> All = new List<Goods>();
+
+        public Goods Get(int id)
+        {
+            return All.Find(g => g.Id == id);
+        }
+
+        public Goods GetByItem(int itemId)
+        {
+            return All.Find(g => g.ItemId == itemId);
+        }
+
+        public static StoreTable Load()
+        {
+            StoreTable table = new StoreTable();
+            string file = FindFile();
+            if (file == null)
+                return table;
+            string[] lines = File.ReadAllLines(file);
+            if (lines.Length == 0)
+                return table;
+            List<string> header = new List<string>(lines[0].Split('\t'));
+            int id = header.IndexOf("ID"), name = header.IndexOf("Name"), price = header.IndexOf("QuickBuyPrice");
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] cols = lines[i].Split('\t');
+                int itemId = Int(cols, id), cost = Int(cols, price);
+                if (itemId <= 0 || cost <= 0)
+                    continue;
+                table.All.Add(new Goods
+                {
+                    Id = table.All.Count + 1,
+                    Name = name >= 0 && name < cols.Length ? cols[name] : string.Empty,
+                    ItemId = itemId,
+                    Price = cost,
+                });
+            }
+            return table;
+        }
+
+        static int Int(string[] cols, int at)
+        {
+            int v;
+            return at >= 0 && at < cols.Length && int.TryParse(cols[at], NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : 0;
+        }
+
+        static string FindFile()
+        {
+            string folder = Environment.GetEnvironmentVariable(ItemTable.TablesSetting);
+            if (!string.IsNullOrEmpty(folder))
+                return File.Exists(Path.Combine(folder, FileName)) ? Path.Combine(folder, FileName) : null;
+            foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
+            {
+                for (string dir = start; dir != null; dir = Path.GetDirectoryName(dir))
+                {
+                    string file = Path.Combine(dir, "res", "table", FileName);
+                    if (File.Exists(file))
+                        return file;
+                }
+            }
+            return null;
+        }
+    }
+}
