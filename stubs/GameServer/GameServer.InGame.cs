@@ -59,8 +59,24 @@ namespace GameServerStandIn
                 Read(payload, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Parse, msg => OnMisc(session, msg));
                 handled = true;
                 break;
+            case Proto.PROTOCAL_TYPE.ACTIVITY:
+                Read(payload, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, msg => OnActivity(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.DUNGEON:
+                Read(payload, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Parse, msg => OnDungeon(session, msg));
+                handled = true;
+                break;
             case Proto.PROTOCAL_TYPE.COUNTRY:
                 Read(payload, Proto.C2SCountry.Create, Proto.C2SCountry.Free, Proto.C2SCountry.Parse, msg => OnCountry(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.HORSE:
+                Read(payload, Proto.C2SHorse.Create, Proto.C2SHorse.Free, Proto.C2SHorse.Parse, msg => OnHorse(session, msg));
+                handled = true;
+                break;
+            case Proto.PROTOCAL_TYPE.EQUIP:
+                Read(payload, Proto.Equip.Create, Proto.Equip.Free, Proto.Equip.Parse, msg => OnEquip(session, msg));
                 handled = true;
                 break;
             }

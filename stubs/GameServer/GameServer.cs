@@ -256,12 +256,14 @@ namespace GameServerStandIn
                 m => FillPlayerBase(m, role));
             // Every part of ExtData is optional; a new role has none of them yet.
             Send(session, Proto.PROTOCAL_TYPE.MAIN_PLAYER_EXT, Proto.ExtData.Create, Proto.ExtData.Free, Proto.ExtData.Serialize,
-                m => { });
+                m => FillExtData(m, role.Sn));
             EnteredGame(session, role);
         }
 
         // The in-game part (GameServer.InGame.cs): the role is in the game on this connection.
         partial void EnteredGame(Session session, RoleRecord role);
+        // The parts of ExtData the in-game requests change (GameServer.Dungeon.cs).
+        partial void FillExtData(IntPtr ext, int sn);
 
         bool LoggedIn(Session session, string what)
         {

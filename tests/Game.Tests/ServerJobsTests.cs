@@ -350,6 +350,102 @@ public class ServerJobsTests
 		}
 	}
 
+	[Fact]
+	public void EnhancingTheSwordAndAdvancingTheHorseTakePotionsFromTheBag()
+	{
+		LoadItems();
+		try
+		{
+			using (EnterGame("forge-tester", "Huangyueying"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.SendEnchanceLevelUp(2, 0, new[] { 1 }, false);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2].stars == 1), "the sword got no star");
+				Assert.Equal(2, mp.Bag[1].count);
+
+				mp.SendHorseAdvance();
+				mp.SendHorseAdvance();
+				Assert.True(LoginTests.PumpUntil(() => mp.horse.AdvanceLevel_ == 2), "the horse did not advance");
+				Assert.Equal(0, mp.horse.horseAdvanceLucky);
+				Assert.Equal(5, mp.BagGetAvailableCount(1001));
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void AVipAwardIsTakenOnce_ItsFlagComesBackAndStaysAfterEnteringAgain()
+	{
+		int answers = 0;
+		Action onAward = () => answers++;
+		MainPlayer.actionRcvVipUpTLAward += onAward;
+		try
+		{
+			using (EnterGame("vip-tester", "Huangzhong"))
+			{
+				MainPlayer.Instance.RcvVipTLAward(0);
+				Assert.True(LoginTests.PumpUntil(() => answers == 1), "no answer to the VIP award");
+				Assert.True(MainPlayer.Instance.IsRcvdVipTLAward(0));
+				MainPlayer.Instance.RcvVipTLAward(1);
+				Assert.True(LoginTests.PumpUntil(() => answers == 2), "no answer to the refused VIP award");
+				Assert.False(MainPlayer.Instance.IsRcvdVipTLAward(1));
+
+				EnterAgain();
+				Assert.True(MainPlayer.Instance.IsRcvdVipTLAward(0));
+			}
+		}
+		finally
+		{
+			MainPlayer.actionRcvVipUpTLAward -= onAward;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void EnteringAndWipingADungeonCountTodaysEntries_ReadAtTheNextEntering()
+	{
+		try
+		{
+			using (EnterGame("dungeon-tester", "Machao"))
+			{
+				MainPlayer.Instance.EnterDungeon(101, -1);
+				MainPlayer.Instance.WipeDungeon(101, 2);
+				MainPlayer.Instance.EnterDungeon(1, -1);
+				EnterAgain();
+				int enter, canEnter;
+				Assert.Equal(3, MainPlayer.Instance.GetDungeonEnterCount(101, out enter, out canEnter));
+				Assert.Equal(0, MainPlayer.Instance.GetDungeonEnterCount(1, out enter, out canEnter));
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	/// <summary>Back to the role list and into the game again with the first role.</summary>
+	static void EnterAgain()
+	{
+		bool listed = false;
+		Action<LoginRole[]> onList = roles => listed = true;
+		GameLogin.RoleList += onList;
+		try
+		{
+			GameLogin.ReturnToRoleSelect();
+			Assert.True(LoginTests.PumpUntil(() => listed), "the role list did not come back");
+		}
+		finally
+		{
+			GameLogin.RoleList -= onList;
+		}
+		Assert.True(GameLogin.StartGame(0));
+		Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null), "no main player after entering again");
+	}
+
 	/// <summary>The shipped item table (res/table): 1001 a stackable potion (99), 2001 a sword.</summary>
 	static void LoadItems()
 	{

@@ -1,0 +1,202 @@
+// Stands in for the game server: working on equipment (EQUIP, Proto.Equip, subid a
+// Proto.Equip.Request), for a piece in the role's bag (bag_type 0; the server keeps no worn slots).
+// A piece is a bag item that does not stack; its stars, quality and random properties are kept
+// with the role by the item's serial. The materials are the bag slots named in item_index (not the
+// piece itself): one item is taken from each, sent as the bag's item counts (GameServer.Items.cs).
+// Its answers are the EQUIP messages the client's MainPlayer.ProcessEquip reads:
+//   EnchanceLevelUp     with a material (or must_success) the stars rise one, up to MaxStars:
+//                       StarsResult (success, slot, stars).
+//   QualityLevelUp      with a material the quality rises one, up to MaxQuality: QualityResult.
+//   RandomProperty      with a material new random properties are drawn and held until confirmed:
+//                       RandomResult (slot, the drawn properties).
+//   RandomConfirmProperty  the held properties become the piece's: RandomConfirmResult.
+// Without a material nothing is taken and the answer says success false (RandomProperty is then
+// dropped, as its answer has no success). Worn pieces, Convert, Recast, Compose and the
+// wear/take-off requests are logged and dropped.
+using System;
+using System.Collections.Generic;
+
+namespace GameServerStandIn
+{
+    public class EquipStateRecord
+    {
+        public int Stars { get; set; }
+        public int Quality { get; set; }
+        public int[] Random { get; set; } = new int[0];
+        /// <summary>Drawn and not yet confirmed; null when none.</summary>
+        public int[] Drawn { get; set; }
+        public int Draws { get; set; }
+    }
+
+    public partial class RoleRecord
+    {
+        /// <summary>Item serial to what was done to the piece.</summary>
+        public Dictionary<long, EquipStateRecord> EquipStates { get; set; } = new Dictionary<long, EquipStateRecord>();
+    }
+
+    public partial class GameServer
+    {
+        const int MaxStars = 10;
+        const int MaxQuality = 5;
+        /// <summary>As many as the client keeps (ClientItem.RANDOM_ATTRIBUTE_COUNT).</summary>
+        static readonly int RandomCount = ClientItem.RANDOM_ATTRIBUTE_COUNT;
+
+        void OnEquip(Session session, IntPtr msg)
+        {
+            Proto.Equip.Request request = (Proto.Equip.Request)Proto.Equip.get_subid(msg);
+            int sn = session.InGameSn;
+            int index = Proto.Equip.get_equip_index(msg);
+            int bagType = Proto.Equip.get_bag_type(msg);
+            switch (request)
+            {
+            case Proto.Equip.Request.EnchanceLevelUp:
+            case Proto.Equip.Request.QualityLevelUp:
+            case Proto.Equip.Request.RandomProperty:
+            case Proto.Equip.Request.RandomConfirmProperty:
+                break;
+            default:
+                Log("dropped equip " + request + " of " + sn + ": not kept here");
+                return;
+            }
+            if (bagType != 0)
+            {
+                Log("dropped equip " + request + " of " + sn + ": no worn pieces are kept");
+                return;
+            }
+            List<int> materials = new List<int>();
+            for (int i = 0; i < Proto.Equip.item_index_size(msg); i++)
+                materials.Add(Proto.Equip.get_item_index(msg, i));
+            bool mustSuccess = Proto.Equip.get_must_success(msg);
+
+            SortedDictionary<int, int> changed = new SortedDictionary<int, int>();
+            string refused = null;
+            bool success = false;
+            EquipStateRecord after = state_.ChangeRole(sn, role =>
+            {
+                ItemRecord piece = role.ItemAt(index);
+                ItemTable.Row row = piece == null ? null : items_.Get(piece.RefId);
+                if (row == null || row.Stack != 1)
+                {
+                    refused = piece == null ? "no item in slot " + index : "item " + piece.RefId + " is no piece of equipment";
+                    return null;
+                }
+                EquipStateRecord st;
+                if (!role.EquipStates.TryGetValue(piece.Sn, out st))
+                    role.EquipStates[piece.Sn] = st = new EquipStateRecord();
+                bool room = request == Proto.Equip.Request.EnchanceLevelUp ? st.Stars < MaxStars
+                    : request == Proto.Equip.Request.QualityLevelUp ? st.Quality < MaxQuality
+                    : true;
+                if (request == Proto.Equip.Request.RandomConfirmProperty)
+                {
+                    if (st.Drawn == null)
+                    {
+                        refused = "nothing drawn for slot " + index;
+                        return null;
+                    }
+                    st.Random = st.Drawn;
+                    st.Drawn = null;
+                    success = true;
+                }
+                else if (room && (TakeMaterials(role, index, materials, changed) || (mustSuccess && request == Proto.Equip.Request.EnchanceLevelUp)))
+                {
+                    success = true;
+                    if (request == Proto.Equip.Request.EnchanceLevelUp)
+                        st.Stars++;
+                    else if (request == Proto.Equip.Request.QualityLevelUp)
+                        st.Quality++;
+                    else
+                    {
+                        // Drawn from the piece's serial and its draws so far.
+                        Random draw = new Random(unchecked((int)piece.Sn * 31 + ++st.Draws));
+                        st.Drawn = new int[RandomCount];
+                        for (int i = 0; i < RandomCount; i++)
+                            st.Drawn[i] = draw.Next(1, 100);
+                    }
+                }
+                else if (request == Proto.Equip.Request.RandomProperty)
+                {
+                    refused = "no material for slot " + index;
+                    return null;
+                }
+                return new EquipStateRecord { Stars = st.Stars, Quality = st.Quality, Random = (int[])st.Random.Clone(), Drawn = st.Drawn == null ? null : (int[])st.Drawn.Clone() };
+            });
+            if (after == null)
+            {
+                Log("dropped equip " + request + " of " + sn + ": " + (refused ?? "no such role"));
+                return;
+            }
+            foreach (KeyValuePair<int, int> one in changed)
+                SendItemCount(session, one.Key, one.Value);
+            SendInGame(session, Proto.PROTOCAL_TYPE.EQUIP, Proto.Equip.Create, Proto.Equip.Free, Proto.Equip.Serialize, m =>
+            {
+                switch (request)
+                {
+                case Proto.Equip.Request.EnchanceLevelUp:
+                    {
+                        Proto.Equip.set_subid(m, Proto.Equip.MSG_ECHO_STARS_RESULT);
+                        IntPtr r = Proto.Equip.get_stars_result(m);
+                        Proto.Equip.StarsResult.set_success(r, success);
+                        Proto.Equip.StarsResult.set_equip_pos(r, index);
+                        Proto.Equip.StarsResult.set_bag_type(r, bagType);
+                        Proto.Equip.StarsResult.set_stars(r, after.Stars);
+                    }
+                    break;
+                case Proto.Equip.Request.QualityLevelUp:
+                    {
+                        Proto.Equip.set_subid(m, Proto.Equip.MSG_ECHO_QUALITY_RESULT);
+                        IntPtr r = Proto.Equip.get_quality_result(m);
+                        Proto.Equip.QualityResult.set_success(r, success);
+                        Proto.Equip.QualityResult.set_equip_pos(r, index);
+                        Proto.Equip.QualityResult.set_bag_type(r, bagType);
+                        Proto.Equip.QualityResult.set_quality(r, after.Quality);
+                    }
+                    break;
+                case Proto.Equip.Request.RandomProperty:
+                    {
+                        Proto.Equip.set_subid(m, Proto.Equip.MSG_ECHO_RANDON_RESULT);
+                        IntPtr r = Proto.Equip.get_random_result(m);
+                        Proto.Equip.RandomResult.set_equip_pos(r, index);
+                        Proto.Equip.RandomResult.set_bag_type(r, bagType);
+                        foreach (int v in after.Drawn)
+                            Proto.Equip.RandomResult.add_random_property(r, v);
+                    }
+                    break;
+                default:
+                    {
+                        Proto.Equip.set_subid(m, Proto.Equip.MSG_ECHO_RANDON_CONFIRM_RESULT);
+                        IntPtr r = Proto.Equip.get_random_confirm_result(m);
+                        Proto.Equip.RandomConfirmResult.set_equip_pos(r, index);
+                        Proto.Equip.RandomConfirmResult.set_bag_type(r, bagType);
+                        foreach (int v in after.Random)
+                            Proto.Equip.RandomConfirmResult.add_random_property(r, v);
+                    }
+                    break;
+                }
+            });
+            Log("equip " + request + " of slot " + index + " of " + sn + (success ? " done" : " failed") + ": stars " + after.Stars + ", quality " + after.Quality + ", " + changed.Count + " material slots used");
+        }
+
+        /// <summary>Takes one item from each material slot (not the piece); false (nothing taken) when any is empty.</summary>
+        static bool TakeMaterials(RoleRecord role, int piece, List<int> materials, SortedDictionary<int, int> changed)
+        {
+            if (materials.Count == 0 || materials.Contains(piece))
+                return false;
+            List<ItemRecord> items = new List<ItemRecord>();
+            foreach (int index in materials)
+            {
+                ItemRecord item = role.ItemAt(index);
+                if (item == null || items.Contains(item))
+                    return false;
+                items.Add(item);
+            }
+            foreach (ItemRecord item in items)
+            {
+                item.Count--;
+                changed[item.Index] = item.Count;
+                if (item.Count <= 0)
+                    role.Bag.Remove(item);
+            }
+            return true;
+        }
+    }
+}
