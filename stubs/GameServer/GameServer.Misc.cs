@@ -12,7 +12,8 @@
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
 // No request of the client asks for a cooldown to be set or cleared, so SetCD and ClearCD are not
-// sent. The soul, deploy, hp bottle, gift, money tree, camp and trap requests are logged and dropped.
+// sent. The soul and deploy requests are GameServer.Soul.cs's. The hp bottle, gift, money tree,
+// camp and trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -76,6 +77,12 @@ namespace GameServerStandIn
                 break;
             case Proto.Misc.Request.QueryRankDigest:
                 MiscRankDigest(session, Proto.Misc.get_rank_type(msg), Proto.Misc.get_rank_count(msg));
+                break;
+            case Proto.Misc.Request.ObtainSoul:
+            case Proto.Misc.Request.SealSoul:
+            case Proto.Misc.Request.UpgradeSoul:
+            case Proto.Misc.Request.DeploySoul:
+                MiscSoul(session, sn, request, msg);
                 break;
             default:
                 Log("dropped misc " + request + " of " + sn + ": not kept here");

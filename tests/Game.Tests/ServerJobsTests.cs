@@ -144,6 +144,32 @@ public class ServerJobsTests
 	}
 
 	[Fact]
+	public void AnItemStoredLeavesTheBagForTheStorehouse_FetchedItComesBack()
+	{
+		LoadItems();
+		try
+		{
+			using (EnterGame("store-tester", "Guanping"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.StorehouseCheckPassWord();
+				Assert.True(LoginTests.PumpUntil(() => mp.CheckStoreHouseItemListInit()), "no storehouse list");
+				mp.StoreItem(2);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] == null && mp.storeHouseItem_[0] != null), "the sword was not stored");
+				Assert.Equal(2001, mp.storeHouseItem_[0].refid);
+				mp.FetchItem(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null && mp.storeHouseItem_[0] == null), "the sword did not come back");
+				Assert.Equal(2001, mp.Bag[2].refid);
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	[Fact]
 	public void ATeamRoomMadeHasThePlayerAsCaptain_TeamChatReachesIt_LeavingEndsIt()
 	{
 		try
