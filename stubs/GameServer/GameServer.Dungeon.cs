@@ -133,7 +133,7 @@ namespace GameServerStandIn
         public static MapTable Load()
         {
             MapTable table = new MapTable();
-            string file = FindFile();
+            string file = ItemTable.FindFile(FileName);
             if (file == null)
             {
                 Console.WriteLine("GameServer: no " + FileName + " found; no map is known");
@@ -150,33 +150,9 @@ namespace GameServerStandIn
                 int v;
                 if (id < 0 || cols.Length <= id || !int.TryParse(cols[id], NumberStyles.Integer, CultureInfo.InvariantCulture, out v))
                     continue;
-                table.rows_[v] = new Row { Id = v, Type = Int(cols, type), FreeEnterCount = Int(cols, free) };
+                table.rows_[v] = new Row { Id = v, Type = ItemTable.Int(cols, type), FreeEnterCount = ItemTable.Int(cols, free) };
             }
             return table;
-        }
-
-        static int Int(string[] cols, int at)
-        {
-            int v;
-            return at >= 0 && at < cols.Length && int.TryParse(cols[at], NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : 0;
-        }
-
-        /// <summary>In the folder of the setting GAME_SERVER_TABLES, else the first res/table upwards.</summary>
-        static string FindFile()
-        {
-            string folder = Environment.GetEnvironmentVariable(ItemTable.TablesSetting);
-            if (!string.IsNullOrEmpty(folder))
-                return File.Exists(Path.Combine(folder, FileName)) ? Path.Combine(folder, FileName) : null;
-            foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
-            {
-                for (string dir = start; dir != null; dir = Path.GetDirectoryName(dir))
-                {
-                    string file = Path.Combine(dir, "res", "table", FileName);
-                    if (File.Exists(file))
-                        return file;
-                }
-            }
-            return null;
         }
     }
 }

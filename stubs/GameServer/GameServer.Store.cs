@@ -222,7 +222,7 @@ namespace GameServerStandIn
         public static StoreTable Load()
         {
             StoreTable table = new StoreTable();
-            string file = FindFile();
+            string file = ItemTable.FindFile(FileName);
             if (file == null)
                 return table;
             string[] lines = File.ReadAllLines(file);
@@ -233,7 +233,7 @@ namespace GameServerStandIn
             for (int i = 1; i < lines.Length; i++)
             {
                 string[] cols = lines[i].Split('\t');
-                int itemId = Int(cols, id), cost = Int(cols, price);
+                int itemId = ItemTable.Int(cols, id), cost = ItemTable.Int(cols, price);
                 if (itemId <= 0 || cost <= 0)
                     continue;
                 table.All.Add(new Goods
@@ -245,29 +245,6 @@ namespace GameServerStandIn
                 });
             }
             return table;
-        }
-
-        static int Int(string[] cols, int at)
-        {
-            int v;
-            return at >= 0 && at < cols.Length && int.TryParse(cols[at], NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : 0;
-        }
-
-        static string FindFile()
-        {
-            string folder = Environment.GetEnvironmentVariable(ItemTable.TablesSetting);
-            if (!string.IsNullOrEmpty(folder))
-                return File.Exists(Path.Combine(folder, FileName)) ? Path.Combine(folder, FileName) : null;
-            foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
-            {
-                for (string dir = start; dir != null; dir = Path.GetDirectoryName(dir))
-                {
-                    string file = Path.Combine(dir, "res", "table", FileName);
-                    if (File.Exists(file))
-                        return file;
-                }
-            }
-            return null;
         }
     }
 }

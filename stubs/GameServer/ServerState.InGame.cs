@@ -132,7 +132,7 @@ namespace GameServerStandIn
         public static ItemTable Load()
         {
             ItemTable table = new ItemTable();
-            string file = FindFile();
+            string file = FindFile(FileName);
             if (file == null)
             {
                 Console.WriteLine("GameServer: no " + FileName + " found; no item is known");
@@ -160,22 +160,24 @@ namespace GameServerStandIn
             return table;
         }
 
-        static int Int(string[] cols, int at)
+        /// <summary>The whole number in a cell (0 when absent or not a number).</summary>
+        internal static int Int(string[] cols, int at)
         {
             int v;
             return at >= 0 && at < cols.Length && int.TryParse(cols[at], NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : 0;
         }
 
-        static string FindFile()
+        /// <summary>A table file of the game's: in GAME_SERVER_TABLES, else in the first res/table found upwards.</summary>
+        internal static string FindFile(string fileName)
         {
             string folder = Environment.GetEnvironmentVariable(TablesSetting);
             if (!string.IsNullOrEmpty(folder))
-                return File.Exists(Path.Combine(folder, FileName)) ? Path.Combine(folder, FileName) : null;
+                return File.Exists(Path.Combine(folder, fileName)) ? Path.Combine(folder, fileName) : null;
             foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
             {
                 for (string dir = start; dir != null; dir = Path.GetDirectoryName(dir))
                 {
-                    string file = Path.Combine(dir, "res", "table", FileName);
+                    string file = Path.Combine(dir, "res", "table", fileName);
                     if (File.Exists(file))
                         return file;
                 }
