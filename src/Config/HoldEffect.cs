@@ -3,10 +3,8 @@
 /// </summary>
 public static class HoldEffect
 {
-    /// <summary>
-    /// Enhancement functions of EquipHoldEffectConfig.enchanceFuncId.
-    /// </summary>
-    public const int ENCHANCE_NONE = 0;
+    // Enhancement functions of EquipHoldEffectConfig.enchanceFuncId (0: none).
+
     /// <summary>
     /// fp1 added per star.
     /// </summary>

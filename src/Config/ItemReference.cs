@@ -115,12 +115,7 @@ public class ItemReference : PropDefine
     [EditorAttribute("说明,300")]
     public string Comment;
 
-    public const int Quality_White = ItemQuality.WHITE;
-    public const int Quality_Green = ItemQuality.GREEN;
-    public const int Quality_Blue = ItemQuality.BLUE;
     public const int Quality_Purple = ItemQuality.PURPLE;
-    public const int Quality_Orange = ItemQuality.YELLOW;
-    public const int Quality_Gold = ItemQuality.PERFECT_YELLOW;
 
     /// <summary>
     /// IK1 of the formation (阵法) items.

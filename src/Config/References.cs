@@ -425,7 +425,6 @@ public class QuestReference : PropDefine
     [EditorAttribute("完成描述,300")]
     public string CompleteDesc;
 
-    public const int TASK_TYPE_NORMAL = 0;
     public const int TASK_TYPE_EMPERORL = 1;
     public const int TASK_TYPE_GROUPTASK = 2;
 

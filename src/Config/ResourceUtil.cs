@@ -67,8 +67,6 @@ public class ResourceUtil
 
     public string TableName { get { return table_name_; } }
 
-    public int RowCount { get { return rows_.Count; } }
-
     /// <summary>
     /// Reads every line after the header. Blank lines are skipped; a later row with the same ID
     /// replaces the earlier one in objs_.

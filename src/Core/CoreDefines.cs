@@ -33,7 +33,6 @@ public static class DungeonGate
 /// <summary>The kinds of monster of the role table (RoleReference.monster_type).</summary>
 public static class MonsterType
 {
-    public const int NORMAL = 0;
     public const int ELITE = 1;
     public const int BOSS = 2;
 

@@ -95,8 +95,6 @@ public class BaseObject : IDisposable
 	bool disposed_;
 	bool isLoadOver_;
 	bool optimized_;
-	bool boundEnabled_ = true;
-	int boundLayer_;
 
 	protected AssetLoader xyAssetLoader_;
 	/// <summary>Parts by slot (the ModelConfig mask).</summary>
@@ -356,13 +354,9 @@ public class BaseObject : IDisposable
 	#endregion
 
 	#region picking
-	public int BoundLayer { get { return boundLayer_; } }
-	public bool BoundEnabled { get { return boundEnabled_; } }
-
 	/// <summary>The layer the pick box is on.</summary>
 	public virtual void ChangeRoleBoundLayer(int layer)
 	{
-		boundLayer_ = layer;
 		if (root_)
 		{
 			BoxCollider box = root_.GetComponent<BoxCollider>();
@@ -374,7 +368,6 @@ public class BaseObject : IDisposable
 	/// <summary>Whether the role can be picked.</summary>
 	public virtual void EnableRoleBound(bool enabled)
 	{
-		boundEnabled_ = enabled;
 		if (root_)
 		{
 			BoxCollider box = root_.GetComponent<BoxCollider>();

@@ -10,7 +10,6 @@ public class ClientSkill
 	public const int TARGET_SELF = 0;
 	public const int TARGET_ENEMY = 1;
 	public const int TARGET_FRIEND = 2;
-	public const int TARGET_AREA = 3;
 
 	public int refid;
 	public SkillReference reference;

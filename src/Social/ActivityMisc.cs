@@ -44,8 +44,6 @@ public static class Country
 {
     /// <summary>Dong Zhuo's side.</summary>
     public const int DongHan = (int)Global_Define.CAMP.CAMP_DONGZHUO;
-    /// <summary>The lords' side.</summary>
-    public const int ZhuHou = (int)Global_Define.CAMP.CAMP_ZHUHOU;
 }
 
 /// <summary>The king's special powers, each opening its dialog.</summary>

@@ -53,11 +53,6 @@ public class XYCoroutineEngine : MonoBehaviour
         }
     }
 
-    public static int QueueCount
-    {
-        get { return queue_.Count; }
-    }
-
     void Update()
     {
         if (queue_.Count == 0)

@@ -36,7 +36,7 @@ public class AsyncLoadRequest
 
 /// <summary>
 /// Loads files of the data folder ("res/..."), the downloaded copy first (Global.asset_table),
-/// with at most ConcurrenceLimit loads running at once; the rest wait in order. When a load is done
+/// with at most SetConcurrenceLimit loads running at once; the rest wait in order. When a load is done
 /// its callback gets the context and the asset. Art is not shipped: a texture, audio clip or
 /// prefab is a blank placeholder of its kind.
 /// </summary>
@@ -47,11 +47,6 @@ public static class XYSingleAssetLoader
     private static readonly Queue<AsyncLoadRequest> waiting_ = new Queue<AsyncLoadRequest>();
     /// <summary>Assets of the loads asked to be kept, by path.</summary>
     private static readonly Dictionary<string, UnityEngine.Object> kept_ = new Dictionary<string, UnityEngine.Object>();
-
-    public static int ConcurrenceLimit
-    {
-        get { return limit_; }
-    }
 
     public static int RunningCount
     {

@@ -31,7 +31,6 @@ namespace UnityEngine
         public FieldType Get<FieldType>(string fieldName) { throw NoService(fieldName); }
         public void Set<FieldType>(string fieldName, FieldType val) { throw NoService(fieldName); }
         public FieldType GetStatic<FieldType>(string fieldName) { throw NoService(fieldName); }
-        public void SetStatic<FieldType>(string fieldName, FieldType val) { throw NoService(fieldName); }
 
         public void Dispose() { }
     }

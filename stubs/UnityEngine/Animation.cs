@@ -25,7 +25,6 @@ namespace UnityEngine
     public sealed class AnimationClip : Object
     {
         public float length { get; set; }
-        public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
     }
 
@@ -82,12 +81,6 @@ namespace UnityEngine
             }
         }
 
-        public float normalizedTime
-        {
-            get { return length > 0f ? time / length : 0f; }
-            set { time = value * length; }
-        }
-
         WrapMode EffectiveWrap
         {
             get { return wrapMode != WrapMode.Default ? wrapMode : m_Owner.wrapMode; }
@@ -125,7 +118,6 @@ namespace UnityEngine
         readonly List<AnimationState> m_States = new List<AnimationState>();
 
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
 
         public AnimationState this[string name]
@@ -183,17 +175,6 @@ namespace UnityEngine
             if (s != null) s.Halt();
         }
 
-        public void Rewind()
-        {
-            foreach (AnimationState s in m_States) s.time = 0f;
-        }
-
-        public void Rewind(string name)
-        {
-            AnimationState s = this[name];
-            if (s != null) s.time = 0f;
-        }
-
         // samples the current state onto the bones: nothing to move here
         public void Sample() { }
 
@@ -219,8 +200,6 @@ namespace UnityEngine
             AnimationState s = this[name];
             return s != null ? s.clip : null;
         }
-
-        public int GetClipCount() { return m_States.Count; }
 
         // an instantiated copy gets the same clips, stopped
         internal void CopyClips(Animation source)

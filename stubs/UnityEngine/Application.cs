@@ -3,11 +3,10 @@
 //   UNITY_DATA_PATH               Application.dataPath             (default <working folder>/Data)
 //   UNITY_STREAMING_ASSETS_PATH   Application.streamingAssetsPath  (default <dataPath>/StreamingAssets)
 //   UNITY_PERSISTENT_DATA_PATH    Application.persistentDataPath   (default <working folder>/PersistentData)
-//   UNITY_TEMPORARY_CACHE_PATH    Application.temporaryCachePath   (default <working folder>/Cache)
 //   UNITY_PLATFORM                Application.platform, a RuntimePlatform name (default LinuxPlayer)
 //   UNITY_FRAMERATE               game time per frame, see Time.cs
 //   UNITY_SCREEN_WIDTH, UNITY_SCREEN_HEIGHT   Screen.width / Screen.height (default 1280 x 720)
-// The persistent and cache folders are created when first asked for.
+// The persistent folder is created when first asked for.
 using System;
 using System.IO;
 
@@ -32,7 +31,6 @@ namespace UnityEngine
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
         static string s_LoadedLevelName = "";
-        static int s_LoadedLevel;
         static LogCallback s_LogCallback;
 
         static string Setting(string name, string fallback)
@@ -51,7 +49,6 @@ namespace UnityEngine
         public static string dataPath { get { return Setting("UNITY_DATA_PATH", Path.Combine(Directory.GetCurrentDirectory(), "Data")); } }
         public static string streamingAssetsPath { get { return Setting("UNITY_STREAMING_ASSETS_PATH", Path.Combine(dataPath, "StreamingAssets")); } }
         public static string persistentDataPath { get { return Folder("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Directory.GetCurrentDirectory(), "PersistentData")); } }
-        public static string temporaryCachePath { get { return Folder("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(Directory.GetCurrentDirectory(), "Cache")); } }
 
         public static RuntimePlatform platform
         {
@@ -65,16 +62,13 @@ namespace UnityEngine
         }
 
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
         public static int targetFrameRate { get; set; } = -1;
 
         public static string loadedLevelName { get { return s_LoadedLevelName; } }
-        public static int loadedLevel { get { return s_LoadedLevel; } }
 
-        internal static void SetLoadedLevel(string name, int index)
+        internal static void SetLoadedLevel(string name)
         {
             s_LoadedLevelName = name;
-            s_LoadedLevel = index;
         }
 
         // The named scene is loaded at the start of the next frame: every object not kept by

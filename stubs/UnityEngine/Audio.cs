@@ -14,12 +14,8 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public float panLevel { get; set; } = 1f;
-        public float minDistance { get; set; } = 1f;
         public float maxDistance { get; set; } = 500f;
 
         public bool isPlaying
@@ -41,7 +37,5 @@ namespace UnityEngine
 
         public void Pause() { m_Playing = false; }
         public void Stop() { m_Playing = false; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 }

@@ -25,19 +25,10 @@ namespace UnityEngine
             Encapsulate(bounds.center - bounds.extents);
             Encapsulate(bounds.center + bounds.extents);
         }
-        public void Expand(float amount)
-        {
-            amount *= 0.5f;
-            m_Extents += new Vector3(amount, amount, amount);
-        }
         public bool Contains(Vector3 point)
         {
             Vector3 lo = min, hi = max;
             return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-        }
-        public bool Intersects(Bounds bounds)
-        {
-            return min.x <= bounds.max.x && max.x >= bounds.min.x && min.y <= bounds.max.y && max.y >= bounds.min.y && min.z <= bounds.max.z && max.z >= bounds.min.z;
         }
         public override string ToString() { return string.Format("Center: {0}, Extents: {1}", m_Center, m_Extents); }
     }

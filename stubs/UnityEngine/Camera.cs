@@ -4,14 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags
-    {
-        Skybox = 1,
-        Color = 2,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4
-    }
 
     public sealed class Camera : Behaviour
     {
@@ -19,19 +11,14 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; } = new Color(0.192f, 0.302f, 0.475f, 0f);
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
         public Rect pixelRect
         {
             get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); }
         }
-        public float pixelWidth { get { return pixelRect.width; } }
-        public float pixelHeight { get { return pixelRect.height; } }
         public float aspect { get { Rect p = pixelRect; return p.height > 0f ? p.width / p.height : 1f; } }
 
         // the first enabled camera tagged MainCamera
@@ -56,7 +43,6 @@ namespace UnityEngine
                 return list.ToArray();
             }
         }
-        public static int allCamerasCount { get { return allCameras.Length; } }
 
         // half extents of the view at distance 1 (perspective) or at any distance (orthographic)
         void HalfSize(float distance, out float halfW, out float halfH)
@@ -101,12 +87,6 @@ namespace UnityEngine
             return ScreenToWorldPoint(new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z));
         }
 
-        public Vector3 ScreenToViewportPoint(Vector3 position)
-        {
-            Rect p = pixelRect;
-            return new Vector3(p.width > 0f ? (position.x - p.x) / p.width : 0f, p.height > 0f ? (position.y - p.y) / p.height : 0f, position.z);
-        }
-
         public Vector3 ViewportToScreenPoint(Vector3 position)
         {
             Rect p = pixelRect;
@@ -119,11 +99,6 @@ namespace UnityEngine
             if (orthographic) return new Ray(near, transform.forward);
             Vector3 far = ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane + 1f));
             return new Ray(near, far - near);
-        }
-
-        public Ray ViewportPointToRay(Vector3 position)
-        {
-            return ScreenPointToRay(ViewportToScreenPoint(position));
         }
 
         public void Render() { }

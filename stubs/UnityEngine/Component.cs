@@ -47,10 +47,6 @@ namespace UnityEngine
         public Component[] GetComponentsInChildren(Type t) { return m_GameObject.GetComponentsInChildren(t, false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(false); }
-        public Component GetComponentInParent(Type t) { return m_GameObject.GetComponentInParent(t); }
-        public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive) { return m_GameObject.GetComponentsInParent<T>(includeInactive); }
-        public T[] GetComponentsInParent<T>() { return m_GameObject.GetComponentsInParent<T>(false); }
         public Component[] GetComponents(Type type) { return m_GameObject.GetComponents(type); }
         public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
 

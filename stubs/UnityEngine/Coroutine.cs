@@ -27,7 +27,6 @@ namespace UnityEngine
 
         public bool isDone { get { return m_IsDone; } }
         public float progress { get { return m_Progress; } }
-        public int priority { get; set; }
         public bool allowSceneActivation
         {
             get { return m_AllowSceneActivation; }

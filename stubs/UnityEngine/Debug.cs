@@ -18,8 +18,6 @@ namespace UnityEngine
     {
         static readonly object s_Lock = new object();
 
-        public static bool isDebugBuild { get { return true; } }
-
         internal static void Write(LogType type, string text, string stackTrace)
         {
             lock (s_Lock)
@@ -47,12 +45,5 @@ namespace UnityEngine
         }
         public static void LogException(Exception exception, Object context) { LogException(exception); }
 
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-        public static void Break() { }
     }
 }

@@ -191,41 +191,6 @@ namespace UnityEngine
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-            {
-                if (!t.m_GameObject.activeInHierarchy) continue;
-                Component c = t.m_GameObject.GetComponent(type);
-                if ((object)c != null) return c;
-            }
-            return null;
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-            {
-                if (!t.m_GameObject.activeInHierarchy) continue;
-                foreach (Component c in t.m_GameObject.m_Components)
-                    if (c is T) return (T)(object)c;
-            }
-            return default(T);
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            List<T> list = new List<T>();
-            for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-            {
-                if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
-                foreach (Component c in t.m_GameObject.m_Components)
-                    if (c is T) list.Add((T)(object)c);
-            }
-            return list.ToArray();
-        }
-        public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-
         // ---- messages ----
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -288,8 +253,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
         public static GameObject FindGameObjectWithTag(string tag)
         {

@@ -17,7 +17,6 @@ namespace UnityEngine
         public static float Tan(float f) { return (float)Math.Tan(f); }
         public static float Asin(float f) { return (float)Math.Asin(f); }
         public static float Acos(float f) { return (float)Math.Acos(f); }
-        public static float Atan(float f) { return (float)Math.Atan(f); }
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
         public static float Abs(float f) { return Math.Abs(f); }
@@ -54,12 +53,9 @@ namespace UnityEngine
             for (int i = 1; i < values.Length; i++) if (values[i] > m) m = values[i];
             return m;
         }
-        public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
         public static float Exp(float power) { return (float)Math.Exp(power); }
         public static float Log(float f, float p) { return (float)Math.Log(f, p); }
         public static float Log(float f) { return (float)Math.Log(f); }
-        public static float Log10(float f) { return (float)Math.Log10(f); }
-        public static float Ceil(float f) { return (float)Math.Ceiling(f); }
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
         public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
@@ -84,31 +80,10 @@ namespace UnityEngine
             return value;
         }
         public static float Lerp(float from, float to, float t) { return from + (to - from) * Clamp01(t); }
-        public static float LerpAngle(float a, float b, float t)
-        {
-            float num = Repeat(b - a, 360f);
-            if (num > 180f) num -= 360f;
-            return a + num * Clamp01(t);
-        }
         public static float MoveTowards(float current, float target, float maxDelta)
         {
             if (Abs(target - current) <= maxDelta) return target;
             return current + Sign(target - current) * maxDelta;
-        }
-        public static float MoveTowardsAngle(float current, float target, float maxDelta)
-        {
-            target = current + DeltaAngle(current, target);
-            return MoveTowards(current, target, maxDelta);
-        }
-        public static float SmoothStep(float from, float to, float t)
-        {
-            t = Clamp01(t);
-            t = -2f * t * t * t + 3f * t * t;
-            return to * t + from * (1f - t);
-        }
-        public static bool Approximately(float a, float b)
-        {
-            return Abs(b - a) < Max(1E-06f * Max(Abs(a), Abs(b)), float.Epsilon * 8f);
         }
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
         {
@@ -145,37 +120,17 @@ namespace UnityEngine
             t = Repeat(t, length * 2f);
             return length - Abs(t - length);
         }
-        public static float InverseLerp(float from, float to, float value)
-        {
-            if (from < to)
-            {
-                if (value < from) return 0f;
-                if (value > to) return 1f;
-                return (value - from) / (to - from);
-            }
-            if (from <= to) return 0f;
-            if (value < to) return 1f;
-            if (value > from) return 0f;
-            return 1f - (value - to) / (from - to);
-        }
         public static float DeltaAngle(float current, float target)
         {
             float num = Repeat(target - current, 360f);
             if (num > 180f) num -= 360f;
             return num;
         }
-        public static bool IsPowerOfTwo(int value) { return value > 0 && (value & (value - 1)) == 0; }
         public static int NextPowerOfTwo(int value)
         {
             int p = 1;
             while (p < value) p <<= 1;
             return p;
-        }
-        public static int ClosestPowerOfTwo(int value)
-        {
-            int next = NextPowerOfTwo(value);
-            int prev = next >> 1;
-            return (value - prev) < (next - value) ? prev : next;
         }
     }
 }

@@ -50,20 +50,6 @@ namespace UnityEngine
         }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine co in PlayerLoop.CoroutinesOf(this))
-                if (co.m_MethodName == methodName) co.Stop();
-        }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in PlayerLoop.CoroutinesOf(this))
-                if (co.m_Routine == routine) co.Stop();
-        }
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && routine.m_Owner == this) routine.Stop();
-        }
         public void StopAllCoroutines()
         {
             foreach (Coroutine co in PlayerLoop.CoroutinesOf(this)) co.Stop();
@@ -71,9 +57,7 @@ namespace UnityEngine
 
         // ---- Invoke ----
 
-        public void Invoke(string methodName, float time) { PlayerLoop.AddInvoke(this, methodName, time, -1f); }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.AddInvoke(this, methodName, time, repeatRate); }
+        public void Invoke(string methodName, float time) { PlayerLoop.AddInvoke(this, methodName, time); }
 
         public void CancelInvoke() { PlayerLoop.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { PlayerLoop.CancelInvoke(this, methodName); }

@@ -7,12 +7,6 @@ namespace UnityEngine
         public Vector3 destination { get; set; }
         public float speed { get; set; } = 3.5f;
         public bool hasPath { get { return false; } }
-        public bool SetDestination(Vector3 target)
-        {
-            destination = target;
-            return false;
-        }
         public void Stop() { }
-        public void ResetPath() { }
     }
 }

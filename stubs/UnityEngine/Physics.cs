@@ -74,7 +74,6 @@ namespace UnityEngine
     public sealed class Physics
     {
         public const int DefaultRaycastLayers = -5;
-        public const int AllLayers = -1;
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
         {

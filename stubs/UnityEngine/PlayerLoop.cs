@@ -28,7 +28,6 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public string method;
             public float time;
-            public float repeat;
             public bool cancelled;
         }
 
@@ -206,9 +205,9 @@ namespace UnityEngine
 
         // ---- Invoke ----
 
-        internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
         {
-            s_Invokes.Add(new InvokeTimer { owner = owner, method = method, time = Time.time + delay, repeat = repeat });
+            s_Invokes.Add(new InvokeTimer { owner = owner, method = method, time = Time.time + delay });
         }
 
         internal static void CancelInvoke(MonoBehaviour owner, string method)
@@ -236,8 +235,7 @@ namespace UnityEngine
                     continue;
                 }
                 if (Time.time < t.time) continue;
-                if (t.repeat < 0f) t.cancelled = true;
-                else t.time += t.repeat > 0f ? t.repeat : Time.deltaTime;
+                t.cancelled = true;
                 MethodInfo m = Messages.Lifecycle(t.owner.GetType(), t.method, 0);
                 if (m == null || m.GetParameters().Length != 0)
                 {
@@ -384,8 +382,7 @@ namespace UnityEngine
                 DestroyGameObject(go);
             }
             int index = LevelIndex(level);
-            Application.SetLoadedLevel(level, index);
-            Time.OnLevelLoaded();
+            Application.SetLoadedLevel(level);
             if (op != null)
             {
                 op.m_Progress = 1f;

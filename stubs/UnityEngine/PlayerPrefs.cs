@@ -84,36 +84,13 @@ namespace UnityEngine
             }
         }
 
-        public static void SetInt(string key, int value) { Set(key, value); }
-        public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-        public static int GetInt(string key) { return Get(key, 0); }
         public static void SetFloat(string key, float value) { Set(key, value); }
-        public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
-        public static float GetFloat(string key) { return Get(key, 0f); }
-        public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
         public static string GetString(string key) { return Get(key, ""); }
 
         public static bool HasKey(string key)
         {
             lock (s_Lock) return Values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            lock (s_Lock)
-            {
-                if (Values.Remove(key)) Save();
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (s_Lock)
-            {
-                Values.Clear();
-                Save();
-            }
         }
 
         public static void Save()

@@ -31,29 +31,6 @@ namespace UnityEngine
 
         public static float value { get { return (float)s_Random.NextDouble(); } }
 
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                float a = value * Mathf.PI * 2f;
-                float r = Mathf.Sqrt(value);
-                return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r);
-            }
-        }
-
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                float z = Range(-1f, 1f);
-                float a = value * Mathf.PI * 2f;
-                float r = Mathf.Sqrt(1f - z * z);
-                return new Vector3(Mathf.Cos(a) * r, Mathf.Sin(a) * r, z);
-            }
-        }
-
-        public static Vector3 insideUnitSphere { get { return onUnitSphere * Mathf.Pow(value, 1f / 3f); } }
-
         public static Quaternion rotation { get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); } }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool castShadows { get; set; } = true;
         public bool receiveShadows { get; set; } = true;
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
         // the renderer's own copy of its first material (made on first use, as the engine does)
@@ -58,11 +57,6 @@ namespace UnityEngine
             set { m_Materials = value == null ? new Material[0] : (Material[])value.Clone(); }
         }
 
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])m_Materials.Clone(); }
-            set { m_Materials = value == null ? new Material[0] : (Material[])value.Clone(); }
-        }
     }
 
     public class MeshRenderer : Renderer
@@ -118,17 +112,12 @@ namespace UnityEngine
         public void SetColor(string propertyName, Color color) { m_Colors[propertyName] = color; }
         public Color GetColor(string propertyName) { Color c; return m_Colors.TryGetValue(propertyName, out c) ? c : Color.white; }
         public void SetFloat(string propertyName, float value) { m_Floats[propertyName] = value; }
-        public float GetFloat(string propertyName) { float f; return m_Floats.TryGetValue(propertyName, out f) ? f : 0f; }
         public void SetTexture(string propertyName, Texture texture) { m_Textures[propertyName] = texture; }
         public Texture GetTexture(string propertyName) { Texture t; return m_Textures.TryGetValue(propertyName, out t) ? t : null; }
         public void SetTextureOffset(string propertyName, Vector2 offset) { m_Offsets[propertyName] = offset; }
         public Vector2 GetTextureOffset(string propertyName) { Vector2 v; return m_Offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero; }
         public void SetTextureScale(string propertyName, Vector2 scale) { m_Scales[propertyName] = scale; }
         public Vector2 GetTextureScale(string propertyName) { Vector2 v; return m_Scales.TryGetValue(propertyName, out v) ? v : Vector2.one; }
-        public bool HasProperty(string propertyName)
-        {
-            return m_Colors.ContainsKey(propertyName) || m_Floats.ContainsKey(propertyName) || m_Textures.ContainsKey(propertyName);
-        }
 
         public void CopyPropertiesFromMaterial(Material mat)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's assets (Resources, ResourceRequest, AssetBundle). The engine's packed
+// Stand-in for the Unity engine's assets (Resources, AssetBundle). The engine's packed
 // assets (prefabs, scenes, art) are not here: Resources.Load finds nothing and returns null, as the
 // engine does for a missing path; an AssetBundle holds its downloaded bytes and no assets.
 using System;
@@ -11,15 +11,6 @@ namespace UnityEngine
         public static Object Load(string path, Type systemTypeInstance) { return null; }
         public static T Load<T>(string path) where T : Object { return null; }
 
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            ResourceRequest r = new ResourceRequest();
-            r.m_IsDone = true;
-            r.m_Progress = 1f;
-            return r;
-        }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             GC.Collect();
@@ -29,12 +20,6 @@ namespace UnityEngine
             return op;
         }
 
-        public static void UnloadAsset(Object assetToUnload) { }
-    }
-
-    public sealed class ResourceRequest : AsyncOperation
-    {
-        public Object asset { get { return null; } }
     }
 
     public sealed class AssetBundle : Object
@@ -47,7 +32,6 @@ namespace UnityEngine
             m_Bytes = bytes;
         }
 
-        public Object mainAsset { get { return null; } }
         public bool Contains(string name) { return false; }
         public Object Load(string name) { return null; }
         public Object Load(string name, Type type) { return null; }

@@ -14,13 +14,10 @@ namespace UnityEngine
         static int s_CaptureFramerate = ReadFramerate();
         static float s_Time;
         static float s_DeltaTime;
-        static float s_UnscaledDeltaTime;
         static float s_Realtime;
         static double s_LastRealFrame;
         static int s_FrameCount;
-        static float s_TimeScale = 1f;
         static float s_FixedTime;
-        static float s_LevelLoadTime;
 
         static int ReadFramerate()
         {
@@ -32,23 +29,13 @@ namespace UnityEngine
 
         public static float time { get { return s_Time; } }
         public static float deltaTime { get { return s_DeltaTime; } }
-        public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
-        public static float smoothDeltaTime { get { return s_DeltaTime; } }
         public static float realtimeSinceStartup
         {
             get { return s_CaptureFramerate > 0 ? s_Realtime : (float)s_Clock.Elapsed.TotalSeconds; }
         }
-        public static float unscaledTime { get { return realtimeSinceStartup; } }
         public static int frameCount { get { return s_FrameCount; } }
-        public static float timeSinceLevelLoad { get { return s_Time - s_LevelLoadTime; } }
-        public static float fixedTime { get { return s_FixedTime; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float maximumDeltaTime { get; set; } = 0.333333343f;
-        public static float timeScale
-        {
-            get { return s_TimeScale; }
-            set { s_TimeScale = value < 0f ? 0f : value; }
-        }
         public static int captureFramerate
         {
             get { return s_CaptureFramerate; }
@@ -71,8 +58,7 @@ namespace UnityEngine
                 if (step > maximumDeltaTime) step = maximumDeltaTime;
             }
             s_FrameCount++;
-            s_UnscaledDeltaTime = step;
-            s_DeltaTime = step * s_TimeScale;
+            s_DeltaTime = step;
             s_Time += s_DeltaTime;
         }
 
@@ -83,7 +69,5 @@ namespace UnityEngine
             s_FixedTime += fixedDeltaTime;
             return true;
         }
-
-        internal static void OnLevelLoaded() { s_LevelLoadTime = s_Time; }
     }
 }

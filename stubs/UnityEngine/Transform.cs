@@ -106,30 +106,6 @@ namespace UnityEngine
         }
         public Transform FindChild(string name) { return Find(name); }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; (object)t != null; t = t.m_Parent)
-                if ((object)t == parent) return true;
-            return false;
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform c in m_Children.ToArray()) c.SetParent(null, true);
-        }
-
-        public int GetSiblingIndex() { return (object)m_Parent != null ? m_Parent.m_Children.IndexOf(this) : 0; }
-
-        public void SetSiblingIndex(int index)
-        {
-            if ((object)m_Parent == null) return;
-            List<Transform> list = m_Parent.m_Children;
-            list.Remove(this);
-            list.Insert(Mathf.Clamp(index, 0, list.Count), this);
-        }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
         public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
 
         // this object and everything below it, parents before children
@@ -221,8 +197,6 @@ namespace UnityEngine
 
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
         public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
-        public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-        public Vector3 InverseTransformDirection(float x, float y, float z) { return InverseTransformDirection(new Vector3(x, y, z)); }
 
         // ---- moving ----
 
@@ -240,22 +214,6 @@ namespace UnityEngine
             else position += translation;
         }
         public void Translate(float x, float y, float z, Transform relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-        public void Rotate(Vector3 eulerAngles, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulerAngles);
-            if (relativeTo == Space.Self) localRotation = m_LocalRotation * q;
-            else rotation = q * rotation;
-        }
-        public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            if (relativeTo == Space.Self) localRotation = m_LocalRotation * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
 
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {

@@ -60,7 +60,6 @@ namespace UnityEngine
             if (m > kEpsilon) return value / m;
             return zero;
         }
-        public static float Magnitude(Vector3 a) { return a.magnitude; }
         public static float SqrMagnitude(Vector3 a) { return a.sqrMagnitude; }
         public static float Dot(Vector3 lhs, Vector3 rhs) { return lhs.x * rhs.x + lhs.y * rhs.y + lhs.z * rhs.z; }
         public static Vector3 Cross(Vector3 lhs, Vector3 rhs)
@@ -106,14 +105,6 @@ namespace UnityEngine
             if (m <= maxDistanceDelta || m == 0f) return target;
             return current + a / m * maxDistanceDelta;
         }
-        public static Vector3 RotateTowards(Vector3 current, Vector3 target, float maxRadiansDelta, float maxMagnitudeDelta)
-        {
-            float angle = Angle(current, target) * Mathf.Deg2Rad;
-            float t = angle > 0f ? Mathf.Min(1f, maxRadiansDelta / angle) : 1f;
-            Vector3 dir = Slerp(current.normalized, target.normalized, t).normalized;
-            float mag = Mathf.MoveTowards(current.magnitude, target.magnitude, maxMagnitudeDelta);
-            return dir * mag;
-        }
         public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
         {
             float vx = currentVelocity.x, vy = currentVelocity.y, vz = currentVelocity.z;
@@ -127,18 +118,6 @@ namespace UnityEngine
         public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
         {
             return SmoothDamp(current, target, ref currentVelocity, smoothTime, float.PositiveInfinity, Time.deltaTime);
-        }
-        public static Vector3 Project(Vector3 vector, Vector3 onNormal)
-        {
-            float num = Dot(onNormal, onNormal);
-            if (num < float.Epsilon) return zero;
-            return onNormal * Dot(vector, onNormal) / num;
-        }
-        public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal) { return -2f * Dot(inNormal, inDirection) * inNormal + inDirection; }
-        public static Vector3 ClampMagnitude(Vector3 vector, float maxLength)
-        {
-            if (vector.sqrMagnitude > maxLength * maxLength) return vector.normalized * maxLength;
-            return vector;
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.WWW, WWWForm): a real download on a background task.
+// Stand-in for the Unity engine (UnityEngine.WWW): a real download on a background task.
 // http(s):// is fetched with HttpClient (GET, or POST when data is given); file:// (or a plain file
 // path) is read from disk. isDone, progress, error, text and bytes report it; assetBundle wraps the
 // downloaded bytes in the AssetBundle stand-in.
@@ -23,7 +23,6 @@ namespace UnityEngine
 
         public WWW(string url) : this(url, null, null) { }
         public WWW(string url, byte[] postData) : this(url, postData, null) { }
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
 
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
@@ -96,7 +95,6 @@ namespace UnityEngine
         public string url { get { return m_Url; } }
         public bool isDone { get { return m_IsDone; } }
         public float progress { get { return m_IsDone ? 1f : 0f; } }
-        public float uploadProgress { get { return m_IsDone ? 1f : 0f; } }
         public string error { get { return m_IsDone ? m_Error : null; } }
         public byte[] bytes { get { return m_IsDone ? m_Bytes : new byte[0]; } }
         public string text { get { return m_IsDone ? Encoding.UTF8.GetString(m_Bytes) : ""; } }
@@ -114,21 +112,4 @@ namespace UnityEngine
         public void Dispose() { }
     }
 
-    public sealed class WWWForm
-    {
-        readonly StringBuilder m_Body = new StringBuilder();
-        readonly Dictionary<string, string> m_Headers = new Dictionary<string, string>();
-
-        public WWWForm() { m_Headers["Content-Type"] = "application/x-www-form-urlencoded"; }
-
-        public void AddField(string fieldName, string value)
-        {
-            if (m_Body.Length > 0) m_Body.Append('&');
-            m_Body.Append(Uri.EscapeDataString(fieldName)).Append('=').Append(Uri.EscapeDataString(value ?? ""));
-        }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
-        public byte[] data { get { return Encoding.UTF8.GetBytes(m_Body.ToString()); } }
-        public Dictionary<string, string> headers { get { return new Dictionary<string, string>(m_Headers); } }
-    }
 }
