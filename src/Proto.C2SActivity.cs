@@ -34,6 +34,36 @@ public partial class Proto
 			SoulTemple = 1,
 			CostAmount = 2,
 			TLVipLvUpAward = 3,
+			// The activities' data (ActivityData), routed by MainPlayer.Network.cs.
+			RidingAlone = 4,
+			RidingAloneRank = 5,
+			AresTower = 6,
+			AresTowerRank = 7,
+			LevelFundFlag = 8,
+			SoulLevelupFlag = 9,
+			EquipValFlag = 10,
+			FightValFlag = 11,
+			ConsumeIngotFlag = 12,
+			OnlineGiftCount = 13,
+			OnlineGiftAwarded = 14,
+			ContestScore = 15,
+			ContestRemainTime = 16,
+			WarlordOpen = 17,
+			WarlordScore = 18,
+			KingDefence = 19,
+			KingDefenceWave = 20,
+			WorldBoss = 21,
+			WorldBossRank = 22,
+			GroupDungeon = 23,
+			TerritoryFlag = 24,
+			TerritoryOccupy = 25,
+			GroupPray = 26,
+			GroupFeteReset = 27,
+			InterceptMsg = 28,
+			QuestionArrived = 29,
+			QuestionAnswered = 30,
+			QuestionPrompt = 31,
+			QuestionDayChanged = 32,
 		}
 
 		/// <summary>
@@ -170,6 +200,89 @@ public partial class Proto
 		public static extern void set_type(IntPtr obj, int val);
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_type", CallingConvention = CallingConvention.Cdecl)]
 		public static extern int get_type(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_flags", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_flags(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_flags", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_flags(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_use_time", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_use_time(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_use_time", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_use_time(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_rank(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_rank(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_score", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_score(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_score", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_score(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_seconds", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_seconds(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_seconds", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_seconds(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_camp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_camp(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_camp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_camp(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_score_dong_zhuo", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_score_dong_zhuo(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_score_dong_zhuo", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_score_dong_zhuo(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_score_zhu_hou", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_score_zhu_hou(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_score_zhu_hou", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_score_zhu_hou(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_hp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_hp(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_hp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_hp(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_max_hp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_max_hp(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_max_hp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_max_hp(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_count(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_count(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_wave", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_wave(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_wave", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_wave(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_wish_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_wish_count(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_wish_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_wish_count(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_size_player_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int player_count_size(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_add_player_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void add_player_count(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_player_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_player_count(IntPtr obj, int index);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_size_gathered", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int gathered_size(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_add_gathered", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void add_gathered(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_gathered", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_gathered(IntPtr obj, int index);
+
+		/// <summary>The ranking of RidingAloneRank and AresTowerRank (a Proto.RidingRank, owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_riding_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_riding_rank(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_soul_temple", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_soul_temple(IntPtr obj);

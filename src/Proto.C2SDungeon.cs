@@ -72,6 +72,22 @@ public partial class Proto
 			RidingAloneRankList = 39,
 		}
 
+		/// <summary>
+		/// Server messages carried in subid (World): a map's state (id: the map index, type: the state),
+		/// the dungeon's end (type: the result window) and a turned card (owner_sn, id: the item, count, is_vip).
+		/// </summary>
+		public enum Action
+		{
+			MapState = 1,
+			DungeonFinished = 2,
+			DungeonCardResult = 3,
+		}
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_set_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_count(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_get_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_count(IntPtr obj);
+
 		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_set_subid", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_subid(IntPtr obj, int val);
 		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_get_subid", CallingConvention = CallingConvention.Cdecl)]

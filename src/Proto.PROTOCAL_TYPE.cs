@@ -45,5 +45,7 @@ public partial class Proto
 		PAY = 36,
 		LOG = 37,
 		QUERY_PLAYER = 38,
+		// Events about the roles in sight (MainPlayer.Network.cs to ClientRole).
+		SYNC_EVENT = 39,
 	}
 }

@@ -27,6 +27,41 @@ public partial class Proto
 		public static extern int Serialize(IntPtr obj, IntPtr buf, int size);
 
 		/// <summary>
+		/// Events about one role (sn) carried in subid: a buff added (buff, a Proto.Buff), a buff
+		/// removed (buff's refid), a move ended at (x, z).
+		/// </summary>
+		public enum Action
+		{
+			BuffAdd = 1,
+			BuffRemove = 2,
+			MoveDone = 3,
+		}
+
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_subid", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_subid(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_subid", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_subid(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_sn", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_sn(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_sn", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_sn(IntPtr obj);
+
+		/// <summary>The buff (a Proto.Buff, owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_buff", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_buff(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_x", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_x(IntPtr obj, float val);
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_x", CallingConvention = CallingConvention.Cdecl)]
+		public static extern float get_x(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_z", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_z(IntPtr obj, float val);
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_z", CallingConvention = CallingConvention.Cdecl)]
+		public static extern float get_z(IntPtr obj);
+
+		/// <summary>
 		/// Bindings for the Equip part of a SyncEvent message; its handle is owned by the parent message.
 		/// </summary>
 		public class Equip

@@ -19,6 +19,7 @@ partial class MainPlayer
 		NetworkManager.RegisterProtocol((int)Proto.PROTOCAL_TYPE.COUNTRY, OnCountry);
 		NetworkManager.RegisterProtocol((int)Proto.PROTOCAL_TYPE.ACTIVITY, OnActivity);
 		NetworkManager.RegisterProtocol((int)Proto.PROTOCAL_TYPE.QUERY_PLAYER, QueryPlayer.OnQueryResult);
+		RegisterWorldHandlers();
 	}
 
 	/// <summary>A notice goes, with its details, to the processor its type names.</summary>
@@ -132,6 +133,9 @@ partial class MainPlayer
 			break;
 		case Proto.C2SActivity.Action.TLVipLvUpAward:
 			OnRcvVipTLAwardFlag(Proto.C2SActivity.get_tl_vip_lv_up_award(ptr));
+			break;
+		default:
+			OnActivityData(ptr);
 			break;
 		}
 	}

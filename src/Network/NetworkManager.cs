@@ -85,6 +85,7 @@ public static class NetworkManager
 		{ (int)Proto.PROTOCAL_TYPE.PRODUCT, Bind(Proto.Product.Create, Proto.Product.Free, Proto.Product.Parse, Proto.Product.Serialize) },
 		{ (int)Proto.PROTOCAL_TYPE.PAY, Bind(Proto.Pay.Create, Proto.Pay.Free, Proto.Pay.Parse, Proto.Pay.Serialize) },
 		{ (int)Proto.PROTOCAL_TYPE.QUERY_PLAYER, Bind(Proto.PlayerInfo.Create, Proto.PlayerInfo.Free, Proto.PlayerInfo.Parse, Proto.PlayerInfo.Serialize) },
+		{ (int)Proto.PROTOCAL_TYPE.SYNC_EVENT, Bind(Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Parse, Proto.SyncEvent.Serialize) },
 		{ (int)Proto.PROTOCAL_TYPE.LOG, Bind(Proto.Log.ClientAction.Create, Proto.Log.ClientAction.Free, Proto.Log.ClientAction.Parse, Proto.Log.ClientAction.Serialize) },
 	};
 

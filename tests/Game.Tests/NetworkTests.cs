@@ -169,4 +169,56 @@ public class NetworkTests
 			listener.Stop();
 		}
 	}
+
+	[Fact]
+	public void ActivityDungeonAndSyncMessagesReachTheirReaders()
+	{
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		WorldBossData boss = null;
+		Action<WorldBossData> onBoss = d => boss = d;
+		ActivityData.Reset();
+		ActivityData.OnWorldBoss += onBoss;
+		MainPlayer player = MainPlayer.Create(IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+		Assert.False(World.IsDungeonFinished);
+		try
+		{
+			using (TcpClient server = Open(listener))
+			{
+				IntPtr act = Proto.C2SActivity.Create();
+				Proto.C2SActivity.set_subid(act, (int)Proto.C2SActivity.Action.WorldBoss);
+				Proto.C2SActivity.set_hp(act, 700);
+				Proto.C2SActivity.set_max_hp(act, 1000);
+				Proto.C2SActivity.set_score(act, 35);
+				WriteFrame(server.GetStream(), Proto.PROTOCAL_TYPE.ACTIVITY, act, Proto.C2SActivity.Serialize);
+				Proto.C2SActivity.Free(act);
+
+				IntPtr dungeon = Proto.C2SDungeon.Create();
+				Proto.C2SDungeon.set_subid(dungeon, (int)Proto.C2SDungeon.Action.DungeonFinished);
+				Proto.C2SDungeon.set_type(dungeon, 1);
+				WriteFrame(server.GetStream(), Proto.PROTOCAL_TYPE.DUNGEON, dungeon, Proto.C2SDungeon.Serialize);
+				Proto.C2SDungeon.Free(dungeon);
+
+				IntPtr sync = Proto.SyncEvent.Create();
+				Proto.SyncEvent.set_subid(sync, (int)Proto.SyncEvent.Action.MoveDone);
+				Proto.SyncEvent.set_sn(sync, player.Sn);
+				Proto.SyncEvent.set_x(sync, 12.5f);
+				Proto.SyncEvent.set_z(sync, -3f);
+				WriteFrame(server.GetStream(), Proto.PROTOCAL_TYPE.SYNC_EVENT, sync, Proto.SyncEvent.Serialize);
+				Proto.SyncEvent.Free(sync);
+
+				Assert.True(PumpUntil(() => boss != null && World.IsDungeonFinished && player.X == 12.5f));
+				Assert.Equal(700, boss.mWorldBossHp);
+				Assert.Equal(1000, boss.mWorldBossMaxHp);
+				Assert.Equal(35, boss.mMyScore);
+				Assert.Equal(-3f, player.Z);
+			}
+		}
+		finally
+		{
+			ActivityData.OnWorldBoss -= onBoss;
+			MainPlayer.Release();
+			NetworkManager.Disconnect();
+			listener.Stop();
+		}
+	}
 }
