@@ -85,6 +85,9 @@ partial class MainPlayer : ClientRole
 	void ExtReadAll(IntPtr ext)
 	{
 		CDReadAll(ext);
+		ShortCutReadAll(ext);
+		GuidFlagReadAll(ext);
+		SignInReadAll(ext);
 		ActiveRead(ext);
 		ReadChargeAwards(ext);
 		ReadFirstPay(ext);

@@ -164,6 +164,37 @@ namespace GameServerStandIn
             Log("sign-in of " + sn + (signedBefore ? " (already today)" : "") + ": " + count + " days this month");
         }
 
+        /// <summary>
+        /// The role's shortcuts, guide flags and sign-in, in the enter-game ExtData as MainPlayer's
+        /// readers take them: a shortcut per slot up to the last one set (its id in the low 16 bits,
+        /// its type above), the guide flags a byte each, and the days signed this month as that many
+        /// bits of sign_count, bit 0 set when today is one of them, sign_time the last one (seconds).
+        /// </summary>
+        void FillMiscExtData(IntPtr ext, RoleRecord role)
+        {
+            int slots = 0;
+            foreach (ShortcutRecord s in role.Shortcuts)
+                slots = Math.Max(slots, s.Index + 1);
+            for (int i = 0; i < slots; i++)
+            {
+                ShortcutRecord s = role.Shortcuts.Find(one => one.Index == i);
+                Proto.ExtData.add_shortcut(ext, s == null ? 0 : (s.Type << 16) | (s.Id & 0xFFFF));
+            }
+            byte[] flags = new byte[GuideFlagBytes];
+            foreach (int gat in role.GuideFlags)
+                flags[gat >> 3] |= (byte)(1 << (gat & 7));
+            foreach (byte b in flags)
+                Proto.ExtData.add_guide_flag(ext, b);
+            DateTime now = DateTime.UtcNow;
+            int today = (int)(now.Date - DateTime.UnixEpoch).TotalDays;
+            List<int> days = role.SignDays.FindAll(d => d >= today - (now.Day - 1));
+            if (days.Count == 0)
+                return;
+            int mask = (int)((1L << Math.Min(days.Count, 31)) - 1);
+            Proto.ExtData.set_sign_count(ext, days.Contains(today) ? mask : mask << 1);
+            Proto.ExtData.set_sign_time(ext, (long)days[days.Count - 1] * 86400);
+        }
+
         /// <summary>The ranking of the roles: level, then fight value, then the older role first.</summary>
         List<RoleRecord> RankedRoles()
         {

@@ -453,6 +453,28 @@ public class ServerJobsTests
 		}
 	}
 
+	[Fact]
+	public void AShortcutAndAGuideFlagSetComeBackAtTheNextEntering()
+	{
+		try
+		{
+			using (EnterGame("ext-tester", "Weiyan"))
+			{
+				MainPlayer.Instance.ShortcutSet(5, 0, 4321);
+				MainPlayer.Instance.SetGuideFlag(42);
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.GetShortCut(5).refid == 4321), "the shortcut was not set");
+				EnterAgain();
+				Assert.Equal(4321, MainPlayer.Instance.GetShortCut(5).refid);
+				Assert.True(MainPlayer.Instance.IsGuideFlagSet(42));
+				Assert.False(MainPlayer.Instance.IsGuideFlagSet(43));
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
 	/// <summary>Back to the role list and into the game again with the first role.</summary>
 	static void EnterAgain()
 	{
