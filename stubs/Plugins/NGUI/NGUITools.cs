@@ -1,8 +1,22 @@
 // Replaces NGUI 2.x NGUITools: helpers for building and tearing down UI hierarchies.
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class NGUITools
 {
+    /// <summary>The children a grid or table lays out: the active ones (all when hideInactive is off), in name order when sorted.</summary>
+    internal static List<Transform> LayoutChildren(Transform parent, bool hideInactive, bool sorted)
+    {
+        List<Transform> list = new List<Transform>();
+        for (int i = 0; i < parent.childCount; ++i)
+        {
+            Transform t = parent.GetChild(i);
+            if (t && (!hideInactive || GetActive(t.gameObject))) list.Add(t);
+        }
+        if (sorted) list.Sort((a, b) => string.Compare(a.name, b.name));
+        return list;
+    }
+
     /// <summary>
     /// Instantiates a prefab (or an existing object) as a child of parent, at the parent's origin
     /// with no rotation and unit scale, on the parent's layer.

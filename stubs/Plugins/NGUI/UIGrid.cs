@@ -38,8 +38,6 @@ public class UIGrid : MonoBehaviour
         }
     }
 
-    static int SortByName(Transform a, Transform b) { return string.Compare(a.name, b.name); }
-
     /// <summary>Places the children now (or, before Start, on the next Update).</summary>
     public void Reposition()
     {
@@ -49,14 +47,7 @@ public class UIGrid : MonoBehaviour
             return;
         }
 
-        Transform myTrans = transform;
-        List<Transform> list = new List<Transform>();
-        for (int i = 0; i < myTrans.childCount; ++i)
-        {
-            Transform t = myTrans.GetChild(i);
-            if (t && (!hideInactive || NGUITools.GetActive(t.gameObject))) list.Add(t);
-        }
-        if (sorted) list.Sort(SortByName);
+        List<Transform> list = NGUITools.LayoutChildren(transform, hideInactive, sorted);
 
         int x = 0, y = 0;
         for (int i = 0; i < list.Count; ++i)

@@ -31,8 +31,6 @@ public class UITable : MonoBehaviour
         }
     }
 
-    static int SortByName(Transform a, Transform b) { return string.Compare(a.name, b.name); }
-
     /// <summary>Places the children now (or, before Start, on the next LateUpdate).</summary>
     public void Reposition()
     {
@@ -42,14 +40,7 @@ public class UITable : MonoBehaviour
             return;
         }
 
-        Transform myTrans = transform;
-        List<Transform> list = new List<Transform>();
-        for (int i = 0; i < myTrans.childCount; ++i)
-        {
-            Transform t = myTrans.GetChild(i);
-            if (t && (!hideInactive || NGUITools.GetActive(t.gameObject))) list.Add(t);
-        }
-        if (sorted) list.Sort(SortByName);
+        List<Transform> list = NGUITools.LayoutChildren(transform, hideInactive, sorted);
         if (list.Count == 0) return;
 
         int cols = columns > 0 ? columns : list.Count;
