@@ -1,8 +1,8 @@
 // The start: stands in for the engine's player. Unity has no Main; its player opens the first
 // scene, whose boot object (a GameObject with GameManager) starts the game, and then runs frames.
 // This program does that part: it makes the boot object and runs frames through the engine
-// stand-in's loop (UnityEngine.PlayerLoop) until Application.Quit, or for the frames or seconds
-// given:
+// stand-in's loop (UnityEngine.PlayerLoop), paced to the frame rate in real time, until
+// Application.Quit, or for the frames or seconds given:
 //     Player [--frames N] [--seconds S] [--until-level NAME]
 // --until-level ends the run once the named scene has loaded (e.g. Login).
 // Scenes are engine assets and are not rebuilt: a scene the game loads comes up empty (the loading

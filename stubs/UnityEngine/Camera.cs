@@ -87,12 +87,6 @@ namespace UnityEngine
             return ScreenToWorldPoint(new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z));
         }
 
-        public Vector3 ViewportToScreenPoint(Vector3 position)
-        {
-            Rect p = pixelRect;
-            return new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z);
-        }
-
         public Ray ScreenPointToRay(Vector3 position)
         {
             Vector3 near = ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));

@@ -80,11 +80,6 @@ namespace UnityEngine
             return value;
         }
         public static float Lerp(float from, float to, float t) { return from + (to - from) * Clamp01(t); }
-        public static float MoveTowards(float current, float target, float maxDelta)
-        {
-            if (Abs(target - current) <= maxDelta) return target;
-            return current + Sign(target - current) * maxDelta;
-        }
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
         {
             smoothTime = Max(0.0001f, smoothTime);
@@ -119,18 +114,6 @@ namespace UnityEngine
         {
             t = Repeat(t, length * 2f);
             return length - Abs(t - length);
-        }
-        public static float DeltaAngle(float current, float target)
-        {
-            float num = Repeat(target - current, 360f);
-            if (num > 180f) num -= 360f;
-            return num;
-        }
-        public static int NextPowerOfTwo(int value)
-        {
-            int p = 1;
-            while (p < value) p <<= 1;
-            return p;
         }
     }
 }

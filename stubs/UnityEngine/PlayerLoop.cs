@@ -34,7 +34,7 @@ namespace UnityEngine
         /// <summary>True once Application.Quit has been handled: the loop has ended.</summary>
         public static bool IsQuitting { get { return s_Quitting; } }
 
-        /// <summary>Runs frames until Application.Quit or maxFrames (0 or less: no limit); returns the frames run.</summary>
+        /// <summary>Runs frames, paced to the frame rate in real time, until Application.Quit or maxFrames (0 or less: no limit); returns the frames run.</summary>
         public static int Run(int maxFrames)
         {
             int frames = 0;
@@ -44,13 +44,10 @@ namespace UnityEngine
                 double start = clock.Elapsed.TotalSeconds;
                 RunFrame();
                 frames++;
-                if (Time.captureFramerate <= 0)
-                {
-                    // real time: hold the frame rate
-                    int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 30;
-                    double rest = 1.0 / fps - (clock.Elapsed.TotalSeconds - start);
-                    if (rest > 0) Thread.Sleep(TimeSpan.FromSeconds(rest));
-                }
+                // real time: hold the frame rate (the game time per frame, when that is fixed)
+                int fps = Time.captureFramerate > 0 ? Time.captureFramerate : Application.targetFrameRate > 0 ? Application.targetFrameRate : 30;
+                double rest = 1.0 / fps - (clock.Elapsed.TotalSeconds - start);
+                if (rest > 0) Thread.Sleep(TimeSpan.FromSeconds(rest));
             }
             return frames;
         }

@@ -63,13 +63,6 @@ namespace UnityEngine
             t = Mathf.Clamp01(t);
             return new Vector2(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t);
         }
-        public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta)
-        {
-            Vector2 a = target - current;
-            float m = a.magnitude;
-            if (m <= maxDistanceDelta || m == 0f) return target;
-            return current + a / m * maxDistanceDelta;
-        }
         public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
         public static float Dot(Vector2 lhs, Vector2 rhs) { return lhs.x * rhs.x + lhs.y * rhs.y; }
         public static float Angle(Vector2 from, Vector2 to)

@@ -98,13 +98,6 @@ namespace UnityEngine
             Vector3 dir = a * Mathf.Cos(theta) + rel * Mathf.Sin(theta);
             return dir * (fm + (tm - fm) * t);
         }
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-        {
-            Vector3 a = target - current;
-            float m = a.magnitude;
-            if (m <= maxDistanceDelta || m == 0f) return target;
-            return current + a / m * maxDistanceDelta;
-        }
         public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
         {
             float vx = currentVelocity.x, vy = currentVelocity.y, vz = currentVelocity.z;
