@@ -50,10 +50,9 @@ internal static class GamePL
     #region 平台接口
     private static void OnSetupPlatfrom()
     {
-        // GetJavaClass returns null if the class cannot be loaded, and the CallStatic below would
-        // then throw.
         AndroidJavaObject api = GamePL.GetJavaClass("com.gartara.util.GartaraNotifyService");
-        api.CallStatic("startService");
+        if (api != null)
+            api.CallStatic("startService");
         platform = UnityAVTC.CreateGameAVTCObject();
     }
     #endregion

@@ -47,6 +47,8 @@ public partial class Proto
 			QueryRankInfoResult = 14,
 			RankDigestList = 15,
 			AddTitle = 16,
+			/// <summary>A new day has begun: server_tick is the server's time.</summary>
+			DayChanged = 40,
 		}
 
 		/// <summary>
@@ -119,6 +121,11 @@ public partial class Proto
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_get_title", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_title(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_Misc_set_server_tick", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_server_tick(IntPtr obj, uint val);
+		[DllImport("libproto", EntryPoint = "Proto_Misc_get_server_tick", CallingConvention = CallingConvention.Cdecl)]
+		public static extern uint get_server_tick(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_set_soul_index", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_soul_index(IntPtr obj, int val);

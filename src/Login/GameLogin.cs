@@ -15,8 +15,9 @@ using UnityEngine;
 ///   ENTER_GAME [SN: the role's sn]                 answered by MAIN_PLAYER_INFO [PlayerInfo],
 ///                                                  MAIN_PLAYER_BASE [PlayerBase], MAIN_PLAYER_EXT [ExtData]
 /// The server's ROLE_LIST is {account, sn[], name[], base_data[] (PlayerBase), equip[] (ItemArray),
-/// savetime[]}; one without account refuses the login. Create results, as RoleSelectUI reads them:
-/// 0 ok, 1 failed, 3 duplicate name, 4 bad name, 5 group leader, 6 too many roles.
+/// savetime[], time: the server's time, which sets XYTime}; one without account refuses the login.
+/// Create results, as RoleSelectUI reads them: 0 ok (the channel is told of the new role), 1 failed,
+/// 3 duplicate name, 4 bad name, 5 group leader, 6 too many roles.
 /// The scene switches and the making of the main player are in GameLogin.Scenes.cs and
 /// GameLogin.EnterGame.cs; a call to one of them that is not there does nothing.
 /// </summary>
@@ -58,6 +59,9 @@ public static partial class GameLogin
 
     static State state_ = State.Offline;
     static LoginRole[] roles_ = new LoginRole[0];
+    // The role asked for by the last create, told to the channel when it is made.
+    static string createName_;
+    static int createOccupation_;
 
     // Copies of the enter-game messages until all three have come.
     static IntPtr playerInfo_ = IntPtr.Zero;
@@ -134,6 +138,8 @@ public static partial class GameLogin
             Proto.DBCreatePlayer.set_name(msg, name ?? string.Empty);
             Proto.PlayerBase.set_occupation(Proto.DBCreatePlayer.get_base_data(msg), occupation);
             NetworkManager.Send(Proto.PROTOCAL_TYPE.CREATE_ROLE, msg);
+            createName_ = name;
+            createOccupation_ = occupation;
         }
         finally
         {
@@ -219,6 +225,8 @@ public static partial class GameLogin
 
     static void OnRoleList(IntPtr ptr)
     {
+        if (Proto.DBPlayerList.has_time(ptr))
+            XYTime.OnServerNotifyTime(Proto.DBPlayerList.get_time(ptr));
         if (!Proto.DBPlayerList.has_account(ptr))
         {
             Debug.Log("GameLogin: login of " + Account + " refused");
@@ -263,6 +271,8 @@ public static partial class GameLogin
     static void OnCreateResult(IntPtr ptr)
     {
         int result = Proto.SN.get_sn(ptr);
+        if (result == 0)
+            GamePL.StatisticsCreateAndStartGame(createName_, createOccupation_);
         if (CreateResult != null)
             CreateResult(result);
     }

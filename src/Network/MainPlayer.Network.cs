@@ -96,6 +96,9 @@ partial class MainPlayer
 		case Proto.Misc.Action.AddTitle:
 			OnAddTitle(Proto.Misc.get_title(ptr));
 			break;
+		case Proto.Misc.Action.DayChanged:
+			OnDayChanged(Proto.Misc.get_server_tick(ptr));
+			break;
 		}
 	}
 

@@ -3,10 +3,12 @@ using UnityEngine;
 
 /// <summary>
 /// The boot object of the first scene, kept across scene loads. On Awake it makes the start-up
-/// calls once (settings, language, the channel platform, the windows' static hooks), and when the
-/// platform is ready it starts the loading chain (AsyncLevelLoader.BeginGameInitialization). It
-/// then follows the scene loads: the game is entered when a map scene has loaded, and left at the
-/// Login or RoleSelection scene.
+/// calls once (the log records, settings, the channel platform, the windows' static hooks; the
+/// language paths are set by LanguageManager's static constructor), and when the platform is ready
+/// it starts the loading chain (AsyncLevelLoader.BeginGameInitialization). It then follows the
+/// scene loads: the game is entered when a map scene has loaded (each map scene then gets the main
+/// player's model and the HUD), and left at the Login or RoleSelection scene. In the game, each
+/// frame beats the statistics' heart.
 /// The start-up calls that need other parts of the game live in the GameManager.*.cs files beside
 /// this one, as partial methods, so this file does not wait on them.
 /// </summary>
@@ -44,9 +46,9 @@ public partial class GameManager : MonoBehaviour
         }
         started_ = true;
 
+        LogManager.Start();
         Debug.Log("GameManager: start-up");
         LoadSettings();
-        InitLanguage();
         InitSystems();
         InitWindows();
 
@@ -75,6 +77,8 @@ public partial class GameManager : MonoBehaviour
     void Update()
     {
         PumpNetwork();
+        if (isInGame)
+            GamePL.StatisticsHeartBeat();
     }
 
     void OnLevelWasLoaded(int level)
@@ -91,10 +95,14 @@ public partial class GameManager : MonoBehaviour
         {
             isInGame = false;
         }
-        else if (!isInGame)
+        else
         {
-            isInGame = true;
-            EnteredGame();
+            if (!isInGame)
+            {
+                isInGame = true;
+                EnteredGame();
+            }
+            EnteredMap();
         }
     }
 
@@ -160,7 +168,6 @@ public partial class GameManager : MonoBehaviour
     partial void LoadSettings();
     partial void ApplySettings();
     static partial void ApplyMusicSetting(AudioSource music);
-    partial void InitLanguage();
     partial void InitSystems();
     partial void InitWindows();
     partial void InitPlatform(ref bool waiting);
@@ -168,4 +175,5 @@ public partial class GameManager : MonoBehaviour
     partial void LevelReady();
     partial void LeavingToLogin();
     partial void EnteredGame();
+    partial void EnteredMap();
 }

@@ -177,13 +177,9 @@ public static partial class UIManager
         Generation++;
     }
 
-    /// <summary>
-    /// On entering a game scene: lets each window class subscribe to its events (once) and loads
-    /// the common windows' prefabs.
-    /// </summary>
+    /// <summary>On entering a game scene: loads the common windows' prefabs.</summary>
     public static void PreloadCommonUI()
     {
-        WindowControl.InitUIEntries();
         foreach (string name in commonUI_)
             LoadUIPrefab(name);
     }

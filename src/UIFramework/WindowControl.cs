@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -76,7 +75,6 @@ public static class WindowControl
     static Dictionary<int, int> defineIds_ = new Dictionary<int, int>();
     static List<int[]> delayed_ = new List<int[]>();
     static float frontZ_ = 0f;
-    static bool entriesInitialized_ = false;
 
     static WindowControl()
     {
@@ -387,33 +385,6 @@ public static class WindowControl
         defineIds_.Clear();
         delayed_.Clear();
         frontZ_ = 0f;
-    }
-
-    /// <summary>
-    /// Calls the static Initialize() of every IUIEntry window class, once, so each can subscribe
-    /// to the events that open it.
-    /// </summary>
-    public static void InitUIEntries()
-    {
-        if (entriesInitialized_)
-            return;
-        entriesInitialized_ = true;
-        foreach (Type t in typeof(WindowControl).Assembly.GetTypes())
-        {
-            if (!typeof(IUIEntry).IsAssignableFrom(t) || t.IsInterface || t.IsAbstract)
-                continue;
-            MethodInfo init = t.GetMethod("Initialize", BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null);
-            if (init == null)
-                continue;
-            try
-            {
-                init.Invoke(null, null);
-            }
-            catch (TargetInvocationException ex)
-            {
-                Debug.LogError(string.Format("WindowControl: {0}.Initialize failed: {1}", t.Name, ex.InnerException));
-            }
-        }
     }
 
     static bool IsShown(OpenWindow ow)

@@ -14,6 +14,8 @@
 //   ENTER_GAME [SN: the role's sn]                       -> MAIN_PLAYER_INFO [PlayerInfo],
 //                                                           MAIN_PLAYER_BASE [PlayerBase],
 //                                                           MAIN_PLAYER_EXT [ExtData]
+// Each role list carries the server's time (time); at midnight the roles in the game are told of
+// the new day (GameServer.Time.cs).
 // The in-game requests (CHAT, QUEST, ITEM_MAIN) are answered in GameServer.InGame.cs and its parts.
 // Any other type is logged and dropped; the connection stays open.
 using System;
@@ -78,12 +80,15 @@ namespace GameServerStandIn
             listener_.Start();
             acceptThread_ = new Thread(Accept) { IsBackground = true, Name = "GameServer.Accept" };
             acceptThread_.Start();
+            StartDayTimer();
         }
 
         public void Dispose()
         {
             stopping_ = true;
             listener_.Stop();
+            if (dayTimer_ != null)
+                dayTimer_.Dispose();
             lock (clients_)
             {
                 foreach (TcpClient client in clients_)
