@@ -8,7 +8,7 @@ using UnityEngine;
 /// it starts the loading chain (AsyncLevelLoader.BeginGameInitialization). It then follows the
 /// scene loads: the game is entered when a map scene has loaded (each map scene then gets the main
 /// player's model and the HUD), and left at the Login or RoleSelection scene. In the game, each
-/// frame beats the statistics' heart.
+/// frame sets the activities' open state from server time and beats the statistics' heart.
 /// The start-up calls that need other parts of the game live in the GameManager.*.cs files beside
 /// this one, as partial methods, so this file does not wait on them.
 /// </summary>
@@ -78,7 +78,10 @@ public partial class GameManager : MonoBehaviour
     {
         PumpNetwork();
         if (isInGame)
+        {
+            Global.activity_mgr.UpdateOpen(XYTime.Now);
             GamePL.StatisticsHeartBeat();
+        }
     }
 
     void OnLevelWasLoaded(int level)

@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>
 /// The start-up and entering the map: the boot's calls, once; entering the game through the
 /// loading chain against the server stand-in (server time, the main player's model, the HUD, the
-/// day change).
+/// day change); the activities' open state from the activity table's time columns.
 /// </summary>
 [Collection("PlayerLoop")]
 public class StartupJobsTests
@@ -48,10 +48,13 @@ public class StartupJobsTests
 	}
 
 	[Fact]
-	public void EnteringTheMapMakesTheModelAndTheHud_AndSetsTheServerTime()
+	public void EnteringTheMapMakesTheModelAndTheHud_TheServerTimeOpensTheActivityOfNow()
 	{
 		Boot();
 		ConfigTables.LoadAll(Tables());
+		List<int> opened = new List<int>();
+		Action<ActivityReference, int> onOpen = (ar, left) => opened.Add(ar.ID);
+		ActivityManager.OnEvent_ActivityOpen += onOpen;
 		int dayChanges = 0;
 		Action onDay = () => dayChanges++;
 		MainPlayer.OnDayChangeEvent += onDay;
@@ -67,7 +70,7 @@ public class StartupJobsTests
 				LogManager.Clear();
 				AsyncDataLoader loader = AsyncLevelLoader.DataLoader;
 				Run(loader);
-				foreach (string name in new[] { "MianFaceUI" })
+				foreach (string name in new[] { "MianFaceUI", "HotTLFeedback", "HotTLDiscuss" })
 				{
 					UIManager.prefabs_[name] = new GameObject(name);
 					UnityEngine.Object.DontDestroyOnLoad(UIManager.prefabs_[name]);
@@ -78,15 +81,68 @@ public class StartupJobsTests
 				Assert.True(WindowControl.CheckWindowShow(GUIDefine.UI_GAME_MIANFACEUI));
 				Assert.DoesNotContain(LogManager.GetEnumerator(), r => r.log.Contains("same key"));
 
+				// In the game each frame sets the open state: 36 runs all day, 37 has no time.
+				PlayerLoop.RunFrame();
+				Assert.Equal(new[] { 36 }, opened);
+				Assert.True(Global.activity_mgr.GetReference(36).TimeLeft > 0);
+				ActivityUIOpener.GotoActivityByID(36);
+				Assert.True(WindowControl.CheckWindowShow(92));
+				Assert.Equal(ErrorCodes.ACTIVITY_IS_CLOSED, ActivityManager.CheckEnterCondition(37));
+				ActivityUIOpener.GotoActivityByID(37);
+				Assert.False(WindowControl.CheckWindowShow(94));
+
 				server.DayChanged();
 				Assert.True(LoginTests.PumpUntil(() => dayChanges == 1), "no day change");
 			}
 		}
 		finally
 		{
+			ActivityManager.OnEvent_ActivityOpen -= onOpen;
 			MainPlayer.OnDayChangeEvent -= onDay;
 			GameManager.isInGame = false;
 			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void AnActivityOpensInItsTimeWindowOnItsDays_AndClosesAtItsEnd()
+	{
+		// Every Friday from 23:30 for an hour; from 24 December to 2 January, 10:00 to 22:00.
+		ActivityReference boss = new ActivityReference { BeginWeekDay = 5, BeginHour = 23, BeginMinute = 30, TimeLimit = 3600 };
+		ActivityReference feast = new ActivityReference { BeginMonth = 12, BeginDay = 24, EndMonth = 1, EndDay = 2, BeginHour = 10, EndHour = 22 };
+		DateTime friday = new DateTime(2026, 12, 25);
+		Assert.Equal(0, ActivityManager.SecondsLeft(boss, friday.AddHours(23).AddMinutes(29)));
+		Assert.Equal(3600, ActivityManager.SecondsLeft(boss, friday.AddHours(23).AddMinutes(30)));
+		Assert.Equal(1200, ActivityManager.SecondsLeft(boss, friday.AddDays(1).AddMinutes(10)));
+		Assert.Equal(0, ActivityManager.SecondsLeft(boss, friday.AddDays(1).AddHours(23).AddMinutes(40)));
+		Assert.Equal(3600, ActivityManager.SecondsLeft(feast, new DateTime(2027, 1, 1, 21, 0, 0)));
+		Assert.Equal(0, ActivityManager.SecondsLeft(feast, new DateTime(2027, 1, 3, 12, 0, 0)));
+		Assert.Equal(0, ActivityManager.SecondsLeft(feast, new DateTime(2026, 12, 24, 9, 0, 0)));
+
+		// The shipped all-day row, ending at 20:00 here: opened once, closed at the end.
+		ActivityManager activities = new ActivityManager();
+		activities.Load(Tables());
+		ActivityReference ar = activities.GetReference(36);
+		ar.EndHour = 20;
+		List<string> events = new List<string>();
+		Action<ActivityReference, int> onOpen = (a, left) => events.Add("open " + a.ID + " " + left);
+		Action<ActivityReference, int> onClose = (a, left) => events.Add("close " + a.ID);
+		ActivityManager.OnEvent_ActivityOpen += onOpen;
+		ActivityManager.OnEvent_ActivityClose += onClose;
+		try
+		{
+			activities.UpdateOpen(friday.AddHours(19));
+			activities.UpdateOpen(friday.AddHours(19.5));
+			Assert.True(ar.IsOpen);
+			Assert.Equal(1800, ar.TimeLeft);
+			activities.UpdateOpen(friday.AddHours(20));
+			Assert.False(ar.IsOpen);
+			Assert.Equal(new[] { "open 36 3600", "close 36" }, events);
+		}
+		finally
+		{
+			ActivityManager.OnEvent_ActivityOpen -= onOpen;
+			ActivityManager.OnEvent_ActivityClose -= onClose;
 		}
 	}
 
