@@ -51,7 +51,7 @@ public class StartupJobsTests
 	public void EnteringTheMapMakesTheModelAndTheHud_TheServerTimeOpensTheActivityOfNow()
 	{
 		Boot();
-		ConfigTables.LoadAll(Tables());
+		Global.activity_mgr.Load(Tables());
 		List<int> opened = new List<int>();
 		Action<ActivityReference, int> onOpen = (ar, left) => opened.Add(ar.ID);
 		ActivityManager.OnEvent_ActivityOpen += onOpen;
