@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Runtime.Loader;
 using GameServerStandIn;
 using UnityEngine;
 using Xunit;
@@ -8,24 +11,45 @@ using Xunit;
 /// <summary>
 /// The start-up and entering the map: the boot's calls, once; entering the game through the
 /// loading chain against the server stand-in (server time, the main player's model, the HUD, the
-/// day change); the activities' open state from the activity table's time columns.
+/// day change, the activity open now); the activities' open state from the activity table's time
+/// columns.
 /// </summary>
 [Collection("PlayerLoop")]
 public class StartupJobsTests
 {
-	// The boot object is made once in the test process, as the start makes it once.
-	static List<LogRecord> bootLog_;
+	/// <summary>
+	/// The boot and the map run in a load context of their own, with their own copies of the game
+	/// and the engine: the windows' static hooks the boot registers and the scene it loads stay
+	/// out of the other tests.
+	/// </summary>
+	sealed class OwnContext : AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			string path = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
+			return name.Name.StartsWith("xunit") || !File.Exists(path) ? null : LoadFromAssemblyPath(path);
+		}
+	}
 
+	static void RunInOwnContext(string test)
+	{
+		Assembly tests = new OwnContext().LoadFromAssemblyPath(typeof(StartupJobsTests).Assembly.Location);
+		try
+		{
+			tests.GetType(nameof(StartupJobsTests)).GetMethod(test, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+		}
+		catch (TargetInvocationException e)
+		{
+			ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+		}
+	}
+
+	/// <summary>The start's part: the boot object of the first scene; the log of its boot.</summary>
 	static List<LogRecord> Boot()
 	{
-		if (bootLog_ == null)
-		{
-			LogManager.Clear();
-			new GameObject("GameManager").AddComponent<GameManager>();
-			PlayerLoop.RunFrame();
-			bootLog_ = new List<LogRecord>(LogManager.GetEnumerator());
-		}
-		return bootLog_;
+		new GameObject("GameManager").AddComponent<GameManager>();
+		PlayerLoop.RunFrame();
+		return new List<LogRecord>(LogManager.GetEnumerator());
 	}
 
 	static string Tables()
@@ -39,6 +63,11 @@ public class StartupJobsTests
 	[Fact]
 	public void TheBootMakesEachStartUpCallOnce_WithoutAFailure()
 	{
+		RunInOwnContext(nameof(BootOnce));
+	}
+
+	static void BootOnce()
+	{
 		List<LogRecord> log = Boot();
 		Assert.Single(log, r => r.log == "GameManager: start-up");
 		Assert.Single(log, r => r.log == "BeginGameInitialization");
@@ -50,17 +79,19 @@ public class StartupJobsTests
 	[Fact]
 	public void EnteringTheMapMakesTheModelAndTheHud_TheServerTimeOpensTheActivityOfNow()
 	{
+		RunInOwnContext(nameof(EnterMap));
+	}
+
+	static void EnterMap()
+	{
 		Boot();
 		Global.activity_mgr.Load(Tables());
 		List<int> opened = new List<int>();
-		Action<ActivityReference, int> onOpen = (ar, left) => opened.Add(ar.ID);
-		ActivityManager.OnEvent_ActivityOpen += onOpen;
+		ActivityManager.OnEvent_ActivityOpen += (ar, left) => opened.Add(ar.ID);
 		int dayChanges = 0;
-		Action onDay = () => dayChanges++;
-		MainPlayer.OnDayChangeEvent += onDay;
+		MainPlayer.OnDayChangeEvent += () => dayChanges++;
 		try
 		{
-			XYTime.OnServerNotifyTime(0);
 			uint before = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 			using (GameServer server = ServerJobsTests.EnterGame("map-tester", "Zhangfei"))
 			{
@@ -97,9 +128,6 @@ public class StartupJobsTests
 		}
 		finally
 		{
-			ActivityManager.OnEvent_ActivityOpen -= onOpen;
-			MainPlayer.OnDayChangeEvent -= onDay;
-			GameManager.isInGame = false;
 			ServerJobsTests.Leave();
 		}
 	}
