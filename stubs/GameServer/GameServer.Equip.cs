@@ -6,7 +6,8 @@
 // Its answers are the EQUIP messages the client's MainPlayer.ProcessEquip reads:
 //   EnchanceLevelUp     with a material (or must_success) the stars rise one, up to MaxStars:
 //                       StarsResult (success, slot, stars).
-//   QualityLevelUp      with a material the quality rises one, up to MaxQuality: QualityResult.
+//   QualityLevelUp      with a material the quality rises one, from the item table's quality up
+//                       to MaxQuality: QualityResult.
 //   RandomProperty      with a material new random properties are drawn and held until confirmed:
 //                       RandomResult (slot, the drawn properties).
 //   RandomConfirmProperty  the held properties become the piece's: RandomConfirmResult.
@@ -37,7 +38,8 @@ namespace GameServerStandIn
     public partial class GameServer
     {
         const int MaxStars = 10;
-        const int MaxQuality = 5;
+        /// <summary>The top quality (the client's ClientItem.CanQualityUp stops there).</summary>
+        const int MaxQuality = ItemQuality.PERFECT_YELLOW;
         /// <summary>As many as the client keeps (ClientItem.RANDOM_ATTRIBUTE_COUNT).</summary>
         static readonly int RandomCount = ClientItem.RANDOM_ATTRIBUTE_COUNT;
 
@@ -82,7 +84,7 @@ namespace GameServerStandIn
                 }
                 EquipStateRecord st;
                 if (!role.EquipStates.TryGetValue(piece.Sn, out st))
-                    role.EquipStates[piece.Sn] = st = new EquipStateRecord();
+                    role.EquipStates[piece.Sn] = st = new EquipStateRecord { Quality = row.Quality };
                 bool room = request == Proto.Equip.Request.EnchanceLevelUp ? st.Stars < MaxStars
                     : request == Proto.Equip.Request.QualityLevelUp ? st.Quality < MaxQuality
                     : true;
