@@ -319,6 +319,9 @@ partial class MainPlayer
                     OnCollationItems(ptrSubPck, bagType);
                     break;
                 }
+			case 14:
+				ProcessExtendsCells((int)bagType, C2SItem.get_size(ptr));
+				break;
 			case 21:
 				var updateExpirationTimeSubPck = C2SItem.get_update_expiration_time(ptr);
 				OnUpdateExpirationTime(updateExpirationTimeSubPck, bagType);

@@ -62,6 +62,12 @@ public partial class Proto
 		[DllImport("libproto", EntryPoint = "Proto_C2SItem_get_quest_index", CallingConvention = CallingConvention.Cdecl)]
 		public static extern int get_quest_index(IntPtr obj);
 
+		/// <summary>A bag's new size (the reply ExtendsCells, subid 14).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_C2SItem_set_size", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_size(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SItem_get_size", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_size(IntPtr obj);
+
 		[DllImport("libproto", EntryPoint = "Proto_C2SItem_set_tool_index", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_tool_index(IntPtr obj, int val);
 		[DllImport("libproto", EntryPoint = "Proto_C2SItem_get_tool_index", CallingConvention = CallingConvention.Cdecl)]

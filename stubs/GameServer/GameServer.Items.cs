@@ -8,8 +8,8 @@
 //   ArrangeBag         the stacks merged into their slots (up to the table's stack size): an
 //                      ItemData Count per slot changed, then the new order: a CollationBag
 //                      (subid 13) with the new_index list.
-// A request on an empty slot, an item that cannot be used, another bag (no storehouse is kept) and
-// the other item requests (buying grids, map boxes) are logged and dropped.
+// Buying grids and map boxes are answered in GameServer.Bag.cs. A request on an empty slot, an item
+// that cannot be used and arranging another bag are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -79,6 +79,12 @@ namespace GameServerStandIn
                 }
                 OnArrangeBag(session, sn, msg);
                 break;
+            case Proto.C2SItem.Request.QuickBuyGrids:
+                OnQuickBuyGrids(session, sn, (BagType)Proto.C2SItem.get_bag_type(msg));
+                break;
+            case Proto.C2SItem.Request.OpenMapBox:
+                OnOpenMapBox(session, sn, Proto.C2SItem.get_sn(msg), Proto.C2SItem.get_item_index(msg));
+                break;
             default:
                 Log("dropped item request " + request + " of " + sn + ": not kept here");
                 break;
@@ -139,10 +145,11 @@ namespace GameServerStandIn
             for (int i = 0; i < Proto.C2SItem.new_index_size(msg); i++)
                 order.Add(Proto.C2SItem.get_new_index(msg, i));
             // The new order must name each slot 0..n-1 once, as the client applies it.
+            RoleRecord owner = state_.FindRole(sn);
             bool[] seen = new bool[order.Count];
             foreach (int index in order)
             {
-                if (index < 0 || index >= order.Count || index >= BagSize || seen[index])
+                if (owner == null || index < 0 || index >= order.Count || index >= BagSizeOf(owner) || seen[index])
                 {
                     Log("dropped arranging the bag of " + sn + ": the new order is not one of its slots");
                     return;

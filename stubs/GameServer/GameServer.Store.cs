@@ -140,7 +140,7 @@ namespace GameServerStandIn
             ItemTable.Row row = items_.Get(refId);
             int stack = row == null ? 1 : row.Stack;
             List<int> free = new List<int>();
-            for (int i = 0; i < BagSize; i++)
+            for (int i = 0; i < BagSizeOf(role); i++)
             {
                 if (role.ItemAt(i) == null)
                     free.Add(i);

@@ -84,7 +84,7 @@ namespace GameServerStandIn
                 }
                 List<ItemRecord> from = toStore ? role.Bag : role.Storehouse;
                 List<ItemRecord> to = toStore ? role.Storehouse : role.Bag;
-                int size = toStore ? StorehouseSize : BagSize;
+                int size = toStore ? StorehouseSizeOf(role) : BagSizeOf(role);
                 ItemRecord item = from.Find(i => i.Index == index);
                 if (item == null)
                 {

@@ -308,7 +308,7 @@ namespace GameServerStandIn
             Proto.PlayerInfo.set_fightvalue(m, FightValue(role));
         }
 
-        // Bag and storehouse sizes of a new role.
+        // Bag and storehouse sizes of a new role (bought slots: GameServer.Bag.cs).
         const int BagSize = 30;
         const int StorehouseSize = 30;
 
@@ -322,8 +322,8 @@ namespace GameServerStandIn
             Proto.PlayerBase.set_cur_map_sn(m, role.MapId);
             Proto.PlayerBase.set_x(m, role.X);
             Proto.PlayerBase.set_y(m, role.Y);
-            Proto.PlayerBase.set_bag_size(m, BagSize);
-            Proto.PlayerBase.set_storehouse_size(m, StorehouseSize);
+            Proto.PlayerBase.set_bag_size(m, BagSizeOf(role));
+            Proto.PlayerBase.set_storehouse_size(m, StorehouseSizeOf(role));
             Proto.PlayerBase.set_fight_value(m, FightValue(role));
             Proto.PlayerBase.set_last_login_time(m, role.SaveTime);
         }

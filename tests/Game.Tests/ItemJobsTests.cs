@@ -42,4 +42,67 @@ public class ItemJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void BuyingGridsGrowsTheBagForTheConfiguredPrice_TooLittleAmountIsRefused()
+	{
+		try
+		{
+			using (Enter("grids-tester", "Xuhuang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount > 0), "no amount");
+				QuickBuyGrids price = Global.config.quick_buygrids_config;
+				int size = mp.bagSize, amount = mp.amount;
+				while (mp.amount >= price.BagBuyCount * price.BagBuyPrice)
+				{
+					Assert.Equal(ErrorCodes.NONE, mp.QuickBuyGrids(BagType.BAG));
+					size += price.BagBuyCount;
+					amount -= price.BagBuyCount * price.BagBuyPrice;
+					Assert.True(LoginTests.PumpUntil(() => mp.bagSize == size && mp.amount == amount), "the bag did not grow for its price");
+				}
+				Assert.True(size > 30);
+				Assert.Equal(ErrorCodes.MONEY_NOT_ENOUGH_CANNOT_UNLUCKGRIDS, mp.QuickBuyGrids(BagType.BAG));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void AMapBoxGivesItsItems_ALockedOneNeedsItsKey()
+	{
+		try
+		{
+			using (Enter("box-tester", "Xuchu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(ErrorCodes.NONE, mp.Pickup(Box(3200)));
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[3] != null), "the box gave nothing");
+				Assert.Equal(1001, mp.Bag[3].refid);
+				Assert.Equal(2, mp.Bag[3].count);
+				Assert.Equal(ErrorCodes.PICKUP_NEED_ITEM, mp.Pickup(Box(3201)));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>The box placed with that sn in the map object table, as the scene would hold it.</summary>
+	static MapObject Box(int sn)
+	{
+		MapObjectConfigReference placed = null;
+		Global.mapobj_config_mgr.Find(r =>
+		{
+			if (r.sn == sn)
+				placed = r;
+			return placed != null;
+		});
+		return new MapObject(placed.sn, Global.mapobj_r_mgr.GetReference(placed.refid));
+	}
 }
