@@ -93,6 +93,44 @@ public class ItemJobsTests
 		}
 	}
 
+	[Fact]
+	public void ThreePotionsCompoundIntoABigOne_ItBreaksBackIntoThree_TooFewAreRefused()
+	{
+		try
+		{
+			using (Enter("compound-tester", "Dianwei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(mp.CanCompound(mp.Bag[0]));
+				Compound(Proto.Product.ItemCompound.Type.Compound, 1001, 5);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[1] != null && mp.Bag[1].refid == 3201), "no big potion made");
+				Assert.Equal(1, mp.Bag[1].count);
+				Assert.Equal(5, mp.Bag[0].count);
+
+				Assert.True(mp.CanDeCompound(mp.Bag[1]));
+				Compound(Proto.Product.ItemCompound.Type.Compound, 1001, 6);
+				Compound(Proto.Product.ItemCompound.Type.DeCompound, 3201, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[1] != null && mp.Bag[1].refid == 1001), "the big potion was not broken down");
+				Assert.Equal(3, mp.Bag[1].count);
+				Assert.Equal(5, mp.Bag[0].count);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>Sends count of the item to the recipe of that item, as CompoundUI's buttons send it.</summary>
+	static void Compound(Proto.Product.ItemCompound.Type type, int item, int count)
+	{
+		using (MsgPacket.CompoundMessage msg = new MsgPacket.CompoundMessage())
+		{
+			msg.SetCompoundData(type, Global.product_mgr.GetProductReferenceIdByItemID(item), count);
+			msg.Send();
+		}
+	}
+
 	/// <summary>The box placed with that sn in the map object table, as the scene would hold it.</summary>
 	static MapObject Box(int sn)
 	{
