@@ -28,13 +28,14 @@ public partial class Proto
 
 		/// <summary>
 		/// Events about one role (sn) carried in subid: a buff added (buff, a Proto.Buff), a buff
-		/// removed (buff's refid), a move ended at (x, z).
+		/// removed (buff's refid), a move ended at (x, z), equipment worn or taken off (equip).
 		/// </summary>
 		public enum Action
 		{
 			BuffAdd = 1,
 			BuffRemove = 2,
 			MoveDone = 3,
+			Equip = 4,
 		}
 
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_subid", CallingConvention = CallingConvention.Cdecl)]
@@ -50,6 +51,10 @@ public partial class Proto
 		/// <summary>The buff (a Proto.Buff, owned by the message).</summary>
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_buff", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_buff(IntPtr obj);
+
+		/// <summary>The equipment change (a SyncEvent.Equip, owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_equip", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_equip(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_x", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_x(IntPtr obj, float val);

@@ -1,6 +1,6 @@
 // Stands in for the game server: working on equipment (EQUIP, Proto.Equip, subid a
-// Proto.Equip.Request), for a piece in the role's bag (bag_type 0; the server keeps no worn slots).
-// A piece is a bag item that does not stack; its stars, quality and random properties are kept
+// Proto.Equip.Request), for a piece in the role's bag (bag_type 0) or worn (bag_type 1, the slot
+// its part; GameServer.Wear.cs). A piece is an item that does not stack; its stars, quality and random properties are kept
 // with the role by the item's serial. The materials are the bag slots named in item_index (not the
 // piece itself): one item is taken from each, sent as the bag's item counts (GameServer.Items.cs).
 // Its answers are the EQUIP messages the client's MainPlayer.ProcessEquip reads:
@@ -12,8 +12,8 @@
 //                       RandomResult (slot, the drawn properties).
 //   RandomConfirmProperty  the held properties become the piece's: RandomConfirmResult.
 // Without a material nothing is taken and the answer says success false (RandomProperty is then
-// dropped, as its answer has no success). Worn pieces, Convert, Recast, Compose and the
-// wear/take-off requests are logged and dropped.
+// dropped, as its answer has no success). Wearing and taking off: GameServer.Wear.cs. Convert,
+// Recast and Compose are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -56,13 +56,17 @@ namespace GameServerStandIn
             case Proto.Equip.Request.RandomProperty:
             case Proto.Equip.Request.RandomConfirmProperty:
                 break;
+            case Proto.Equip.Request.EquipItem:
+            case Proto.Equip.Request.UnEquipItem:
+                OnWear(session, msg, request == Proto.Equip.Request.EquipItem);
+                return;
             default:
                 Log("dropped equip " + request + " of " + sn + ": not kept here");
                 return;
             }
-            if (bagType != 0)
+            if (bagType != 0 && bagType != 1)
             {
-                Log("dropped equip " + request + " of " + sn + ": no worn pieces are kept");
+                Log("dropped equip " + request + " of " + sn + ": no such bag " + bagType);
                 return;
             }
             List<int> materials = new List<int>();
@@ -75,7 +79,7 @@ namespace GameServerStandIn
             bool success = false;
             EquipStateRecord after = state_.ChangeRole(sn, role =>
             {
-                ItemRecord piece = role.ItemAt(index);
+                ItemRecord piece = bagType == 0 ? role.ItemAt(index) : role.Worn.Find(i => i.Index == index);
                 ItemTable.Row row = piece == null ? null : items_.Get(piece.RefId);
                 if (row == null || row.Stack != 1)
                 {
@@ -99,7 +103,7 @@ namespace GameServerStandIn
                     st.Drawn = null;
                     success = true;
                 }
-                else if (room && (TakeMaterials(role, index, materials, changed) || (mustSuccess && request == Proto.Equip.Request.EnchanceLevelUp)))
+                else if (room && (TakeMaterials(role, bagType == 0 ? index : -1, materials, changed) || (mustSuccess && request == Proto.Equip.Request.EnchanceLevelUp)))
                 {
                     success = true;
                     if (request == Proto.Equip.Request.EnchanceLevelUp)

@@ -306,6 +306,7 @@ namespace GameServerStandIn
             Proto.PlayerInfo.set_hp(m, MaxHp(role));
             Proto.PlayerInfo.set_exp(m, 0);
             Proto.PlayerInfo.set_fightvalue(m, FightValue(role));
+            FillWorn(m, role);
         }
 
         // Bag and storehouse sizes of a new role (bought slots: GameServer.Bag.cs).

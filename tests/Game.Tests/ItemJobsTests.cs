@@ -121,6 +121,42 @@ public class ItemJobsTests
 		}
 	}
 
+	[Fact]
+	public void HelmAndArmourWornMakeTheirSuit_TakenOffTheArmourLeavesIt_TheSwordNeedsALevel()
+	{
+		try
+		{
+			using (Enter("suit-tester", "Xiahoudun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount > 0), "no store list or amount");
+				foreach (StoreReference goods in mp.storeData.Values)
+				{
+					if (goods.Item == 3202 || goods.Item == 3203)
+						mp.BuyStoreItem(goods.ID, 1);
+				}
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetByRefid(3202) != null && mp.BagGetByRefid(3203) != null), "the helm and armour were not bought");
+
+				Assert.Equal(ErrorCodes.COMMON_INVALID_ROLE_LEVEL, mp.EquipItem(2));
+				Assert.Equal(ErrorCodes.NONE, mp.EquipItem(mp.BagGetIndexByRefid(3202)));
+				Assert.Equal(ErrorCodes.NONE, mp.EquipItem(mp.BagGetIndexByRefid(3203)));
+				Assert.True(LoginTests.PumpUntil(() => mp.Equip[ItemKind3.EQUIP_PROTECTION_HEAD] != null && mp.Equip[ItemKind3.EQUIP_PROTECTION_BODY] != null), "the pieces were not worn");
+				ClientItem helm = mp.Equip[ItemKind3.EQUIP_PROTECTION_HEAD];
+				Assert.Null(mp.BagGetByRefid(3202));
+				Assert.StartsWith("  [00FF00]", mp.GetSuitPropertyDisplay(mp.Equip, helm)[2]);
+
+				Assert.Equal(ErrorCodes.NONE, mp.UnEquip(ItemKind3.EQUIP_PROTECTION_BODY));
+				Assert.True(LoginTests.PumpUntil(() => mp.Equip[ItemKind3.EQUIP_PROTECTION_BODY] == null && mp.BagGetByRefid(3203) != null), "the armour did not come back to the bag");
+				Assert.StartsWith("  [7D7D7D]", mp.GetSuitPropertyDisplay(mp.Equip, helm)[2]);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>Sends count of the item to the recipe of that item, as CompoundUI's buttons send it.</summary>
 	static void Compound(Proto.Product.ItemCompound.Type type, int item, int count)
 	{
