@@ -28,7 +28,8 @@ public partial class Proto
 
 		/// <summary>
 		/// Events about one role (sn) carried in subid: a buff added (buff, a Proto.Buff), a buff
-		/// removed (buff's refid), a move ended at (x, z), equipment worn or taken off (equip).
+		/// removed (buff's refid), a move ended at (x, z), equipment worn or taken off (equip),
+		/// property values changed (property: the PropertyType and value pairs).
 		/// </summary>
 		public enum Action
 		{
@@ -36,6 +37,7 @@ public partial class Proto
 			BuffRemove = 2,
 			MoveDone = 3,
 			Equip = 4,
+			Property = 5,
 		}
 
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_subid", CallingConvention = CallingConvention.Cdecl)]
@@ -55,6 +57,10 @@ public partial class Proto
 		/// <summary>The equipment change (a SyncEvent.Equip, owned by the message).</summary>
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_equip", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_equip(IntPtr obj);
+
+		/// <summary>The changed properties (a Proto.Property, owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_property", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_property(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_x", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_x(IntPtr obj, float val);

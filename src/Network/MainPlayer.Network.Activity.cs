@@ -204,6 +204,11 @@ partial class MainPlayer
 		case Proto.SyncEvent.Action.Equip:
 			role.SyncEquip(Proto.SyncEvent.get_equip(ptr));
 			break;
+		case Proto.SyncEvent.Action.Property:
+			IntPtr property = Proto.SyncEvent.get_property(ptr);
+			for (int i = 0, n = Math.Min(Proto.Property.type_size(property), Proto.Property.value_size(property)); i < n; ++i)
+				role.SyncProperty(Proto.Property.get_type(property, i), Proto.Property.get_value(property, i));
+			break;
 		}
 	}
 }

@@ -326,10 +326,21 @@ partial class MainPlayer : ClientRole
 		}
 	}
 
-	/// <summary>One horse training; donateValue is the training value it costs.</summary>
+	/// <summary>
+	/// One training (a free one, paid with the cost item); donateValue is the count of the cost
+	/// item it takes. Refused without a free training left today, at the day's cap or without the
+	/// cost item, as horse_cost gives them.
+	/// </summary>
 	public int SendHorseTrain(out int donateValue)
 	{
 		donateValue = 0;
+		int itemId = 0, itemCount = 0, trainAmount = 0, trainMaxTimes = 0, freeTrainMaxTimes = 0;
+		if (!MiscHorse.GetHorseTrainConfig(Level, ref itemId, ref itemCount, ref trainAmount, ref trainMaxTimes, ref freeTrainMaxTimes)
+			|| free_horse_train_times >= freeTrainMaxTimes || horse_train_times >= trainMaxTimes)
+			return ErrorCodes.HORSE_FREE_TRAIN_OUT;
+		if (BagGetItemCountsByRef(itemId) < itemCount)
+			return ErrorCodes.COMMON_ITEM_NOT_ENOUGH;
+		donateValue = itemCount;
 		using (MsgPacket.HorseTrain msg = new MsgPacket.HorseTrain())
 		{
 			msg.SetCount(1);

@@ -1,19 +1,30 @@
 // Stands in for the game server: the horse (HORSE, Proto.C2SHorse, subid a Proto.C2SHorse.Request),
-// kept per role with the role's record. Its answers are the HORSE messages the client's
-// MainPlayer.OnHorse reads (subid a SubID_Horse), with the server's own rules:
-//   Train (count, use_amount)   count trainings; without use_amount each is one of the day's
-//                               FreeTrains, with it each costs TrainMoney of the role's money; at most
-//                               TrainsPerDay paid ones a day (UTC). Each adds TrainStep to the stats:
-//                               TrainInfoUpdate (the stats, the paid and free trainings of today).
-//   Advance                     costs AdvanceLevel items AdvanceItem from the bag (sent as the bag's
-//                               item counts); each try adds AdvanceLuckyStep luck, and at
-//                               AdvanceLuckyMax the horse rises a step (luck back to 0), up to
-//                               MaxAdvance: AdvanceInfoUpdate (success, step, luck).
-//   EquipEnchance (equip_pos)   the piece (0..3, slot 0 in the highest byte) rises a level, up to
-//                               MaxEquipLevel, for level items AdvanceItem and level * EquipMoney
-//                               money: EquipInfoUpdate (success, packed levels, levels gained).
+// kept per role with the role's record. Its costs and limits are the misc rows the client reads:
+// horse_cost, horse_avatar and horse_train_max (MiscReference.txt). Its answers are the HORSE
+// messages the client's MainPlayer.OnHorse reads (subid a SubID_Horse):
+//   Train (count, use_amount)   count trainings, each counted in the day's (UTC) trainings, at most
+//                               horse_train_times. Without use_amount each is one of the day's
+//                               horse_free_train_times[level] and takes horse_train_cost_itemcount
+//                               items horse_train_cost_itemid from the bag; with it each costs
+//                               horse_train_amount of the role's amount (many_horse_train_amount
+//                               when several are asked at once; then the store's SYNC_AMOUNT). Each
+//                               adds TrainStep to the stats, up to horse_train_max:
+//                               TrainInfoUpdate (the stats, today's trainings and free ones).
+//   Advance                     at step s, costs horse_advance_itemcount[s] items
+//                               horse_advance_itemid[s] from the bag (sent as the bag's item
+//                               counts); each try adds horse_advance_base_per[s] luck, and at
+//                               horse_advance_add_lucky_value_max[s] the horse rises a step (luck
+//                               back to 0), while horse_avatar has a horse for the next step:
+//                               AdvanceInfoUpdate (success, step, luck).
+//   EquipEnchance (equip_pos)   the piece (0..3, slot 0 in the highest byte) at level l rises a
+//                               level for horse_equip_itemcount[l] items horse_equip_itemid[l] and
+//                               horse_equip_money[l] money: EquipInfoUpdate (success, packed
+//                               levels, levels gained).
+//   Ride (ride)                 riding shows the horse_avatar of the horse's step, dismounting
+//                               none: a SYNC_EVENT Property HORSE_APPRID for the role (the client's
+//                               IsHorseRiding reads it).
 // A request the role cannot pay is answered with success false (nothing taken) where the client
-// reads one; riding (its answer is a property sync the server does not send) is logged and dropped.
+// reads one.
 using System;
 using System.Collections.Generic;
 
@@ -40,24 +51,27 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        const int FreeTrains = 5;
-        const int TrainsPerDay = 20;
-        const int TrainMoney = 100;
-        /// <summary>What one training adds to each stat (max_hp, atk, def, hit, dodge, crit, crit_avoid, then the elements).</summary>
+        /// <summary>What one training adds to each stat (max_hp, atk, def, hit, dodge, crit, crit_avoid, then the elements); no table gives it.</summary>
         static readonly int[] TrainStep = { 20, 4, 4, 2, 2, 2, 2, 1, 1, 1, 1, 1, 1 };
-        const int AdvanceItem = 1001;
-        const int AdvanceLuckyStep = 50;
-        const int AdvanceLuckyMax = 100;
-        const int MaxAdvance = 10;
-        const int MaxEquipLevel = 10;
-        const int EquipMoney = 100;
+
+        readonly HorseCostConfig horseCost_ = MiscConfig<HorseCostConfig>("horse_cost");
+        readonly HorseAvatarsConfig horseAvatars_ = MiscConfig<HorseAvatarsConfig>("horse_avatar");
+        readonly HorseTrainMaxProperty horseTrainMax_ = MiscConfig<HorseTrainMaxProperty>("horse_train_max");
 
         void OnHorse(Session session, IntPtr msg)
         {
             Proto.C2SHorse.Request request = (Proto.C2SHorse.Request)Proto.C2SHorse.get_subid(msg);
             int sn = session.InGameSn;
+            if (horseCost_ == null || horseAvatars_ == null || horseTrainMax_ == null)
+            {
+                Log("dropped horse " + request + " of " + sn + ": no horse_cost, horse_avatar or horse_train_max row");
+                return;
+            }
             switch (request)
             {
+            case Proto.C2SHorse.Request.Ride:
+                HorseRide(session, sn, Proto.C2SHorse.get_ride(msg));
+                break;
             case Proto.C2SHorse.Request.Train:
                 HorseTrain(session, sn, Proto.C2SHorse.get_count(msg), Proto.C2SHorse.get_use_amount(msg));
                 break;
@@ -84,8 +98,14 @@ namespace GameServerStandIn
 
         void HorseTrain(Session session, int sn, int count, bool useAmount)
         {
+            HorseCostConfig cost = horseCost_;
             int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
             int done = 0;
+            int price = count > 1 ? cost.many_horse_train_amount : cost.horse_train_amount;
+            int[] max = { horseTrainMax_.max_hp, horseTrainMax_.atk, horseTrainMax_.def, horseTrainMax_.hit, horseTrainMax_.dodge, horseTrainMax_.crit, horseTrainMax_.crit_avoid,
+                horseTrainMax_.wind_atk, horseTrainMax_.thunder_atk, horseTrainMax_.fire_atk, horseTrainMax_.wind_def, horseTrainMax_.thunder_def, horseTrainMax_.fire_def };
+            SortedDictionary<int, int> changed = new SortedDictionary<int, int>();
+            int amount = -1;
             HorseRecord horse = state_.ChangeRole(sn, role =>
             {
                 HorseRecord h = role.Horse;
@@ -95,27 +115,33 @@ namespace GameServerStandIn
                     h.TrainTimes = 0;
                     h.FreeTrainTimes = 0;
                 }
-                for (int i = 0; i < count; i++)
+                int free = cost.horse_free_train_times[Math.Min(role.Level, cost.horse_free_train_times.Length - 1)];
+                for (int i = 0; i < count && h.TrainTimes < cost.horse_train_times; i++)
                 {
                     if (useAmount)
                     {
-                        if (h.TrainTimes >= TrainsPerDay || role.Money < TrainMoney)
+                        int have = role.Amount ?? StarterAmount;
+                        if (have < price)
                             break;
-                        role.Money -= TrainMoney;
-                        h.TrainTimes++;
+                        role.Amount = amount = have - price;
                     }
                     else
                     {
-                        if (h.FreeTrainTimes >= FreeTrains)
+                        if (h.FreeTrainTimes >= free || !TakeItems(role, cost.horse_train_cost_itemid, cost.horse_train_cost_itemcount, changed))
                             break;
                         h.FreeTrainTimes++;
                     }
+                    h.TrainTimes++;
                     for (int s = 0; s < h.Train.Length; s++)
-                        h.Train[s] += TrainStep[s];
+                        h.Train[s] = Math.Min(h.Train[s] + TrainStep[s], max[s]);
                     done++;
                 }
                 return new HorseRecord { Train = (int[])h.Train.Clone(), TrainTimes = h.TrainTimes, FreeTrainTimes = h.FreeTrainTimes };
             });
+            foreach (KeyValuePair<int, int> one in changed)
+                SendItemCount(session, one.Key, one.Value);
+            if (amount >= 0)
+                SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
             if (horse == null)
                 return;
             SendHorse(session, SubID_Horse.TrainInfoUpdate, m =>
@@ -175,10 +201,13 @@ namespace GameServerStandIn
             HorseRecord horse = state_.ChangeRole(sn, role =>
             {
                 HorseRecord h = role.Horse;
-                if (h.AdvanceLevel < MaxAdvance && TakeItems(role, AdvanceItem, h.AdvanceLevel, changed))
+                HorseCostConfig cost = horseCost_;
+                int step = h.AdvanceLevel;
+                if (step < cost.horse_advance_itemid.Length && step < cost.horse_advance_itemcount.Length && step + 1 < horseAvatars_.horses.Length
+                    && TakeItems(role, cost.horse_advance_itemid[step], cost.horse_advance_itemcount[step], changed))
                 {
-                    h.Lucky += AdvanceLuckyStep;
-                    if (h.Lucky >= AdvanceLuckyMax)
+                    h.Lucky += cost.horse_advance_base_per[step];
+                    if (h.Lucky >= cost.horse_advance_add_lucky_value_max[step])
                     {
                         h.AdvanceLevel++;
                         h.Lucky = 0;
@@ -215,8 +244,10 @@ namespace GameServerStandIn
             {
                 HorseRecord h = role.Horse;
                 int level = (int)(h.EquipLevel >> shift) & 0xff;
-                int money = level * EquipMoney;
-                if (level < MaxEquipLevel && role.Money >= money && TakeItems(role, AdvanceItem, level, changed))
+                HorseCostConfig cost = horseCost_;
+                int money = level < cost.horse_equip_money.Length ? cost.horse_equip_money[level] : 0;
+                if (level < cost.horse_equip_itemid.Length && level < cost.horse_equip_itemcount.Length && level < cost.horse_equip_money.Length
+                    && role.Money >= money && TakeItems(role, cost.horse_equip_itemid[level], cost.horse_equip_itemcount[level], changed))
                 {
                     role.Money -= money;
                     h.EquipLevel = (h.EquipLevel & ~(0xffu << shift)) | ((uint)(level + 1) << shift);
@@ -234,6 +265,24 @@ namespace GameServerStandIn
                 Proto.C2SHorse.EquipInfoUpdate.set_offset(update, success ? 1 : 0);
             });
             Log("horse equipment " + pos + " of " + sn + (success ? " enhanced" : " not enhanced") + ": levels " + levels.ToString("x8"));
+        }
+
+        void HorseRide(Session session, int sn, bool ride)
+        {
+            RoleRecord role = state_.FindRole(sn);
+            if (role == null)
+                return;
+            int step = role.Horse.AdvanceLevel;
+            int apprid = ride && step >= 0 && step < horseAvatars_.horses.Length ? horseAvatars_.horses[step].horse_avatar : 0;
+            SendInGame(session, Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Serialize, m =>
+            {
+                Proto.SyncEvent.set_subid(m, (int)Proto.SyncEvent.Action.Property);
+                Proto.SyncEvent.set_sn(m, sn);
+                IntPtr property = Proto.SyncEvent.get_property(m);
+                Proto.Property.add_type(property, PropertyType.HORSE_APPRID);
+                Proto.Property.add_value(property, apprid);
+            });
+            Log("horse of " + sn + (ride ? " ridden: avatar " + apprid : " dismounted"));
         }
     }
 }

@@ -157,6 +157,41 @@ public class ItemJobsTests
 		}
 	}
 
+	[Fact]
+	public void TheHorseTrainsFreeForItsCostItem_IsRiddenAndDismounted_NoFreeTrainingLeftIsRefused()
+	{
+		try
+		{
+			using (Enter("horse-tester", "Machao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				HorseCostConfig cost = Global.config.horse_cost;
+				int potions = mp.BagGetItemCountsByRef(cost.horse_train_cost_itemid);
+				int donate;
+				for (int i = 1; i <= cost.horse_free_train_times[mp.Level]; i++)
+				{
+					Assert.Equal(ErrorCodes.NONE, mp.SendHorseTrain(out donate));
+					Assert.Equal(cost.horse_train_cost_itemcount, donate);
+					int trained = i;
+					Assert.True(LoginTests.PumpUntil(() => mp.free_horse_train_times == trained), "no training counted");
+				}
+				Assert.True(mp.horse.train_atk > 0);
+				Assert.Equal(potions - mp.free_horse_train_times * cost.horse_train_cost_itemcount, mp.BagGetItemCountsByRef(cost.horse_train_cost_itemid));
+				Assert.Equal(ErrorCodes.HORSE_FREE_TRAIN_OUT, mp.SendHorseTrain(out donate));
+
+				mp.LaunchHorse();
+				Assert.True(LoginTests.PumpUntil(() => mp.IsHorseRiding()), "the horse was not ridden");
+				Assert.Equal(Global.config.horse_avatar.horses[mp.horse.AdvanceLevel_].horse_avatar, mp.RideApprid);
+				mp.DismountHorseRequest();
+				Assert.True(LoginTests.PumpUntil(() => !mp.IsHorseRiding()), "the horse was not dismounted");
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>Sends count of the item to the recipe of that item, as CompoundUI's buttons send it.</summary>
 	static void Compound(Proto.Product.ItemCompound.Type type, int item, int count)
 	{
