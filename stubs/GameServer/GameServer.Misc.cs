@@ -5,7 +5,8 @@
 //   SetGuideFlag (gat, reset)       the flag is kept (reset: taken away, nothing answered, as the
 //                                   client only sets flags from the server): GuideSet with gat.
 //   SignIn                          today (UTC) is signed, once a day; the days signed this month
-//                                   are counted: Sign (count, is_today).
+//                                   are counted: Sign (count, is_today); the first of a day gives
+//                                   its award (GameServer.Welfare.cs).
 //   QueryRankInfo (rank_type)       Group: the groups (GameServer.Group.cs) by level, members and
 //                                   fight value; any other type: the roles of every account by
 //                                   level then fight value: QueryRankInfoResult, the first RankSize.
@@ -162,6 +163,7 @@ namespace GameServerStandIn
                 Proto.Misc.Sign.set_is_today(sign, true);
             });
             Log("sign-in of " + sn + (signedBefore ? " (already today)" : "") + ": " + count + " days this month");
+            if (!signedBefore) SignInAward(session, sn, count);
         }
 
         /// <summary>
