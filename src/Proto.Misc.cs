@@ -47,6 +47,7 @@ public partial class Proto
 			QueryRankInfoResult = 14,
 			RankDigestList = 15,
 			AddTitle = 16,
+			LevelGiftBag = 17,
 		}
 
 		/// <summary>
@@ -119,6 +120,9 @@ public partial class Proto
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_get_title", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_title(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_Misc_get_level_gift_bag", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_level_gift_bag(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_set_soul_index", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_soul_index(IntPtr obj, int val);

@@ -96,6 +96,9 @@ partial class MainPlayer
 		case Proto.Misc.Action.AddTitle:
 			OnAddTitle(Proto.Misc.get_title(ptr));
 			break;
+		case Proto.Misc.Action.LevelGiftBag:
+			ReadLevelGift(Proto.Misc.get_level_gift_bag(ptr));
+			break;
 		}
 	}
 

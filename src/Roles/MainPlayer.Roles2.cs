@@ -214,21 +214,18 @@ partial class MainPlayer : ClientRole
 
 	/// <summary>
 	/// Asks for the gift of a level; nothing is sent for an unknown, unreached or received
-	/// gift. The gift counts as received at once, so it cannot be asked for twice.
+	/// gift. The server's answer (the gifts received, ReadLevelGift) marks it received.
 	/// </summary>
 	public void OnReceiveLevelGift(int level)
 	{
 		int i = LevelGiftIndex(level);
 		if (i < 0 || Level < level || levelGiftRcvdMask.IsSet(i))
 			return;
-		levelGiftRcvdMask.Set(i, true);
 		using (MsgPacket.ReceiveLevelGift msg = new MsgPacket.ReceiveLevelGift())
 		{
 			msg.SetLevel(level);
 			msg.Send();
 		}
-		if (OnEventLevelGiftAward != null)
-			OnEventLevelGiftAward();
 	}
 
 	/// <summary>Day of the opening event (1 is the first day); 0 before it is read.</summary>

@@ -54,4 +54,45 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	[Fact]
+	public void ALevelGiftIsTakenOnceFromTheAnswer_ACdKeyGivesItsCardsItemOnce()
+	{
+		LoadTables();
+		int answers = 0;
+		Action onGift = () => answers++;
+		MainPlayer.OnEventLevelGiftAward += onGift;
+		try
+		{
+			using (ServerJobsTests.EnterGame("gift-tester", "Lusu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(1, mp.GetLevelGiftCanRcvCount());
+				// Asked twice before the answer: the server gives it once.
+				mp.OnReceiveLevelGift(1);
+				mp.OnReceiveLevelGift(1);
+				Assert.False(mp.HasLevelGift(1));
+				Assert.True(LoginTests.PumpUntil(() => answers == 2), "no answers to the level gift");
+				Assert.True(mp.HasLevelGift(1));
+				Assert.Equal(0, mp.GetLevelGiftCanRcvCount());
+				Assert.Equal(1, mp.BagGetAvailableCount(3600));
+				Assert.Equal(10, mp.BagGetAvailableCount(1001));
+
+				mp.ChangeCDKeyCard("new-0001");
+				mp.ChangeCDKeyCard("NEW-0001");
+				mp.ChangeCDKeyCard("old-0001");
+				mp.ChangeCDKeyCard("iron-7");
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 2), "the second card gave nothing");
+				Assert.Equal(1, mp.BagGetAvailableCount(3601));
+
+				ServerJobsTests.EnterAgain();
+				Assert.True(MainPlayer.Instance.HasLevelGift(1));
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEventLevelGiftAward -= onGift;
+			Leave();
+		}
+	}
 }
