@@ -12,14 +12,32 @@
 //   CardChangeGift (code)        a gift card code, once a role: the card of card_mgr whose
 //                                ItemFlag the code starts with (any case) gives its ItemId item
 //                                (ITEM_MAIN AddItem). A code of no card, or used, is refused.
+//   OnlineGift (index)           the next gift of online_gift's info (1-based), once its wait is
+//                                over: its amount (STORE_2 SYNC_AMOUNT) and award items, then
+//                                OnlineGiftAwarded (index) and the wait of the next one (MISC
+//                                SetCD, activity kind ACT_ONLINE_GIFT, in ms). The first gift
+//                                waits nothing, each later one OnlineGiftWait after the last taken
+//                                (the table names no wait). A refused one gets OnlineGiftCount.
+//                                At entering: OnlineGiftCount and the wait, as the cd of ExtData.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
 
 namespace GameServerStandIn
 {
+    public partial class RoleRecord
+    {
+        /// <summary>The online gifts taken.</summary>
+        public int OnlineGifts { get; set; }
+        /// <summary>Unix seconds when the next online gift may be taken.</summary>
+        public uint OnlineGiftReady { get; set; }
+    }
+
     public partial class GameServer
     {
+        /// <summary>Seconds online between two online gifts.</summary>
+        const int OnlineGiftWait = 600;
+
         readonly MiscTable misc_ = MiscTable.Load();
         /// <summary>The misc row of the level gifts (the client's MainPlayer.LEVEL_GIFT_MISC_INDEX).</summary>
         const int LevelGiftRow = 9;
@@ -104,11 +122,99 @@ namespace GameServerStandIn
             Log("gift card '" + code + "' of " + sn + (refused == null ? ": item " + itemId : " refused: " + refused));
         }
 
-        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken.</summary>
+        void ActivityOnlineGift(Session session, int sn, int index)
+        {
+            List<JsonElement> gifts = MiscTable.Array(misc_.Json("online_gift"), "info");
+            string refused = null;
+            int amount = 0, taken = 0, wait = 0;
+            List<ItemRecord> added = null;
+            state_.ChangeRole(sn, role =>
+            {
+                uint now = Now();
+                if (index != role.OnlineGifts + 1 || index > gifts.Count)
+                    refused = "gift " + index + " is not the next one (" + role.OnlineGifts + " of " + gifts.Count + " taken)";
+                else if (role.OnlineGiftReady > now)
+                    refused = "gift " + index + " waits " + (role.OnlineGiftReady - now) + "s more";
+                else if ((added = GiveItemsLocked(role, AwardItems(gifts[index - 1], "award"))) == null)
+                    refused = "no room in the bag";
+                else
+                {
+                    role.OnlineGifts = index;
+                    role.OnlineGiftReady = now + OnlineGiftWait;
+                    role.Amount = (amount = (role.Amount ?? StarterAmount) + MiscTable.Int(gifts[index - 1], "amount"));
+                }
+                taken = role.OnlineGifts;
+                wait = OnlineGiftRemainMs(role);
+                return true;
+            });
+            if (refused != null)
+            {
+                SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, taken));
+                Log("online gift " + index + " of " + sn + " refused: " + refused);
+                return;
+            }
+            SendAddedItems(session, added);
+            SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
+            SendActivity(session, Proto.C2SActivity.Action.OnlineGiftAwarded, m => Proto.C2SActivity.set_index(m, index));
+            SendOnlineGiftWait(session, wait);
+            Log("online gift " + index + " of " + sn + " taken; amount now " + amount);
+        }
+
+        /// <summary>The items of an award member (id, count) of a config element.</summary>
+        static List<KeyValuePair<int, int>> AwardItems(JsonElement e, string member)
+        {
+            List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+            foreach (JsonElement item in MiscTable.Array(e, member))
+                items.Add(new KeyValuePair<int, int>(MiscTable.Int(item, "id"), MiscTable.Int(item, "count")));
+            return items;
+        }
+
+        static int OnlineGiftRemainMs(RoleRecord role)
+        {
+            uint now = Now();
+            return role.OnlineGiftReady > now ? (int)(role.OnlineGiftReady - now) * 1000 : 0;
+        }
+
+        static uint Now()
+        {
+            return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        void SendOnlineGiftWait(Session session, int remainMs)
+        {
+            SendMisc(session, Proto.Misc.Action.SetCD, m =>
+            {
+                IntPtr cd = Proto.Misc.get_set_cd(m);
+                Proto.Misc.SetCD.set_type(cd, (int)Proto.C2SMisc.ClearCD.CDType.CDTYPE_ACTIVITY);
+                Proto.Misc.SetCD.set_kind(cd, (int)Proto.C2SMisc.ClearCD.CDKind.ACT_ONLINE_GIFT);
+                Proto.Misc.SetCD.set_cd(cd, remainMs);
+            });
+        }
+
+        void SendActivity(Session session, Proto.C2SActivity.Action action, Action<IntPtr> fill)
+        {
+            SendInGame(session, Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Serialize, m =>
+            {
+                Proto.C2SActivity.set_subid(m, (int)action);
+                fill(m);
+            });
+        }
+
+        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, the online gift's wait.</summary>
         void FillWelfareExtData(IntPtr ext, RoleRecord role)
         {
             if (role.LevelGifts.Count > 0)
                 FillLevelGifts(Proto.ExtData.get_level_gift_bag(ext), role.LevelGifts);
+            IntPtr cd = Proto.ExtData.add_cd(ext);
+            Proto.Cooldown.set_type(cd, (int)Proto.C2SMisc.ClearCD.CDType.CDTYPE_ACTIVITY);
+            Proto.Cooldown.set_kind(cd, (int)Proto.C2SMisc.ClearCD.CDKind.ACT_ONLINE_GIFT);
+            Proto.Cooldown.set_remain(cd, OnlineGiftRemainMs(role));
+        }
+
+        /// <summary>After entering: the online gifts taken.</summary>
+        void EnteredWelfare(Session session, RoleRecord role)
+        {
+            SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, role.OnlineGifts));
         }
 
         /// <summary>The items of sign_manager's setting for count days, into the bag.</summary>

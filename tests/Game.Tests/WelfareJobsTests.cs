@@ -95,4 +95,39 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	[Fact]
+	public void TheFirstOnlineGiftIsTakenAtOnce_TheNextWaitsItsTime()
+	{
+		LoadTables();
+		int changes = 0;
+		Action onCount = () => changes++;
+		ActivityData.OnEventOlineGiftCountChanged += onCount;
+		try
+		{
+			using (ServerJobsTests.EnterGame("online-tester", "Ganning"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => changes == 1), "no online gift count at entering");
+				Assert.Equal(1, ActivityData.Instance.GetOnlineGiftIndex());
+				Assert.Equal(0, mp.CDGetOnlineGift().remain);
+				ActivityData.Instance.ReqOnlineGiftAward(1);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetOnlineGiftIndex() == 2 && mp.CDGetOnlineGift().remain > 0), "the first gift was not taken");
+				Assert.Equal(110, mp.amount);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == 9), "no award items");
+
+				// The next one waits: refused, the count stays.
+				ActivityData.Instance.ReqOnlineGiftAward(2);
+				int before = changes;
+				Assert.True(LoginTests.PumpUntil(() => changes > before), "no answer to the early gift");
+				Assert.Equal(2, ActivityData.Instance.GetOnlineGiftIndex());
+				Assert.Equal(0, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			ActivityData.OnEventOlineGiftCountChanged -= onCount;
+			Leave();
+		}
+	}
 }
