@@ -1,17 +1,21 @@
 // Stands in for the game server: the store (STORE_2, Proto.Store, subid a Proto.Store.Request).
-// The goods are the items of the game's item table (ItemReference.txt, which the client reads too)
-// that have a QuickBuyPrice: one of the item each, paid in amount (cost type 1) at that price. The
-// role's amount is kept with the role (a role gets StarterAmount when the store first sees it).
+// The goods are the rows of the store's table (StoreReference.txt, with the columns of the
+// client's StoreReference): each on the tab (MainType) and paid in the cost type the table gives;
+// the rows with Mystery 1 are the mystery shop's. The role's amount is kept with the role (a role
+// gets StarterAmount when the store first sees it).
 // Answers, as the client's MainPlayer.OnStore reads them (subid a Proto.Store.Action):
 //   StoreList (version)   SYNC_AMOUNT (the role's amount), then STORE_UPDATE with the goods'
 //                         version and, when the client's version is another, the goods.
-//   Buy (store_id, count) when the goods exist, the amount pays for them and the bag has room:
+//   MysteryShopList (version)
+//                         MYSTERYSHOP_UPDATE the same way with the mystery goods.
+//   Buy (store_id, count) when the goods exist, are paid in amount, the amount pays for them, a
+//                         mystery good's PersonalLimitedCount is not passed and the bag has room:
 //                         the items into the bag (ITEM_MAIN AddItem per slot filled, as
-//                         GameServer.Items.cs sends them), then SYNC_AMOUNT with what is left.
+//                         GameServer.Items.cs sends them), then SYNC_AMOUNT with what is left (and
+//                         for a mystery good PERSONAL_LIMIT_UPDATE with the role's count bought).
 //   QuickBuyItem (item_id, count)
-//                         the same for the goods of that item.
-// A refused buy is logged and dropped (the client checks amount and room before it asks). The
-// mystery shop has no goods here (its list request is dropped).
+//                         the same for the (not mystery) goods of that item.
+// A refused buy is logged and dropped (the client checks amount and room before it asks).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,6 +27,8 @@ namespace GameServerStandIn
     {
         /// <summary>The role's amount (the store's currency); null until the store first sees the role.</summary>
         public int? Amount { get; set; }
+        /// <summary>Mystery goods id to the count the role bought.</summary>
+        public Dictionary<int, int> MysteryBought { get; set; } = new Dictionary<int, int>();
     }
 
     public partial class GameServer
@@ -40,13 +46,16 @@ namespace GameServerStandIn
             {
             case Proto.Store.Request.StoreList:
                 SendAmount(session, sn);
-                StoreList(session, Proto.Store.get_version(msg));
+                StoreList(session, Proto.Store.get_version(msg), false);
+                break;
+            case Proto.Store.Request.MysteryShopList:
+                StoreList(session, Proto.Store.get_version(msg), true);
                 break;
             case Proto.Store.Request.Buy:
                 StoreBuy(session, sn, store_.Get(Proto.Store.get_store_id(msg)), Proto.Store.get_count(msg));
                 break;
             case Proto.Store.Request.QuickBuyItem:
-                StoreBuy(session, sn, store_.GetByItem(Proto.Store.get_item_id(msg)), Proto.Store.get_count(msg));
+                StoreBuy(session, sn, store_.All.Find(g => !g.Mystery && g.ItemId == Proto.Store.get_item_id(msg)), Proto.Store.get_count(msg));
                 break;
             default:
                 Log("dropped store " + request + " of " + sn + ": not kept here");
@@ -54,29 +63,34 @@ namespace GameServerStandIn
             }
         }
 
-        void StoreList(Session session, uint version)
+        void StoreList(Session session, uint version, bool mystery)
         {
             bool same = version == StoreTable.Version;
-            SendStore(session, Proto.Store.Action.STORE_UPDATE, m =>
+            List<StoreTable.Goods> list = store_.All.FindAll(g => g.Mystery == mystery);
+            SendStore(session, mystery ? Proto.Store.Action.MYSTERYSHOP_UPDATE : Proto.Store.Action.STORE_UPDATE, m =>
             {
-                IntPtr update = Proto.Store.get_store_update(m);
+                IntPtr update = mystery ? Proto.Store.get_mysteryshop_update(m) : Proto.Store.get_store_update(m);
                 Proto.Store.StoreUpdate.set_version(update, StoreTable.Version);
                 if (same)
                     return;
-                foreach (StoreTable.Goods goods in store_.All)
+                foreach (StoreTable.Goods goods in list)
                 {
                     IntPtr one = Proto.Store.StoreUpdate.add_stores(update);
                     Proto.Store.StoreOne.set_id(one, goods.Id);
                     Proto.Store.StoreOne.set_name(one, goods.Name);
                     Proto.Store.StoreOne.set_item_id(one, goods.ItemId);
                     Proto.Store.StoreOne.set_item_cnt(one, goods.ItemCount);
+                    Proto.Store.StoreOne.set_mystery(one, goods.Mystery);
                     Proto.Store.StoreOne.set_main_type(one, goods.MainType);
+                    Proto.Store.StoreOne.set_sub_type(one, goods.SubType);
                     Proto.Store.StoreOne.set_cost_type(one, goods.CostType);
                     Proto.Store.StoreOne.set_price(one, goods.Price);
-                    Proto.Store.StoreOne.set_sort(one, goods.Id);
+                    Proto.Store.StoreOne.set_sort(one, goods.Sort);
+                    if (goods.PersonalLimitedCount > 0)
+                        Proto.Store.StoreOne.set_personal_limit_count(one, goods.PersonalLimitedCount);
                 }
             });
-            Log("store list to " + session.InGameSn + ": " + (same ? "version " + version + " unchanged" : store_.All.Count + " goods"));
+            Log((mystery ? "mystery shop" : "store") + " list to " + session.InGameSn + ": " + (same ? "version " + version + " unchanged" : list.Count + " goods"));
         }
 
         void StoreBuy(Session session, int sn, StoreTable.Goods goods, int count)
@@ -88,22 +102,25 @@ namespace GameServerStandIn
             }
             string refused = null;
             List<ItemRecord> filled = null;
+            int bought = 0;
             int left = state_.ChangeRole(sn, role =>
             {
                 int amount = role.Amount ?? StarterAmount;
                 role.Amount = amount;
                 int cost = goods.Price * count;
-                if (cost > amount)
-                {
+                role.MysteryBought.TryGetValue(goods.Id, out bought);
+                if (goods.CostType != 1)
+                    refused = "cost type " + goods.CostType + " is not kept here";
+                else if (cost > amount)
                     refused = "costs " + cost + ", has " + amount;
-                    return amount;
-                }
-                filled = PutInBag(role, goods.ItemId, goods.ItemCount * count);
-                if (filled == null)
-                {
+                else if (goods.PersonalLimitedCount > 0 && bought + count > goods.PersonalLimitedCount)
+                    refused = bought + " of " + goods.PersonalLimitedCount + " bought";
+                else if ((filled = PutInBag(role, goods.ItemId, goods.ItemCount * count)) == null)
                     refused = "no room in the bag";
+                if (refused != null)
                     return amount;
-                }
+                if (goods.Mystery)
+                    role.MysteryBought[goods.Id] = bought += count;
                 role.Amount = amount - cost;
                 return role.Amount.Value;
             });
@@ -114,6 +131,15 @@ namespace GameServerStandIn
             }
             SendAddedItems(session, filled);
             SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), left));
+            if (goods.Mystery)
+            {
+                SendStore(session, Proto.Store.Action.PERSONAL_LIMIT_UPDATE, m =>
+                {
+                    IntPtr update = Proto.Store.get_personal_limit_update(m);
+                    Proto.Store.PersonalLimitUpdate.set_store_id(update, goods.Id);
+                    Proto.Store.PersonalLimitUpdate.set_count(update, bought);
+                });
+            }
             Log(sn + " bought " + count + " x goods " + goods.Id + " (item " + goods.ItemId + "): amount now " + left);
         }
 
@@ -185,26 +211,31 @@ namespace GameServerStandIn
     }
 
     /// <summary>
-    /// The store's goods, made from the game's item table (ItemReference.txt, found as ItemTable
-    /// finds it): each item with a QuickBuyPrice above 0, in the table's order, store ids from 1.
+    /// The store's goods: the rows of the store's table (StoreReference.txt, found as ItemTable
+    /// finds its table), in the table's order.
     /// </summary>
     public class StoreTable
     {
         /// <summary>The goods do not change while the server runs.</summary>
         public const uint Version = 1;
-        const string FileName = "ItemReference.txt";
+        const string FileName = "StoreReference.txt";
 
         public class Goods
         {
             public int Id;
             public string Name;
             public int ItemId;
-            public int ItemCount = 1;
-            /// <summary>1: the "other" page of the store.</summary>
-            public int MainType = 1;
-            /// <summary>1: paid in amount.</summary>
-            public int CostType = 1;
+            public int ItemCount;
+            public bool Mystery;
+            /// <summary>The tab (the client's StoreMainType).</summary>
+            public int MainType;
+            public int SubType;
+            /// <summary>0 money, 1 amount, 2 honour (as the client's BuyStoreItem checks them).</summary>
+            public int CostType;
             public int Price;
+            public int Sort;
+            /// <summary>What one role may buy of it; 0: no limit.</summary>
+            public int PersonalLimitedCount;
         }
 
         public readonly List<Goods> All = new List<Goods>();
@@ -212,11 +243,6 @@ namespace GameServerStandIn
         public Goods Get(int id)
         {
             return All.Find(g => g.Id == id);
-        }
-
-        public Goods GetByItem(int itemId)
-        {
-            return All.Find(g => g.ItemId == itemId);
         }
 
         public static StoreTable Load()
@@ -229,19 +255,26 @@ namespace GameServerStandIn
             if (lines.Length == 0)
                 return table;
             List<string> header = new List<string>(lines[0].Split('\t'));
-            int id = header.IndexOf("ID"), name = header.IndexOf("Name"), price = header.IndexOf("QuickBuyPrice");
             for (int i = 1; i < lines.Length; i++)
             {
                 string[] cols = lines[i].Split('\t');
-                int itemId = ItemTable.Int(cols, id), cost = ItemTable.Int(cols, price);
-                if (itemId <= 0 || cost <= 0)
+                Func<string, int> col = name => ItemTable.Int(cols, header.IndexOf(name));
+                if (col("ID") <= 0 || col("Item") <= 0)
                     continue;
+                int name = header.IndexOf("Name");
                 table.All.Add(new Goods
                 {
-                    Id = table.All.Count + 1,
+                    Id = col("ID"),
                     Name = name >= 0 && name < cols.Length ? cols[name] : string.Empty,
-                    ItemId = itemId,
-                    Price = cost,
+                    ItemId = col("Item"),
+                    ItemCount = Math.Max(1, col("Count")),
+                    Mystery = col("Mystery") != 0,
+                    MainType = col("MainType"),
+                    SubType = col("SubType"),
+                    CostType = col("CostType"),
+                    Price = col("Price"),
+                    Sort = col("Sort"),
+                    PersonalLimitedCount = col("PersonalLimitedCount"),
                 });
             }
             return table;

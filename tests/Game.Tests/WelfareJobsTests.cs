@@ -130,4 +130,84 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	[Fact]
+	public void TheStoreListsEachTabsGoods_BuysInTwoTabsTakeTheirPrices()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("shop-tester", "Zhouyu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount == 100), "no store list or amount");
+				StoreReference iron = null, pack = null;
+				foreach (StoreReference goods in mp.GetShopPageRefEnumerator((int)Prop_Type.MATERIAL, 0))
+					iron = goods;
+				foreach (StoreReference goods in mp.GetShopPageRefEnumerator((int)Prop_Type.GIFT, 0))
+					pack = goods;
+				Assert.Equal(3600, iron.Item);
+				Assert.Equal(3601, pack.Item);
+				Assert.Equal(1, mp.ShopTotalPage((int)Prop_Type.OTHER));
+				Assert.Equal(0, mp.ShopTotalPage((int)Prop_Type.HONOR));
+				Assert.Equal(3, new System.Collections.Generic.List<StoreReference>(mp.GetShopPageRefEnumerator(-1, 0)).Count);
+
+				mp.BuyStoreItem(iron.ID, 2);
+				mp.BuyStoreItem(pack.ID, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100 - 2 * iron.Price - pack.Price), "the prices were not taken");
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3601) == 1), "no gift pack");
+				Assert.Equal(2, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheMysteryShopListsItsGoods_ABuyTakesThePriceUpToThePersonalLimit()
+	{
+		LoadTables();
+		int listed = 0;
+		Action onList = () => listed++;
+		MainPlayer.OnUpdateMysteryshopEvent += onList;
+		try
+		{
+			using (ServerJobsTests.EnterGame("mystery-tester", "Lumeng"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				mp.GetMysteryShopData();
+				Assert.True(LoginTests.PumpUntil(() => listed == 1 && mp.amount == 100), "no mystery shop list");
+				Assert.Equal(2, mp.mysteryShopData.Count);
+				StoreReference iron = null;
+				foreach (StoreReference goods in mp.mysteryShopData.Values)
+				{
+					Assert.True(goods.Mystery);
+					if (goods.Item == 3600)
+						iron = goods;
+				}
+				Assert.Equal(1, iron.PersonalLimitedCount);
+
+				mp.BuyStoreItem(iron.ID, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100 - iron.Price), "the price was not taken");
+				Assert.Equal(5, mp.BagGetAvailableCount(3600));
+				Assert.EndsWith(":0", mp.GetMysteryshopPersonalLimitTip(iron.ID));
+				// Past the personal limit: refused (the list asked after it comes back first), the amount stays.
+				mp.BuyStoreItem(iron.ID, 1);
+				mp.GetMysteryShopData();
+				Assert.True(LoginTests.PumpUntil(() => listed == 2), "no second mystery shop list");
+				Assert.Equal(100 - iron.Price, mp.amount);
+				Assert.Equal(5, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			MainPlayer.OnUpdateMysteryshopEvent -= onList;
+			Leave();
+		}
+	}
 }
