@@ -1,11 +1,12 @@
 // Stands in for the game server: the activity requests (ACTIVITY, Proto.C2SActivity, subid a
 // Proto.C2SActivity.Request), kept per role with the role's record. Its answers are the ACTIVITY
 // messages the client's MainPlayer.OnActivity reads (subid a Proto.C2SActivity.Action):
-//   VipTLAward (level)   the VIP level award is taken once, when the role's VIP level is at least
-//                        level (0 .. VipAwardLevels-1; no role here pays, so its VIP level is 0):
-//                        TLVipLvUpAward with the flags of every award taken (a refused one gets
-//                        the flags as they are). The flags also go out at entering, in ExtData
-//                        tl_vip_lvup_falg.
+//   VipTLAward (level)   the VIP level award (the tl_vip_lvup config row of that value) is taken
+//                        once, when the role's VIP level is at least level (no role here pays,
+//                        so its VIP level is 0): its amount and items (GameServer.Welfare.cs),
+//                        then TLVipLvUpAward with the flags of every award taken (a refused one
+//                        gets the flags as they are). The flags also go out at entering, in
+//                        ExtData tl_vip_lvup_falg.
 // The gift card and the online gift are GameServer.Welfare.cs's. The consume awards, the soul temple,
 // first pay, question and the other activity requests need tables (award amounts, temple draws)
 // the server does not have: they are logged and dropped.
@@ -24,9 +25,6 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        /// <summary>The VIP levels with an award flag (the client keeps 30: 0 to 29).</summary>
-        const int VipAwardLevels = 30;
-
         void OnActivity(Session session, IntPtr msg)
         {
             Proto.C2SActivity.Request request = (Proto.C2SActivity.Request)Proto.C2SActivity.get_subid(msg);
@@ -47,20 +45,17 @@ namespace GameServerStandIn
         void ActivityVipAward(Session session, int sn, int level)
         {
             string refused = null;
+            Award award = null;
             List<int> taken = state_.ChangeRole(sn, role =>
             {
-                if (level < 0 || level >= VipAwardLevels)
-                    refused = "no award of VIP level " + level;
-                else if (role.VipAwards.Contains(level))
-                    refused = "the award of VIP level " + level + " was taken";
-                else if (role.VipLevel < level)
-                    refused = "VIP level " + role.VipLevel + " is below " + level;
-                else
+                if ((award = VipAwardLocked(role, level)).Refused == null)
                     role.VipAwards.Add(level);
+                refused = award.Refused;
                 return new List<int>(role.VipAwards);
             });
             if (taken == null)
                 return;
+            SendAward(session, award);
             SendInGame(session, Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Serialize, m =>
             {
                 Proto.C2SActivity.set_subid(m, (int)Proto.C2SActivity.Action.TLVipLvUpAward);

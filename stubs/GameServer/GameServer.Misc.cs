@@ -13,7 +13,7 @@
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
 // No request of the client asks for a cooldown to be set or cleared, so SetCD and ClearCD are not
-// sent. The soul and deploy requests are GameServer.Soul.cs's, the level gift GameServer.Welfare.cs's.
+// sent. The soul and deploy requests are GameServer.Soul.cs's, the level gift and VIP card GameServer.Welfare.cs's.
 // The hp bottle, money tree, camp and trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
@@ -80,6 +80,7 @@ namespace GameServerStandIn
                 MiscRankDigest(session, Proto.Misc.get_rank_type(msg), Proto.Misc.get_rank_count(msg));
                 break;
             case Proto.Misc.Request.ReceiveLevelGift: MiscLevelGift(session, sn, Proto.Misc.get_level(msg)); break;
+            case Proto.Misc.Request.QuickGetVipCard: MiscVipCard(session, sn, Proto.Misc.get_card_type(msg)); break;
             case Proto.Misc.Request.ObtainSoul:
             case Proto.Misc.Request.SealSoul:
             case Proto.Misc.Request.UpgradeSoul:

@@ -19,6 +19,9 @@
 //                                waits nothing, each later one OnlineGiftWait after the last taken
 //                                (the table names no wait). A refused one gets OnlineGiftCount.
 //                                At entering: OnlineGiftCount and the wait, as the cd of ExtData.
+//   QuickGetVipCard (card_type)  the card of vip_cards_config's cards: its amount is taken (refused
+//                                when the role has less) and its item_id given (STORE_2
+//                                SYNC_AMOUNT, ITEM_MAIN AddItem).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -198,6 +201,70 @@ namespace GameServerStandIn
                 Proto.C2SActivity.set_subid(m, (int)action);
                 fill(m);
             });
+        }
+
+        /// <summary>What a role was given (or why not): the items put into the bag, the amount it has now (-1: unchanged).</summary>
+        class Award
+        {
+            public string Refused;
+            public List<ItemRecord> Added = new List<ItemRecord>();
+            public int Amount = -1;
+        }
+
+        /// <summary>Gives the role the items and the amount under the state's lock; refused (and nothing given) without room.</summary>
+        Award GiveLocked(RoleRecord role, List<KeyValuePair<int, int>> items, int amount)
+        {
+            Award award = new Award { Added = GiveItemsLocked(role, items) };
+            if (award.Added == null)
+                return new Award { Refused = "no room in the bag" };
+            if (amount != 0)
+                role.Amount = award.Amount = (role.Amount ?? StarterAmount) + amount;
+            return award;
+        }
+
+        /// <summary>Refused without giving anything.</summary>
+        static Award Refuse(string why)
+        {
+            return new Award { Refused = why };
+        }
+
+        /// <summary>The items (ITEM_MAIN AddItem) and the amount (STORE_2 SYNC_AMOUNT) given.</summary>
+        void SendAward(Session session, Award award)
+        {
+            if (award == null || award.Refused != null)
+                return;
+            SendAddedItems(session, award.Added);
+            if (award.Amount >= 0)
+                SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), award.Amount));
+        }
+
+        void MiscVipCard(Session session, int sn, int cardType)
+        {
+            List<JsonElement> cards = MiscTable.Array(misc_.Json("vip_cards_config"), "cards");
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                if (cardType < 0 || cardType >= cards.Count)
+                    return Refuse("no VIP card of type " + cardType);
+                int price = MiscTable.Int(cards[cardType], "amount");
+                if ((role.Amount ?? StarterAmount) < price)
+                    return Refuse("the card costs " + price + ", the role has " + (role.Amount ?? StarterAmount));
+                return GiveLocked(role, new List<KeyValuePair<int, int>> { new KeyValuePair<int, int>(MiscTable.Int(cards[cardType], "item_id"), 1) }, -price);
+            });
+            SendAward(session, award);
+            Log("VIP card " + cardType + " of " + sn + (award == null || award.Refused != null ? " refused: " + (award == null ? "no role" : award.Refused) : " bought"));
+        }
+
+        /// <summary>The VIP level award of tl_vip_lvup's row of that value (GameServer.Activity.cs), under the state's lock.</summary>
+        Award VipAwardLocked(RoleRecord role, int level)
+        {
+            JsonElement row = MiscTable.Array(misc_.Json("tl_vip_lvup"), "config").Find(c => MiscTable.Int(c, "value") == level);
+            if (row.ValueKind == JsonValueKind.Undefined)
+                return Refuse("no award of VIP level " + level);
+            if (role.VipAwards.Contains(level))
+                return Refuse("the award of VIP level " + level + " was taken");
+            if (role.VipLevel < level)
+                return Refuse("VIP level " + role.VipLevel + " is below " + level);
+            return GiveLocked(role, AwardItems(row, "award"), MiscTable.Int(row, "amount"));
         }
 
         /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, the online gift's wait.</summary>

@@ -210,4 +210,39 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	[Fact]
+	public void AVipCardTakesItsAmountUnlessTooLow_TheVipLevelAwardGivesItsTableAward()
+	{
+		LoadTables();
+		int awards = 0;
+		Action onAward = () => awards++;
+		MainPlayer.actionRcvVipUpTLAward += onAward;
+		try
+		{
+			using (ServerJobsTests.EnterGame("vipcard-tester", "Taishici"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100), "no amount");
+				// Asked twice before the answer: the second finds too little amount.
+				mp.QuickGetVipCard(1);
+				mp.QuickGetVipCard(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(mp.GetVipCardPosToRefId(1)) == 1 && mp.amount == 40), "no VIP card");
+				mp.RcvVipTLAward(0);
+				mp.RcvVipTLAward(1);
+				Assert.True(LoginTests.PumpUntil(() => awards == 2), "no answers to the VIP level awards");
+				Assert.True(mp.IsRcvdVipTLAward(0));
+				Assert.False(mp.IsRcvdVipTLAward(1));
+				Assert.Equal(60, mp.amount);
+				Assert.Equal(9, mp.BagGetAvailableCount(1001));
+				Assert.Equal(1, mp.BagGetAvailableCount(3603));
+			}
+		}
+		finally
+		{
+			MainPlayer.actionRcvVipUpTLAward -= onAward;
+			Leave();
+		}
+	}
 }
