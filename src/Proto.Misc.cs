@@ -48,6 +48,7 @@ public partial class Proto
 			RankDigestList = 15,
 			AddTitle = 16,
 			LevelGiftBag = 17,
+			EnterCount = 18,
 		}
 
 		/// <summary>
@@ -123,6 +124,9 @@ public partial class Proto
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_get_level_gift_bag", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_level_gift_bag(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_Misc_get_enter_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_enter_count(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_set_soul_index", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_soul_index(IntPtr obj, int val);

@@ -99,6 +99,9 @@ partial class MainPlayer
 		case Proto.Misc.Action.LevelGiftBag:
 			ReadLevelGift(Proto.Misc.get_level_gift_bag(ptr));
 			break;
+		case Proto.Misc.Action.EnterCount:
+			OnEnterCount(Proto.Misc.get_enter_count(ptr));
+			break;
 		}
 	}
 

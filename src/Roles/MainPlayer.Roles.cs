@@ -113,19 +113,30 @@ partial class MainPlayer : ClientRole
 		vip_gift_cnt = Proto.ExtData.get_vip_gift_cnt(ext);
 		int n = Proto.ExtData.enter_count_size(ext);
 		for (int i = 0; i < n; ++i)
+			SetEnterCount(Proto.ExtData.get_enter_count(ext, i));
+	}
+
+	/// <summary>A Proto.EnterCount: today's count of one dungeon, activity, temple, provender or country entry.</summary>
+	void SetEnterCount(IntPtr ec)
+	{
+		int id = Proto.EnterCount.get_id(ec);
+		int count = Proto.EnterCount.get_count(ec);
+		switch (Proto.EnterCount.get_type(ec))
 		{
-			IntPtr ec = Proto.ExtData.get_enter_count(ext, i);
-			int id = Proto.EnterCount.get_id(ec);
-			int count = Proto.EnterCount.get_count(ec);
-			switch (Proto.EnterCount.get_type(ec))
-			{
-			case 0: dungeonEnterCount_[id] = count; break;
-			case 1: actEnterCount_[id] = count; break;
-			case 2: SoulTempleEnterCount_[id] = count; break;
-			case 3: ProvenderCount_[id] = count; break;
-			case 4: CountryCount_[id] = count; break;
-			}
+		case 0: dungeonEnterCount_[id] = count; break;
+		case 1: actEnterCount_[id] = count; break;
+		case 2: SoulTempleEnterCount_[id] = count; break;
+		case 3: ProvenderCount_[id] = count; break;
+		case 4: CountryCount_[id] = count; break;
 		}
+	}
+
+	/// <summary>A count that changed in the game; an activity's is told to OnEvent_ActiveEnterCount.</summary>
+	void OnEnterCount(IntPtr ec)
+	{
+		SetEnterCount(ec);
+		if (Proto.EnterCount.get_type(ec) == 1 && OnEvent_ActiveEnterCount != null)
+			OnEvent_ActiveEnterCount(Proto.EnterCount.get_id(ec), Proto.EnterCount.get_count(ec));
 	}
 	#endregion
 

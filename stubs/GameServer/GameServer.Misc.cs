@@ -12,9 +12,9 @@
 //                                   level then fight value: QueryRankInfoResult, the first RankSize.
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
-// No request of the client asks for a cooldown to be set or cleared, so SetCD and ClearCD are not
-// sent. The soul and deploy requests are GameServer.Soul.cs's, the level gift and VIP card GameServer.Welfare.cs's.
-// The hp bottle, money tree, camp and trap requests are logged and dropped.
+// SetCD is sent only for the online gift's wait (GameServer.Welfare.cs); no request of the client
+// asks for a cooldown to be cleared, so ClearCD is not sent. The soul and deploy requests are GameServer.Soul.cs's, the level gift, VIP card and money tree
+// GameServer.Welfare.cs's. The hp bottle, camp and trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -81,6 +81,7 @@ namespace GameServerStandIn
                 break;
             case Proto.Misc.Request.ReceiveLevelGift: MiscLevelGift(session, sn, Proto.Misc.get_level(msg)); break;
             case Proto.Misc.Request.QuickGetVipCard: MiscVipCard(session, sn, Proto.Misc.get_card_type(msg)); break;
+            case Proto.Misc.Request.ShakeMoneyTree: MiscShakeTree(session, sn, Proto.Misc.get_count(msg)); break;
             case Proto.Misc.Request.ObtainSoul:
             case Proto.Misc.Request.SealSoul:
             case Proto.Misc.Request.UpgradeSoul:

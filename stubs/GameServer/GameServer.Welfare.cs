@@ -22,6 +22,14 @@
 //   QuickGetVipCard (card_type)  the card of vip_cards_config's cards: its amount is taken (refused
 //                                when the role has less) and its item_id given (STORE_2
 //                                SYNC_AMOUNT, ITEM_MAIN AddItem).
+//   ShakeMoneyTree (count)       while the shakes of the day stay within money_tree's Times, each
+//                                costs its CostGold (by the shakes done; the last repeats) in
+//                                amount and gives Money (by the role's level; the last repeats) in
+//                                money: STORE_2 SYNC_AMOUNT, MISC EnterCount (activity type,
+//                                LEAT_MONEYTREE, the shakes of the day) and to every role in the
+//                                game the GameMessage money_tree with the role's name. The shakes
+//                                of the day go out at entering, in ExtData enter_count; the money
+//                                in PlayerBase.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -30,6 +38,10 @@ namespace GameServerStandIn
 {
     public partial class RoleRecord
     {
+        /// <summary>Activity id to the times entered (the money tree: shaken) on ActivityDay.</summary>
+        public Dictionary<int, int> ActivityEnters { get; set; } = new Dictionary<int, int>();
+        /// <summary>The day (UTC, days since 1970) of ActivityEnters.</summary>
+        public int ActivityDay { get; set; }
         /// <summary>The online gifts taken.</summary>
         public int OnlineGifts { get; set; }
         /// <summary>Unix seconds when the next online gift may be taken.</summary>
@@ -254,6 +266,77 @@ namespace GameServerStandIn
             Log("VIP card " + cardType + " of " + sn + (award == null || award.Refused != null ? " refused: " + (award == null ? "no role" : award.Refused) : " bought"));
         }
 
+        /// <summary>The money tree's activity id (the client's LevelEActivityType.LEAT_MONEYTREE) and its EnterCount type.</summary>
+        const int MoneyTreeActivity = 13, ActivityEnterType = 1;
+
+        /// <summary>Today's entries of an activity, under the state's lock (a new day starts at 0).</summary>
+        static int ActivityEntersLocked(RoleRecord role, int activity)
+        {
+            int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
+            if (role.ActivityDay != today)
+            {
+                role.ActivityEnters.Clear();
+                role.ActivityDay = today;
+            }
+            int n;
+            return role.ActivityEnters.TryGetValue(activity, out n) ? n : 0;
+        }
+
+        /// <summary>The n-th element of an int array member (the last one past its end; 0 when empty).</summary>
+        static int Clamped(JsonElement e, string member, int n)
+        {
+            List<JsonElement> list = MiscTable.Array(e, member);
+            return list.Count == 0 ? 0 : list[Math.Clamp(n, 0, list.Count - 1)].GetInt32();
+        }
+
+        void MiscShakeTree(Session session, int sn, int count)
+        {
+            JsonElement tree = misc_.Json("money_tree");
+            int used = 0, amount = 0, money = 0;
+            string name = null;
+            string refused = state_.ChangeRole(sn, role =>
+            {
+                used = ActivityEntersLocked(role, MoneyTreeActivity);
+                if (count <= 0 || used + count > MiscTable.Int(tree, "Times"))
+                    return count + " shakes with " + used + " of " + MiscTable.Int(tree, "Times") + " done";
+                int cost = 0;
+                for (int i = 0; i < count; i++)
+                    cost += Clamped(tree, "CostGold", used + i);
+                amount = role.Amount ?? StarterAmount;
+                if (amount < cost)
+                    return "the shakes cost " + cost + ", the role has " + amount;
+                role.Amount = amount -= cost;
+                money = Clamped(tree, "Money", role.Level - 1) * count;
+                role.Money += money;
+                role.ActivityEnters[MoneyTreeActivity] = used += count;
+                name = role.Name;
+                return null;
+            });
+            if (refused != null)
+            {
+                Log("money tree of " + sn + " refused: " + refused);
+                return;
+            }
+            SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
+            SendMisc(session, Proto.Misc.Action.EnterCount, m =>
+            {
+                IntPtr ec = Proto.Misc.get_enter_count(m);
+                Proto.EnterCount.set_type(ec, ActivityEnterType);
+                Proto.EnterCount.set_id(ec, MoneyTreeActivity);
+                Proto.EnterCount.set_count(ec, used);
+            });
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(null))
+            {
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Serialize, m =>
+                {
+                    Proto.GameMessage.set_type(m, Proto.GameMessage.Type.Frequence);
+                    Proto.GameMessage.set_sub_type(m, Proto.GameMessage.SubType.money_tree);
+                    Proto.GameMessage.Details.set_player_a(Proto.GameMessage.get_details(m), name);
+                });
+            }
+            Log("money tree of " + sn + ": " + count + " shakes (" + used + " today), money +" + money + ", amount now " + amount);
+        }
+
         /// <summary>The VIP level award of tl_vip_lvup's row of that value (GameServer.Activity.cs), under the state's lock.</summary>
         Award VipAwardLocked(RoleRecord role, int level)
         {
@@ -267,11 +350,22 @@ namespace GameServerStandIn
             return GiveLocked(role, AwardItems(row, "award"), MiscTable.Int(row, "amount"));
         }
 
-        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, the online gift's wait.</summary>
+        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, today's activity entries, the online gift's wait.</summary>
         void FillWelfareExtData(IntPtr ext, RoleRecord role)
         {
             if (role.LevelGifts.Count > 0)
                 FillLevelGifts(Proto.ExtData.get_level_gift_bag(ext), role.LevelGifts);
+            int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
+            if (role.ActivityDay == today)
+            {
+                foreach (KeyValuePair<int, int> one in role.ActivityEnters)
+                {
+                    IntPtr count = Proto.ExtData.add_enter_count(ext);
+                    Proto.EnterCount.set_type(count, ActivityEnterType);
+                    Proto.EnterCount.set_id(count, one.Key);
+                    Proto.EnterCount.set_count(count, one.Value);
+                }
+            }
             IntPtr cd = Proto.ExtData.add_cd(ext);
             Proto.Cooldown.set_type(cd, (int)Proto.C2SMisc.ClearCD.CDType.CDTYPE_ACTIVITY);
             Proto.Cooldown.set_kind(cd, (int)Proto.C2SMisc.ClearCD.CDKind.ACT_ONLINE_GIFT);

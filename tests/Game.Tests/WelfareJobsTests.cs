@@ -245,4 +245,43 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	[Fact]
+	public void TheMoneyTreeShakesWithinTheDaysTimes_EachTakesItsCostAndTheMoneyIsReadAtEntering()
+	{
+		LoadTables();
+		int shaken = -1;
+		Action<int, int> onCount = (type, count) => { if (type == (int)LevelEActivityType.LEAT_MONEYTREE) shaken = count; };
+		MainPlayer.OnEvent_ActiveEnterCount += onCount;
+		try
+		{
+			using (ServerJobsTests.EnterGame("tree-tester", "Zhangliao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(3, mp.surplusTreeCount);
+				Assert.Equal(0, mp.GetShakeCostGold());
+				mp.ReqShakeTree();
+				Assert.True(LoginTests.PumpUntil(() => shaken == 1), "the first shake was not counted");
+				Assert.Equal(10, mp.GetShakeCostGold());
+				// Ten shakes are not sent with two left.
+				mp.ReqShakeTree10();
+				mp.ReqShakeTree();
+				Assert.True(LoginTests.PumpUntil(() => shaken == 2 && mp.amount == 90), "the second shake did not take its cost");
+				// The last one asked twice before the answer: the server refuses the second.
+				mp.ReqShakeTree();
+				mp.ReqShakeTree();
+				Assert.True(LoginTests.PumpUntil(() => shaken == 3 && mp.amount == 70), "the third shake did not take its cost");
+				Assert.False(mp.hasTreeTimes);
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(3 * 100, MainPlayer.Instance.Money);
+				Assert.Equal(0, MainPlayer.Instance.surplusTreeCount);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEvent_ActiveEnterCount -= onCount;
+			Leave();
+		}
+	}
 }
