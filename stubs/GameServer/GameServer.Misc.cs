@@ -5,15 +5,16 @@
 //   SetGuideFlag (gat, reset)       the flag is kept (reset: taken away, nothing answered, as the
 //                                   client only sets flags from the server): GuideSet with gat.
 //   SignIn                          today (UTC) is signed, once a day; the days signed this month
-//                                   are counted: Sign (count, is_today).
+//                                   are counted: Sign (count, is_today); the first of a day gives
+//                                   its award (GameServer.Welfare.cs).
 //   QueryRankInfo (rank_type)       Group: the groups (GameServer.Group.cs) by level, members and
 //                                   fight value; any other type: the roles of every account by
 //                                   level then fight value: QueryRankInfoResult, the first RankSize.
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
-// No request of the client asks for a cooldown to be set or cleared, so SetCD and ClearCD are not
-// sent. The soul and deploy requests are GameServer.Soul.cs's. The hp bottle, gift, money tree,
-// camp and trap requests are logged and dropped.
+// SetCD is sent only for the online gift's wait (GameServer.Welfare.cs); no request of the client
+// asks for a cooldown to be cleared, so ClearCD is not sent. The soul and deploy requests are GameServer.Soul.cs's, the level gift, VIP card and money tree
+// GameServer.Welfare.cs's. The hp bottle, camp and trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -78,6 +79,9 @@ namespace GameServerStandIn
             case Proto.Misc.Request.QueryRankDigest:
                 MiscRankDigest(session, Proto.Misc.get_rank_type(msg), Proto.Misc.get_rank_count(msg));
                 break;
+            case Proto.Misc.Request.ReceiveLevelGift: MiscLevelGift(session, sn, Proto.Misc.get_level(msg)); break;
+            case Proto.Misc.Request.QuickGetVipCard: MiscVipCard(session, sn, Proto.Misc.get_card_type(msg)); break;
+            case Proto.Misc.Request.ShakeMoneyTree: MiscShakeTree(session, sn, Proto.Misc.get_count(msg)); break;
             case Proto.Misc.Request.ObtainSoul:
             case Proto.Misc.Request.SealSoul:
             case Proto.Misc.Request.UpgradeSoul:
@@ -162,6 +166,7 @@ namespace GameServerStandIn
                 Proto.Misc.Sign.set_is_today(sign, true);
             });
             Log("sign-in of " + sn + (signedBefore ? " (already today)" : "") + ": " + count + " days this month");
+            if (!signedBefore) SignInAward(session, sn, count);
         }
 
         /// <summary>

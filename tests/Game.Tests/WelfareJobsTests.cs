@@ -1,0 +1,287 @@
+using System;
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// Shops, payment, VIP and welfare through the game's own code against the game server's
+/// stand-in, run in this process, with the shipped tables (res/table).
+/// </summary>
+[Collection("PlayerLoop")]
+public class WelfareJobsTests
+{
+	static void LoadTables()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
+			dir = Path.GetDirectoryName(dir);
+		Global.item_mgr.Load(Path.Combine(dir, "res", "table"));
+		Global.misc_mgr.Load(Path.Combine(dir, "res", "table"));
+	}
+
+	/// <summary>Leaves the game; the scene load that entering asked for is done now, not in the next test's first frame.</summary>
+	static void Leave()
+	{
+		ServerJobsTests.Leave();
+		UnityEngine.PlayerLoop.RunFrame();
+	}
+
+	[Fact]
+	public void SigningInTwiceADayCountsOnceAndGivesTheDaysAwardOnce()
+	{
+		LoadTables();
+		int answers = 0, lastCount = -1;
+		Action<bool, int> onSign = (today, count) => { answers++; lastCount = count; };
+		MainPlayer.SignInChangedEvent += onSign;
+		try
+		{
+			using (ServerJobsTests.EnterGame("sign-tester", "Sunquan"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// The sign-in window makes a slot of each of the week's days.
+				for (int i = 0; i < 7; i++)
+					Assert.NotNull(Global.config.sign_manager.sign_setting[i].items);
+				mp.OnSignInSet();
+				Assert.True(LoginTests.PumpUntil(() => answers == 1 && mp.BagGetAvailableCount(3600) == 1), "no sign-in or its award");
+				mp.OnSignInSet();
+				Assert.True(LoginTests.PumpUntil(() => answers == 2), "no answer to the second sign-in");
+				Assert.Equal(1, lastCount);
+				Assert.Equal(1, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			MainPlayer.SignInChangedEvent -= onSign;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void ALevelGiftIsTakenOnceFromTheAnswer_ACdKeyGivesItsCardsItemOnce()
+	{
+		LoadTables();
+		int answers = 0;
+		Action onGift = () => answers++;
+		MainPlayer.OnEventLevelGiftAward += onGift;
+		try
+		{
+			using (ServerJobsTests.EnterGame("gift-tester", "Lusu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(1, mp.GetLevelGiftCanRcvCount());
+				// Asked twice before the answer: the server gives it once.
+				mp.OnReceiveLevelGift(1);
+				mp.OnReceiveLevelGift(1);
+				Assert.False(mp.HasLevelGift(1));
+				Assert.True(LoginTests.PumpUntil(() => answers == 2), "no answers to the level gift");
+				Assert.True(mp.HasLevelGift(1));
+				Assert.Equal(0, mp.GetLevelGiftCanRcvCount());
+				Assert.Equal(1, mp.BagGetAvailableCount(3600));
+				Assert.Equal(10, mp.BagGetAvailableCount(1001));
+
+				mp.ChangeCDKeyCard("new-0001");
+				mp.ChangeCDKeyCard("NEW-0001");
+				mp.ChangeCDKeyCard("old-0001");
+				mp.ChangeCDKeyCard("iron-7");
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 2), "the second card gave nothing");
+				Assert.Equal(1, mp.BagGetAvailableCount(3601));
+
+				ServerJobsTests.EnterAgain();
+				Assert.True(MainPlayer.Instance.HasLevelGift(1));
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEventLevelGiftAward -= onGift;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheFirstOnlineGiftIsTakenAtOnce_TheNextWaitsItsTime()
+	{
+		LoadTables();
+		int changes = 0;
+		Action onCount = () => changes++;
+		ActivityData.OnEventOlineGiftCountChanged += onCount;
+		try
+		{
+			using (ServerJobsTests.EnterGame("online-tester", "Ganning"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => changes == 1), "no online gift count at entering");
+				Assert.Equal(1, ActivityData.Instance.GetOnlineGiftIndex());
+				Assert.Equal(0, mp.CDGetOnlineGift().remain);
+				ActivityData.Instance.ReqOnlineGiftAward(1);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetOnlineGiftIndex() == 2 && mp.CDGetOnlineGift().remain > 0), "the first gift was not taken");
+				Assert.Equal(110, mp.amount);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == 9), "no award items");
+
+				// The next one waits: refused, the count stays.
+				ActivityData.Instance.ReqOnlineGiftAward(2);
+				int before = changes;
+				Assert.True(LoginTests.PumpUntil(() => changes > before), "no answer to the early gift");
+				Assert.Equal(2, ActivityData.Instance.GetOnlineGiftIndex());
+				Assert.Equal(0, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			ActivityData.OnEventOlineGiftCountChanged -= onCount;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheStoreListsEachTabsGoods_BuysInTwoTabsTakeTheirPrices()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("shop-tester", "Zhouyu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount == 100), "no store list or amount");
+				StoreReference iron = null, pack = null;
+				foreach (StoreReference goods in mp.GetShopPageRefEnumerator((int)Prop_Type.MATERIAL, 0))
+					iron = goods;
+				foreach (StoreReference goods in mp.GetShopPageRefEnumerator((int)Prop_Type.GIFT, 0))
+					pack = goods;
+				Assert.Equal(3600, iron.Item);
+				Assert.Equal(3601, pack.Item);
+				Assert.Equal(1, mp.ShopTotalPage((int)Prop_Type.OTHER));
+				Assert.Equal(0, mp.ShopTotalPage((int)Prop_Type.HONOR));
+				Assert.Equal(3, new System.Collections.Generic.List<StoreReference>(mp.GetShopPageRefEnumerator(-1, 0)).Count);
+
+				mp.BuyStoreItem(iron.ID, 2);
+				mp.BuyStoreItem(pack.ID, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100 - 2 * iron.Price - pack.Price), "the prices were not taken");
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3601) == 1), "no gift pack");
+				Assert.Equal(2, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheMysteryShopListsItsGoods_ABuyTakesThePriceUpToThePersonalLimit()
+	{
+		LoadTables();
+		int listed = 0;
+		Action onList = () => listed++;
+		MainPlayer.OnUpdateMysteryshopEvent += onList;
+		try
+		{
+			using (ServerJobsTests.EnterGame("mystery-tester", "Lumeng"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				mp.GetMysteryShopData();
+				Assert.True(LoginTests.PumpUntil(() => listed == 1 && mp.amount == 100), "no mystery shop list");
+				Assert.Equal(2, mp.mysteryShopData.Count);
+				StoreReference iron = null;
+				foreach (StoreReference goods in mp.mysteryShopData.Values)
+				{
+					Assert.True(goods.Mystery);
+					if (goods.Item == 3600)
+						iron = goods;
+				}
+				Assert.Equal(1, iron.PersonalLimitedCount);
+
+				mp.BuyStoreItem(iron.ID, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100 - iron.Price), "the price was not taken");
+				Assert.Equal(5, mp.BagGetAvailableCount(3600));
+				Assert.EndsWith(":0", mp.GetMysteryshopPersonalLimitTip(iron.ID));
+				// Past the personal limit: refused (the list asked after it comes back first), the amount stays.
+				mp.BuyStoreItem(iron.ID, 1);
+				mp.GetMysteryShopData();
+				Assert.True(LoginTests.PumpUntil(() => listed == 2), "no second mystery shop list");
+				Assert.Equal(100 - iron.Price, mp.amount);
+				Assert.Equal(5, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			MainPlayer.OnUpdateMysteryshopEvent -= onList;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void AVipCardTakesItsAmountUnlessTooLow_TheVipLevelAwardGivesItsTableAward()
+	{
+		LoadTables();
+		int awards = 0;
+		Action onAward = () => awards++;
+		MainPlayer.actionRcvVipUpTLAward += onAward;
+		try
+		{
+			using (ServerJobsTests.EnterGame("vipcard-tester", "Taishici"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100), "no amount");
+				// Asked twice before the answer: the second finds too little amount.
+				mp.QuickGetVipCard(1);
+				mp.QuickGetVipCard(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(mp.GetVipCardPosToRefId(1)) == 1 && mp.amount == 40), "no VIP card");
+				mp.RcvVipTLAward(0);
+				mp.RcvVipTLAward(1);
+				Assert.True(LoginTests.PumpUntil(() => awards == 2), "no answers to the VIP level awards");
+				Assert.True(mp.IsRcvdVipTLAward(0));
+				Assert.False(mp.IsRcvdVipTLAward(1));
+				Assert.Equal(60, mp.amount);
+				Assert.Equal(9, mp.BagGetAvailableCount(1001));
+				Assert.Equal(1, mp.BagGetAvailableCount(3603));
+			}
+		}
+		finally
+		{
+			MainPlayer.actionRcvVipUpTLAward -= onAward;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheMoneyTreeShakesWithinTheDaysTimes_EachTakesItsCostAndTheMoneyIsReadAtEntering()
+	{
+		LoadTables();
+		int shaken = -1;
+		Action<int, int> onCount = (type, count) => { if (type == (int)LevelEActivityType.LEAT_MONEYTREE) shaken = count; };
+		MainPlayer.OnEvent_ActiveEnterCount += onCount;
+		try
+		{
+			using (ServerJobsTests.EnterGame("tree-tester", "Zhangliao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(3, mp.surplusTreeCount);
+				Assert.Equal(0, mp.GetShakeCostGold());
+				mp.ReqShakeTree();
+				Assert.True(LoginTests.PumpUntil(() => shaken == 1), "the first shake was not counted");
+				Assert.Equal(10, mp.GetShakeCostGold());
+				// Ten shakes are not sent with two left.
+				mp.ReqShakeTree10();
+				mp.ReqShakeTree();
+				Assert.True(LoginTests.PumpUntil(() => shaken == 2 && mp.amount == 90), "the second shake did not take its cost");
+				// The last one asked twice before the answer: the server refuses the second.
+				mp.ReqShakeTree();
+				mp.ReqShakeTree();
+				Assert.True(LoginTests.PumpUntil(() => shaken == 3 && mp.amount == 70), "the third shake did not take its cost");
+				Assert.False(mp.hasTreeTimes);
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(3 * 100, MainPlayer.Instance.Money);
+				Assert.Equal(0, MainPlayer.Instance.surplusTreeCount);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEvent_ActiveEnterCount -= onCount;
+			Leave();
+		}
+	}
+}
