@@ -5,7 +5,11 @@
 //   private the role named (when it is in the game) and the sender, with the receiver's sn and name.
 //   team    every member of the sender's team in the game (GameServer.Team.cs);
 //   group   every member of the sender's group in the game (GameServer.Group.cs).
-// A team or group line of a role in none is dropped. GM commands and item queries are dropped too.
+// A team or group line of a role in none is dropped. GM commands are dropped too.
+// An item asked for from a link in a line (Action.EquipInfo: receiver_sn the owner, item_sn the
+// item) is answered to the asker with sender_sn the owner, the item from the owner's bag (with
+// what was done to it, GameServer.Equip.cs) and button_type as sent; an item not in the owner's
+// bag is dropped.
 using System;
 using System.Collections.Generic;
 
@@ -16,6 +20,11 @@ namespace GameServerStandIn
         void OnChat(Session session, IntPtr msg)
         {
             Proto.Chat.Action action = (Proto.Chat.Action)Proto.Chat.get_subid(msg);
+            if (action == Proto.Chat.Action.EquipInfo)
+            {
+                OnEquipInfo(session, msg);
+                return;
+            }
             if (action != Proto.Chat.Action.Message)
             {
                 Log("dropped chat " + action + " of " + session.InGameSn + ": not kept here");
@@ -84,6 +93,48 @@ namespace GameServerStandIn
                 });
             }
             Log("chat of '" + sender.Name + "' on channel " + channel + " to " + to.Count + " roles");
+        }
+
+        void OnEquipInfo(Session session, IntPtr msg)
+        {
+            int owner = Proto.Chat.get_receiver_sn(msg);
+            long itemSn = Proto.Chat.get_item_sn(msg);
+            int buttonType = Proto.Chat.get_button_type(msg);
+            EquipStateRecord done = null;
+            ItemRecord item = state_.ChangeRole(owner, role =>
+            {
+                ItemRecord found = role.Bag == null ? null : role.Bag.Find(i => i.Sn == itemSn);
+                if (found == null)
+                    return null;
+                EquipStateRecord st;
+                if (role.EquipStates.TryGetValue(itemSn, out st))
+                    done = new EquipStateRecord { Stars = st.Stars, Quality = st.Quality, Random = (int[])st.Random.Clone() };
+                return new ItemRecord { Index = found.Index, RefId = found.RefId, Count = found.Count, Sn = found.Sn };
+            });
+            if (item == null)
+            {
+                Log("dropped the query of " + session.InGameSn + " for item " + itemSn + ": not in the bag of " + owner);
+                return;
+            }
+            SendInGame(session, Proto.PROTOCAL_TYPE.CHAT, Proto.Chat.Create, Proto.Chat.Free, Proto.Chat.Serialize, m =>
+            {
+                Proto.Chat.set_subid(m, (int)Proto.Chat.Action.EquipInfo);
+                Proto.Chat.set_sender_sn(m, owner);
+                Proto.Chat.set_button_type(m, buttonType);
+                IntPtr one = Proto.Chat.get_item(m);
+                Proto.Item.set_refid(one, item.RefId);
+                Proto.Item.set_count(one, item.Count);
+                Proto.Item.set_sn(one, item.Sn);
+                if (done != null)
+                {
+                    Proto.Item.set_stars(one, done.Stars);
+                    if (done.Quality > 0)
+                        Proto.Item.set_quality(one, done.Quality);
+                    foreach (int p in done.Random)
+                        Proto.Item.add_random_property(one, p);
+                }
+            });
+            Log("item " + item.RefId + " (" + itemSn + ") of " + owner + " shown to " + session.InGameSn);
         }
     }
 }
