@@ -21,6 +21,8 @@ public partial class Proto
 		public enum ErrorCode
 		{
 			OK = 0,
+			NoPlayer = 1,
+			ListFull = 2,
 		}
 
 		public enum RelationBits

@@ -13,6 +13,10 @@ public class Relation
     {
         [Describe("成功")]
         OK = Proto.Relation.ErrorCode.OK,
+        [Describe("找不到该玩家")]
+        NoPlayer = Proto.Relation.ErrorCode.NoPlayer,
+        [Describe("名单已满")]
+        ListFull = Proto.Relation.ErrorCode.ListFull,
     }
 }
 

@@ -71,4 +71,55 @@ public class QuestSocialJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void ARoleFoundByNameIsAddedAsFriend_ListedOffline_BlacklistedThenRemoved()
+	{
+		LoadTables();
+		bool? found = null;
+		ClientRelationMem foundMem = null;
+		Action<bool, ClientRelationMem> onFound = (ok, mem) => { found = ok; foundMem = mem; };
+		int changes = 0;
+		Action onChanged = () => changes++;
+		MainPlayer.FindPlayerInfoBack += onFound;
+		MainPlayer.RelationShipChanged += onChanged;
+		try
+		{
+			using (ServerJobsTests.EnterGame("friend-tester", "Sunquan"))
+			{
+				int sunquan = MainPlayer.Instance.Sn;
+				EnterAsNewRole("Zhouyu");
+				MainPlayer mp = MainPlayer.Instance;
+				mp.FindPlayerInfo("Nobody");
+				Assert.True(LoginTests.PumpUntil(() => found != null), "no answer to the search");
+				Assert.False(found);
+				found = null;
+				mp.FindPlayerInfo("sunquan");
+				Assert.True(LoginTests.PumpUntil(() => found != null), "no answer to the search");
+				Assert.True(found);
+				Assert.Equal(sunquan, foundMem.YourSN);
+
+				mp.SendAddRelationMsg(foundMem.YourSN, foundMem.YourName, Relation.RS_FRIEND);
+				Assert.True(LoginTests.PumpUntil(() => mp.Friends.ContainsKey(sunquan)), "the friend was not added");
+				mp.Friends.Clear();
+				changes = 0;
+				Assert.False(mp.RequestRelationships());
+				Assert.True(LoginTests.PumpUntil(() => changes == 1), "no relation list");
+				Assert.Equal("Sunquan", mp.Friends[sunquan].YourName);
+				Assert.False(mp.Friends[sunquan].OnLine);
+
+				mp.SendAddRelationMsg(sunquan, "Sunquan", Relation.RS_BLACKLIST);
+				Assert.True(LoginTests.PumpUntil(() => mp.Blacks.ContainsKey(sunquan)), "not blacklisted");
+				Assert.False(mp.Friends.ContainsKey(sunquan));
+				mp.SendRemoveRelationMsg(sunquan, Relation.RS_BLACKLIST);
+				Assert.True(LoginTests.PumpUntil(() => mp.Blacks.Count == 0), "still blacklisted");
+			}
+		}
+		finally
+		{
+			MainPlayer.FindPlayerInfoBack -= onFound;
+			MainPlayer.RelationShipChanged -= onChanged;
+			ServerJobsTests.Leave();
+		}
+	}
 }
