@@ -68,6 +68,10 @@ partial class MainPlayer : ClientRole
 		if (playerBase != IntPtr.Zero)
 		{
 			SetProperty(PropertyType.MONEY, Proto.PlayerBase.get_money(playerBase));
+			SetProperty(PropertyType.CUR_EMPEROR_LEVEL_, Proto.PlayerBase.get_emperor_level(playerBase));
+			SetProperty(PropertyType.CUR_EMPEROR_TIMES, Proto.PlayerBase.get_emperor_times_(playerBase));
+			SetProperty(PropertyType.CUR_EMPEROR_QUEST_ID, Proto.PlayerBase.get_emperor_quest(playerBase));
+			SetProperty(PropertyType.CUR_REFRESH_EMPEROR_QUEST_TIMES, Proto.PlayerBase.get_emperor_refresh_times(playerBase));
 			X = Proto.PlayerBase.get_x(playerBase);
 			Z = Proto.PlayerBase.get_y(playerBase);
 			dest_x = X;

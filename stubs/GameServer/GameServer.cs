@@ -326,7 +326,11 @@ namespace GameServerStandIn
             Proto.PlayerBase.set_storehouse_size(m, StorehouseSize);
             Proto.PlayerBase.set_fight_value(m, FightValue(role));
             Proto.PlayerBase.set_last_login_time(m, role.SaveTime);
+            FillEmperor(m, role);
         }
+
+        // The emperor task's part of PlayerBase (GameServer.Quest.cs).
+        static partial void FillEmperor(IntPtr playerBase, RoleRecord role);
 
         void SendRoleList(Session session)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -119,6 +120,56 @@ public class QuestSocialJobsTests
 		{
 			MainPlayer.FindPlayerInfoBack -= onFound;
 			MainPlayer.RelationShipChanged -= onChanged;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TwoShippedQuestsAreAcceptedAndHandedInForTheirMoney_OneAboveTheLevelIsRefused_AQuestQuestionIsJudged()
+	{
+		LoadTables();
+		List<int> accepts = new List<int>();
+		EventHandler<MainPlayer.QuestEventArgs> onAccept = (o, e) => accepts.Add(e.ServerResult);
+		List<int> judged = new List<int>();
+		Action<MainPlayer, Quest.QuestionInfo> onQuestion = (mp, info) => judged.Add(info.State);
+		MainPlayer.OnQuestAcceptEvent += onAccept;
+		MainPlayer.OnQuestQuestionEvent += onQuestion;
+		try
+		{
+			using (ServerJobsTests.EnterGame("quest-chain-tester", "Sunce"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// 5001 only waits to be handed in; 5002 (the nation task) waits for a camp, which a new role has.
+				mp.RequestQuestAccept(2001, 5001);
+				mp.RequestQuestAccept(2001, 5002);
+				Assert.True(LoginTests.PumpUntil(() => accepts.Count == 2), "the quests were not accepted");
+				Assert.True(mp.IsQuestCompleted(5002));
+				mp.RequestQuestSubmit(2001, 5001);
+				mp.RequestQuestSubmit(2001, 5002);
+				Assert.True(LoginTests.PumpUntil(() => mp.Money == 300), "the quests' award money did not come");
+				Assert.Equal(1, mp.GetCompleteCount(5002));
+
+				// 5003 needs level 30: the client does not ask, and the server refuses it too.
+				mp.RequestQuestAccept(2001, 5003);
+				using (MsgPacket.Quest pkt = new MsgPacket.Quest(Proto.C2SQuest.Action.Accept))
+				{
+					pkt.SetQuestId(5003);
+					pkt.Send();
+				}
+				Assert.True(LoginTests.PumpUntil(() => accepts.Count == 3), "no answer to the quest above the level");
+				Assert.Equal((int)AcceptQuestResult.NoLevel, accepts[2]);
+				Assert.Null(mp.GetCurrentQuest(5003));
+
+				mp.RequestQuestAnswer(2001, 5001, 5001, 3);
+				mp.RequestQuestAnswer(2001, 5001, 5002, 2);
+				Assert.True(LoginTests.PumpUntil(() => judged.Count == 2), "the quest questions were not judged");
+				Assert.Equal(new[] { 2, 64 }, judged);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnQuestAcceptEvent -= onAccept;
+			MainPlayer.OnQuestQuestionEvent -= onQuestion;
 			ServerJobsTests.Leave();
 		}
 	}

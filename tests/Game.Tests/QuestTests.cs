@@ -7,15 +7,14 @@ public class QuestTests
     [Fact]
     public void ActionConditionFromQuestMessageCompletesTheHeldQuest()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "QuestTests_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
+        string dir = AppContext.BaseDirectory;
+        while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
+            dir = Path.GetDirectoryName(dir);
         IntPtr msg = Proto.Quest.Create();
         try
         {
-            File.WriteAllText(Path.Combine(folder, "QuestReference.txt"),
-                "ID\tName\tQuestId\tQuestGroup\tMinPlayerLevel\tConditionCfg\tCompleteDesc\n" +
-                "5001\t摇钱树\t5001\t5\t1\t\t\n");
-            Global.quest_mgr.Load(folder);
+            // The shipped quest 5001 (res/table), its conditions as the server's message gives them.
+            Global.quest_mgr.Load(Path.Combine(dir, "res", "table"));
 
             // The server's quest: shake the money tree (action 6) twice; awards two of item 1001.
             Proto.Quest.set_questid(msg, 5001);
@@ -54,7 +53,6 @@ public class QuestTests
         finally
         {
             Proto.Quest.Free(msg);
-            Directory.Delete(folder, true);
         }
     }
 }

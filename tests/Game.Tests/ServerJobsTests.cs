@@ -74,31 +74,25 @@ public class ServerJobsTests
 	[Fact]
 	public void AQuestAcceptedIsHeld_HandedInItLeavesTheListAndCountsOnce()
 	{
-		string folder = Path.Combine(Path.GetTempPath(), "ServerJobsTests_" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(folder);
+		// The shipped quest 5001: no conditions, it only waits to be handed in.
+		Global.quest_mgr.Load(TableFolder());
 		try
 		{
-			// A quest without conditions: it only waits to be handed in.
-			File.WriteAllText(Path.Combine(folder, "QuestReference.txt"),
-				"ID\tName\tQuestId\tQuestGroup\tMinPlayerLevel\tConditionCfg\tCompleteDesc\n" +
-				"5101\t送信\t5101\t5\t1\t\t\n");
-			Global.quest_mgr.Load(folder);
 			using (EnterGame("quest-tester", "Machao"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
-				mp.RequestQuestAccept(7, 5101);
-				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5101) != null), "the accepted quest is not held");
-				Assert.True(mp.IsQuestAlreadyAccepted(5101));
+				mp.RequestQuestAccept(7, 5001);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) != null), "the accepted quest is not held");
+				Assert.True(mp.IsQuestAlreadyAccepted(5001));
 
-				mp.RequestQuestSubmit(7, 5101);
-				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5101) == null), "the handed-in quest is still held");
-				Assert.Equal(1, mp.GetCompleteCount(5101));
+				mp.RequestQuestSubmit(7, 5001);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) == null), "the handed-in quest is still held");
+				Assert.Equal(1, mp.GetCompleteCount(5001));
 			}
 		}
 		finally
 		{
 			Leave();
-			Directory.Delete(folder, true);
 		}
 	}
 
@@ -497,9 +491,15 @@ public class ServerJobsTests
 	/// <summary>The shipped item table (res/table): 1001 a stackable potion (99), 2001 a sword.</summary>
 	static void LoadItems()
 	{
+		Global.item_mgr.Load(TableFolder());
+	}
+
+	/// <summary>The shipped tables: res/table at the project root.</summary>
+	static string TableFolder()
+	{
 		string dir = AppContext.BaseDirectory;
 		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
 			dir = Path.GetDirectoryName(dir);
-		Global.item_mgr.Load(Path.Combine(dir, "res", "table"));
+		return Path.Combine(dir, "res", "table");
 	}
 }
