@@ -173,4 +173,44 @@ public class QuestSocialJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void TheOfferedEmperorTaskGetsAStar_IsTakenCompletedForAmountAndHandedInForTheStarsMoney()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("emperor-tester", "Sunjian"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				EmperorConfig config = Global.config.emperor_config;
+				Assert.Equal(5010, mp.curEmperorQuestID);
+				using (MsgPacket.Quest pkt = new MsgPacket.Quest(Proto.C2SQuest.Action.RefreshEmperorLevel))
+					pkt.Send();
+				Assert.True(LoginTests.PumpUntil(() => mp.curEmperorlevel == 1), "the star did not rise");
+				Assert.Equal(1, mp.curRefreshEmperorQuestTimes);
+
+				mp.RequestQuestAccept(config.EmperorNpcId, mp.curEmperorQuestID);
+				Assert.True(LoginTests.PumpUntil(() => mp.curEmperorTimes == 1), "the emperor task was not taken");
+				Assert.False(mp.IsQuestCompleted(5010));
+				using (MsgPacket.Quest pkt = new MsgPacket.Quest(Proto.C2SQuest.Action.CompleteEmperor))
+				{
+					pkt.SetQuestId(mp.curEmperorQuestID);
+					pkt.SetNpcSN(config.EmperorNpcId);
+					pkt.Send();
+				}
+				Assert.True(LoginTests.PumpUntil(() => mp.IsQuestCompleted(5010)), "the emperor task was not completed");
+				Assert.Equal(100 - config.CompleteRightNowPrice, mp.amount);
+
+				mp.RequestQuestSubmit(config.EmperorNpcId, 5010);
+				Assert.True(LoginTests.PumpUntil(() => mp.curEmperorQuestID == 5011), "no next emperor task");
+				Assert.Equal(300 * config.Times[1] / 10000, mp.Money);
+				Assert.Equal(0, mp.curEmperorlevel);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
 }
