@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// The main screen and the character's jobs through the game's own code, with the shipped tables
+/// and (where the job asks the server) against the game server's stand-in run in this process:
+/// the HUD's misc proxies, feature opening, the little assistant, titles, costumes, inspecting a
+/// player, skills and HP bottles.
+/// </summary>
+[Collection("PlayerLoop")]
+public class CharacterJobsTests
+{
+	/// <summary>The shipped tables: res/table at the project root.</summary>
+	static string Tables()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
+			dir = Path.GetDirectoryName(dir);
+		return Path.Combine(dir, "res", "table");
+	}
+
+	[Fact]
+	public void TheHudsArenaProxyKnowsTheMatchMapFromTheMiscTable()
+	{
+		Global.misc_mgr.Load(Tables());
+		// As MianFaceUI.OnDetailUIAfterLoadLevel asks of the map entered.
+		Assert.True(MiscOnlineArenaProxy.IsMatchMap(149));
+		Assert.False(MiscOnlineArenaProxy.IsMatchMap(1));
+		Assert.Equal(60, MiscOnlineArenaProxy.GetMatchInterval());
+		Assert.True(MiscDungeon.IsBattleField(148));
+		// Loading the table again (as this process does in several tests) keeps it so.
+		Global.misc_mgr.Load(Tables());
+		Assert.True(MiscDungeon.IsBattleField(148));
+	}
+
+	[Fact]
+	public void TheAssistantListsTheCategoriesOfItsMiscRowWithTheirEntries()
+	{
+		Global.misc_mgr.Load(Tables());
+		List<string> categories = new List<string>();
+		// As LittleAssistantUI.InitCategoryItem and InitItemPlus list them.
+		AssistConfigManager.ForEachType(c => categories.Add(AssistCategoryDisplay.getAssistCategory2Name(c)));
+		Assert.Equal(new[] { "我要经验", "我要变强" }, categories);
+		List<AssistConfig> entries = new List<AssistConfig>();
+		AssistConfigManager.ForEachCategroy(AssistCategory.LEVELUP, entries.Add);
+		Assert.Equal(2, entries.Count);
+		Assert.Equal("剧情副本", entries[0].Name);
+		Assert.Equal(AssistType.StroyDungeon, entries[0].AType);
+		Assert.Equal(1001, entries[0].outputs[0].ItemId);
+		Assert.Equal(3, entries[0].outputs[0].stars);
+	}
+
+	[Fact]
+	public void OpenSystemGivesAFeatureItsOpeningQuest_NotYetHandedInItIsRefused()
+	{
+		string quests = Path.Combine(Path.GetTempPath(), "CharacterJobsTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(quests);
+		try
+		{
+			// The opening quests that open_system names (the quest table is the quests' job).
+			File.WriteAllText(Path.Combine(quests, "QuestReference.txt"),
+				"ID\tName\tQuestId\tQuestGroup\tMinPlayerLevel\tConditionCfg\tCompleteDesc\n" +
+				"5102\t坐骑\t5102\t5\t1\t\t\n" +
+				"5103\t锻造\t5103\t5\t1\t\t\n");
+			Global.quest_mgr.Load(quests);
+			Global.misc_mgr.Load(Tables());
+			using (ServerJobsTests.EnterGame("open-tester", "Liaohua"))
+			{
+				// As GameManager does when the game is entered.
+				FuncOpenDefine.Init();
+				Assert.Null(Global.config.open_system.all);
+				Assert.Equal(5102, FuncOpenDefine.GetOpenQuest(FuncOpenDefine.Func_Pet).ID);
+				// Both set: the quest handed in wins.
+				Assert.Equal(5103, FuncOpenDefine.GetOpenQuest(FuncOpenDefine.Tab_EquipForge).ID);
+				Assert.False(FuncOpenDefine.CheckFuncOpenWithNotice(FuncOpenDefine.Tab_EquipForge, "锻造"));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			Directory.Delete(quests, true);
+		}
+	}
+}
