@@ -55,6 +55,7 @@ namespace GameServerStandIn
                 Read(payload, Proto.Store.Create, Proto.Store.Free, Proto.Store.Parse, msg => OnStore(session, msg));
                 handled = true;
                 break;
+            case Proto.PROTOCAL_TYPE.QUERY_PLAYER: Read(payload, Proto.PlayerInfo.Create, Proto.PlayerInfo.Free, Proto.PlayerInfo.Parse, msg => OnQueryPlayer(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.STORE: Read(payload, Proto.StoreHouse.Create, Proto.StoreHouse.Free, Proto.StoreHouse.Parse, msg => OnStorehouse(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.MISC:
                 Read(payload, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Parse, msg => OnMisc(session, msg));

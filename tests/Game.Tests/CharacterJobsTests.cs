@@ -54,6 +54,49 @@ public class CharacterJobsTests
 	}
 
 	[Fact]
+	public void InspectingASecondRoleBySnShowsItsInfo_AnUnknownSnIsNotAnswered()
+	{
+		List<QueryPlayer> answers = new List<QueryPlayer>();
+		Action<QueryPlayer> onAnswer = qp => answers.Add(qp);
+		List<LoginRole[]> lists = new List<LoginRole[]>();
+		Action<LoginRole[]> onList = roles => lists.Add(roles);
+		QueryPlayer.QueryResult += onAnswer;
+		GameLogin.RoleList += onList;
+		try
+		{
+			using (ServerJobsTests.EnterGame("inspect-tester", "Xuhuang"))
+			{
+				// A second role of the account, then back into the game with the first.
+				lists.Clear();
+				GameLogin.ReturnToRoleSelect();
+				Assert.True(LoginTests.PumpUntil(() => lists.Count == 1), "no role list");
+				Assert.True(GameLogin.CreateRole("Zhanghe", 1));
+				Assert.True(LoginTests.PumpUntil(() => lists.Count == 2), "no role list after create");
+				LoginRole[] roles = lists[1];
+				int first = roles[0].Name == "Xuhuang" ? 0 : 1;
+				Assert.True(GameLogin.StartGame(first));
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null), "not in the game again");
+
+				QueryPlayer.SendQuery(999999);
+				QueryPlayer.SendQuery(roles[1 - first].Sn);
+				Assert.True(LoginTests.PumpUntil(() => answers.Count == 1), "no answer to the query");
+				QueryPlayer qp = answers[0];
+				Assert.Equal(roles[1 - first].Sn, qp.sn_);
+				Assert.Equal("Zhanghe", qp.name_);
+				Assert.Equal(1, qp.occupation_);
+				Assert.Equal(1, qp.level_);
+				Assert.True(qp.maxHp_ > 0);
+			}
+		}
+		finally
+		{
+			QueryPlayer.QueryResult -= onAnswer;
+			GameLogin.RoleList -= onList;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void OpenSystemGivesAFeatureItsOpeningQuest_NotYetHandedInItIsRefused()
 	{
 		string quests = Path.Combine(Path.GetTempPath(), "CharacterJobsTests_" + Guid.NewGuid().ToString("N"));
