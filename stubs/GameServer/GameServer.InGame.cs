@@ -55,6 +55,7 @@ namespace GameServerStandIn
                 Read(payload, Proto.Store.Create, Proto.Store.Free, Proto.Store.Parse, msg => OnStore(session, msg));
                 handled = true;
                 break;
+            case Proto.PROTOCAL_TYPE.SKILL: Read(payload, Proto.C2SSkill.Create, Proto.C2SSkill.Free, Proto.C2SSkill.Parse, msg => OnSkill(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.QUERY_PLAYER: Read(payload, Proto.PlayerInfo.Create, Proto.PlayerInfo.Free, Proto.PlayerInfo.Parse, msg => OnQueryPlayer(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.STORE: Read(payload, Proto.StoreHouse.Create, Proto.StoreHouse.Free, Proto.StoreHouse.Parse, msg => OnStorehouse(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.MISC:
@@ -92,6 +93,7 @@ namespace GameServerStandIn
                     inGame_.Add(session);
             }
             SendBag(session, role.Sn);
+            SendSkills(session, role.Sn);
         }
 
         /// <summary>The connections in the game now, with their roles, that match (null: all).</summary>

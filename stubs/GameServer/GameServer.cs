@@ -318,6 +318,7 @@ namespace GameServerStandIn
             Proto.PlayerBase.set_level(m, role.Level);
             Proto.PlayerBase.set_camp(m, role.Camp);
             Proto.PlayerBase.set_money(m, role.Money);
+            Proto.PlayerBase.set_skillpoint(m, SkillPoints(role));
             Proto.PlayerBase.set_hp(m, MaxHp(role));
             Proto.PlayerBase.set_cur_map_sn(m, role.MapId);
             Proto.PlayerBase.set_x(m, role.X);

@@ -97,6 +97,47 @@ public class CharacterJobsTests
 	}
 
 	[Fact]
+	public void ASkillLearnedIsListedAndSetOnAShortcut_OneItCannotAffordIsNot()
+	{
+		Global.misc_mgr.Load(Tables());
+		Global.sr_mgr.Load(Tables());
+		List<SkillReference> learned = new List<SkillReference>();
+		try
+		{
+			using (ServerJobsTests.EnterGame("skill-tester", "Ganning"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.AddNewSkillEvent += learned.Add;
+				// Level 1, one point: the warrior's second skill costs two.
+				Assert.Equal(1, mp.SkillPoint);
+				LearnSkill[] list = Global.config.learn_skill.warrior;
+				mp.LearnSkill(list[1].SkillRef, Global.sr_mgr.GetReference(list[1].SkillRef));
+				mp.LearnSkill(list[0].SkillRef, Global.sr_mgr.GetReference(list[0].SkillRef));
+				Assert.True(LoginTests.PumpUntil(() => learned.Count == 1), "no new skill");
+				Assert.Equal(list[0].SkillRef, learned[0].ID);
+				ClientSkill skill = mp.GetSkillArray()[1];
+				Assert.Equal(list[0].SkillRef, skill.refid);
+				Assert.Equal(1, skill.level);
+				Assert.Null(mp.GetSkillArray()[2]);
+
+				mp.ShortcutSetSkill((short)skill.refid, 2);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetShortCut(2).refid == skill.refid), "the skill is not on the shortcut");
+
+				// Its next level needs role level 5: refused. The skill and the point spent come back at the next entering.
+				mp.SkillUpgrade(skill.refid, 1);
+				ServerJobsTests.EnterAgain();
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.GetSkillArray()[1] != null), "the skill did not come back");
+				Assert.Equal(1, MainPlayer.Instance.GetSkillArray()[1].level);
+				Assert.Equal(0, MainPlayer.Instance.SkillPoint);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void OpenSystemGivesAFeatureItsOpeningQuest_NotYetHandedInItIsRefused()
 	{
 		string quests = Path.Combine(Path.GetTempPath(), "CharacterJobsTests_" + Guid.NewGuid().ToString("N"));

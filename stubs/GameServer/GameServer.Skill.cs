@@ -1,0 +1,202 @@
+// Stands in for the game server: the role's skills (SKILL, Proto.C2SSkill, subid a
+// Proto.C2SSkill.Request), kept per role with the role's record. What may be learned, where it
+// shows and its cost in skill points come from the misc table's learn_skill row (the list of the
+// role's occupation: warrior, mage, warlock), the levels a skill has and the role level each needs
+// from the skill table (SkillReference.txt, level_effect study_level): the same rows the client's
+// RoleSkillwindow reads. The stand-in gives no level-ups: a role has a skill point for each level
+// it has, less those spent. Its answers are the SKILL messages the client's MainPlayer.OnSkill
+// reads (subid a Proto.C2SSkill.Type):
+//   entering the game   an Info (success false) per skill the role has;
+//   Learn (skill_id)    a skill of the list not yet learned, at the study level of its first level
+//                       and for its NeedPoint: it takes the first free slot from 1 (slot 0 is the
+//                       normal attack) at level 1: Info (index, skill, success true: a new skill).
+//                       A skill already learned goes up a level, as Upgrade (the client's
+//                       AutoStudy learns the skills it has);
+//   Upgrade (skill_id)  a learned skill below its last level, at the study level of the next one
+//                       and for its NeedPoint: a level more: Info (success false);
+//   Repoint             every skill but slot 0 back to level 1, the points of the levels above
+//                       given back: Clear.
+// A request the role cannot pay, or for a skill it cannot have, is logged and dropped (the client
+// reads no refusal; its window checks the points and levels first). Using a skill is logged and
+// dropped: the stand-in keeps no fights.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using LitJson;
+
+namespace GameServerStandIn
+{
+    public class SkillRecord
+    {
+        public int RefId { get; set; }
+        public int Level { get; set; }
+        public int Index { get; set; }
+    }
+
+    public partial class RoleRecord
+    {
+        public List<SkillRecord> Skills { get; set; } = new List<SkillRecord>();
+        public int SkillPointsSpent { get; set; }
+    }
+
+    public partial class GameServer
+    {
+        readonly SkillReferenceManager skillTable_ = LoadTable<SkillReferenceManager, SkillReference>(new SkillReferenceManager());
+        readonly LearnSkillConfig learnSkill_ = MiscJson<LearnSkillConfig>("learn_skill");
+
+        /// <summary>The skill points a role has: one a level, less those spent.</summary>
+        static int SkillPoints(RoleRecord role)
+        {
+            return Math.Max(0, role.Level - role.SkillPointsSpent);
+        }
+
+        /// <summary>A table of the game's, read by the game's own reference class (empty when it is not found).</summary>
+        static T LoadTable<T, R>(T table) where T : ReferenceManager<R> where R : PropDefine, new()
+        {
+            string file = ItemTable.FindFile(table.TableName + ".txt");
+            if (file == null)
+                Console.WriteLine("GameServer: no " + table.TableName + " found");
+            else
+                table.Load(Path.GetDirectoryName(file));
+            return table;
+        }
+
+        /// <summary>The object_json of the misc table's row of that name, read as the client reads it; a new T when there is none.</summary>
+        static T MiscJson<T>(string name) where T : new()
+        {
+            string file = ItemTable.FindFile("MiscReference.txt");
+            if (file == null)
+                return new T();
+            string[] lines = File.ReadAllLines(file);
+            List<string> header = new List<string>(lines[0].Split('\t'));
+            int nameAt = header.IndexOf("Name"), jsonAt = header.IndexOf("object_json");
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] cols = lines[i].Split('\t');
+                if (jsonAt >= 0 && cols.Length > jsonAt && cols[nameAt] == name && cols[jsonAt].Length > 0)
+                    return JsonMapper.ToObject<T>(cols[jsonAt]);
+            }
+            return new T();
+        }
+
+        LearnSkill[] LearnList(int occupation)
+        {
+            LearnSkill[] list = occupation == 0 ? learnSkill_.warrior : occupation == 1 ? learnSkill_.mage : occupation == 2 ? learnSkill_.warlock : null;
+            return list ?? new LearnSkill[0];
+        }
+
+        void OnSkill(Session session, IntPtr msg)
+        {
+            Proto.C2SSkill.Request request = (Proto.C2SSkill.Request)Proto.C2SSkill.get_subid(msg);
+            int sn = session.InGameSn;
+            int skillId = Proto.C2SSkill.get_skill_id(msg);
+            if (request == Proto.C2SSkill.Request.Repoint)
+            {
+                int given = state_.ChangeRole(sn, role =>
+                {
+                    int back = 0;
+                    foreach (SkillRecord s in role.Skills)
+                    {
+                        if (s.Index == 0 || s.Level <= 1)
+                            continue;
+                        back += (s.Level - 1) * NeedPoint(role.Occupation, s.RefId);
+                        s.Level = 1;
+                    }
+                    role.SkillPointsSpent -= back;
+                    return back;
+                });
+                if (given <= 0)
+                {
+                    Log("dropped skill repoint of " + sn + ": no skill above level 1");
+                    return;
+                }
+                SendInGame(session, Proto.PROTOCAL_TYPE.SKILL, Proto.C2SSkill.Create, Proto.C2SSkill.Free, Proto.C2SSkill.Serialize, m =>
+                {
+                    Proto.C2SSkill.set_subid(m, (int)Proto.C2SSkill.Type.Clear);
+                    Proto.C2SSkill.get_clear(m);
+                });
+                Log("skills of " + sn + " back to level 1: " + given + " points given back");
+                return;
+            }
+            if (request != Proto.C2SSkill.Request.Learn && request != Proto.C2SSkill.Request.Upgrade)
+            {
+                Log("dropped skill " + request + " of " + sn + ": no fights are kept here");
+                return;
+            }
+            string refused = null;
+            bool isNew = false;
+            SkillRecord after = state_.ChangeRole(sn, role =>
+            {
+                SkillRecord skill = role.Skills.Find(s => s.RefId == skillId);
+                SkillReference row = skillTable_.GetReference(skillId);
+                int cost = NeedPoint(role.Occupation, skillId);
+                int level = skill == null ? 0 : skill.Level;
+                if (row == null || cost < 0 || row.level_effect == null)
+                    refused = "skill " + skillId + " is not one of occupation " + role.Occupation;
+                else if (skill == null && request == Proto.C2SSkill.Request.Upgrade)
+                    refused = "skill " + skillId + " is not learned";
+                else if (level >= row.level_effect.Length)
+                    refused = "skill " + skillId + " is at its last level";
+                else if (role.Level < row.level_effect[level].study_level)
+                    refused = "skill " + skillId + " level " + (level + 1) + " needs role level " + row.level_effect[level].study_level;
+                else if (SkillPoints(role) < cost)
+                    refused = "skill " + skillId + " costs " + cost + " points, has " + SkillPoints(role);
+                if (refused != null)
+                    return null;
+                if (skill == null)
+                {
+                    int index = 1;
+                    while (role.Skills.Exists(s => s.Index == index))
+                        index++;
+                    skill = new SkillRecord { RefId = skillId, Index = index };
+                    role.Skills.Add(skill);
+                    isNew = true;
+                }
+                skill.Level++;
+                role.SkillPointsSpent += cost;
+                return new SkillRecord { RefId = skill.RefId, Level = skill.Level, Index = skill.Index };
+            });
+            if (after == null)
+            {
+                Log("dropped skill " + request + " of " + sn + ": " + (refused ?? "no such role"));
+                return;
+            }
+            SendSkill(session, after, isNew);
+            Log("skill " + skillId + " of " + sn + " at level " + after.Level + " in slot " + after.Index);
+        }
+
+        /// <summary>The skill's NeedPoint in the occupation's learn list; -1 when it is not there.</summary>
+        int NeedPoint(int occupation, int skillId)
+        {
+            foreach (LearnSkill l in LearnList(occupation))
+                if (l.SkillRef == skillId)
+                    return l.NeedPoint;
+            return -1;
+        }
+
+        void SendSkill(Session session, SkillRecord skill, bool isNew)
+        {
+            SendInGame(session, Proto.PROTOCAL_TYPE.SKILL, Proto.C2SSkill.Create, Proto.C2SSkill.Free, Proto.C2SSkill.Serialize, m =>
+            {
+                Proto.C2SSkill.set_subid(m, (int)Proto.C2SSkill.Type.Info);
+                IntPtr info = Proto.C2SSkill.get_skill_info(m);
+                Proto.C2SSkill.SkillInfo.set_index(info, skill.Index);
+                Proto.C2SSkill.SkillInfo.set_success(info, isNew);
+                IntPtr one = Proto.C2SSkill.SkillInfo.get_skill(info);
+                Proto.Skill.set_refid(one, skill.RefId);
+                Proto.Skill.set_level(one, skill.Level);
+                Proto.Skill.set_index(one, skill.Index);
+            });
+        }
+
+        /// <summary>The role's skills, at entering the game.</summary>
+        void SendSkills(Session session, int sn)
+        {
+            List<SkillRecord> skills = state_.ChangeRole(sn, role => role.Skills.ConvertAll(s => new SkillRecord { RefId = s.RefId, Level = s.Level, Index = s.Index }));
+            if (skills == null)
+                return;
+            foreach (SkillRecord s in skills)
+                SendSkill(session, s, false);
+        }
+    }
+}
