@@ -7,8 +7,8 @@
 // The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt); where
 // the table names its FreeEnterCount, the entries of a day stop there. Entries are kept per role
 // and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}.
-// ImmediateWipeDungeon, ExitDungeon and the arena, battlefield, boss and ranking requests are
-// logged and dropped.
+// Relive and EchoOtherReliveInvite are GameServer.Combat.cs's. ImmediateWipeDungeon, ExitDungeon
+// and the arena, battlefield, boss and ranking requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -49,6 +49,8 @@ namespace GameServerStandIn
             case Proto.C2SDungeon.Request.WipeDungeon:
                 DungeonEnter(sn, Proto.C2SDungeon.get_dungeon_id(msg), Proto.C2SDungeon.get_wipe_count(msg), "wiped");
                 break;
+            case Proto.C2SDungeon.Request.Relive: DungeonRelive(session, sn, Proto.C2SDungeon.get_item_index(msg)); break;
+            case Proto.C2SDungeon.Request.EchoOtherReliveInvite: Log("dropped rescue answer of " + sn + ": no rescue is offered here"); break;
             default:
                 Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
@@ -105,6 +107,7 @@ namespace GameServerStandIn
             if (role.VipAwards.Count > 0)
                 FillFlags(Proto.ExtData.get_tl_vip_lvup_falg(ext), role.VipAwards);
             FillMiscExtData(ext, role);
+            Proto.ExtData.set_hp_bottle(ext, role.HpBottles);
         }
     }
 

@@ -12,8 +12,8 @@
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
 // No request of the client asks for a cooldown to be set or cleared, so SetCD and ClearCD are not
-// sent. The soul and deploy requests are GameServer.Soul.cs's. The hp bottle, gift, money tree,
-// camp and trap requests are logged and dropped.
+// sent. The soul and deploy requests are GameServer.Soul.cs's, the hp bottles GameServer.Combat.cs's.
+// The gift, money tree, camp and trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -84,6 +84,8 @@ namespace GameServerStandIn
             case Proto.Misc.Request.DeploySoul:
                 MiscSoul(session, sn, request, msg);
                 break;
+            case Proto.Misc.Request.BuyHpBottle: MiscBuyHpBottle(session, sn, Proto.Misc.get_index(msg)); break;
+            case Proto.Misc.Request.UseHpBottle: MiscUseHpBottle(sn); break;
             default:
                 Log("dropped misc " + request + " of " + sn + ": not kept here");
                 break;

@@ -138,6 +138,38 @@ public class CharacterJobsTests
 	}
 
 	[Fact]
+	public void HpBottlesBoughtAreCountedAndOneDrunk_AReviveOnTheSpotPaysTheMapsCost()
+	{
+		Global.misc_mgr.Load(Tables());
+		try
+		{
+			using (ServerJobsTests.EnterGame("bottle-tester", "Dianwei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// As bloodBottle's two buttons ask: the offer of ten, then again (its price is more than is left).
+				HpBottleSuit ten = Global.config.hp_bottle.suits[1];
+				mp.BuyHpBottle(ten.count);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount > 0), "no amount after the buy");
+				int left = mp.amount;
+				Assert.True(left < ten.price);
+				mp.BuyHpBottle(ten.count);
+				mp.ReliveSitu();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == left - 10), "the revive did not pay the city's cost");
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(ten.count, MainPlayer.Instance.HpBottle);
+				MainPlayer.Instance.UseHpBottle();
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(ten.count - 1, MainPlayer.Instance.HpBottle);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void OpenSystemGivesAFeatureItsOpeningQuest_NotYetHandedInItIsRefused()
 	{
 		string quests = Path.Combine(Path.GetTempPath(), "CharacterJobsTests_" + Guid.NewGuid().ToString("N"));
