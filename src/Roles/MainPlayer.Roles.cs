@@ -72,6 +72,7 @@ partial class MainPlayer : ClientRole
 			SetProperty(PropertyType.CUR_EMPEROR_TIMES, Proto.PlayerBase.get_emperor_times_(playerBase));
 			SetProperty(PropertyType.CUR_EMPEROR_QUEST_ID, Proto.PlayerBase.get_emperor_quest(playerBase));
 			SetProperty(PropertyType.CUR_REFRESH_EMPEROR_QUEST_TIMES, Proto.PlayerBase.get_emperor_refresh_times(playerBase));
+			SetProperty(PropertyType.SKILLPOINT, Proto.PlayerBase.get_skillpoint(playerBase));
 			X = Proto.PlayerBase.get_x(playerBase);
 			Z = Proto.PlayerBase.get_y(playerBase);
 			dest_x = X;

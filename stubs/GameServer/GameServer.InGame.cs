@@ -57,6 +57,8 @@ namespace GameServerStandIn
                 break;
             case Proto.PROTOCAL_TYPE.PRODUCT: Read(payload, Proto.Product.Create, Proto.Product.Free, Proto.Product.Parse, msg => OnProduct(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.RELATE: Read(payload, Proto.Relation.Create, Proto.Relation.Free, Proto.Relation.Parse, msg => OnRelation(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.SKILL: Read(payload, Proto.C2SSkill.Create, Proto.C2SSkill.Free, Proto.C2SSkill.Parse, msg => OnSkill(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.QUERY_PLAYER: Read(payload, Proto.PlayerInfo.Create, Proto.PlayerInfo.Free, Proto.PlayerInfo.Parse, msg => OnQueryPlayer(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.STORE: Read(payload, Proto.StoreHouse.Create, Proto.StoreHouse.Free, Proto.StoreHouse.Parse, msg => OnStorehouse(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.MISC:
                 Read(payload, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Parse, msg => OnMisc(session, msg));
@@ -94,6 +96,7 @@ namespace GameServerStandIn
             }
             SendBag(session, role.Sn);
             EnteredWelfare(session, role);
+            SendSkills(session, role.Sn);
         }
 
         /// <summary>The connections in the game now, with their roles, that match (null: all).</summary>

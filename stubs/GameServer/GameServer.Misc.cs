@@ -13,8 +13,9 @@
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
 // SetCD is sent only for the online gift's wait (GameServer.Welfare.cs); no request of the client
-// asks for a cooldown to be cleared, so ClearCD is not sent. The soul and deploy requests are GameServer.Soul.cs's, the level gift, VIP card and money tree
-// GameServer.Welfare.cs's. The hp bottle, camp and trap requests are logged and dropped.
+// asks for a cooldown to be cleared, so ClearCD is not sent. The soul and deploy requests are
+// GameServer.Soul.cs's, the level gift, VIP card and money tree GameServer.Welfare.cs's, the hp
+// bottles GameServer.Combat.cs's. The camp and trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -88,6 +89,8 @@ namespace GameServerStandIn
             case Proto.Misc.Request.DeploySoul:
                 MiscSoul(session, sn, request, msg);
                 break;
+            case Proto.Misc.Request.BuyHpBottle: MiscBuyHpBottle(session, sn, Proto.Misc.get_index(msg)); break;
+            case Proto.Misc.Request.UseHpBottle: MiscUseHpBottle(sn); break;
             default:
                 Log("dropped misc " + request + " of " + sn + ": not kept here");
                 break;

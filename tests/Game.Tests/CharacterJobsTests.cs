@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// The main screen and the character's jobs through the game's own code, with the shipped tables
+/// and (where the job asks the server) against the game server's stand-in run in this process:
+/// the HUD's misc proxies, feature opening, the little assistant, titles, costumes, inspecting a
+/// player, skills and HP bottles.
+/// </summary>
+[Collection("PlayerLoop")]
+public class CharacterJobsTests
+{
+	/// <summary>The shipped tables: res/table at the project root.</summary>
+	static string Tables()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
+			dir = Path.GetDirectoryName(dir);
+		return Path.Combine(dir, "res", "table");
+	}
+
+	[Fact]
+	public void TheHudsArenaProxyKnowsTheMatchMapFromTheMiscTable()
+	{
+		Global.misc_mgr.Load(Tables());
+		// As MianFaceUI.OnDetailUIAfterLoadLevel asks of the map entered.
+		Assert.True(MiscOnlineArenaProxy.IsMatchMap(149));
+		Assert.False(MiscOnlineArenaProxy.IsMatchMap(1));
+		Assert.Equal(60, MiscOnlineArenaProxy.GetMatchInterval());
+		Assert.True(MiscDungeon.IsBattleField(148));
+		// Loading the table again (as this process does in several tests) keeps it so.
+		Global.misc_mgr.Load(Tables());
+		Assert.True(MiscDungeon.IsBattleField(148));
+	}
+
+	[Fact]
+	public void TheAssistantListsTheCategoriesOfItsMiscRowWithTheirEntries()
+	{
+		Global.misc_mgr.Load(Tables());
+		List<string> categories = new List<string>();
+		// As LittleAssistantUI.InitCategoryItem and InitItemPlus list them.
+		AssistConfigManager.ForEachType(c => categories.Add(AssistCategoryDisplay.getAssistCategory2Name(c)));
+		Assert.Equal(new[] { "我要经验", "我要变强" }, categories);
+		List<AssistConfig> entries = new List<AssistConfig>();
+		AssistConfigManager.ForEachCategroy(AssistCategory.LEVELUP, entries.Add);
+		Assert.Equal(2, entries.Count);
+		Assert.Equal("剧情副本", entries[0].Name);
+		Assert.Equal(AssistType.StroyDungeon, entries[0].AType);
+		Assert.Equal(1001, entries[0].outputs[0].ItemId);
+		Assert.Equal(3, entries[0].outputs[0].stars);
+	}
+
+	[Fact]
+	public void InspectingASecondRoleBySnShowsItsInfo_AnUnknownSnIsNotAnswered()
+	{
+		List<QueryPlayer> answers = new List<QueryPlayer>();
+		Action<QueryPlayer> onAnswer = qp => answers.Add(qp);
+		List<LoginRole[]> lists = new List<LoginRole[]>();
+		Action<LoginRole[]> onList = roles => lists.Add(roles);
+		QueryPlayer.QueryResult += onAnswer;
+		GameLogin.RoleList += onList;
+		try
+		{
+			using (ServerJobsTests.EnterGame("inspect-tester", "Xuhuang"))
+			{
+				// A second role of the account, then back into the game with the first.
+				lists.Clear();
+				GameLogin.ReturnToRoleSelect();
+				Assert.True(LoginTests.PumpUntil(() => lists.Count == 1), "no role list");
+				Assert.True(GameLogin.CreateRole("Zhanghe", 1));
+				Assert.True(LoginTests.PumpUntil(() => lists.Count == 2), "no role list after create");
+				LoginRole[] roles = lists[1];
+				int first = roles[0].Name == "Xuhuang" ? 0 : 1;
+				Assert.True(GameLogin.StartGame(first));
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null), "not in the game again");
+
+				QueryPlayer.SendQuery(999999);
+				QueryPlayer.SendQuery(roles[1 - first].Sn);
+				Assert.True(LoginTests.PumpUntil(() => answers.Count == 1), "no answer to the query");
+				QueryPlayer qp = answers[0];
+				Assert.Equal(roles[1 - first].Sn, qp.sn_);
+				Assert.Equal("Zhanghe", qp.name_);
+				Assert.Equal(1, qp.occupation_);
+				Assert.Equal(1, qp.level_);
+				Assert.True(qp.maxHp_ > 0);
+			}
+		}
+		finally
+		{
+			QueryPlayer.QueryResult -= onAnswer;
+			GameLogin.RoleList -= onList;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void ASkillLearnedIsListedAndSetOnAShortcut_OneItCannotAffordIsNot()
+	{
+		Global.misc_mgr.Load(Tables());
+		Global.sr_mgr.Load(Tables());
+		List<SkillReference> learned = new List<SkillReference>();
+		try
+		{
+			using (ServerJobsTests.EnterGame("skill-tester", "Ganning"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.AddNewSkillEvent += learned.Add;
+				// Level 1, one point: the warrior's second skill costs two.
+				Assert.Equal(1, mp.SkillPoint);
+				LearnSkill[] list = Global.config.learn_skill.warrior;
+				mp.LearnSkill(list[1].SkillRef, Global.sr_mgr.GetReference(list[1].SkillRef));
+				mp.LearnSkill(list[0].SkillRef, Global.sr_mgr.GetReference(list[0].SkillRef));
+				Assert.True(LoginTests.PumpUntil(() => learned.Count == 1), "no new skill");
+				Assert.Equal(list[0].SkillRef, learned[0].ID);
+				ClientSkill skill = mp.GetSkillArray()[1];
+				Assert.Equal(list[0].SkillRef, skill.refid);
+				Assert.Equal(1, skill.level);
+				Assert.Null(mp.GetSkillArray()[2]);
+
+				mp.ShortcutSetSkill((short)skill.refid, 2);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetShortCut(2).refid == skill.refid), "the skill is not on the shortcut");
+
+				// Its next level needs role level 5: refused. The skill and the point spent come back at the next entering.
+				mp.SkillUpgrade(skill.refid, 1);
+				ServerJobsTests.EnterAgain();
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.GetSkillArray()[1] != null), "the skill did not come back");
+				Assert.Equal(1, MainPlayer.Instance.GetSkillArray()[1].level);
+				Assert.Equal(0, MainPlayer.Instance.SkillPoint);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void HpBottlesBoughtAreCountedAndOneDrunk_AReviveOnTheSpotPaysTheMapsCost()
+	{
+		Global.misc_mgr.Load(Tables());
+		try
+		{
+			using (ServerJobsTests.EnterGame("bottle-tester", "Dianwei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// As bloodBottle's two buttons ask: the offer of ten, then again (its price is more than is left).
+				HpBottleSuit ten = Global.config.hp_bottle.suits[1];
+				mp.BuyHpBottle(ten.count);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount > 0), "no amount after the buy");
+				int left = mp.amount;
+				Assert.True(left < ten.price);
+				mp.BuyHpBottle(ten.count);
+				mp.ReliveSitu();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == left - 10), "the revive did not pay the city's cost");
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(ten.count, MainPlayer.Instance.HpBottle);
+				MainPlayer.Instance.UseHpBottle();
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(ten.count - 1, MainPlayer.Instance.HpBottle);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void OpenSystemGivesAFeatureItsOpeningQuest_NotYetHandedInItIsRefused()
+	{
+		string quests = Path.Combine(Path.GetTempPath(), "CharacterJobsTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(quests);
+		try
+		{
+			// The opening quests that open_system names (the quest table is the quests' job).
+			File.WriteAllText(Path.Combine(quests, "QuestReference.txt"),
+				"ID\tName\tQuestId\tQuestGroup\tMinPlayerLevel\tConditionCfg\tCompleteDesc\n" +
+				"5102\t坐骑\t5102\t5\t1\t\t\n" +
+				"5103\t锻造\t5103\t5\t1\t\t\n");
+			Global.quest_mgr.Load(quests);
+			Global.misc_mgr.Load(Tables());
+			using (ServerJobsTests.EnterGame("open-tester", "Liaohua"))
+			{
+				// As GameManager does when the game is entered.
+				FuncOpenDefine.Init();
+				Assert.Null(Global.config.open_system.all);
+				Assert.Equal(5102, FuncOpenDefine.GetOpenQuest(FuncOpenDefine.Func_Pet).ID);
+				// Both set: the quest handed in wins.
+				Assert.Equal(5103, FuncOpenDefine.GetOpenQuest(FuncOpenDefine.Tab_EquipForge).ID);
+				Assert.False(FuncOpenDefine.CheckFuncOpenWithNotice(FuncOpenDefine.Tab_EquipForge, "锻造"));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			Directory.Delete(quests, true);
+		}
+	}
+}
