@@ -13,7 +13,7 @@ using Xunit;
 public class ServerJobsTests
 {
 	/// <summary>Logs a new account in, makes a role and enters the game with it.</summary>
-	static GameServer EnterGame(string account, string roleName)
+	internal static GameServer EnterGame(string account, string roleName)
 	{
 		List<LoginRole[]> lists = new List<LoginRole[]>();
 		Action<LoginRole[]> onList = roles => lists.Add(roles);
@@ -33,7 +33,7 @@ public class ServerJobsTests
 		}
 	}
 
-	static void Leave()
+	internal static void Leave()
 	{
 		NetworkManager.Disconnect();
 		Environment.SetEnvironmentVariable(GameLogin.ServerPortSetting, null);
@@ -476,7 +476,7 @@ public class ServerJobsTests
 	}
 
 	/// <summary>Back to the role list and into the game again with the first role.</summary>
-	static void EnterAgain()
+	internal static void EnterAgain()
 	{
 		bool listed = false;
 		Action<LoginRole[]> onList = roles => listed = true;

@@ -1,0 +1,14 @@
+// Stands in for the game server: the enter-game ExtData of the role's farm and companions (each
+// filled by its own part).
+using System;
+
+namespace GameServerStandIn
+{
+    public partial class GameServer
+    {
+        static void FillCompanionExtData(IntPtr ext, RoleRecord role)
+        {
+            FillFarm(ext, role);
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// The farm and the companion jobs (wings, souls, soul temple and deploy, sky books, star souls,
+/// the magic weapon) through the game's own code against the game server's stand-in, with the
+/// shipped tables.
+/// </summary>
+[Collection("PlayerLoop")]
+public class CompanionJobsTests
+{
+	[Fact]
+	public void ACropPlantedSpedUpAndHarvestedFillsTheBag_ACropTooDearIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("farm-tester", "Zhaoyun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				// Crop 1 costs 50 money, which a new role lacks; crop 0 is free.
+				mp.SendPlantRequest(1, 1);
+				mp.SendPlantRequest(0, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.farm_land[0] != null && mp.farm_land[0].IsPlanted()), "crop 0 was not planted");
+				Assert.True(mp.farm_land[1] == null || !mp.farm_land[1].IsPlanted());
+				Assert.False(mp.farm_land[0].IsMture());
+
+				mp.SendSpeedRequest(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.farm_land[0].IsMture()), "the crop did not ripen");
+				Assert.True(mp.amount < 100);
+				mp.SendHarvestRequest(0);
+				Assert.True(LoginTests.PumpUntil(() => !mp.farm_land[0].IsPlanted()), "the crop was not harvested");
+				Assert.Equal(10, mp.BagGetAvailableCount(1001));
+
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.SendPlantRequest(1, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.farm_land[1] != null && mp.farm_land[1].IsPlanted()), "crop 1 was not planted once paid for");
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(1, MainPlayer.Instance.farm_land[1].crop_id);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>The shipped item and misc tables (res/table); the misc rows set Global.config.</summary>
+	static void LoadTables()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
+			dir = Path.GetDirectoryName(dir);
+		string folder = Path.Combine(dir, "res", "table");
+		Global.item_mgr.Load(folder);
+		Global.misc_mgr.Load(folder);
+	}
+}
