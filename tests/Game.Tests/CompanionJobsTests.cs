@@ -47,6 +47,42 @@ public class CompanionJobsTests
 		}
 	}
 
+	[Fact]
+	public void TheMagicWeaponRisesOnTheSecondTry_IsRecast_AndAGradeWithoutItsMaterialIsRefused()
+	{
+		LoadTables();
+		int failed = 0;
+		Action onFailed = () => failed++;
+		MainPlayer.OnMagicWeaponIncreaseFailed += onFailed;
+		try
+		{
+			using (ServerJobsTests.EnterGame("weapon-tester", "Guanyu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				// Grade 1 takes two potions a try and half the luck: the second try makes it.
+				mp.MagicWeaponIncrease(1);
+				Assert.True(LoginTests.PumpUntil(() => failed == 1), "the first try did not fail");
+				mp.MagicWeaponIncrease(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetMagicWeaponLevel() == 1), "the weapon did not rise");
+				Assert.Equal(1, mp.MagicWeaponID);
+				Assert.Equal(4, mp.BagGetAvailableCount(1001));
+
+				// Grade 2 takes a stone the role lacks; the recast to weapon 2 costs a potion.
+				mp.MagicWeaponIncrease(3);
+				mp.MagicWeaponReset(2);
+				Assert.True(LoginTests.PumpUntil(() => mp.MagicWeaponID == 2), "the weapon was not recast");
+				Assert.Equal(1, mp.GetMagicWeaponLevel());
+				Assert.Equal(3, mp.BagGetAvailableCount(1001));
+			}
+		}
+		finally
+		{
+			MainPlayer.OnMagicWeaponIncreaseFailed -= onFailed;
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>The shipped item and misc tables (res/table); the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{
@@ -56,5 +92,6 @@ public class CompanionJobsTests
 		string folder = Path.Combine(dir, "res", "table");
 		Global.item_mgr.Load(folder);
 		Global.misc_mgr.Load(folder);
+		Global.godweapon_mgr.Load(folder);
 	}
 }
