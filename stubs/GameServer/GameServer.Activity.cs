@@ -6,8 +6,11 @@
 //                        TLVipLvUpAward with the flags of every award taken (a refused one gets
 //                        the flags as they are). The flags also go out at entering, in ExtData
 //                        tl_vip_lvup_falg.
-// The consume awards, the soul temple, first pay, question and the other activity requests need
-// tables (award amounts, temple draws) the server does not have: they are logged and dropped.
+//   SoulTempleExtract (index)   a draw at the soul temple: GameServer.SoulTemple.cs.
+// The soul temple's counts reach the client at entering (ExtData), so SoulTempleInfo, whose answer
+// nothing reads, is logged and dropped. The consume awards, first pay, question and the other
+// activity requests need tables (award amounts) the server does not have: they are logged and
+// dropped.
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +38,7 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.VipTLAward:
                 ActivityVipAward(session, sn, Proto.C2SActivity.get_level(msg));
                 break;
+            case Proto.C2SActivity.Request.SoulTempleExtract: SoulTempleExtract(session, sn, Proto.C2SActivity.get_index(msg)); break;
             default:
                 Log("dropped activity " + request + " of " + sn + ": not kept here");
                 break;

@@ -9,6 +9,7 @@ namespace GameServerStandIn
         static void FillCompanionExtData(IntPtr ext, RoleRecord role)
         {
             FillFarm(ext, role);
+            FillSoulTemple(ext, role);
         }
     }
 }

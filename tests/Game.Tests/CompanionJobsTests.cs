@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -79,6 +80,44 @@ public class CompanionJobsTests
 		finally
 		{
 			MainPlayer.OnMagicWeaponIncreaseFailed -= onFailed;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TempleDrawsAreFreeThenPaid_TenAtOnce_AndCountedForTheNextEntering_ADrawWithoutAmountIsRefused()
+	{
+		LoadTables();
+		List<List<int>> results = new List<List<int>>();
+		Action<int, List<int>> onResult = (index, items) => results.Add(items);
+		MainPlayer.OnSoulTempleResult += onResult;
+		try
+		{
+			using (ServerJobsTests.EnterGame("temple-tester", "Zhangfei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.ExtractSoul(0);
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 1), "no free draw");
+				Assert.Equal(new List<int> { 4001 }, results[0]);
+				Assert.NotNull(mp.BagGetByRefid(4001));
+				mp.ExtractSoul(0);
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 2 && mp.amount == 90), "the second draw was not paid");
+				Assert.Equal(new List<int> { 3401 }, results[1]);
+				mp.ExtractSoul(10);
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 3 && mp.amount == 0), "no ten draws");
+				Assert.Equal(10, results[2].Count);
+				Assert.Equal(6, mp.BagGetAvailableCount(3401));
+
+				mp.ExtractSoul(0);
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(3, MainPlayer.Instance.GetSoulTempleCount(0));
+				Assert.Equal(3, results.Count);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnSoulTempleResult -= onResult;
 			ServerJobsTests.Leave();
 		}
 	}
