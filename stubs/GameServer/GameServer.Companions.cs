@@ -10,6 +10,7 @@ namespace GameServerStandIn
         {
             FillFarm(ext, role);
             FillSoulTemple(ext, role);
+            FillSkyBooks(ext, role);
         }
     }
 }

@@ -58,6 +58,7 @@ namespace GameServerStandIn
             case Proto.PROTOCAL_TYPE.STORE: Read(payload, Proto.StoreHouse.Create, Proto.StoreHouse.Free, Proto.StoreHouse.Parse, msg => OnStorehouse(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.FARM: Read(payload, Proto.Farm.Create, Proto.Farm.Free, Proto.Farm.Parse, msg => OnFarm(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.ERANK: Read(payload, Proto.GodWeapon.Create, Proto.GodWeapon.Free, Proto.GodWeapon.Parse, msg => OnGodWeapon(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.SKYBOOK: Read(payload, Proto.SkyBook.Create, Proto.SkyBook.Free, Proto.SkyBook.Parse, msg => OnSkyBook(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.MISC:
                 Read(payload, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Parse, msg => OnMisc(session, msg));
                 handled = true;

@@ -122,6 +122,42 @@ public class CompanionJobsTests
 		}
 	}
 
+	[Fact]
+	public void TwoBooksGraspedForMoney_OneWornEatsTheOther_AThirdWithoutMoneyIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("book-tester", "Huangzhong"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				// The sword sells for 100 money: two grasps of 50.
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.GraspSkyBook();
+				mp.GraspSkyBook();
+				mp.GraspSkyBook();
+				mp.EquipSkyBook(0, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.skybook_[0] != null), "the book was not worn");
+				Assert.Equal(1, mp.skybook_[0].Ref);
+				Assert.Equal(2, mp.skybooks_store_[1].Ref);
+				Assert.Null(mp.skybooks_store_[2]);
+
+				// Book 2 gives its 150 experience: book 1 needs 100 for level 2.
+				mp.EatSkyBook(1, 1, 0, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.skybooks_store_[1] == null), "the eaten book is still in the bag");
+				Assert.Equal(2, mp.skybook_[0].level);
+				Assert.Equal(50, mp.skybook_[0].exp);
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(2, MainPlayer.Instance.skybook_[0].level);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>The shipped item and misc tables (res/table); the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{
@@ -132,5 +168,6 @@ public class CompanionJobsTests
 		Global.item_mgr.Load(folder);
 		Global.misc_mgr.Load(folder);
 		Global.godweapon_mgr.Load(folder);
+		Global.skybook_mgr.Load(folder);
 	}
 }
