@@ -6,11 +6,12 @@ namespace GameServerStandIn
 {
     public partial class GameServer
     {
-        static void FillCompanionExtData(IntPtr ext, RoleRecord role)
+        void FillCompanionExtData(IntPtr ext, RoleRecord role)
         {
             FillFarm(ext, role);
             FillSoulTemple(ext, role);
             FillSkyBooks(ext, role);
+            FillDeploys(ext, role.Sn);
         }
     }
 }

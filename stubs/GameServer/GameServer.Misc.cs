@@ -12,7 +12,8 @@
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
 // No request of the client asks for a cooldown to be set or cleared, so SetCD and ClearCD are not
-// sent. The soul and deploy requests are GameServer.Soul.cs's. The hp bottle, gift, money tree,
+// sent. The soul and deploy requests are GameServer.Soul.cs's, SpiritDeploy
+// GameServer.SoulDeploy.cs's. The hp bottle, gift, money tree,
 // camp and trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
@@ -84,6 +85,7 @@ namespace GameServerStandIn
             case Proto.Misc.Request.DeploySoul:
                 MiscSoul(session, sn, request, msg);
                 break;
+            case Proto.Misc.Request.SpiritDeploy: MiscSpiritDeploy(session, sn, msg); break;
             default:
                 Log("dropped misc " + request + " of " + sn + ": not kept here");
                 break;

@@ -11,9 +11,10 @@
 //                              the soul is bound to the position (0 .. SOUL_DEPLOY_COUNT-1) and any
 //                              other soul on it unbound: SetSoul with the bound soul.
 // A request on an empty slot, a full set of slots or a position out of range is logged and
-// dropped. TurnSoul, RiseSoul and SpiritDeploy need the soul and deploy tables, which the server
-// does not have: logged and dropped. No request swaps two slots, so ExchangeSoul is not sent, and
-// no position is opened here, so AddDeploy and SetDeploy are not sent.
+// dropped. TurnSoul and RiseSoul need the soul tables, which the server does not have: logged and
+// dropped. No request swaps two slots, so ExchangeSoul is not sent. The deploy positions open at
+// entering (GameServer.SoulDeploy.cs, which answers SpiritDeploy with SetDeploy), so AddDeploy is
+// not sent.
 using System;
 using System.Collections.Generic;
 

@@ -158,6 +158,40 @@ public class CompanionJobsTests
 		}
 	}
 
+	[Fact]
+	public void SpiritRaisesAnOpenDeployOnceAndAllTheMoneyPays_AClosedOneAndNoMoneyAreRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("deploy-tester", "Machao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				Assert.NotNull(mp.GetDeployByPos(0));
+				Assert.Null(mp.GetDeployByPos(1));
+				// 100 money from the sword: one step of 20, then 20 (level 1) and two of 30.
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.SendSpiritDeploy(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetDeployByPos(0).spirit_value == 10), "no spirit added");
+				mp.SendOneSpiritDeploy(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetDeployByPos(0).level == 1), "the deploy did not rise");
+				Assert.Equal(20, mp.GetDeployByPos(0).spirit_value);
+				Assert.Equal(15, mp.GetDeployByPos(0).PropAddRate);
+
+				mp.SendSpiritDeploy(0);
+				mp.SendSpiritDeploy(1);
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(20, MainPlayer.Instance.GetDeployByPos(0).spirit_value);
+				Assert.Null(MainPlayer.Instance.GetDeployByPos(1));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>The shipped item and misc tables (res/table); the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{
@@ -169,5 +203,6 @@ public class CompanionJobsTests
 		Global.misc_mgr.Load(folder);
 		Global.godweapon_mgr.Load(folder);
 		Global.skybook_mgr.Load(folder);
+		Global.deploy_mgr.Load(folder);
 	}
 }
