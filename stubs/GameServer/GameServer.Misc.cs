@@ -83,6 +83,7 @@ namespace GameServerStandIn
             case Proto.Misc.Request.SealSoul:
             case Proto.Misc.Request.UpgradeSoul:
             case Proto.Misc.Request.DeploySoul:
+            case Proto.Misc.Request.RiseSoul:
                 MiscSoul(session, sn, request, msg);
                 break;
             case Proto.Misc.Request.SpiritDeploy: MiscSpiritDeploy(session, sn, msg); break;

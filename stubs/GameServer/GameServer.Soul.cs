@@ -1,18 +1,23 @@
 // Stands in for the game server: the souls and their deploy positions (MISC, Proto.Misc), kept per
-// role. Its answers are the MISC messages MainPlayer.OnMisc reads:
-//   ObtainSoul (soul_ref)      a level 1 soul of that ref in the first free slot
+// role, with the souls of SoulReference.txt that the client reads. Its answers are the MISC
+// messages MainPlayer.OnMisc reads:
+//   ObtainSoul (soul_ref)      a level 1 soul of a ref the table has, in the first free slot
 //                              (0 .. Proto.PropertyType.SOUL_COUNT-1): SetSoul (index, soul).
-//   SealSoul (soul_index)      the soul is taken away: SetSoul (index) with no soul.
+//   SealSoul (soul_index)      the soul is taken away and its SealedProduce of its level goes into
+//                              the bag: the items, then SetSoul (index) with no soul.
 //   UpgradeSoul (soul_index, soul_prop)
 //                              one step more (five steps make a level, as the client's Soul
-//                              counts them), while the soul's level is below the role's:
-//                              SetSoul with the soul, then SoulLevelupResult (result true).
+//                              counts them), while the soul's level is below the role's, for the
+//                              items of its LevelUpConsume (as Soul.LevelUpCost picks them): the
+//                              bag's item counts, SetSoul with the soul, then SoulLevelupResult.
+//   RiseSoul (soul_index)      the soul becomes the main soul (slot 0, which takes its slot):
+//                              ExchangeSoul (index, 0).
 //   DeploySoul (deploy_pos, bind_soul)
 //                              the soul is bound to the position (0 .. SOUL_DEPLOY_COUNT-1) and any
 //                              other soul on it unbound: SetSoul with the bound soul.
 // A request on an empty slot, a full set of slots or a position out of range is logged and
-// dropped. TurnSoul and RiseSoul need the soul tables, which the server does not have: logged and
-// dropped. No request swaps two slots, so ExchangeSoul is not sent. The deploy positions open at
+// dropped, as is TurnSoul: its answer is the role's TURN_SOUL state, and no message the client reads
+// carries a property or state (ClientRole.SyncProperty has no caller). The deploy positions open at
 // entering (GameServer.SoulDeploy.cs, which answers SpiritDeploy with SetDeploy), so AddDeploy is
 // not sent.
 using System;
@@ -39,10 +44,19 @@ namespace GameServerStandIn
     {
         const int SoulStepsPerLevel = 5;
 
+        SoulManager soulRows_;
+
+        SoulManager SoulRows
+        {
+            get { return soulRows_ ?? (soulRows_ = ConfigRows.Table<SoulManager, SoulReference>()); }
+        }
+
         void MiscSoul(Session session, int sn, Proto.Misc.Request request, IntPtr msg)
         {
             int index = Proto.Misc.get_soul_index(msg);
             string refused = null;
+            SortedDictionary<int, int> taken = new SortedDictionary<int, int>();
+            List<ItemRecord> sealedItems = null;
             SoulRecord changed = state_.ChangeRole(sn, role =>
             {
                 SoulRecord soul = role.Souls.Find(s => s.Index == index);
@@ -54,9 +68,9 @@ namespace GameServerStandIn
                         int free = 0;
                         while (free < Proto.PropertyType.SOUL_COUNT && role.Souls.Exists(s => s.Index == free))
                             free++;
-                        if (refId <= 0 || free >= Proto.PropertyType.SOUL_COUNT)
+                        if (SoulRows.GetReference(refId) == null || free >= Proto.PropertyType.SOUL_COUNT)
                         {
-                            refused = refId <= 0 ? "no soul " + refId : "no free soul slot";
+                            refused = free < Proto.PropertyType.SOUL_COUNT ? "no soul " + refId : "no free soul slot";
                             return null;
                         }
                         soul = new SoulRecord { Index = free, RefId = refId, Level = 1 };
@@ -64,8 +78,25 @@ namespace GameServerStandIn
                         return Copy(soul);
                     }
                 case Proto.Misc.Request.SealSoul:
-                    if (soul == null)
-                        break;
+                    {
+                        if (soul == null)
+                            break;
+                        SoulReference sealedRow = SoulRows.GetReference(soul.RefId);
+                        List<SoulItemConfig> produce = sealedRow == null ? null : sealedRow.GetSealedProduce(soul.Level, soul.Step);
+                        sealedItems = new List<ItemRecord>();
+                        foreach (SoulItemConfig one in produce ?? new List<SoulItemConfig>())
+                        {
+                            List<ItemRecord> put = PutInBag(role, one.item_ref, one.item_count);
+                            if (put == null)
+                            {
+                                foreach (ItemRecord item in sealedItems)
+                                    role.Bag.RemoveAll(i => i.Index == item.Index);
+                                refused = "no room in the bag";
+                                return null;
+                            }
+                            sealedItems.AddRange(put);
+                        }
+                    }
                     role.Souls.Remove(soul);
                     return new SoulRecord { Index = index, RefId = 0 };
                 case Proto.Misc.Request.UpgradeSoul:
@@ -76,12 +107,29 @@ namespace GameServerStandIn
                         refused = "soul level " + soul.Level + " is not below the role's " + role.Level;
                         return null;
                     }
+                    SoulReference row = SoulRows.GetReference(soul.RefId);
+                    SoulItemConfig cost = row == null ? new SoulItemConfig() : row.GetLevelUpConsume(soul.Level, soul.Step);
+                    if (!TakeItems(role, cost.item_ref, cost.item_count, taken))
+                    {
+                        refused = "a step costs " + cost.item_count + " of item " + cost.item_ref;
+                        return null;
+                    }
                     if (++soul.Step >= SoulStepsPerLevel)
                     {
                         soul.Step = 0;
                         soul.Level++;
                     }
                     return Copy(soul);
+                case Proto.Misc.Request.RiseSoul:
+                    {
+                        if (soul == null)
+                            break;
+                        SoulRecord main = role.Souls.Find(s => s.Index == 0);
+                        if (main != null)
+                            main.Index = index;
+                        soul.Index = 0;
+                        return Copy(soul);
+                    }
                 case Proto.Misc.Request.DeploySoul:
                     {
                         int pos = Proto.Misc.get_deploy_pos(msg);
@@ -110,6 +158,21 @@ namespace GameServerStandIn
                 Log("dropped " + request + " of " + sn + ": " + (refused ?? "no such role"));
                 return;
             }
+            if (request == Proto.Misc.Request.RiseSoul)
+            {
+                SendMisc(session, Proto.Misc.Action.ExchangeSoul, m =>
+                {
+                    IntPtr exchange = Proto.Misc.get_exchange_soul(m);
+                    Proto.Misc.ExchangeSoul.set_index1(exchange, index);
+                    Proto.Misc.ExchangeSoul.set_index2(exchange, 0);
+                });
+                Log("RiseSoul of " + sn + ": slot " + index + " is the main soul");
+                return;
+            }
+            foreach (KeyValuePair<int, int> one in taken)
+                SendItemCount(session, one.Key, one.Value);
+            if (sealedItems != null)
+                SendAddedItems(session, sealedItems);
             SendMisc(session, Proto.Misc.Action.SetSoul, m =>
             {
                 IntPtr set = Proto.Misc.get_set_soul(m);

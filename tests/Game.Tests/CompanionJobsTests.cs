@@ -192,6 +192,37 @@ public class CompanionJobsTests
 		}
 	}
 
+	[Fact]
+	public void TwoSoulsObtained_TheSecondRisesToMain_TheFirstIsSealedIntoItems_AnUnknownSoulIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("soul-tester", "Zhugeliang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.ObtainSoul(99);
+				mp.ObtainSoul(1);
+				mp.ObtainSoul(2);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetSoul(1) != null), "the second soul did not come");
+				Assert.Equal(1, mp.MainSoul.RefId);
+				Assert.Equal(2, mp.GetSoulCount());
+
+				mp.SendRiseSoul(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.MainSoul.RefId == 2), "the soul did not become the main soul");
+				// Soul 1 at level 1 seals into two soul stones.
+				mp.SendSealSoul(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetSoul(1) == null), "the soul was not sealed");
+				Assert.Equal(2, mp.BagGetAvailableCount(3401));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>The shipped item and misc tables (res/table); the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{
@@ -204,5 +235,6 @@ public class CompanionJobsTests
 		Global.godweapon_mgr.Load(folder);
 		Global.skybook_mgr.Load(folder);
 		Global.deploy_mgr.Load(folder);
+		Global.soul_mgr.Load(folder);
 	}
 }
