@@ -109,6 +109,7 @@ namespace GameServerStandIn
             FillMiscExtData(ext, role);
             FillWelfareExtData(ext, role);
             Proto.ExtData.set_hp_bottle(ext, role.HpBottles);
+            FillCompanionExtData(ext, role);
         }
     }
 

@@ -14,8 +14,9 @@
 //                                   the first rank_count names of that ranking: RankDigestList.
 // SetCD is sent only for the online gift's wait (GameServer.Welfare.cs); no request of the client
 // asks for a cooldown to be cleared, so ClearCD is not sent. The soul and deploy requests are
-// GameServer.Soul.cs's, the level gift, VIP card and money tree GameServer.Welfare.cs's, the hp
-// bottles GameServer.Combat.cs's. The camp and trap requests are logged and dropped.
+// GameServer.Soul.cs's, SpiritDeploy GameServer.SoulDeploy.cs's, the level gift, VIP card and money
+// tree GameServer.Welfare.cs's, the hp bottles GameServer.Combat.cs's. The camp and trap requests
+// are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -87,10 +88,12 @@ namespace GameServerStandIn
             case Proto.Misc.Request.SealSoul:
             case Proto.Misc.Request.UpgradeSoul:
             case Proto.Misc.Request.DeploySoul:
+            case Proto.Misc.Request.RiseSoul:
                 MiscSoul(session, sn, request, msg);
                 break;
             case Proto.Misc.Request.BuyHpBottle: MiscBuyHpBottle(session, sn, Proto.Misc.get_index(msg)); break;
             case Proto.Misc.Request.UseHpBottle: MiscUseHpBottle(sn); break;
+            case Proto.Misc.Request.SpiritDeploy: MiscSpiritDeploy(session, sn, msg); break;
             default:
                 Log("dropped misc " + request + " of " + sn + ": not kept here");
                 break;

@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// The farm and the companion jobs (wings, souls, soul temple and deploy, sky books, star souls,
+/// the magic weapon) through the game's own code against the game server's stand-in, with the
+/// shipped tables.
+/// </summary>
+[Collection("PlayerLoop")]
+public class CompanionJobsTests
+{
+	[Fact]
+	public void ACropPlantedSpedUpAndHarvestedFillsTheBag_ACropTooDearIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("farm-tester", "Zhaoyun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				// Crop 1 costs 50 money, which a new role lacks; crop 0 is free.
+				mp.SendPlantRequest(1, 1);
+				mp.SendPlantRequest(0, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.farm_land[0] != null && mp.farm_land[0].IsPlanted()), "crop 0 was not planted");
+				Assert.True(mp.farm_land[1] == null || !mp.farm_land[1].IsPlanted());
+				Assert.False(mp.farm_land[0].IsMture());
+
+				mp.SendSpeedRequest(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.farm_land[0].IsMture()), "the crop did not ripen");
+				Assert.True(mp.amount < 100);
+				mp.SendHarvestRequest(0);
+				Assert.True(LoginTests.PumpUntil(() => !mp.farm_land[0].IsPlanted()), "the crop was not harvested");
+				Assert.Equal(10, mp.BagGetAvailableCount(1001));
+
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.SendPlantRequest(1, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.farm_land[1] != null && mp.farm_land[1].IsPlanted()), "crop 1 was not planted once paid for");
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(1, MainPlayer.Instance.farm_land[1].crop_id);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TheMagicWeaponRisesOnTheSecondTry_IsRecast_AndAGradeWithoutItsMaterialIsRefused()
+	{
+		LoadTables();
+		int failed = 0;
+		Action onFailed = () => failed++;
+		MainPlayer.OnMagicWeaponIncreaseFailed += onFailed;
+		try
+		{
+			using (ServerJobsTests.EnterGame("weapon-tester", "Guanyu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				// Grade 1 takes two potions a try and half the luck: the second try makes it.
+				mp.MagicWeaponIncrease(1);
+				Assert.True(LoginTests.PumpUntil(() => failed == 1), "the first try did not fail");
+				mp.MagicWeaponIncrease(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetMagicWeaponLevel() == 1), "the weapon did not rise");
+				Assert.Equal(1, mp.MagicWeaponID);
+				Assert.Equal(4, mp.BagGetAvailableCount(1001));
+
+				// Grade 2 takes a stone the role lacks; the recast to weapon 2 costs a potion.
+				mp.MagicWeaponIncrease(3);
+				mp.MagicWeaponReset(2);
+				Assert.True(LoginTests.PumpUntil(() => mp.MagicWeaponID == 2), "the weapon was not recast");
+				Assert.Equal(1, mp.GetMagicWeaponLevel());
+				Assert.Equal(3, mp.BagGetAvailableCount(1001));
+			}
+		}
+		finally
+		{
+			MainPlayer.OnMagicWeaponIncreaseFailed -= onFailed;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TempleDrawsAreFreeThenPaid_TenAtOnce_AndCountedForTheNextEntering_ADrawWithoutAmountIsRefused()
+	{
+		LoadTables();
+		List<List<int>> results = new List<List<int>>();
+		Action<int, List<int>> onResult = (index, items) => results.Add(items);
+		MainPlayer.OnSoulTempleResult += onResult;
+		try
+		{
+			using (ServerJobsTests.EnterGame("temple-tester", "Zhangfei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.ExtractSoul(0);
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 1), "no free draw");
+				Assert.Equal(new List<int> { 4001 }, results[0]);
+				Assert.NotNull(mp.BagGetByRefid(4001));
+				mp.ExtractSoul(0);
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 2 && mp.amount == 90), "the second draw was not paid");
+				Assert.Equal(new List<int> { 3401 }, results[1]);
+				mp.ExtractSoul(10);
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 3 && mp.amount == 0), "no ten draws");
+				Assert.Equal(10, results[2].Count);
+				Assert.Equal(6, mp.BagGetAvailableCount(3401));
+
+				mp.ExtractSoul(0);
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(3, MainPlayer.Instance.GetSoulTempleCount(0));
+				Assert.Equal(3, results.Count);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnSoulTempleResult -= onResult;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TwoBooksGraspedForMoney_OneWornEatsTheOther_AThirdWithoutMoneyIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("book-tester", "Huangzhong"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				// The sword sells for 100 money: two grasps of 50.
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.GraspSkyBook();
+				mp.GraspSkyBook();
+				mp.GraspSkyBook();
+				mp.EquipSkyBook(0, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.skybook_[0] != null), "the book was not worn");
+				Assert.Equal(1, mp.skybook_[0].Ref);
+				Assert.Equal(2, mp.skybooks_store_[1].Ref);
+				Assert.Null(mp.skybooks_store_[2]);
+
+				// Book 2 gives its 150 experience: book 1 needs 100 for level 2.
+				mp.EatSkyBook(1, 1, 0, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.skybooks_store_[1] == null), "the eaten book is still in the bag");
+				Assert.Equal(2, mp.skybook_[0].level);
+				Assert.Equal(50, mp.skybook_[0].exp);
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(2, MainPlayer.Instance.skybook_[0].level);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void SpiritRaisesAnOpenDeployOnceAndAllTheMoneyPays_AClosedOneAndNoMoneyAreRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("deploy-tester", "Machao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				Assert.NotNull(mp.GetDeployByPos(0));
+				Assert.Null(mp.GetDeployByPos(1));
+				// 100 money from the sword: one step of 20, then 20 (level 1) and two of 30.
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.SendSpiritDeploy(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetDeployByPos(0).spirit_value == 10), "no spirit added");
+				mp.SendOneSpiritDeploy(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetDeployByPos(0).level == 1), "the deploy did not rise");
+				Assert.Equal(20, mp.GetDeployByPos(0).spirit_value);
+				Assert.Equal(15, mp.GetDeployByPos(0).PropAddRate);
+
+				mp.SendSpiritDeploy(0);
+				mp.SendSpiritDeploy(1);
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(20, MainPlayer.Instance.GetDeployByPos(0).spirit_value);
+				Assert.Null(MainPlayer.Instance.GetDeployByPos(1));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TwoSoulsObtained_TheSecondRisesToMain_TheFirstIsSealedIntoItems_AnUnknownSoulIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("soul-tester", "Zhugeliang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.ObtainSoul(99);
+				mp.ObtainSoul(1);
+				mp.ObtainSoul(2);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetSoul(1) != null), "the second soul did not come");
+				Assert.Equal(1, mp.MainSoul.RefId);
+				Assert.Equal(2, mp.GetSoulCount());
+
+				mp.SendRiseSoul(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.MainSoul.RefId == 2), "the soul did not become the main soul");
+				// Soul 1 at level 1 seals into two soul stones.
+				mp.SendSealSoul(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetSoul(1) == null), "the soul was not sealed");
+				Assert.Equal(2, mp.BagGetAvailableCount(3401));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>The shipped item and misc tables (res/table); the misc rows set Global.config.</summary>
+	static void LoadTables()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
+			dir = Path.GetDirectoryName(dir);
+		string folder = Path.Combine(dir, "res", "table");
+		Global.item_mgr.Load(folder);
+		Global.misc_mgr.Load(folder);
+		Global.godweapon_mgr.Load(folder);
+		Global.skybook_mgr.Load(folder);
+		Global.deploy_mgr.Load(folder);
+		Global.soul_mgr.Load(folder);
+	}
+}
