@@ -80,6 +80,7 @@ namespace GameServerStandIn
                 Read(payload, Proto.Equip.Create, Proto.Equip.Free, Proto.Equip.Parse, msg => OnEquip(session, msg));
                 handled = true;
                 break;
+            case Proto.PROTOCAL_TYPE.PVP: Read(payload, Proto.PVP.Create, Proto.PVP.Free, Proto.PVP.Parse, msg => OnPvp(session, msg)); handled = true; break;
             }
         }
 
