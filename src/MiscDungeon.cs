@@ -27,9 +27,8 @@ public class MiscDungeon
 	/// <param name="ActType"></param>
 	public static void SetDungeon( int Ref, int ActType )
 	{
-		// Add throws if the id is already registered, so an id listed in two configs, or a config
-		// loaded twice, fails.
-		dungeon2type_.Add( Ref, ActType );
+		// A config loaded again sets its ids again (Add threw on them).
+		dungeon2type_[Ref] = ActType;
 	}
 
 	/// <summary>

@@ -29,8 +29,7 @@ public class MiscStoryProxy : MiscProxyT<StoryDungeonConfig>
     }
 
     /// <summary>
-    /// Maps a dungeon id to its node. It is never cleared, so a second SetConfig throws on the
-    /// duplicate ids.
+    /// Maps a dungeon id to its node; SetConfig fills it anew.
     /// </summary>
     static Dictionary<int, StoryNode> stroy_dungeon_table = new Dictionary<int, StoryNode>();
 
@@ -47,6 +46,7 @@ public class MiscStoryProxy : MiscProxyT<StoryDungeonConfig>
     public override void SetConfig(object cfg)
     {
         config = (StoryDungeonConfig)cfg;
+        stroy_dungeon_table.Clear();
         PList head = new PList();
         int count = 0;
         if ( config.story != null )

@@ -74,7 +74,8 @@ public partial class Proto
 
 		/// <summary>
 		/// Server messages carried in subid (World): a map's state (id: the map index, type: the state),
-		/// the dungeon's end (type: the result window) and a turned card (owner_sn, id: the item, count, is_vip).
+		/// the dungeon's end (type: the result window; result, exp, money and the items award_id/award_count)
+		/// and a turned card (owner_sn, id: the item, count, is_vip).
 		/// </summary>
 		public enum Action
 		{
@@ -163,5 +164,34 @@ public partial class Proto
 		public static extern void set_type(IntPtr obj, int val);
 		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_get_type", CallingConvention = CallingConvention.Cdecl)]
 		public static extern int get_type(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_set_result", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_result(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_get_result", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_result(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_set_exp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_exp(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_get_exp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_exp(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_set_money", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_money(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_get_money", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_money(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_size_award_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int award_id_size(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_add_award_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void add_award_id(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_get_award_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_award_id(IntPtr obj, int index);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_size_award_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int award_count_size(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_add_award_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void add_award_count(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SDungeon_get_award_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_award_count(IntPtr obj, int index);
 	}
 }

@@ -130,8 +130,14 @@ partial class MainPlayer
 			World.SetMapState(Proto.C2SDungeon.get_id(ptr), Proto.C2SDungeon.get_type(ptr));
 			break;
 		case Proto.C2SDungeon.Action.DungeonFinished:
+		{
+			List<DungeonItemAward> items = new List<DungeonItemAward>();
+			for (int i = 0, n = Proto.C2SDungeon.award_id_size(ptr); i < n; ++i)
+				items.Add(new DungeonItemAward { itemId = Proto.C2SDungeon.get_award_id(ptr, i), itemCount = Proto.C2SDungeon.get_award_count(ptr, i) });
+			ActivityData.Instance.SetDungeonResult(Proto.C2SDungeon.get_result(ptr), Proto.C2SDungeon.get_exp(ptr), Proto.C2SDungeon.get_money(ptr), items);
 			World.OnDungeonFinished(Proto.C2SDungeon.get_type(ptr));
 			break;
+		}
 		case Proto.C2SDungeon.Action.DungeonCardResult:
 			World.OnDungeonCardResult(Proto.C2SDungeon.get_owner_sn(ptr), Proto.C2SDungeon.get_id(ptr), Proto.C2SDungeon.get_count(ptr), Proto.C2SDungeon.get_is_vip(ptr));
 			break;

@@ -1,18 +1,30 @@
 // Stands in for the game server: the dungeon requests (DUNGEON, Proto.C2SDungeon, subid a
-// Proto.C2SDungeon.Request) and the part of the enter-game ExtData they change. The client has no
-// handler for DUNGEON answers, so nothing is sent back at once; what a request changes, the client
-// reads at its next entering, in ExtData (MainPlayer's enter_count and tl_vip_lvup_falg readers):
-//   EnterDungeon (dungeon_id)              one entry of the dungeon today (UTC)
+// Proto.C2SDungeon.Request) and the part of the enter-game ExtData they change. The entries
+// counted, the client reads at its next entering, in ExtData (MainPlayer's enter_count and
+// tl_vip_lvup_falg readers):
+//   EnterDungeon (dungeon_id)              one entry of the dungeon today (UTC). No fight is run
+//                                          here, so the dungeon ends at once: DUNGEON
+//                                          DungeonFinished {type the result window, result 1 (won),
+//                                          exp and money the map's ExpAward and MoneyAward, the
+//                                          awards its DropItem gives}; the money goes to the role.
+//                                          The result window is 1 for a dungeon of the config
+//                                          elite_dungeon, else 4 (the cards).
 //   WipeDungeon (dungeon_id, wipe_count)   wipe_count entries
-// The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt); where
-// the table names its FreeEnterCount, the entries of a day stop there. Entries are kept per role
-// and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}.
-// ImmediateWipeDungeon, ExitDungeon and the arena, battlefield, boss and ranking requests are
-// logged and dropped.
+//   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
+//                                          card only for a role of VIP level above 0): one item
+//                                          of the map's DropItem, drawn by their rates, goes into
+//                                          the bag: DungeonCardResult {owner_sn, id, count, is_vip}.
+// The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt); its
+// FreeEnterCount there is the entries of a day (as the client counts them). Entries are kept per
+// role and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}.
+// ImmediateWipeDungeon (a wipe is counted at once), ExitDungeon and the other requests whose
+// answer the client does not read are logged and dropped.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Text.Json;
+using System.Text.RegularExpressions;
 
 namespace GameServerStandIn
 {
@@ -22,6 +34,8 @@ namespace GameServerStandIn
         public Dictionary<int, int> DungeonEnters { get; set; } = new Dictionary<int, int>();
         /// <summary>The day (UTC, days since 1970) of DungeonEnters.</summary>
         public int EnterDay { get; set; }
+        /// <summary>The dungeon whose card the role may turn (0: none).</summary>
+        public int CardDungeon { get; set; }
     }
 
     public partial class GameServer
@@ -30,7 +44,13 @@ namespace GameServerStandIn
         const int DungeonEnterType = 0;
         const int DungeonMapType = 2;
 
+        /// <summary>The result windows of a dungeon's end (DungeonResultUIOpener's types).</summary>
+        const int EliteResult = 1, CardResult = 4;
+        const int DungeonWon = 1;
+
         readonly MapTable maps_ = MapTable.Load();
+        readonly MiscTable misc_ = MiscTable.Load();
+        readonly Random random_ = new Random();
 
         static int Today()
         {
@@ -44,10 +64,13 @@ namespace GameServerStandIn
             switch (request)
             {
             case Proto.C2SDungeon.Request.EnterDungeon:
-                DungeonEnter(sn, Proto.C2SDungeon.get_dungeon_id(msg), 1, "entered");
+                DungeonEnter(session, sn, Proto.C2SDungeon.get_dungeon_id(msg), 1, "entered");
                 break;
             case Proto.C2SDungeon.Request.WipeDungeon:
-                DungeonEnter(sn, Proto.C2SDungeon.get_dungeon_id(msg), Proto.C2SDungeon.get_wipe_count(msg), "wiped");
+                DungeonEnter(session, sn, Proto.C2SDungeon.get_dungeon_id(msg), Proto.C2SDungeon.get_wipe_count(msg), "wiped");
+                break;
+            case Proto.C2SDungeon.Request.DungeonTurnCard:
+                DungeonTurnCard(session, sn, Proto.C2SDungeon.get_is_vip(msg));
                 break;
             default:
                 Log("dropped dungeon " + request + " of " + sn + ": not kept here");
@@ -55,13 +78,14 @@ namespace GameServerStandIn
             }
         }
 
-        void DungeonEnter(int sn, int dungeonId, int times, string what)
+        /// <summary>Counts the entries (times 1: entered, and the dungeon ends); false when refused.</summary>
+        bool DungeonEnter(Session session, int sn, int dungeonId, int times, string what)
         {
             MapTable.Row map = maps_.Get(dungeonId);
             if (map == null || map.Type != DungeonMapType || times <= 0)
             {
                 Log("dropped dungeon " + dungeonId + " x" + times + " of " + sn + ": not a dungeon of the map table");
-                return;
+                return false;
             }
             int today = Today();
             string refused = null;
@@ -74,7 +98,7 @@ namespace GameServerStandIn
                 }
                 int n;
                 role.DungeonEnters.TryGetValue(dungeonId, out n);
-                if (map.FreeEnterCount > 0 && n + times > map.FreeEnterCount)
+                if (n + times > map.FreeEnterCount)
                 {
                     refused = n + " of " + map.FreeEnterCount + " entries used";
                     return n;
@@ -83,6 +107,89 @@ namespace GameServerStandIn
                 return n + times;
             });
             Log("dungeon " + dungeonId + " " + what + " x" + times + " by " + sn + (refused == null ? "" : " refused: " + refused) + ": " + count + " entries today");
+            if (refused == null && what == "entered")
+                DungeonFinish(session, sn, map);
+            return refused == null;
+        }
+
+        void DungeonFinish(Session session, int sn, MapTable.Row map)
+        {
+            int type = CardResult;
+            foreach (JsonElement elite in Items(misc_.Get("elite_dungeon"), "elite"))
+                if (elite.TryGetProperty("dungeon", out JsonElement d) && d.GetInt32() == map.Id)
+                    type = EliteResult;
+            state_.ChangeRole(sn, role =>
+            {
+                role.Money += map.MoneyAward;
+                role.CardDungeon = type == CardResult ? map.Id : 0;
+                return 0;
+            });
+            SendInGame(session, Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize, m =>
+            {
+                Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Action.DungeonFinished);
+                Proto.C2SDungeon.set_type(m, type);
+                Proto.C2SDungeon.set_result(m, DungeonWon);
+                Proto.C2SDungeon.set_exp(m, map.ExpAward);
+                Proto.C2SDungeon.set_money(m, map.MoneyAward);
+                foreach (MapTable.Drop drop in map.Drops)
+                {
+                    Proto.C2SDungeon.add_award_id(m, drop.Item);
+                    Proto.C2SDungeon.add_award_count(m, drop.Count);
+                }
+            });
+            Log("dungeon " + map.Id + " of " + sn + " ended: result window " + type);
+        }
+
+        void DungeonTurnCard(Session session, int sn, bool vip)
+        {
+            List<ItemRecord> put = null;
+            MapTable.Drop drawn = null;
+            string refused = state_.ChangeRole(sn, role =>
+            {
+                MapTable.Row map = maps_.Get(role.CardDungeon);
+                if (map == null || map.Drops.Count == 0)
+                    return "no card to turn";
+                if (vip && role.VipLevel == 0)
+                    return "the VIP card needs a VIP level";
+                int total = 0;
+                foreach (MapTable.Drop d in map.Drops)
+                    total += d.Rate;
+                int roll = random_.Next(Math.Max(total, 1));
+                foreach (MapTable.Drop d in map.Drops)
+                {
+                    if (drawn == null && roll < d.Rate)
+                        drawn = d;
+                    roll -= d.Rate;
+                }
+                put = PutInBag(role, drawn.Item, drawn.Count);
+                if (put == null)
+                    return "no room in the bag";
+                role.CardDungeon = 0;
+                return null;
+            });
+            if (refused != null)
+            {
+                Log("dropped a card turn of " + sn + ": " + refused);
+                return;
+            }
+            SendAddedItems(session, put);
+            SendInGame(session, Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize, m =>
+            {
+                Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Action.DungeonCardResult);
+                Proto.C2SDungeon.set_owner_sn(m, sn);
+                Proto.C2SDungeon.set_id(m, drawn.Item);
+                Proto.C2SDungeon.set_count(m, drawn.Count);
+                Proto.C2SDungeon.set_is_vip(m, vip);
+            });
+            Log(sn + " turned a card: " + drawn.Count + " x item " + drawn.Item);
+        }
+
+        /// <summary>The elements of a config's array member (none when absent).</summary>
+        static IEnumerable<JsonElement> Items(JsonElement config, string member)
+        {
+            if (config.TryGetProperty(member, out JsonElement array) && array.ValueKind == JsonValueKind.Array)
+                foreach (JsonElement one in array.EnumerateArray())
+                    yield return one;
         }
 
         /// <summary>The role's entries of today, its VIP award flags and its misc state (GameServer.Misc.cs), in the enter-game ExtData.</summary>
@@ -109,8 +216,8 @@ namespace GameServerStandIn
     }
 
     /// <summary>
-    /// What the server knows of each map: its type and its free entries a day (0: none named), read
-    /// from the game's map table (MapReference.txt), found as ItemTable finds its table.
+    /// What the server knows of each map: its type, its free entries a day, its awards and drops,
+    /// read from the game's map table (MapReference.txt), found as ItemTable finds its table.
     /// </summary>
     public class MapTable
     {
@@ -121,7 +228,20 @@ namespace GameServerStandIn
             public int Id;
             public int Type;
             public int FreeEnterCount;
+            public int ExpAward;
+            public int MoneyAward;
+            public readonly List<Drop> Drops = new List<Drop>();
         }
+
+        /// <summary>An item of a map's DropItem: its count and its rate in 10000.</summary>
+        public class Drop
+        {
+            public int Item;
+            public int Count;
+            public int Rate;
+        }
+
+        static readonly Regex DropConfig = new Regex(@"<item_ref>(\d+)</item_ref>\s*<count>(\d+)</count>\s*<rate>(\d+)</rate>");
 
         readonly Dictionary<int, Row> rows_ = new Dictionary<int, Row>();
 
@@ -145,13 +265,18 @@ namespace GameServerStandIn
                 return table;
             List<string> header = new List<string>(lines[0].Split('\t'));
             int id = header.IndexOf("ID"), type = header.IndexOf("Type"), free = header.IndexOf("FreeEnterCount");
+            int exp = header.IndexOf("ExpAward"), money = header.IndexOf("MoneyAward"), drop = header.IndexOf("DropItem");
             for (int i = 1; i < lines.Length; i++)
             {
                 string[] cols = lines[i].Split('\t');
                 int v;
                 if (id < 0 || cols.Length <= id || !int.TryParse(cols[id], NumberStyles.Integer, CultureInfo.InvariantCulture, out v))
                     continue;
-                table.rows_[v] = new Row { Id = v, Type = ItemTable.Int(cols, type), FreeEnterCount = ItemTable.Int(cols, free) };
+                Row row = new Row { Id = v, Type = ItemTable.Int(cols, type), FreeEnterCount = ItemTable.Int(cols, free), ExpAward = ItemTable.Int(cols, exp), MoneyAward = ItemTable.Int(cols, money) };
+                if (drop >= 0 && drop < cols.Length)
+                    foreach (Match d in DropConfig.Matches(cols[drop]))
+                        row.Drops.Add(new Drop { Item = int.Parse(d.Groups[1].Value), Count = int.Parse(d.Groups[2].Value), Rate = int.Parse(d.Groups[3].Value) });
+                table.rows_[v] = row;
             }
             return table;
         }

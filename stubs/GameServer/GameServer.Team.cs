@@ -2,8 +2,11 @@
 // (TEAM_DUNGEON, Proto.TeamDungeon, subid a ClientMessageType); the server keeps each room as a
 // team (its id, dungeon, password, captain and members, in the order they came) and tells the
 // members through TEAM (Proto.Team), as the client's MainPlayer.OnTeam reads it:
+//   List    (dungeon_ref)              TEAM_DUNGEON RoomList of the rooms of that dungeon (index the
+//                                      team id, its captain, its member count) to the sender.
 //   Create  (not in a team)            a new team, the sender its captain: TEAM_INFO to the sender.
-//   Join    (index = team id, or target_sn = its captain; password as set at Create)
+//   Join    (index = team id, or target_sn = its captain; both -1: the first room of dungeon_ref
+//            that is not full and has no password; password as set at Create)
 //                                      the sender joins when the team is not full (4): TEAM_INFO of
 //                                      the whole team to the sender, TEAM_INFO naming only the
 //                                      newcomer to the others (the client adds what it is given).
@@ -11,9 +14,12 @@
 //                                      captain leaves, the first other member becomes captain
 //                                      (CHANGE_CAPTAIN to the rest); an empty team is gone.
 //   Kick    (captain only, target_sn)  LEAVE {sn, Kicked} to every member and the kicked one.
-// Members whose role is not in the game go in TEAM_INFO as offline members. Invite, List, Ready
-// and Start are dropped: the client reads no answer to them. Team chat lines go to the sender's
-// team (GameServer.Chat.cs).
+//   Start   (captain only)             every member in the game enters the room's dungeon
+//                                      (GameServer.Dungeon.cs).
+// After a create or a join every member in the game gets the room's TEAM_DUNGEON MemberList, and
+// after a leave MemberExit {target_sn}. Members whose role is not in the game go in TEAM_INFO as
+// offline members. Invite and Ready are dropped: the client reads no answer to them. Team chat
+// lines go to the sender's team (GameServer.Chat.cs).
 using System;
 using System.Collections.Generic;
 
@@ -63,7 +69,13 @@ namespace GameServerStandIn
                 TeamCreate(session, sn, Proto.TeamDungeon.get_dungeon_ref(msg), Proto.TeamDungeon.get_password(msg));
                 break;
             case Proto.TeamDungeon.ClientMessageType.Join:
-                TeamJoin(sn, Proto.TeamDungeon.get_index(msg), Proto.TeamDungeon.get_target_sn(msg), Proto.TeamDungeon.get_password(msg));
+                TeamJoin(sn, Proto.TeamDungeon.get_dungeon_ref(msg), Proto.TeamDungeon.get_index(msg), Proto.TeamDungeon.get_target_sn(msg), Proto.TeamDungeon.get_password(msg));
+                break;
+            case Proto.TeamDungeon.ClientMessageType.List:
+                TeamRooms(session, Proto.TeamDungeon.get_dungeon_ref(msg));
+                break;
+            case Proto.TeamDungeon.ClientMessageType.Start:
+                TeamStart(sn);
                 break;
             case Proto.TeamDungeon.ClientMessageType.Exit:
                 TeamLeave(sn, Proto.Team.LeaveType.Leave);
@@ -93,9 +105,93 @@ namespace GameServerStandIn
             }
             Log("team " + team.Id + " created by " + sn + " (dungeon " + dungeonRef + ")");
             SendTeamInfo(team.Id, sn, null);
+            SendRoomMembers(team.Id);
         }
 
-        void TeamJoin(int sn, int teamId, int captainSn, string password)
+        void TeamRooms(Session session, int dungeonRef)
+        {
+            List<int[]> rooms = new List<int[]>();
+            lock (teamLock_)
+            {
+                foreach (TeamRecord t in teams_)
+                    if (t.DungeonRef == dungeonRef)
+                        rooms.Add(new[] { t.Id, t.CaptainSn, t.Members.Count });
+            }
+            SendInGame(session, Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Serialize, m =>
+            {
+                Proto.TeamDungeon.set_subid(m, (Proto.TeamDungeon.ClientMessageType)Proto.TeamDungeon.ServerMessageType.RoomList);
+                Proto.TeamDungeon.set_dungeon_ref(m, dungeonRef);
+                foreach (int[] room in rooms)
+                {
+                    RoleRecord captain = state_.FindRole(room[1]);
+                    IntPtr r = Proto.TeamDungeon.add_room(m);
+                    Proto.TeamDungeon.Room.set_index(r, room[0]);
+                    Proto.TeamDungeon.Room.set_leader_sn(r, room[1]);
+                    Proto.TeamDungeon.Room.set_leader_name(r, captain == null ? string.Empty : captain.Name);
+                    Proto.TeamDungeon.Room.set_leader_level(r, captain == null ? 0 : captain.Level);
+                    Proto.TeamDungeon.Room.set_member_count(r, room[2]);
+                }
+            });
+            Log("rooms of dungeon " + dungeonRef + " for " + session.InGameSn + ": " + rooms.Count);
+        }
+
+        /// <summary>The room's MemberList to each of its members in the game.</summary>
+        void SendRoomMembers(int teamId)
+        {
+            int dungeonRef, captain;
+            List<int> members;
+            lock (teamLock_)
+            {
+                TeamRecord team = teams_.Find(t => t.Id == teamId);
+                if (team == null)
+                    return;
+                dungeonRef = team.DungeonRef;
+                captain = team.CaptainSn;
+                members = new List<int>(team.Members);
+            }
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => members.Contains(r.Sn)))
+            {
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Serialize, m =>
+                {
+                    Proto.TeamDungeon.set_subid(m, (Proto.TeamDungeon.ClientMessageType)Proto.TeamDungeon.ServerMessageType.MemberList);
+                    Proto.TeamDungeon.set_dungeon_ref(m, dungeonRef);
+                    foreach (int sn in members)
+                    {
+                        RoleRecord r = state_.FindRole(sn);
+                        if (r == null)
+                            continue;
+                        IntPtr member = Proto.TeamDungeon.add_member(m);
+                        Proto.TeamDungeon.Member.set_sn(member, r.Sn);
+                        Proto.TeamDungeon.Member.set_name(member, r.Name);
+                        Proto.TeamDungeon.Member.set_level(member, r.Level);
+                        Proto.TeamDungeon.Member.set_occupation(member, r.Occupation);
+                        Proto.TeamDungeon.Member.set_fight_value(member, FightValue(r));
+                        Proto.TeamDungeon.Member.set_is_leader(member, r.Sn == captain);
+                    }
+                });
+            }
+        }
+
+        void TeamStart(int sn)
+        {
+            int dungeonRef;
+            List<int> members;
+            lock (teamLock_)
+            {
+                TeamRecord team = TeamOfLocked(sn);
+                if (team == null || team.CaptainSn != sn)
+                {
+                    Log("dropped team start of " + sn + ": not a captain");
+                    return;
+                }
+                dungeonRef = team.DungeonRef;
+                members = new List<int>(team.Members);
+            }
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => members.Contains(r.Sn)))
+                DungeonEnter(one.Key, one.Value.Sn, dungeonRef, 1, "entered");
+        }
+
+        void TeamJoin(int sn, int dungeonRef, int teamId, int captainSn, string password)
         {
             TeamRecord team;
             List<int> others;
@@ -106,7 +202,9 @@ namespace GameServerStandIn
                     Log("dropped team join of " + sn + ": already in a team");
                     return;
                 }
-                team = teams_.Find(t => t.Id == teamId) ?? teams_.Find(t => t.CaptainSn == captainSn);
+                team = teamId == -1 && captainSn == -1
+                    ? teams_.Find(t => t.DungeonRef == dungeonRef && t.Members.Count < TeamMax && t.Password.Length == 0)
+                    : teams_.Find(t => t.Id == teamId) ?? teams_.Find(t => t.CaptainSn == captainSn);
                 if (team == null || team.Members.Count >= TeamMax || (team.Password.Length > 0 && team.Password != (password ?? string.Empty)))
                 {
                     Log("refused team join of " + sn + " to team " + teamId + " (captain " + captainSn + "): none, full or wrong password");
@@ -119,6 +217,7 @@ namespace GameServerStandIn
             SendTeamInfo(team.Id, sn, null);
             foreach (int other in others)
                 SendTeamInfo(team.Id, other, sn);
+            SendRoomMembers(team.Id);
         }
 
         void TeamKick(int sn, int target)
@@ -164,6 +263,11 @@ namespace GameServerStandIn
                     IntPtr leave = Proto.Team.get_leave_result(m);
                     Proto.Team.Leave.set_sn(leave, leaver);
                     Proto.Team.Leave.set_type(leave, type);
+                });
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Serialize, m =>
+                {
+                    Proto.TeamDungeon.set_subid(m, (Proto.TeamDungeon.ClientMessageType)Proto.TeamDungeon.ServerMessageType.MemberExit);
+                    Proto.TeamDungeon.set_target_sn(m, leaver);
                 });
                 if (newCaptain != 0 && one.Value.Sn != leaver)
                 {

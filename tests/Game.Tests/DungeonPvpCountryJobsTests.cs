@@ -47,6 +47,114 @@ public class DungeonPvpCountryJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void ARoomIsListedAndJoined_StartingEntersIt_AnEntryPastTheLimitIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("room-tester", "Sunce"))
+			using (OtherRole other = new OtherRole(server, "room-other", "Zhouyu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				other.Send(Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Serialize, m =>
+				{
+					Proto.TeamDungeon.set_subid(m, Proto.TeamDungeon.ClientMessageType.Create);
+					Proto.TeamDungeon.set_dungeon_ref(m, EliteMap);
+				});
+				other.Receive(Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Parse, m => 0);
+				EliteDungeonData.s_teamList.Clear();
+				mp.RefreshDungeonRoomList(EliteMap);
+				Assert.True(LoginTests.PumpUntil(() => EliteDungeonData.s_teamList.Count == 1), "the room is not listed");
+				Assert.Equal("Zhouyu", EliteDungeonData.s_teamList[0].leaderName);
+				Assert.Equal(1, EliteDungeonData.s_teamList[0].memberCount);
+
+				mp.JoinDungeonRoom(EliteMap, -1, -1, string.Empty);
+				Assert.True(LoginTests.PumpUntil(() => EliteDungeonData.GetMemberCount() == 2), "no member list after joining");
+				Assert.True(EliteDungeonData.IsSelfInTeam());
+				Assert.False(EliteDungeonData.IsSelfLeader());
+
+				// The captain starts: both enter the elite dungeon (2 entries a day), which ends at once.
+				ActivityData.Reset();
+				other.Send(Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Serialize,
+					m => Proto.TeamDungeon.set_subid(m, Proto.TeamDungeon.ClientMessageType.Start));
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.mDungeonExp == 200), "no result after the start");
+				mp.EnterDungeon(EliteMap, -1);
+				mp.EnterDungeon(EliteMap, -1);
+				ServerJobsTests.EnterAgain();
+				int enter, canEnter;
+				Assert.Equal(2, MainPlayer.Instance.GetDungeonEnterCount(EliteMap, out enter, out canEnter));
+				Assert.Equal(0, canEnter);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			EliteDungeonData.s_teamList.Clear();
+			EliteDungeonData.s_memberList.Clear();
+			ActivityData.Reset();
+		}
+	}
+
+	[Fact]
+	public void ADungeonEndsWithItsResult_ACardTurnedOnceGivesADrop()
+	{
+		LoadTables();
+		List<int> cards = new List<int>();
+		Action<int, int, int, bool> onCard = (sn, item, count, vip) => cards.Add(item);
+		World.DungeonCardResult += onCard;
+		try
+		{
+			using (ServerJobsTests.EnterGame("card-tester", "Lusu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ActivityData.Reset();
+				mp.EnterDungeon(StoryMap, -1);
+				Assert.True(LoginTests.PumpUntil(() => World.IsDungeonFinished), "the dungeon did not end");
+				Assert.Equal(4, World.DungeonResultUIOpener.ResultType);
+				ActivityData a = ActivityData.Instance;
+				Assert.Equal(1, a.mResultType);
+				Assert.Equal(80, a.mDungeonExp);
+				Assert.Equal(40, a.mDungeonMoney);
+				Assert.Equal(new[] { 1001, 2001 }, a.mItemAward.ConvertAll(i => i.itemId));
+
+				for (int i = 0; i < 2; i++)
+				{
+					using (MsgPacket.DungeonTurnCard card = new MsgPacket.DungeonTurnCard())
+					{
+						card.SetIsVip(false);
+						card.Send();
+					}
+				}
+				Assert.True(LoginTests.PumpUntil(() => cards.Count == 1), "no card result");
+				Assert.Contains(cards[0], new[] { 1001, 2001 });
+				// The second turn is refused: only the ending of the next dungeon comes.
+				a.mDungeonExp = 0;
+				mp.EnterDungeon(StoryMap, -1);
+				Assert.True(LoginTests.PumpUntil(() => a.mDungeonExp == 80), "the second dungeon did not end");
+				Assert.Single(cards);
+			}
+		}
+		finally
+		{
+			World.DungeonCardResult -= onCard;
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
+	// Maps of res/table/MapReference.txt: the elite dungeon (misc elite_dungeon) and a story dungeon.
+	const int EliteMap = 4001, StoryMap = 4003;
+
+	/// <summary>The shipped map table (res/table).</summary>
+	static void LoadTables()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (dir != null && !System.IO.Directory.Exists(System.IO.Path.Combine(dir, "res", "table")))
+			dir = System.IO.Path.GetDirectoryName(dir);
+		Global.mapr_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
+	}
 }
 
 /// <summary>

@@ -476,7 +476,7 @@ public class ServerJobsTests
 	}
 
 	/// <summary>Back to the role list and into the game again with the first role.</summary>
-	static void EnterAgain()
+	internal static void EnterAgain()
 	{
 		bool listed = false;
 		Action<LoginRole[]> onList = roles => listed = true;
