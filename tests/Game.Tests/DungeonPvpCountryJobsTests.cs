@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.Threading;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Dungeons, PvP and the country through the game's own code against the game server's
+/// stand-in, run in this process; a second role in the game is a bare connection (OtherRole).
+/// </summary>
+[Collection("PlayerLoop")]
+public class DungeonPvpCountryJobsTests
+{
+	[Fact]
+	public void ADuelInvitationReachesTheTarget_AgreeingSendsTheResultToBoth()
+	{
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("duel-tester", "Lvbu"))
+			using (OtherRole other = new OtherRole(server, "duel-other", "Dianwei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				other.Send(Proto.PROTOCAL_TYPE.PVP, Proto.PVP.Create, Proto.PVP.Free, Proto.PVP.Serialize, m =>
+				{
+					Proto.PVP.set_subid(m, (int)Proto.PVP.Request.Ask);
+					Proto.PVP.set_sn(m, mp.Sn);
+				});
+				Assert.True(LoginTests.PumpUntil(() => mp.PVPGetInvitedInfo().ContainsKey(other.Sn)), "no duel invitation");
+				Assert.Equal("Dianwei", mp.PVPGetInvitedInfo()[other.Sn].name);
+
+				mp.PVPAgree(other.Sn);
+				int result = other.Receive(Proto.PROTOCAL_TYPE.PVP, Proto.PVP.Create, Proto.PVP.Free, Proto.PVP.Parse,
+					m => Proto.PVP.get_subid(m) == (int)Proto.PVP.Type.Result ? Proto.PVP.get_result(m) : -1);
+				Assert.Equal((int)PVPResult.draw, result);
+
+				// Agreed once, the invitation is gone: a second agree fights nothing.
+				mp.PVPAgree(other.Sn);
+				mp.PVPRequest(other.Sn);
+				int next = other.Receive(Proto.PROTOCAL_TYPE.PVP, Proto.PVP.Create, Proto.PVP.Free, Proto.PVP.Parse, m => Proto.PVP.get_subid(m));
+				Assert.Equal((int)Proto.PVP.Type.Invite, next);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void ARoomIsListedAndJoined_StartingEntersIt_AnEntryPastTheLimitIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("room-tester", "Sunce"))
+			using (OtherRole other = new OtherRole(server, "room-other", "Zhouyu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				other.Send(Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Serialize, m =>
+				{
+					Proto.TeamDungeon.set_subid(m, Proto.TeamDungeon.ClientMessageType.Create);
+					Proto.TeamDungeon.set_dungeon_ref(m, EliteMap);
+				});
+				other.Receive(Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Parse, m => 0);
+				EliteDungeonData.s_teamList.Clear();
+				mp.RefreshDungeonRoomList(EliteMap);
+				Assert.True(LoginTests.PumpUntil(() => EliteDungeonData.s_teamList.Count == 1), "the room is not listed");
+				Assert.Equal("Zhouyu", EliteDungeonData.s_teamList[0].leaderName);
+				Assert.Equal(1, EliteDungeonData.s_teamList[0].memberCount);
+
+				mp.JoinDungeonRoom(EliteMap, -1, -1, string.Empty);
+				Assert.True(LoginTests.PumpUntil(() => EliteDungeonData.GetMemberCount() == 2), "no member list after joining");
+				Assert.True(EliteDungeonData.IsSelfInTeam());
+				Assert.False(EliteDungeonData.IsSelfLeader());
+
+				// The captain starts: both enter the elite dungeon (2 entries a day), which ends at once.
+				ActivityData.Reset();
+				other.Send(Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Serialize,
+					m => Proto.TeamDungeon.set_subid(m, Proto.TeamDungeon.ClientMessageType.Start));
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.mDungeonExp == 200), "no result after the start");
+				mp.EnterDungeon(EliteMap, -1);
+				mp.EnterDungeon(EliteMap, -1);
+				ServerJobsTests.EnterAgain();
+				int enter, canEnter;
+				Assert.Equal(2, MainPlayer.Instance.GetDungeonEnterCount(EliteMap, out enter, out canEnter));
+				Assert.Equal(0, canEnter);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			EliteDungeonData.s_teamList.Clear();
+			EliteDungeonData.s_memberList.Clear();
+			ActivityData.Reset();
+		}
+	}
+
+	[Fact]
+	public void ADungeonEndsWithItsResult_ACardTurnedOnceGivesADrop()
+	{
+		LoadTables();
+		List<int> cards = new List<int>();
+		Action<int, int, int, bool> onCard = (sn, item, count, vip) => cards.Add(item);
+		World.DungeonCardResult += onCard;
+		try
+		{
+			using (ServerJobsTests.EnterGame("card-tester", "Lusu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ActivityData.Reset();
+				mp.EnterDungeon(StoryMap, -1);
+				Assert.True(LoginTests.PumpUntil(() => World.IsDungeonFinished), "the dungeon did not end");
+				Assert.Equal(4, World.DungeonResultUIOpener.ResultType);
+				ActivityData a = ActivityData.Instance;
+				Assert.Equal(1, a.mResultType);
+				Assert.Equal(80, a.mDungeonExp);
+				Assert.Equal(40, a.mDungeonMoney);
+				Assert.Equal(new[] { 1001, 2001 }, a.mItemAward.ConvertAll(i => i.itemId));
+
+				for (int i = 0; i < 2; i++)
+				{
+					using (MsgPacket.DungeonTurnCard card = new MsgPacket.DungeonTurnCard())
+					{
+						card.SetIsVip(false);
+						card.Send();
+					}
+				}
+				Assert.True(LoginTests.PumpUntil(() => cards.Count == 1), "no card result");
+				Assert.Contains(cards[0], new[] { 1001, 2001 });
+				// The second turn is refused: only the ending of the next dungeon comes.
+				a.mDungeonExp = 0;
+				mp.EnterDungeon(StoryMap, -1);
+				Assert.True(LoginTests.PumpUntil(() => a.mDungeonExp == 80), "the second dungeon did not end");
+				Assert.Single(cards);
+			}
+		}
+		finally
+		{
+			World.DungeonCardResult -= onCard;
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
+	// Maps of res/table/MapReference.txt: the elite dungeon (misc elite_dungeon) and a story dungeon.
+	const int EliteMap = 4001, StoryMap = 4003;
+
+	/// <summary>The shipped map table (res/table).</summary>
+	static void LoadTables()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (dir != null && !System.IO.Directory.Exists(System.IO.Path.Combine(dir, "res", "table")))
+			dir = System.IO.Path.GetDirectoryName(dir);
+		Global.mapr_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
+	}
+}
+
+/// <summary>
+/// Another role in the game on its own connection, speaking the client's framing with the Proto
+/// bindings: logs in a new account, makes a role and enters the game with it.
+/// </summary>
+sealed class OtherRole : IDisposable
+{
+	delegate int BufferFunc(IntPtr obj, IntPtr buf, int size);
+
+	readonly TcpClient client_;
+	readonly NetworkStream stream_;
+	public readonly int Sn;
+
+	public OtherRole(GameServer server, string account, string name, int occupation = 0)
+	{
+		client_ = new TcpClient("127.0.0.1", server.Port);
+		client_.ReceiveTimeout = 5000;
+		stream_ = client_.GetStream();
+		Send(Proto.PROTOCAL_TYPE.LOGIN, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Serialize, m =>
+		{
+			Proto.DBPlayerList.set_account(m, account);
+			Proto.DBPlayerList.add_tokens(m, "secret");
+		});
+		Receive(Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Parse, m => 0);
+		Send(Proto.PROTOCAL_TYPE.CREATE_ROLE, Proto.DBCreatePlayer.Create, Proto.DBCreatePlayer.Free, Proto.DBCreatePlayer.Serialize, m =>
+		{
+			Proto.DBCreatePlayer.set_name(m, name);
+			Proto.PlayerBase.set_occupation(Proto.DBCreatePlayer.get_base_data(m), occupation);
+		});
+		Sn = Receive(Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Parse,
+			m => Proto.DBPlayerList.sn_size(m) > 0 ? Proto.DBPlayerList.get_sn(m, 0) : -1);
+		Send(Proto.PROTOCAL_TYPE.ENTER_GAME, Proto.SN.Create, Proto.SN.Free, Proto.SN.Serialize, m => Proto.SN.set_sn(m, Sn));
+		Receive(Proto.PROTOCAL_TYPE.MAIN_PLAYER_EXT, Proto.ExtData.Create, Proto.ExtData.Free, Proto.ExtData.Parse, m => 0);
+	}
+
+	public void Send(Proto.PROTOCAL_TYPE type, Func<IntPtr> create, Action<IntPtr> free, Func<IntPtr, IntPtr, int, int> serialize, Action<IntPtr> fill)
+	{
+		IntPtr msg = create();
+		try
+		{
+			fill(msg);
+			int size = -serialize(msg, IntPtr.Zero, 0);
+			byte[] frame = new byte[8 + size];
+			IntPtr buf = Marshal.AllocHGlobal(Math.Max(size, 1));
+			serialize(msg, buf, size);
+			Marshal.Copy(buf, frame, 8, size);
+			Marshal.FreeHGlobal(buf);
+			BitConverter.GetBytes((uint)size).CopyTo(frame, 0);
+			BitConverter.GetBytes((uint)type).CopyTo(frame, 4);
+			stream_.Write(frame, 0, frame.Length);
+		}
+		finally
+		{
+			free(msg);
+		}
+	}
+
+	/// <summary>
+	/// Reads messages until one of the type for which read gives other than -1 (the client's main
+	/// loop keeps running meanwhile); what read gave.
+	/// </summary>
+	public int Receive(Proto.PROTOCAL_TYPE type, Func<IntPtr> create, Action<IntPtr> free, Func<IntPtr, IntPtr, int, int> parse, Func<IntPtr, int> read)
+	{
+		DateTime until = DateTime.UtcNow.AddSeconds(5);
+		while (DateTime.UtcNow < until)
+		{
+			if (!stream_.DataAvailable)
+			{
+				NetworkManager.SetHolding(false);
+				NetworkManager.Process();
+				Thread.Sleep(5);
+				continue;
+			}
+			byte[] header = ReadBytes(8);
+			byte[] payload = ReadBytes((int)BitConverter.ToUInt32(header, 0));
+			if (BitConverter.ToUInt32(header, 4) != (uint)type)
+				continue;
+			IntPtr msg = create();
+			IntPtr buf = Marshal.AllocHGlobal(Math.Max(payload.Length, 1));
+			try
+			{
+				Marshal.Copy(payload, 0, buf, payload.Length);
+				Assert.Equal(1, parse(msg, buf, payload.Length));
+				int v = read(msg);
+				if (v != -1)
+					return v;
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(buf);
+				free(msg);
+			}
+		}
+		throw new TimeoutException("no " + type + " for the other role");
+	}
+
+	byte[] ReadBytes(int n)
+	{
+		byte[] buf = new byte[n];
+		for (int done = 0; done < n; )
+		{
+			int got = stream_.Read(buf, done, n - done);
+			if (got <= 0)
+				throw new SocketException();
+			done += got;
+		}
+		return buf;
+	}
+
+	public void Dispose()
+	{
+		client_.Close();
+	}
+}
