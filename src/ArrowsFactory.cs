@@ -107,9 +107,8 @@ public class ArrowsFactory : PListNode
         for (int i = 0; i < count; ++i)
         {
             int r = UnityEngine.Random.Range(0, 100);
-            // Rate is a percent chance over 0..99. Rate 100 always spawns, and Rate 0 still spawns
-            // when r is 0.
-            if (r > Rate)
+            // Rate is a percent chance over 0..99: Rate 100 always spawns, Rate 0 never.
+            if (r >= Rate)
                 continue;
             // The int Range upper bound is exclusive, so the Top and Right values are never
             // chosen.

@@ -111,11 +111,9 @@ public class ComposeEquipUI : MonoBehaviour
         if (NoviceGuideUI.IsDoNoviceGuideAction(13))
         {
             EnchanceItem item = null;
-            for (int i = 0; i < EquipEnchanceMainUI.instance_.itemList.Count; i++)
+            for (int i = 0; EquipEnchanceMainUI.instance_.itemList != null && i < EquipEnchanceMainUI.instance_.itemList.Count; i++)
             {
-                // The list is indexed before this null check runs, so the check does not stop a
-                // null list from throwing.
-                if(EquipEnchanceMainUI.instance_.itemList == null || EquipEnchanceMainUI.instance_.itemList[i].clientItem == null)
+                if(EquipEnchanceMainUI.instance_.itemList[i].clientItem == null)
                     continue;
                 if (!EquipEnchanceMainUI.instance_.itemList[i].clientItem.isCompose)
                     continue;
@@ -123,7 +121,9 @@ public class ComposeEquipUI : MonoBehaviour
                 break;
             }
 
-            // item stays null when no entry is composable, and dereferencing it here then throws.
+            // item stays null when no entry is composable: nothing is selected.
+            if (item == null)
+                return;
             EquipEnchanceMainUI.instance_.SelectItem(item.clientItem, delegate(EnchanceItem bagitem)
             {
                 NoviceGuideUI.SetGuideUI_static(EquipEnchanceMainUI.instance_.uiCamera.camera, bagitem.NoviceBk, "OnNoviceClick", this.gameObject, NoviceGuideUI.ArrowDir.UP,false,

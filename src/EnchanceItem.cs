@@ -142,8 +142,7 @@ public class EnchanceItem : MonoBehaviour
             {
                 if (null == selectedItem || null != selectedItem && selectedItem != this)
                 {
-                    // The guard tests afterSelectedFun, but the message sent is beforeSelectedFun.
-                    if (eventReceiver != null && !string.IsNullOrEmpty(afterSelectedFun))
+                    if (eventReceiver != null && !string.IsNullOrEmpty(beforeSelectedFun))
                     {
                         eventReceiver.SendMessage(beforeSelectedFun, this, SendMessageOptions.DontRequireReceiver);
                     }

@@ -157,9 +157,8 @@ public class EquipTipUI : MonoBehaviour {
                value += "  " + qualityEffects[i] + "\n";
            }
        }
-      }
-       // This closing tag is added even when the quality section is skipped.
        value += "[-]\n";
+      }
 
        if (randomEffects.Length > 0)
        {

@@ -180,9 +180,6 @@ internal class MagicWeaponCastSoulWindow : MonoBehaviour
     
     void OnItemPress(int index)
     {
-        // TargetIndex is set before the condition check, so a rejected stone still becomes the
-        // target index even though the button stays hidden.
-        TargetIndex = ItemsInfo[index].BagIndex_;
         ClientItem item = ItemsInfo[index].GetCurItemInfo();
         if (item != null)
         {
@@ -191,6 +188,7 @@ internal class MagicWeaponCastSoulWindow : MonoBehaviour
                 GameMessgeUI.ShowPrompt(ErrorCodes.MAGIC_WEAPON_SOUL_INSERT_ERROR);
                 return;
             }
+            TargetIndex = ItemsInfo[index].BagIndex_;
             TargetItem.SetItemInfo(item.reference, 1, -1);
             TargetNameLevel.text = item.reference.Name + ' ' + "lv" + item.stars.ToString();
 

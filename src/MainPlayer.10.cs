@@ -411,12 +411,10 @@ internal partial class MainPlayer : ClientRole
             case Proto.Mail.Action.DigestList:
                 {
                     int total = 0;
-                    // The digest cache is cleared before the result is checked, so a failed list
-                    // request leaves the mailbox cache empty.
-                    MainPlayer.instance_.mailBoxCache_.Clear();
 
                     if (result == Mail.ErrorCode.kSuccess)
                     {
+                        MainPlayer.instance_.mailBoxCache_.Clear();
                         total = Proto.Mail.get_mail_count(msg);
                         int count = Proto.Mail.digest_size(msg);
 

@@ -210,13 +210,12 @@ internal partial class MainPlayer : ClientRole
 
             // level
             short toolIndex = -1;
-            // A later failing check overwrites ret, so a missing item is reported instead of a
-            // level shortfall when both fail. toolIndex stays -1 when no item is required.
+            // The first failing check is reported. toolIndex stays -1 when no item is required.
             if (mo.reference.RoleLevel > Instance.Level)
                 ret = ErrorCodes.COMMON_INVALID_ROLE_LEVEL;
 
             // need item
-            if (mo.reference.NeedItemRef > 0)
+            if (ErrorCodes.IsOK(ret) && mo.reference.NeedItemRef > 0)
             {
                 toolIndex = BagGetIndexByRefid(mo.reference.NeedItemRef);
                 if (toolIndex < 0)
@@ -810,9 +809,7 @@ internal partial class MainPlayer : ClientRole
 
         string message = string.Format(ErrorCodes.GetText(Net.ErrorCodes.TASK_OUT_TIME_FAILED), questRef == null ? questId.ToString() : questRef.Name);
         GameMessgeUI.ShowPrompt(message, false, (int)Msg.EntityText.GO_TO_SMALLPROMPT, maxlevelGift, 1.5f);
-        // Casting to Int16 keeps only the low 16 bits before the value widens back to int, so a
-        // quest id of 40000 reaches the handlers as -25536. Ids up to 32767 pass unchanged.
-        RaiseQuestEvent(OnQuestStatusChangeEvent, (Int16)questId, 0, Common.INVALID_SN);
+        RaiseQuestEvent(OnQuestStatusChangeEvent, questId, 0, Common.INVALID_SN);
     }
 
     private void OnServerNotifyQuestFailed(int questId, QuestFailReason reason)

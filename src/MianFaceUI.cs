@@ -1023,13 +1023,10 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
 
     private void KeepQuestMaxCount()
     {
-        // Removing inside a forward loop skips the element that slides into slot i, so two
-        // adjacent nulls leave one behind; later passes in UpdateQuestListText repeat the same
-        // sweep.
         for (int i = 0; i < QuestStack.Count; ++i)
         {
             if (QuestStack[i] == null)
-                QuestStack.RemoveAt(i);
+                QuestStack.RemoveAt(i--);
         }
 
         QuestReference qt = null;

@@ -21,7 +21,7 @@ public class PropsItem : MonoBehaviour {
             return;
         }
         ID = itemCfg.id;
-        // Count is never set here, so the tip shows whatever Count was last assigned elsewhere.
+        Count = itemCfg.count;
         countLabel.text = GlobalFun.CountFormat(itemCfg.count);
         iconSprite.spriteName = itemCfg.icon;
     }

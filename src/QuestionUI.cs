@@ -314,13 +314,8 @@ public class QuestionUI : MonoBehaviour, IUIEntry
 
         }
 
-        // The label text only changes while the label is already active, so the SetActive(true)
-        // below never turns it on.
-        if (amountLabel_.gameObject.activeInHierarchy)
-        {
-            amountLabel_.text = MiscQuestionConfProxy.GetAmount().ToString();
-            amountLabel_.gameObject.SetActive(true);
-        }
+        amountLabel_.text = MiscQuestionConfProxy.GetAmount().ToString();
+        amountLabel_.gameObject.SetActive(true);
 
 
         SetExamIndexTitle();

@@ -37,9 +37,7 @@ public class ReliveDialog : MonoBehaviour
 			
 		if(currentType == DeadType.DeadType_OneOption){
 			TilePrompt.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_DEFAULT_EXIT_BY_SECOND));
-			// This branch always uses the map's cost, even in a riding dungeon, where the other
-			// branch uses the death-count cost.
-			Context.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), World.currentMap.ReliveCost);
+			Context.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), MiscRidingProxy.IsRidingDungeon (World.currentMapRefid) ? MiscRidingProxy.GetReliveCost (MainPlayer.Instance.DeathCount) : World.currentMap.ReliveCost);
 			FirstButton.SetActive(true);
 			SecondButton.SetActive(false);
 			Vector3 v = FirstButton.transform.localPosition;
@@ -72,9 +70,7 @@ public class ReliveDialog : MonoBehaviour
 	}
 	
 	public void OnHandleFirstButton(){
-        // Affordability is checked against the map cost, while edition 2 confirms the riding cost,
-        // which can differ in a riding dungeon.
-        if(MainPlayer.Instance.AmountIsEnough(World.currentMap.ReliveCost))
+        if(MainPlayer.Instance.AmountIsEnough(MiscRidingProxy.IsRidingDungeon (World.currentMapRefid) ? MiscRidingProxy.GetReliveCost (MainPlayer.Instance.DeathCount) : World.currentMap.ReliveCost))
         {
             if (Global.edition_type == 2)
             {

@@ -118,10 +118,8 @@ public class RoleSkillwindow : MonoBehaviour {
 			lskill = canLearnSkill_[i];
 			for (int j = 1;j<skill_.Length;++j)
 			{
-				// The search stops at the first empty entry, so learned skills placed after a gap
-				// are not seen and the skill would be listed as unlearned too.
 				if (skill_[j] == null)
-					break;
+					continue;
 				if (lskill.SkillRef == skill_[j].refid)
 				{
 					isFind = true;

@@ -45,10 +45,10 @@ public class SpecialItem : MonoBehaviour {
             if (value && selectedItem != null && selectedItem != this) {
                 selectedItem.Selected = false;
             }
-            // Deselecting never clears selectedItem, so it can still point at an item that is no
-            // longer selected.
             if (value) {
                 selectedItem = this;
+            } else if (selectedItem == this) {
+                selectedItem = null;
             }
             selected = value;
             borderSprite.gameObject.SetActive(selected);

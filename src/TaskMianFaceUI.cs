@@ -273,13 +273,12 @@ public class TaskMianFaceUI : MonoBehaviour
     //更新奖励
     public void UpdateAward()
     {
-        // Drops destroyed pool entries. RemoveAt shifts the next entry into slot i, and the loop's
-        // i++ then skips that entry without resetting its active_ flag.
+        // Drops destroyed pool entries.
         for (int i = 0; i < awarditem_list.Count; i++)
         {
             if (!awarditem_list[i])
             {
-                awarditem_list.RemoveAt(i);
+                awarditem_list.RemoveAt(i--);
                 continue;
             }
             awarditem_list[i].active_ = false;
@@ -288,9 +287,7 @@ public class TaskMianFaceUI : MonoBehaviour
         ItemList items = new ItemList();
         int money = 0;
         int exp = 0;
-        // With no quest the early return leaves every award widget still visible with its old
-        // contents; only the active_ flags were cleared.
-        if (quest_ == null) return;
+        if (quest_ == null) { awarditem_list.ForEach(a => a.gameObject.SetActive(false)); return; }
         int j = 0;
         PlayerCurrentQuest.GetAwardFromQuestReference(quest_, items, out money, out exp);
         Exp.text = string.Empty;

@@ -474,14 +474,12 @@ public class TeamView : MonoBehaviour , IUIEntry
 	}
 	public void HandleInvite()
 	{
-		// The send time is saved before the map check, so even a send that fails on a null map
-		// waits out the 15 s gap.
 		if (GameTimer.mtime - LastInviteSendTime > InviteSendInterval)
 		{
-			LastInviteSendTime = GameTimer.mtime;
 			string info = null;
 			MapReference mr = Global.mapr_mgr.GetReference(MapId_);
 			if (mr == null) return;
+			LastInviteSendTime = GameTimer.mtime;
 			// How many more players the invite asks for, based on the MaxMemberCount from the last
 			// setMapInfo.
 			int needNum = MaxMemberCount - EliteDungeonData.GetMemberCount();

@@ -13,7 +13,7 @@ using Xunit;
 public class ServerJobsTests
 {
 	/// <summary>Logs a new account in, makes a role and enters the game with it.</summary>
-	static GameServer EnterGame(string account, string roleName)
+	internal static GameServer EnterGame(string account, string roleName)
 	{
 		List<LoginRole[]> lists = new List<LoginRole[]>();
 		Action<LoginRole[]> onList = roles => lists.Add(roles);
@@ -33,14 +33,14 @@ public class ServerJobsTests
 		}
 	}
 
-	static void Leave()
+	internal static void Leave()
 	{
 		NetworkManager.Disconnect();
 		Environment.SetEnvironmentVariable(GameLogin.ServerPortSetting, null);
 		MainPlayer.Release();
 	}
 
-	static List<MaintainChat> ChatLines()
+	internal static List<MaintainChat> ChatLines()
 	{
 		List<MaintainChat> lines = new List<MaintainChat>();
 		Chat.ForEach((chat, channel) => lines.Add(chat));
