@@ -162,6 +162,7 @@ namespace GameServerStandIn
                 SendCountry(one.Key, Proto.C2SCountry.Action.UpdateCandidate, m =>
                     FillCandidate(Proto.C2SCountry.get_update_candidate(m), candidate, score));
             Log("vote of " + voter.Sn + " for " + sn + ": " + score + " votes");
+            NoticeKingElected(voter.Camp, sn);
         }
 
         void CountryOfficials(Session session, RoleRecord role, Proto.C2SCountry.Action action)

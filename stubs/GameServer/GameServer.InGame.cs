@@ -91,6 +91,7 @@ namespace GameServerStandIn
                     inGame_.Add(session);
             }
             SendBag(session, role.Sn);
+            NoticeKingEntered(role);
         }
 
         /// <summary>The connections in the game now, with their roles, that match (null: all).</summary>

@@ -218,6 +218,7 @@ namespace GameServerStandIn
                 return taken.Count > 0 ? Mail.ErrorCode.kSuccess : result;
             });
             SendAddedItems(session, added);
+            NoticeItemsObtained(sn, added, Proto.Log.ItemLog.Type.Mail);
             SendMail(session, Proto.Mail.Action.TakeAttachment, error, m =>
             {
                 foreach (long one in taken)

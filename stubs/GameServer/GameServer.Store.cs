@@ -113,6 +113,7 @@ namespace GameServerStandIn
                 return;
             }
             SendAddedItems(session, filled);
+            NoticeItemsObtained(sn, filled, Proto.Log.ItemLog.Type.IBStore);
             SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), left));
             Log(sn + " bought " + count + " x goods " + goods.Id + " (item " + goods.ItemId + "): amount now " + left);
         }

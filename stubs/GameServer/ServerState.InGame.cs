@@ -103,7 +103,7 @@ namespace GameServerStandIn
     }
 
     /// <summary>
-    /// What the server knows of each item: its stack size, sell price and whether it can be used,
+    /// What the server knows of each item: its stack size, sell price, use and quality,
     /// read from the game's item table (ItemReference.txt). The table's folder is the setting
     /// GAME_SERVER_TABLES, else the first res/table found upwards from the program's folder or the
     /// working folder.
@@ -119,6 +119,7 @@ namespace GameServerStandIn
             public int Stack;
             public int SellPrice;
             public bool CanUse;
+            public int Quality;
         }
 
         readonly Dictionary<int, Row> rows_ = new Dictionary<int, Row>();
@@ -142,7 +143,7 @@ namespace GameServerStandIn
             if (lines.Length == 0)
                 return table;
             List<string> header = new List<string>(lines[0].Split('\t'));
-            int id = header.IndexOf("ID"), stack = header.IndexOf("Count"), sell = header.IndexOf("SellPrice"), canUse = header.IndexOf("CanUse");
+            int id = header.IndexOf("ID"), stack = header.IndexOf("Count"), sell = header.IndexOf("SellPrice"), canUse = header.IndexOf("CanUse"), quality = header.IndexOf("Quality");
             for (int i = 1; i < lines.Length; i++)
             {
                 string[] cols = lines[i].Split('\t');
@@ -154,6 +155,7 @@ namespace GameServerStandIn
                     Stack = Math.Max(1, Int(cols, stack)),
                     SellPrice = Int(cols, sell),
                     CanUse = Int(cols, canUse) != 0,
+                    Quality = Int(cols, quality),
                 };
                 table.rows_[row.Id] = row;
             }

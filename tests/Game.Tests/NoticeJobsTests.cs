@@ -1,0 +1,127 @@
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// The game messages of the server stand-in, shown through the game's own processors: a second
+/// role, on a connection of its own, is elected king, enters the game and buys a purple item, and
+/// the game's player sees the notices.
+/// </summary>
+[Collection("PlayerLoop")]
+public class NoticeJobsTests
+{
+	delegate int BufferFunc(IntPtr obj, IntPtr buf, int size);
+
+	static void Write(NetworkStream stream, Proto.PROTOCAL_TYPE type, Func<IntPtr> create, Action<IntPtr> free, BufferFunc serialize, Action<IntPtr> fill)
+	{
+		IntPtr msg = create();
+		fill(msg);
+		int size = -serialize(msg, IntPtr.Zero, 0);
+		byte[] frame = new byte[8 + size];
+		IntPtr buf = Marshal.AllocHGlobal(Math.Max(size, 1));
+		serialize(msg, buf, size);
+		Marshal.Copy(buf, frame, 8, size);
+		Marshal.FreeHGlobal(buf);
+		free(msg);
+		BinaryPrimitives.WriteUInt32LittleEndian(frame, (uint)size);
+		BinaryPrimitives.WriteUInt32LittleEndian(frame.AsSpan(4), (uint)type);
+		stream.Write(frame, 0, frame.Length);
+	}
+
+	/// <summary>Reads frames until a role list naming a role comes; the sn of its first role.</summary>
+	static int ReadNewRole(NetworkStream stream)
+	{
+		while (true)
+		{
+			byte[] header = new byte[8];
+			stream.ReadExactly(header);
+			byte[] payload = new byte[BinaryPrimitives.ReadUInt32LittleEndian(header)];
+			stream.ReadExactly(payload);
+			if (BinaryPrimitives.ReadUInt32LittleEndian(header.AsSpan(4)) != (uint)Proto.PROTOCAL_TYPE.ROLE_LIST)
+				continue;
+			IntPtr msg = Proto.DBPlayerList.Create();
+			IntPtr buf = Marshal.AllocHGlobal(Math.Max(payload.Length, 1));
+			Marshal.Copy(payload, 0, buf, payload.Length);
+			Proto.DBPlayerList.Parse(msg, buf, payload.Length);
+			Marshal.FreeHGlobal(buf);
+			int sn = Proto.DBPlayerList.sn_size(msg) > 0 ? Proto.DBPlayerList.get_sn(msg, 0) : 0;
+			Proto.DBPlayerList.Free(msg);
+			if (sn != 0)
+				return sn;
+		}
+	}
+
+	static bool Shown(Queue<GameMessgeUI.Message> queue, string text)
+	{
+		foreach (GameMessgeUI.Message m in queue)
+		{
+			if (m.text == text)
+				return true;
+		}
+		return false;
+	}
+
+	[Fact]
+	public void TheKingElectedAndEnteringAndAPurpleItemBoughtAreToldToTheOtherRole_APotionIsNot()
+	{
+		string tables = AppContext.BaseDirectory;
+		while (!Directory.Exists(Path.Combine(tables, "res", "table")))
+			tables = Path.GetDirectoryName(tables);
+		tables = Path.Combine(tables, "res", "table");
+		Global.misc_mgr.Load(tables);
+		Global.item_mgr.Load(tables);
+		GameMessgeUI.systemMsgs_.Clear();
+		GameMessgeUI.rolls_.Clear();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("subject-tester", "Sunquan"))
+			using (TcpClient king = new TcpClient())
+			{
+				king.Connect(IPAddress.Loopback, server.Port);
+				NetworkStream stream = king.GetStream();
+				stream.ReadTimeout = 5000;
+				Write(stream, Proto.PROTOCAL_TYPE.LOGIN, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Serialize, m =>
+				{
+					Proto.DBPlayerList.set_account(m, "king-tester");
+					Proto.DBPlayerList.add_tokens(m, "secret");
+				});
+				Write(stream, Proto.PROTOCAL_TYPE.CREATE_ROLE, Proto.DBCreatePlayer.Create, Proto.DBCreatePlayer.Free, Proto.DBCreatePlayer.Serialize,
+					m => Proto.DBCreatePlayer.set_name(m, "Caocao"));
+				int kingSn = ReadNewRole(stream);
+				ClientConstString strings = Global.config.client_strings;
+
+				MainPlayer.Instance.RequestVote(0, kingSn);
+				string elected = string.Format(strings.CountryVoteEndHint, "Caocao", CampType.GetSpecielCampColorName(0));
+				Assert.True(LoginTests.PumpUntil(() => Shown(GameMessgeUI.systemMsgs_, elected)), "no line of the king elected");
+
+				Write(stream, Proto.PROTOCAL_TYPE.ENTER_GAME, Proto.SN.Create, Proto.SN.Free, Proto.SN.Serialize, m => Proto.SN.set_sn(m, kingSn));
+				string online = string.Format(strings.KingOnlineHint, GlobalFun.GetSpecielCampName(0), "Caocao");
+				Assert.True(LoginTests.PumpUntil(() => Shown(GameMessgeUI.systemMsgs_, online)), "no line of the king entering");
+
+				foreach (int item in new[] { 1001, 4201 })
+					Write(stream, Proto.PROTOCAL_TYPE.STORE_2, Proto.Store.Create, Proto.Store.Free, Proto.Store.Serialize, m =>
+					{
+						Proto.Store.set_subid(m, (int)Proto.Store.Request.QuickBuyItem);
+						Proto.Store.set_item_id(m, item);
+						Proto.Store.set_count(m, 1);
+					});
+				ItemReference gem = Global.item_mgr.GetReference(4201);
+				string obtained = string.Format(strings.ObtainSpecialItem, "Caocao", string.Empty, ItemReference.GetColorByQulityEn(gem.Quality, gem.Name));
+				Assert.True(LoginTests.PumpUntil(() => GameMessgeUI.rolls_.Count > 0), "no notice of the purple item");
+				Assert.Equal(obtained, Assert.Single(GameMessgeUI.rolls_).text);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			GameMessgeUI.systemMsgs_.Clear();
+			GameMessgeUI.rolls_.Clear();
+		}
+	}
+}
