@@ -101,6 +101,7 @@ namespace GameServerStandIn
             SendBag(session, role.Sn);
             EnteredWelfare(session, role);
             SendSkills(session, role.Sn);
+            NoticeKingEntered(role);
         }
 
         /// <summary>The connections in the game now, with their roles, that match (null: all).</summary>
