@@ -50,7 +50,6 @@ namespace GameServerStandIn
         const int DungeonWon = 1;
 
         readonly MapTable maps_ = MapTable.Load();
-        readonly MiscTable misc_ = MiscTable.Load();
         readonly Random random_ = new Random();
 
         static int Today()
@@ -118,7 +117,7 @@ namespace GameServerStandIn
         void DungeonFinish(Session session, int sn, MapTable.Row map)
         {
             int type = CardResult;
-            foreach (JsonElement elite in Items(misc_.Get("elite_dungeon"), "elite"))
+            foreach (JsonElement elite in MiscTable.Array(misc_.Json("elite_dungeon"), "elite"))
                 if (elite.TryGetProperty("dungeon", out JsonElement d) && d.GetInt32() == map.Id)
                     type = EliteResult;
             state_.ChangeRole(sn, role =>
@@ -185,14 +184,6 @@ namespace GameServerStandIn
                 Proto.C2SDungeon.set_is_vip(m, vip);
             });
             Log(sn + " turned a card: " + drawn.Count + " x item " + drawn.Item);
-        }
-
-        /// <summary>The elements of a config's array member (none when absent).</summary>
-        static IEnumerable<JsonElement> Items(JsonElement config, string member)
-        {
-            if (config.TryGetProperty(member, out JsonElement array) && array.ValueKind == JsonValueKind.Array)
-                foreach (JsonElement one in array.EnumerateArray())
-                    yield return one;
         }
 
         /// <summary>The role's entries of today, its VIP award flags and its misc state (GameServer.Misc.cs), in the enter-game ExtData.</summary>

@@ -146,8 +146,8 @@ public class CommentFaultsJobsTests
 		GameObject go = null;
 		try
 		{
-			// The mage learns 4201 into slot 1 and 4203 into slot 3; slot 2 stays empty.
-			foreach (int[] learned in new[] { new[] { 1, 4201 }, new[] { 3, 4203 } })
+			// The mage learns 10201 into slot 1 and 10203 into slot 3; slot 2 stays empty.
+			foreach (int[] learned in new[] { new[] { 1, 10201 }, new[] { 3, 10203 } })
 			{
 				IntPtr msg = Proto.C2SSkill.Create();
 				Proto.C2SSkill.set_subid(msg, (int)Proto.C2SSkill.Type.Info);
@@ -169,7 +169,7 @@ public class CommentFaultsJobsTests
 				Type t = item.GetType();
 				int refid = (int)t.GetProperty("refid").GetValue(item);
 				bool study = (bool)t.GetProperty("isStudy").GetValue(item);
-				Assert.Equal(refid != 4202, study);
+				Assert.Equal(refid != 10202, study);
 			}
 		}
 		finally

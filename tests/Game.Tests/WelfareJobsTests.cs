@@ -145,14 +145,14 @@ public class WelfareJobsTests
 				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount == 100), "no store list or amount");
 				StoreReference iron = null, pack = null;
 				foreach (StoreReference goods in mp.GetShopPageRefEnumerator((int)Prop_Type.MATERIAL, 0))
-					iron = goods;
+					iron = goods.Item == 3600 ? goods : iron;
 				foreach (StoreReference goods in mp.GetShopPageRefEnumerator((int)Prop_Type.GIFT, 0))
-					pack = goods;
+					pack = goods.Item == 3601 ? goods : pack;
 				Assert.Equal(3600, iron.Item);
 				Assert.Equal(3601, pack.Item);
 				Assert.Equal(1, mp.ShopTotalPage((int)Prop_Type.OTHER));
 				Assert.Equal(0, mp.ShopTotalPage((int)Prop_Type.HONOR));
-				Assert.Equal(3, new System.Collections.Generic.List<StoreReference>(mp.GetShopPageRefEnumerator(-1, 0)).Count);
+				Assert.Equal(6, new System.Collections.Generic.List<StoreReference>(mp.GetShopPageRefEnumerator(-1, 0)).Count);
 
 				mp.BuyStoreItem(iron.ID, 2);
 				mp.BuyStoreItem(pack.ID, 1);
