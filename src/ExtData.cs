@@ -426,6 +426,10 @@ public partial class Proto {
         [DllImport("libproto", EntryPoint = "Proto_ExtData_get_farm", CallingConvention = CallingConvention.Cdecl)]
         public extern static IntPtr get_farm(IntPtr obj);
 
+        /// <summary>The star souls (a Proto.StarsArray), read by MainPlayer.StarsReadAll.</summary>
+        [DllImport("libproto", EntryPoint = "Proto_ExtData_get_stars", CallingConvention = CallingConvention.Cdecl)]
+        public extern static IntPtr get_stars(IntPtr obj);
+
         [DllImport("libproto", EntryPoint = "Proto_ExtData_has_horse_train_times", CallingConvention = CallingConvention.Cdecl)]
         private extern static int _has_horse_train_times(IntPtr obj);
         [DllImport("libproto", EntryPoint = "Proto_ExtData_set_horse_train_times", CallingConvention = CallingConvention.Cdecl)]

@@ -105,6 +105,7 @@ partial class MainPlayer : ClientRole
 		SkyBooksReadAll(ext);
 		SkyBooksStoreReadAll(ext);
 		SkyBookStoreHouseReadAll(ext);
+		StarsReadAll(Proto.ExtData.get_stars(ext));
 		ReadGiftsAndOffline(ext);
 		SetProperty(PropertyType.HP_BOTTLE, Proto.ExtData.get_hp_bottle(ext));
 		SetProperty(PropertyType.DEATH_COUNT, Proto.ExtData.get_death_count(ext));

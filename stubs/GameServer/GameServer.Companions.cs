@@ -12,6 +12,7 @@ namespace GameServerStandIn
             FillSoulTemple(ext, role);
             FillSkyBooks(ext, role);
             FillDeploys(ext, role.Sn);
+            FillStars(ext, role);
         }
     }
 }

@@ -223,6 +223,44 @@ public class CompanionJobsTests
 		}
 	}
 
+	[Fact]
+	public void AStarFedOnceThenAllTheWay_AnotherWithoutMoneyIsRefused()
+	{
+		LoadTables();
+		List<StarSoulResult> results = new List<StarSoulResult>();
+		Action<StarSoulResult> onChanged = r => results.Add(r);
+		MainPlayer.StarSoulChanged += onChanged;
+		try
+		{
+			using (ServerJobsTests.EnterGame("star-tester", "Sunquan"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				Assert.Equal(0, mp.stars_[0].level);
+				// 100 money from the sword: level 1 costs 20 and a potion, 2 and 3 cost 30 and 40.
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.SendStarSoulMsg(0, new[] { 0 });
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 1), "the star did not rise");
+				Assert.True(results[0].success);
+				mp.SendOneClickStarSoulMsg(0);
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 2), "the star did not rise all the way");
+				Assert.Equal(3, mp.stars_[0].level);
+				Assert.Equal(2, mp.BagGetAvailableCount(1001));
+
+				mp.SendStarSoulMsg(1, new[] { 0 });
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(3, MainPlayer.Instance.stars_[0].level);
+				Assert.Equal(0, MainPlayer.Instance.stars_[1].level);
+				Assert.Equal(2, results.Count);
+			}
+		}
+		finally
+		{
+			MainPlayer.StarSoulChanged -= onChanged;
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>The shipped item and misc tables (res/table); the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{
@@ -236,5 +274,6 @@ public class CompanionJobsTests
 		Global.skybook_mgr.Load(folder);
 		Global.deploy_mgr.Load(folder);
 		Global.soul_mgr.Load(folder);
+		Global.stars_mgr.Load(folder);
 	}
 }
