@@ -56,11 +56,6 @@ namespace GameServerStandIn
                 handled = true;
                 break;
             case Proto.PROTOCAL_TYPE.STORE: Read(payload, Proto.StoreHouse.Create, Proto.StoreHouse.Free, Proto.StoreHouse.Parse, msg => OnStorehouse(session, msg)); handled = true; break;
-            case Proto.PROTOCAL_TYPE.FARM: Read(payload, Proto.Farm.Create, Proto.Farm.Free, Proto.Farm.Parse, msg => OnFarm(session, msg)); handled = true; break;
-            case Proto.PROTOCAL_TYPE.ERANK: Read(payload, Proto.GodWeapon.Create, Proto.GodWeapon.Free, Proto.GodWeapon.Parse, msg => OnGodWeapon(session, msg)); handled = true; break;
-            case Proto.PROTOCAL_TYPE.SKYBOOK: Read(payload, Proto.SkyBook.Create, Proto.SkyBook.Free, Proto.SkyBook.Parse, msg => OnSkyBook(session, msg)); handled = true; break;
-            case Proto.PROTOCAL_TYPE.STARS: Read(payload, Proto.C2SStars.Create, Proto.C2SStars.Free, Proto.C2SStars.Parse, msg => OnStars(session, msg)); handled = true; break;
-            case Proto.PROTOCAL_TYPE.WING: Read(payload, Proto.Wing.Create, Proto.Wing.Free, Proto.Wing.Parse, msg => OnWing(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.MISC:
                 Read(payload, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Parse, msg => OnMisc(session, msg));
                 handled = true;
@@ -85,6 +80,11 @@ namespace GameServerStandIn
                 Read(payload, Proto.Equip.Create, Proto.Equip.Free, Proto.Equip.Parse, msg => OnEquip(session, msg));
                 handled = true;
                 break;
+            case Proto.PROTOCAL_TYPE.FARM: Read(payload, Proto.Farm.Create, Proto.Farm.Free, Proto.Farm.Parse, msg => OnFarm(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.ERANK: Read(payload, Proto.GodWeapon.Create, Proto.GodWeapon.Free, Proto.GodWeapon.Parse, msg => OnGodWeapon(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.SKYBOOK: Read(payload, Proto.SkyBook.Create, Proto.SkyBook.Free, Proto.SkyBook.Parse, msg => OnSkyBook(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.STARS: Read(payload, Proto.C2SStars.Create, Proto.C2SStars.Free, Proto.C2SStars.Parse, msg => OnStars(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.WING: Read(payload, Proto.Wing.Create, Proto.Wing.Free, Proto.Wing.Parse, msg => OnWing(session, msg)); handled = true; break;
             }
         }
 
