@@ -64,6 +64,8 @@ partial class MainPlayer : ClientRole
 				SetProperty(PropertyType.VIP_LEVEL, Proto.PlayerInfo.get_vip_level(playerInfo));
 			if (Proto.PlayerInfo.has_equip(playerInfo))
 				EquipReadAll(Proto.PlayerInfo.get_equip(playerInfo));
+			if (Proto.PlayerInfo.has_soul(playerInfo))
+				SoulReadAll(Proto.PlayerInfo.get_soul(playerInfo));
 		}
 		if (playerBase != IntPtr.Zero)
 		{

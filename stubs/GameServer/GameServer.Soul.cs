@@ -15,11 +15,11 @@
 //   DeploySoul (deploy_pos, bind_soul)
 //                              the soul is bound to the position (0 .. SOUL_DEPLOY_COUNT-1) and any
 //                              other soul on it unbound: SetSoul with the bound soul.
-// A request on an empty slot, a full set of slots or a position out of range is logged and
-// dropped, as is TurnSoul: its answer is the role's TURN_SOUL state, and no message the client reads
-// carries a property or state (ClientRole.SyncProperty has no caller). The deploy positions open at
-// entering (GameServer.SoulDeploy.cs, which answers SpiritDeploy with SetDeploy), so AddDeploy is
-// not sent.
+// The souls go out at entering, in PlayerInfo soul. A request on an empty slot, a full set of
+// slots or a position out of range is logged and dropped, as is TurnSoul: its answer is the role's
+// TURN_SOUL state, and no message the client reads carries a property or state
+// (ClientRole.SyncProperty has no caller). The deploy positions open at entering
+// (GameServer.SoulDeploy.cs, which answers SpiritDeploy with SetDeploy), so AddDeploy is not sent.
 using System;
 using System.Collections.Generic;
 
@@ -189,6 +189,24 @@ namespace GameServerStandIn
             if (request == Proto.Misc.Request.UpgradeSoul)
                 SendMisc(session, Proto.Misc.Action.SoulLevelupResult, m => Proto.Misc.SoulLevelupResult.set_result(Proto.Misc.get_soul_levelup_result(m), true));
             Log(request + " of " + sn + ": slot " + changed.Index + (changed.RefId == 0 ? " emptied" : " soul " + changed.RefId + " level " + changed.Level + " step " + changed.Step + " deploy " + changed.BindDeploy));
+        }
+
+        /// <summary>The role's souls, in the enter-game PlayerInfo soul (as MainPlayer.SoulReadAll reads them).</summary>
+        static void FillSouls(IntPtr info, RoleRecord role)
+        {
+            if (role.Souls.Count == 0)
+                return;
+            IntPtr souls = Proto.PlayerInfo.get_soul(info);
+            foreach (SoulRecord s in role.Souls)
+            {
+                Proto.SoulArray.add_index(souls, s.Index);
+                IntPtr soul = Proto.SoulArray.add_soul(souls);
+                Proto.Soul.set_refid(soul, s.RefId);
+                Proto.Soul.set_level(soul, s.Level);
+                Proto.Soul.set_step(soul, s.Step);
+                Proto.Soul.set_bind_deploy(soul, s.BindDeploy);
+                Proto.Soul.set_levelup_lucky(soul, s.LevelupLucky);
+            }
         }
 
         static SoulRecord Copy(SoulRecord s)

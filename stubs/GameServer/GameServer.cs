@@ -298,6 +298,7 @@ namespace GameServerStandIn
         {
             Proto.PlayerInfo.set_sn(m, role.Sn);
             Proto.PlayerInfo.set_name(m, role.Name);
+            FillSouls(m, role);
             Proto.PlayerInfo.set_apprid(m, Apprid(role.Occupation));
             Proto.PlayerInfo.set_occupation(m, role.Occupation);
             Proto.PlayerInfo.set_level(m, role.Level);

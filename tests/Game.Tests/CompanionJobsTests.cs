@@ -193,7 +193,7 @@ public class CompanionJobsTests
 	}
 
 	[Fact]
-	public void TwoSoulsObtained_TheSecondRisesToMain_TheFirstIsSealedIntoItems_AnUnknownSoulIsRefused()
+	public void TwoSoulsObtained_TheSecondRisesToMain_TheFirstIsSealedIntoItems_AnUnknownSoulIsRefused_TheRestComeAtEntering()
 	{
 		LoadTables();
 		try
@@ -215,6 +215,9 @@ public class CompanionJobsTests
 				mp.SendSealSoul(1);
 				Assert.True(LoginTests.PumpUntil(() => mp.GetSoul(1) == null), "the soul was not sealed");
 				Assert.Equal(2, mp.BagGetAvailableCount(3401));
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(2, MainPlayer.Instance.MainSoul.RefId);
+				Assert.Equal(1, MainPlayer.Instance.GetSoulCount());
 			}
 		}
 		finally
