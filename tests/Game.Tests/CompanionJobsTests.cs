@@ -30,7 +30,7 @@ public class CompanionJobsTests
 
 				mp.SendSpeedRequest(0);
 				Assert.True(LoginTests.PumpUntil(() => mp.farm_land[0].IsMture()), "the crop did not ripen");
-				Assert.True(mp.amount < 100);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount > 0 && mp.amount < 100), "speeding up took no amount");
 				mp.SendHarvestRequest(0);
 				Assert.True(LoginTests.PumpUntil(() => !mp.farm_land[0].IsPlanted()), "the crop was not harvested");
 				Assert.Equal(10, mp.BagGetAvailableCount(1001));
@@ -295,7 +295,7 @@ public class CompanionJobsTests
 		}
 	}
 
-	/// <summary>The shipped item and misc tables (res/table); the misc rows set Global.config.</summary>
+	/// <summary>The shipped tables (res/table) these jobs read; the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{
 		string dir = AppContext.BaseDirectory;
