@@ -64,6 +64,8 @@ partial class MainPlayer : ClientRole
 				SetProperty(PropertyType.VIP_LEVEL, Proto.PlayerInfo.get_vip_level(playerInfo));
 			if (Proto.PlayerInfo.has_equip(playerInfo))
 				EquipReadAll(Proto.PlayerInfo.get_equip(playerInfo));
+			if (Proto.PlayerInfo.has_soul(playerInfo))
+				SoulReadAll(Proto.PlayerInfo.get_soul(playerInfo));
 		}
 		if (playerBase != IntPtr.Zero)
 		{
@@ -110,6 +112,7 @@ partial class MainPlayer : ClientRole
 		SkyBooksReadAll(ext);
 		SkyBooksStoreReadAll(ext);
 		SkyBookStoreHouseReadAll(ext);
+		StarsReadAll(Proto.ExtData.get_stars(ext));
 		ReadGiftsAndOffline(ext);
 		SetProperty(PropertyType.HP_BOTTLE, Proto.ExtData.get_hp_bottle(ext));
 		SetProperty(PropertyType.DEATH_COUNT, Proto.ExtData.get_death_count(ext));
@@ -437,6 +440,19 @@ partial class MainPlayer : ClientRole
 			msg.SoulLevelUp(soulIndex);
 			msg.Send();
 		}
+	}
+
+	/// <summary>The wing window's requests: advance the wing, or raise its star; OnWing has the answer.</summary>
+	public void SendWingAdvance()
+	{
+		using (MsgPacket.WingMsg msg = new MsgPacket.WingMsg(Proto.Wing.Type.Advance))
+			msg.Send();
+	}
+
+	public void SendWingLevelUp()
+	{
+		using (MsgPacket.WingMsg msg = new MsgPacket.WingMsg(Proto.Wing.Type.LevelUp))
+			msg.Send();
 	}
 	#endregion
 

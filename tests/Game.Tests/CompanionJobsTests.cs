@@ -30,7 +30,7 @@ public class CompanionJobsTests
 
 				mp.SendSpeedRequest(0);
 				Assert.True(LoginTests.PumpUntil(() => mp.farm_land[0].IsMture()), "the crop did not ripen");
-				Assert.True(mp.amount < 100);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount > 0 && mp.amount < 100), "speeding up took no amount");
 				mp.SendHarvestRequest(0);
 				Assert.True(LoginTests.PumpUntil(() => !mp.farm_land[0].IsPlanted()), "the crop was not harvested");
 				Assert.Equal(10, mp.BagGetAvailableCount(1001));
@@ -193,7 +193,7 @@ public class CompanionJobsTests
 	}
 
 	[Fact]
-	public void TwoSoulsObtained_TheSecondRisesToMain_TheFirstIsSealedIntoItems_AnUnknownSoulIsRefused()
+	public void TwoSoulsObtained_TheSecondRisesToMain_TheFirstIsSealedIntoItems_AnUnknownSoulIsRefused_TheRestComeAtEntering()
 	{
 		LoadTables();
 		try
@@ -215,6 +215,9 @@ public class CompanionJobsTests
 				mp.SendSealSoul(1);
 				Assert.True(LoginTests.PumpUntil(() => mp.GetSoul(1) == null), "the soul was not sealed");
 				Assert.Equal(2, mp.BagGetAvailableCount(3401));
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(2, MainPlayer.Instance.MainSoul.RefId);
+				Assert.Equal(1, MainPlayer.Instance.GetSoulCount());
 			}
 		}
 		finally
@@ -223,7 +226,76 @@ public class CompanionJobsTests
 		}
 	}
 
-	/// <summary>The shipped item and misc tables (res/table); the misc rows set Global.config.</summary>
+	[Fact]
+	public void AStarFedOnceThenAllTheWay_AnotherWithoutMoneyIsRefused()
+	{
+		LoadTables();
+		List<StarSoulResult> results = new List<StarSoulResult>();
+		Action<StarSoulResult> onChanged = r => results.Add(r);
+		MainPlayer.StarSoulChanged += onChanged;
+		try
+		{
+			using (ServerJobsTests.EnterGame("star-tester", "Sunquan"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				Assert.Equal(0, mp.stars_[0].level);
+				// 100 money from the sword: level 1 costs 20 and a potion, 2 and 3 cost 30 and 40.
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.SendStarSoulMsg(0, new[] { 0 });
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 1), "the star did not rise");
+				Assert.True(results[0].success);
+				mp.SendOneClickStarSoulMsg(0);
+				Assert.True(LoginTests.PumpUntil(() => results.Count == 2), "the star did not rise all the way");
+				Assert.Equal(3, mp.stars_[0].level);
+				Assert.Equal(2, mp.BagGetAvailableCount(1001));
+
+				mp.SendStarSoulMsg(1, new[] { 0 });
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(3, MainPlayer.Instance.stars_[0].level);
+				Assert.Equal(0, MainPlayer.Instance.stars_[1].level);
+				Assert.Equal(2, results.Count);
+			}
+		}
+		finally
+		{
+			MainPlayer.StarSoulChanged -= onChanged;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TheWingAdvancesForPotions_TheSecondLevelOnItsSecondTry_AStarWithoutMoneyIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("wing-tester", "Lvbu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				int advances = 0, stars = 0;
+				mp.OnWingAdvanceEvent += () => advances++;
+				mp.OnWingUpEvent += () => stars++;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.SendWingLevelUp();
+				mp.SendWingAdvance();
+				Assert.True(LoginTests.PumpUntil(() => mp.wing_apprid == 1), "the wing did not advance");
+				mp.SendWingAdvance();
+				Assert.True(LoginTests.PumpUntil(() => advances == 2), "no answer to the second advance");
+				Assert.Equal(1, mp.wing_apprid);
+				mp.SendWingAdvance();
+				Assert.True(LoginTests.PumpUntil(() => mp.wing_apprid == 2), "the wing did not advance again");
+				Assert.Equal(3, mp.BagGetAvailableCount(1001));
+				Assert.Equal(0, stars);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>The shipped tables (res/table) these jobs read; the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{
 		string dir = AppContext.BaseDirectory;
@@ -236,5 +308,6 @@ public class CompanionJobsTests
 		Global.skybook_mgr.Load(folder);
 		Global.deploy_mgr.Load(folder);
 		Global.soul_mgr.Load(folder);
+		Global.stars_mgr.Load(folder);
 	}
 }
