@@ -47,6 +47,8 @@ public partial class Proto
 			QueryRankInfoResult = 14,
 			RankDigestList = 15,
 			AddTitle = 16,
+			LevelGiftBag = 17,
+			EnterCount = 18,
 			/// <summary>A new day has begun: server_tick is the server's time.</summary>
 			DayChanged = 40,
 		}
@@ -121,6 +123,12 @@ public partial class Proto
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_get_title", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_title(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_Misc_get_level_gift_bag", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_level_gift_bag(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_Misc_get_enter_count", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_enter_count(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_set_server_tick", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_server_tick(IntPtr obj, uint val);

@@ -130,8 +130,14 @@ partial class MainPlayer
 			World.SetMapState(Proto.C2SDungeon.get_id(ptr), Proto.C2SDungeon.get_type(ptr));
 			break;
 		case Proto.C2SDungeon.Action.DungeonFinished:
+		{
+			List<DungeonItemAward> items = new List<DungeonItemAward>();
+			for (int i = 0, n = Proto.C2SDungeon.award_id_size(ptr); i < n; ++i)
+				items.Add(new DungeonItemAward { itemId = Proto.C2SDungeon.get_award_id(ptr, i), itemCount = Proto.C2SDungeon.get_award_count(ptr, i) });
+			ActivityData.Instance.SetDungeonResult(Proto.C2SDungeon.get_result(ptr), Proto.C2SDungeon.get_exp(ptr), Proto.C2SDungeon.get_money(ptr), items);
 			World.OnDungeonFinished(Proto.C2SDungeon.get_type(ptr));
 			break;
+		}
 		case Proto.C2SDungeon.Action.DungeonCardResult:
 			World.OnDungeonCardResult(Proto.C2SDungeon.get_owner_sn(ptr), Proto.C2SDungeon.get_id(ptr), Proto.C2SDungeon.get_count(ptr), Proto.C2SDungeon.get_is_vip(ptr));
 			break;
@@ -200,6 +206,14 @@ partial class MainPlayer
 			break;
 		case Proto.SyncEvent.Action.MoveDone:
 			role.MoveDone(Proto.SyncEvent.get_x(ptr), Proto.SyncEvent.get_z(ptr));
+			break;
+		case Proto.SyncEvent.Action.Equip:
+			role.SyncEquip(Proto.SyncEvent.get_equip(ptr));
+			break;
+		case Proto.SyncEvent.Action.Property:
+			IntPtr property = Proto.SyncEvent.get_property(ptr);
+			for (int i = 0, n = Math.Min(Proto.Property.type_size(property), Proto.Property.value_size(property)); i < n; ++i)
+				role.SyncProperty(Proto.Property.get_type(property, i), Proto.Property.get_value(property, i));
 			break;
 		}
 	}

@@ -96,6 +96,12 @@ partial class MainPlayer
 		case Proto.Misc.Action.AddTitle:
 			OnAddTitle(Proto.Misc.get_title(ptr));
 			break;
+		case Proto.Misc.Action.LevelGiftBag:
+			ReadLevelGift(Proto.Misc.get_level_gift_bag(ptr));
+			break;
+		case Proto.Misc.Action.EnterCount:
+			OnEnterCount(Proto.Misc.get_enter_count(ptr));
+			break;
 		case Proto.Misc.Action.DayChanged:
 			OnDayChanged(Proto.Misc.get_server_tick(ptr));
 			break;

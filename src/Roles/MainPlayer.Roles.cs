@@ -64,10 +64,17 @@ partial class MainPlayer : ClientRole
 				SetProperty(PropertyType.VIP_LEVEL, Proto.PlayerInfo.get_vip_level(playerInfo));
 			if (Proto.PlayerInfo.has_equip(playerInfo))
 				EquipReadAll(Proto.PlayerInfo.get_equip(playerInfo));
+			if (Proto.PlayerInfo.has_soul(playerInfo))
+				SoulReadAll(Proto.PlayerInfo.get_soul(playerInfo));
 		}
 		if (playerBase != IntPtr.Zero)
 		{
 			SetProperty(PropertyType.MONEY, Proto.PlayerBase.get_money(playerBase));
+			SetProperty(PropertyType.CUR_EMPEROR_LEVEL_, Proto.PlayerBase.get_emperor_level(playerBase));
+			SetProperty(PropertyType.CUR_EMPEROR_TIMES, Proto.PlayerBase.get_emperor_times_(playerBase));
+			SetProperty(PropertyType.CUR_EMPEROR_QUEST_ID, Proto.PlayerBase.get_emperor_quest(playerBase));
+			SetProperty(PropertyType.CUR_REFRESH_EMPEROR_QUEST_TIMES, Proto.PlayerBase.get_emperor_refresh_times(playerBase));
+			SetProperty(PropertyType.SKILLPOINT, Proto.PlayerBase.get_skillpoint(playerBase));
 			X = Proto.PlayerBase.get_x(playerBase);
 			Z = Proto.PlayerBase.get_y(playerBase);
 			dest_x = X;
@@ -105,6 +112,7 @@ partial class MainPlayer : ClientRole
 		SkyBooksReadAll(ext);
 		SkyBooksStoreReadAll(ext);
 		SkyBookStoreHouseReadAll(ext);
+		StarsReadAll(Proto.ExtData.get_stars(ext));
 		ReadGiftsAndOffline(ext);
 		SetProperty(PropertyType.HP_BOTTLE, Proto.ExtData.get_hp_bottle(ext));
 		SetProperty(PropertyType.DEATH_COUNT, Proto.ExtData.get_death_count(ext));
@@ -113,19 +121,30 @@ partial class MainPlayer : ClientRole
 		vip_gift_cnt = Proto.ExtData.get_vip_gift_cnt(ext);
 		int n = Proto.ExtData.enter_count_size(ext);
 		for (int i = 0; i < n; ++i)
+			SetEnterCount(Proto.ExtData.get_enter_count(ext, i));
+	}
+
+	/// <summary>A Proto.EnterCount: today's count of one dungeon, activity, temple, provender or country entry.</summary>
+	void SetEnterCount(IntPtr ec)
+	{
+		int id = Proto.EnterCount.get_id(ec);
+		int count = Proto.EnterCount.get_count(ec);
+		switch (Proto.EnterCount.get_type(ec))
 		{
-			IntPtr ec = Proto.ExtData.get_enter_count(ext, i);
-			int id = Proto.EnterCount.get_id(ec);
-			int count = Proto.EnterCount.get_count(ec);
-			switch (Proto.EnterCount.get_type(ec))
-			{
-			case 0: dungeonEnterCount_[id] = count; break;
-			case 1: actEnterCount_[id] = count; break;
-			case 2: SoulTempleEnterCount_[id] = count; break;
-			case 3: ProvenderCount_[id] = count; break;
-			case 4: CountryCount_[id] = count; break;
-			}
+		case 0: dungeonEnterCount_[id] = count; break;
+		case 1: actEnterCount_[id] = count; break;
+		case 2: SoulTempleEnterCount_[id] = count; break;
+		case 3: ProvenderCount_[id] = count; break;
+		case 4: CountryCount_[id] = count; break;
 		}
+	}
+
+	/// <summary>A count that changed in the game; an activity's is told to OnEvent_ActiveEnterCount.</summary>
+	void OnEnterCount(IntPtr ec)
+	{
+		SetEnterCount(ec);
+		if (Proto.EnterCount.get_type(ec) == 1 && OnEvent_ActiveEnterCount != null)
+			OnEvent_ActiveEnterCount(Proto.EnterCount.get_id(ec), Proto.EnterCount.get_count(ec));
 	}
 	#endregion
 
@@ -326,10 +345,21 @@ partial class MainPlayer : ClientRole
 		}
 	}
 
-	/// <summary>One horse training; donateValue is the training value it costs.</summary>
+	/// <summary>
+	/// One training (a free one, paid with the cost item); donateValue is the count of the cost
+	/// item it takes. Refused without a free training left today, at the day's cap or without the
+	/// cost item, as horse_cost gives them.
+	/// </summary>
 	public int SendHorseTrain(out int donateValue)
 	{
 		donateValue = 0;
+		int itemId = 0, itemCount = 0, trainAmount = 0, trainMaxTimes = 0, freeTrainMaxTimes = 0;
+		if (!MiscHorse.GetHorseTrainConfig(Level, ref itemId, ref itemCount, ref trainAmount, ref trainMaxTimes, ref freeTrainMaxTimes)
+			|| free_horse_train_times >= freeTrainMaxTimes || horse_train_times >= trainMaxTimes)
+			return ErrorCodes.HORSE_FREE_TRAIN_OUT;
+		if (BagGetItemCountsByRef(itemId) < itemCount)
+			return ErrorCodes.COMMON_ITEM_NOT_ENOUGH;
+		donateValue = itemCount;
 		using (MsgPacket.HorseTrain msg = new MsgPacket.HorseTrain())
 		{
 			msg.SetCount(1);
@@ -410,6 +440,19 @@ partial class MainPlayer : ClientRole
 			msg.SoulLevelUp(soulIndex);
 			msg.Send();
 		}
+	}
+
+	/// <summary>The wing window's requests: advance the wing, or raise its star; OnWing has the answer.</summary>
+	public void SendWingAdvance()
+	{
+		using (MsgPacket.WingMsg msg = new MsgPacket.WingMsg(Proto.Wing.Type.Advance))
+			msg.Send();
+	}
+
+	public void SendWingLevelUp()
+	{
+		using (MsgPacket.WingMsg msg = new MsgPacket.WingMsg(Proto.Wing.Type.LevelUp))
+			msg.Send();
 	}
 	#endregion
 

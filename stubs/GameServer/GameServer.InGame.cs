@@ -55,6 +55,10 @@ namespace GameServerStandIn
                 Read(payload, Proto.Store.Create, Proto.Store.Free, Proto.Store.Parse, msg => OnStore(session, msg));
                 handled = true;
                 break;
+            case Proto.PROTOCAL_TYPE.PRODUCT: Read(payload, Proto.Product.Create, Proto.Product.Free, Proto.Product.Parse, msg => OnProduct(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.RELATE: Read(payload, Proto.Relation.Create, Proto.Relation.Free, Proto.Relation.Parse, msg => OnRelation(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.SKILL: Read(payload, Proto.C2SSkill.Create, Proto.C2SSkill.Free, Proto.C2SSkill.Parse, msg => OnSkill(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.QUERY_PLAYER: Read(payload, Proto.PlayerInfo.Create, Proto.PlayerInfo.Free, Proto.PlayerInfo.Parse, msg => OnQueryPlayer(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.STORE: Read(payload, Proto.StoreHouse.Create, Proto.StoreHouse.Free, Proto.StoreHouse.Parse, msg => OnStorehouse(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.MISC:
                 Read(payload, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Parse, msg => OnMisc(session, msg));
@@ -80,6 +84,12 @@ namespace GameServerStandIn
                 Read(payload, Proto.Equip.Create, Proto.Equip.Free, Proto.Equip.Parse, msg => OnEquip(session, msg));
                 handled = true;
                 break;
+            case Proto.PROTOCAL_TYPE.PVP: Read(payload, Proto.PVP.Create, Proto.PVP.Free, Proto.PVP.Parse, msg => OnPvp(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.FARM: Read(payload, Proto.Farm.Create, Proto.Farm.Free, Proto.Farm.Parse, msg => OnFarm(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.ERANK: Read(payload, Proto.GodWeapon.Create, Proto.GodWeapon.Free, Proto.GodWeapon.Parse, msg => OnGodWeapon(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.SKYBOOK: Read(payload, Proto.SkyBook.Create, Proto.SkyBook.Free, Proto.SkyBook.Parse, msg => OnSkyBook(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.STARS: Read(payload, Proto.C2SStars.Create, Proto.C2SStars.Free, Proto.C2SStars.Parse, msg => OnStars(session, msg)); handled = true; break;
+            case Proto.PROTOCAL_TYPE.WING: Read(payload, Proto.Wing.Create, Proto.Wing.Free, Proto.Wing.Parse, msg => OnWing(session, msg)); handled = true; break;
             }
         }
 
@@ -91,6 +101,9 @@ namespace GameServerStandIn
                     inGame_.Add(session);
             }
             SendBag(session, role.Sn);
+            EnteredWelfare(session, role);
+            SendSkills(session, role.Sn);
+            NoticeKingEntered(role);
         }
 
         /// <summary>The connections in the game now, with their roles, that match (null: all).</summary>

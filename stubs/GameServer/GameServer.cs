@@ -303,6 +303,7 @@ namespace GameServerStandIn
         {
             Proto.PlayerInfo.set_sn(m, role.Sn);
             Proto.PlayerInfo.set_name(m, role.Name);
+            FillSouls(m, role);
             Proto.PlayerInfo.set_apprid(m, Apprid(role.Occupation));
             Proto.PlayerInfo.set_occupation(m, role.Occupation);
             Proto.PlayerInfo.set_level(m, role.Level);
@@ -311,9 +312,10 @@ namespace GameServerStandIn
             Proto.PlayerInfo.set_hp(m, MaxHp(role));
             Proto.PlayerInfo.set_exp(m, 0);
             Proto.PlayerInfo.set_fightvalue(m, FightValue(role));
+            FillWorn(m, role);
         }
 
-        // Bag and storehouse sizes of a new role.
+        // Bag and storehouse sizes of a new role (bought slots: GameServer.Bag.cs).
         const int BagSize = 30;
         const int StorehouseSize = 30;
 
@@ -323,15 +325,20 @@ namespace GameServerStandIn
             Proto.PlayerBase.set_level(m, role.Level);
             Proto.PlayerBase.set_camp(m, role.Camp);
             Proto.PlayerBase.set_money(m, role.Money);
+            Proto.PlayerBase.set_skillpoint(m, SkillPoints(role));
             Proto.PlayerBase.set_hp(m, MaxHp(role));
             Proto.PlayerBase.set_cur_map_sn(m, role.MapId);
             Proto.PlayerBase.set_x(m, role.X);
             Proto.PlayerBase.set_y(m, role.Y);
-            Proto.PlayerBase.set_bag_size(m, BagSize);
-            Proto.PlayerBase.set_storehouse_size(m, StorehouseSize);
+            Proto.PlayerBase.set_bag_size(m, BagSizeOf(role));
+            Proto.PlayerBase.set_storehouse_size(m, StorehouseSizeOf(role));
             Proto.PlayerBase.set_fight_value(m, FightValue(role));
             Proto.PlayerBase.set_last_login_time(m, role.SaveTime);
+            FillEmperor(m, role);
         }
+
+        // The emperor task's part of PlayerBase (GameServer.Quest.cs).
+        static partial void FillEmperor(IntPtr playerBase, RoleRecord role);
 
         void SendRoleList(Session session)
         {

@@ -1,0 +1,434 @@
+// Stands in for the game server: the welfare requests, answered from the role's state
+// (ServerState.Welfare.cs) and the misc table rows the client reads too (GameConfig members and
+// misc_conf rows):
+//   SignIn (GameServer.Misc.cs)  the first sign-in of a day also gives the items of sign_manager's
+//                                sign_setting for the days signed (its highest level), as
+//                                ITEM_MAIN AddItem.
+//   ReceiveLevelGift (level)     a gift of misc row LevelGiftRow (p1 the level, then item and
+//                                count pairs) that the role's level reaches and that it has not
+//                                taken: its items (ITEM_MAIN AddItem); then, taken or refused,
+//                                LevelGiftBag with a flag per gift row. The flags also go out at
+//                                entering, in ExtData level_gift_bag.
+//   CardChangeGift (code)        a gift card code, once a role: the card of card_mgr whose
+//                                ItemFlag the code starts with (any case) gives its ItemId item
+//                                (ITEM_MAIN AddItem). A code of no card, or used, is refused.
+//   OnlineGift (index)           the next gift of online_gift's info (1-based), once its wait is
+//                                over: its amount (STORE_2 SYNC_AMOUNT) and award items, then
+//                                OnlineGiftAwarded (index) and the wait of the next one (MISC
+//                                SetCD, activity kind ACT_ONLINE_GIFT, in ms). The first gift
+//                                waits nothing, each later one OnlineGiftWait after the last taken
+//                                (the table names no wait). A refused one gets OnlineGiftCount.
+//                                At entering: OnlineGiftCount and the wait, as the cd of ExtData.
+//   QuickGetVipCard (card_type)  the card of vip_cards_config's cards: its amount is taken (refused
+//                                when the role has less) and its item_id given (STORE_2
+//                                SYNC_AMOUNT, ITEM_MAIN AddItem).
+//   ShakeMoneyTree (count)       while the shakes of the day stay within money_tree's Times, each
+//                                costs its CostGold (by the shakes done; the last repeats) in
+//                                amount and gives Money (by the role's level; the last repeats) in
+//                                money: STORE_2 SYNC_AMOUNT, MISC EnterCount (activity type,
+//                                LEAT_MONEYTREE, the shakes of the day) and to every role in the
+//                                game the GameMessage money_tree with the role's name. The shakes
+//                                of the day go out at entering, in ExtData enter_count; the money
+//                                in PlayerBase.
+using System;
+using System.Collections.Generic;
+using System.Text.Json;
+
+namespace GameServerStandIn
+{
+    public partial class RoleRecord
+    {
+        /// <summary>Activity id to the times entered (the money tree: shaken) on ActivityDay.</summary>
+        public Dictionary<int, int> ActivityEnters { get; set; } = new Dictionary<int, int>();
+        /// <summary>The day (UTC, days since 1970) of ActivityEnters.</summary>
+        public int ActivityDay { get; set; }
+        /// <summary>The online gifts taken.</summary>
+        public int OnlineGifts { get; set; }
+        /// <summary>Unix seconds when the next online gift may be taken.</summary>
+        public uint OnlineGiftReady { get; set; }
+    }
+
+    public partial class GameServer
+    {
+        /// <summary>Seconds online between two online gifts.</summary>
+        const int OnlineGiftWait = 600;
+
+        readonly MiscTable misc_ = MiscTable.Load();
+        /// <summary>The misc row of the level gifts (the client's MainPlayer.LEVEL_GIFT_MISC_INDEX).</summary>
+        const int LevelGiftRow = 9;
+
+        /// <summary>The item and count pairs of a misc_conf row from p{first} on (an empty or text cell ends them).</summary>
+        static List<KeyValuePair<int, int>> ConfItems(Dictionary<string, int> row, int first)
+        {
+            List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+            int id, count;
+            for (int p = first; row.TryGetValue("p" + p, out id) && row.TryGetValue("p" + (p + 1), out count); p += 2)
+                items.Add(new KeyValuePair<int, int>(id, count));
+            return items;
+        }
+
+        void MiscLevelGift(Session session, int sn, int level)
+        {
+            List<Dictionary<string, int>> gifts = misc_.Conf(LevelGiftRow);
+            int index = gifts.FindIndex(g => g.ContainsKey("p1") && g["p1"] == level);
+            string refused = null;
+            List<ItemRecord> added = null;
+            List<int> taken = state_.ChangeRole(sn, role =>
+            {
+                if (index < 0)
+                    refused = "no gift of level " + level;
+                else if (role.LevelGifts.Contains(level))
+                    refused = "the gift of level " + level + " was taken";
+                else if (role.Level < level)
+                    refused = "level " + role.Level + " is below " + level;
+                else if ((added = GiveItemsLocked(role, ConfItems(gifts[index], 2))) == null)
+                    refused = "no room in the bag";
+                else
+                    role.LevelGifts.Add(level);
+                return new List<int>(role.LevelGifts);
+            });
+            if (taken == null)
+                return;
+            if (added != null)
+                SendAddedItems(session, added);
+            SendMisc(session, Proto.Misc.Action.LevelGiftBag, m => FillLevelGifts(Proto.Misc.get_level_gift_bag(m), taken));
+            Log("level gift " + level + " of " + sn + (refused == null ? " taken" : " refused: " + refused));
+        }
+
+        /// <summary>A flag per level gift row: set when the role has taken the gift of its level.</summary>
+        void FillLevelGifts(IntPtr bag, List<int> taken)
+        {
+            foreach (Dictionary<string, int> gift in misc_.Conf(LevelGiftRow))
+                Proto.LevelGiftBag.add_flag(bag, gift.ContainsKey("p1") && taken.Contains(gift["p1"]));
+        }
+
+        void ActivityCard(Session session, int sn, string code)
+        {
+            code = code ?? string.Empty;
+            int itemId = 0;
+            foreach (JsonElement card in MiscTable.Array(misc_.Json("card_mgr"), "cards"))
+            {
+                JsonElement flag;
+                if (card.TryGetProperty("ItemFlag", out flag) && flag.GetString().Length > 0
+                    && code.StartsWith(flag.GetString(), StringComparison.OrdinalIgnoreCase))
+                {
+                    itemId = MiscTable.Int(card, "ItemId");
+                    break;
+                }
+            }
+            string refused = null;
+            List<ItemRecord> added = state_.ChangeRole(sn, role =>
+            {
+                if (itemId <= 0)
+                    refused = "no card of code '" + code + "'";
+                else if (role.UsedCards.Contains(code.ToUpperInvariant()))
+                    refused = "code '" + code + "' was used";
+                if (refused != null)
+                    return null;
+                List<ItemRecord> made = GiveItemsLocked(role, new List<KeyValuePair<int, int>> { new KeyValuePair<int, int>(itemId, 1) });
+                if (made == null)
+                    refused = "no room in the bag";
+                else
+                    role.UsedCards.Add(code.ToUpperInvariant());
+                return made;
+            });
+            if (added != null)
+                SendAddedItems(session, added);
+            Log("gift card '" + code + "' of " + sn + (refused == null ? ": item " + itemId : " refused: " + refused));
+        }
+
+        void ActivityOnlineGift(Session session, int sn, int index)
+        {
+            List<JsonElement> gifts = MiscTable.Array(misc_.Json("online_gift"), "info");
+            string refused = null;
+            int amount = 0, taken = 0, wait = 0;
+            List<ItemRecord> added = null;
+            state_.ChangeRole(sn, role =>
+            {
+                uint now = Now();
+                if (index != role.OnlineGifts + 1 || index > gifts.Count)
+                    refused = "gift " + index + " is not the next one (" + role.OnlineGifts + " of " + gifts.Count + " taken)";
+                else if (role.OnlineGiftReady > now)
+                    refused = "gift " + index + " waits " + (role.OnlineGiftReady - now) + "s more";
+                else if ((added = GiveItemsLocked(role, AwardItems(gifts[index - 1], "award"))) == null)
+                    refused = "no room in the bag";
+                else
+                {
+                    role.OnlineGifts = index;
+                    role.OnlineGiftReady = now + OnlineGiftWait;
+                    role.Amount = (amount = (role.Amount ?? StarterAmount) + MiscTable.Int(gifts[index - 1], "amount"));
+                }
+                taken = role.OnlineGifts;
+                wait = OnlineGiftRemainMs(role);
+                return true;
+            });
+            if (refused != null)
+            {
+                SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, taken));
+                Log("online gift " + index + " of " + sn + " refused: " + refused);
+                return;
+            }
+            SendAddedItems(session, added);
+            SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
+            SendActivity(session, Proto.C2SActivity.Action.OnlineGiftAwarded, m => Proto.C2SActivity.set_index(m, index));
+            SendOnlineGiftWait(session, wait);
+            Log("online gift " + index + " of " + sn + " taken; amount now " + amount);
+        }
+
+        /// <summary>The items of an award member (id, count) of a config element.</summary>
+        static List<KeyValuePair<int, int>> AwardItems(JsonElement e, string member)
+        {
+            List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+            foreach (JsonElement item in MiscTable.Array(e, member))
+                items.Add(new KeyValuePair<int, int>(MiscTable.Int(item, "id"), MiscTable.Int(item, "count")));
+            return items;
+        }
+
+        static int OnlineGiftRemainMs(RoleRecord role)
+        {
+            uint now = Now();
+            return role.OnlineGiftReady > now ? (int)(role.OnlineGiftReady - now) * 1000 : 0;
+        }
+
+        static uint Now()
+        {
+            return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        void SendOnlineGiftWait(Session session, int remainMs)
+        {
+            SendMisc(session, Proto.Misc.Action.SetCD, m =>
+            {
+                IntPtr cd = Proto.Misc.get_set_cd(m);
+                Proto.Misc.SetCD.set_type(cd, (int)Proto.C2SMisc.ClearCD.CDType.CDTYPE_ACTIVITY);
+                Proto.Misc.SetCD.set_kind(cd, (int)Proto.C2SMisc.ClearCD.CDKind.ACT_ONLINE_GIFT);
+                Proto.Misc.SetCD.set_cd(cd, remainMs);
+            });
+        }
+
+        void SendActivity(Session session, Proto.C2SActivity.Action action, Action<IntPtr> fill)
+        {
+            SendInGame(session, Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Serialize, m =>
+            {
+                Proto.C2SActivity.set_subid(m, (int)action);
+                fill(m);
+            });
+        }
+
+        /// <summary>What a role was given (or why not): the items put into the bag, the amount it has now (-1: unchanged).</summary>
+        class Award
+        {
+            public string Refused;
+            public List<ItemRecord> Added = new List<ItemRecord>();
+            public int Amount = -1;
+        }
+
+        /// <summary>Gives the role the items and the amount under the state's lock; refused (and nothing given) without room.</summary>
+        Award GiveLocked(RoleRecord role, List<KeyValuePair<int, int>> items, int amount)
+        {
+            Award award = new Award { Added = GiveItemsLocked(role, items) };
+            if (award.Added == null)
+                return new Award { Refused = "no room in the bag" };
+            if (amount != 0)
+                role.Amount = award.Amount = (role.Amount ?? StarterAmount) + amount;
+            return award;
+        }
+
+        /// <summary>Refused without giving anything.</summary>
+        static Award Refuse(string why)
+        {
+            return new Award { Refused = why };
+        }
+
+        /// <summary>The items (ITEM_MAIN AddItem) and the amount (STORE_2 SYNC_AMOUNT) given.</summary>
+        void SendAward(Session session, Award award)
+        {
+            if (award == null || award.Refused != null)
+                return;
+            SendAddedItems(session, award.Added);
+            if (award.Amount >= 0)
+                SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), award.Amount));
+        }
+
+        void MiscVipCard(Session session, int sn, int cardType)
+        {
+            List<JsonElement> cards = MiscTable.Array(misc_.Json("vip_cards_config"), "cards");
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                if (cardType < 0 || cardType >= cards.Count)
+                    return Refuse("no VIP card of type " + cardType);
+                int price = MiscTable.Int(cards[cardType], "amount");
+                if ((role.Amount ?? StarterAmount) < price)
+                    return Refuse("the card costs " + price + ", the role has " + (role.Amount ?? StarterAmount));
+                return GiveLocked(role, new List<KeyValuePair<int, int>> { new KeyValuePair<int, int>(MiscTable.Int(cards[cardType], "item_id"), 1) }, -price);
+            });
+            SendAward(session, award);
+            Log("VIP card " + cardType + " of " + sn + (award == null || award.Refused != null ? " refused: " + (award == null ? "no role" : award.Refused) : " bought"));
+        }
+
+        /// <summary>The money tree's activity id (the client's LevelEActivityType.LEAT_MONEYTREE) and its EnterCount type.</summary>
+        const int MoneyTreeActivity = 13, ActivityEnterType = 1;
+
+        /// <summary>Today's entries of an activity, under the state's lock (a new day starts at 0).</summary>
+        static int ActivityEntersLocked(RoleRecord role, int activity)
+        {
+            int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
+            if (role.ActivityDay != today)
+            {
+                role.ActivityEnters.Clear();
+                role.ActivityDay = today;
+            }
+            int n;
+            return role.ActivityEnters.TryGetValue(activity, out n) ? n : 0;
+        }
+
+        /// <summary>The n-th element of an int array member (the last one past its end; 0 when empty).</summary>
+        static int Clamped(JsonElement e, string member, int n)
+        {
+            List<JsonElement> list = MiscTable.Array(e, member);
+            return list.Count == 0 ? 0 : list[Math.Clamp(n, 0, list.Count - 1)].GetInt32();
+        }
+
+        void MiscShakeTree(Session session, int sn, int count)
+        {
+            JsonElement tree = misc_.Json("money_tree");
+            int used = 0, amount = 0, money = 0;
+            string name = null;
+            string refused = state_.ChangeRole(sn, role =>
+            {
+                used = ActivityEntersLocked(role, MoneyTreeActivity);
+                if (count <= 0 || used + count > MiscTable.Int(tree, "Times"))
+                    return count + " shakes with " + used + " of " + MiscTable.Int(tree, "Times") + " done";
+                int cost = 0;
+                for (int i = 0; i < count; i++)
+                    cost += Clamped(tree, "CostGold", used + i);
+                amount = role.Amount ?? StarterAmount;
+                if (amount < cost)
+                    return "the shakes cost " + cost + ", the role has " + amount;
+                role.Amount = amount -= cost;
+                money = Clamped(tree, "Money", role.Level - 1) * count;
+                role.Money += money;
+                role.ActivityEnters[MoneyTreeActivity] = used += count;
+                name = role.Name;
+                return null;
+            });
+            if (refused != null)
+            {
+                Log("money tree of " + sn + " refused: " + refused);
+                return;
+            }
+            SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
+            SendMisc(session, Proto.Misc.Action.EnterCount, m =>
+            {
+                IntPtr ec = Proto.Misc.get_enter_count(m);
+                Proto.EnterCount.set_type(ec, ActivityEnterType);
+                Proto.EnterCount.set_id(ec, MoneyTreeActivity);
+                Proto.EnterCount.set_count(ec, used);
+            });
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(null))
+            {
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Serialize, m =>
+                {
+                    Proto.GameMessage.set_type(m, Proto.GameMessage.Type.Frequence);
+                    Proto.GameMessage.set_sub_type(m, Proto.GameMessage.SubType.money_tree);
+                    Proto.GameMessage.Details.set_player_a(Proto.GameMessage.get_details(m), name);
+                });
+            }
+            Log("money tree of " + sn + ": " + count + " shakes (" + used + " today), money +" + money + ", amount now " + amount);
+        }
+
+        /// <summary>The VIP level award of tl_vip_lvup's row of that value (GameServer.Activity.cs), under the state's lock.</summary>
+        Award VipAwardLocked(RoleRecord role, int level)
+        {
+            JsonElement row = MiscTable.Array(misc_.Json("tl_vip_lvup"), "config").Find(c => MiscTable.Int(c, "value") == level);
+            if (row.ValueKind == JsonValueKind.Undefined)
+                return Refuse("no award of VIP level " + level);
+            if (role.VipAwards.Contains(level))
+                return Refuse("the award of VIP level " + level + " was taken");
+            if (role.VipLevel < level)
+                return Refuse("VIP level " + role.VipLevel + " is below " + level);
+            return GiveLocked(role, AwardItems(row, "award"), MiscTable.Int(row, "amount"));
+        }
+
+        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, today's activity entries, the online gift's wait.</summary>
+        void FillWelfareExtData(IntPtr ext, RoleRecord role)
+        {
+            if (role.LevelGifts.Count > 0)
+                FillLevelGifts(Proto.ExtData.get_level_gift_bag(ext), role.LevelGifts);
+            int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
+            if (role.ActivityDay == today)
+            {
+                foreach (KeyValuePair<int, int> one in role.ActivityEnters)
+                {
+                    IntPtr count = Proto.ExtData.add_enter_count(ext);
+                    Proto.EnterCount.set_type(count, ActivityEnterType);
+                    Proto.EnterCount.set_id(count, one.Key);
+                    Proto.EnterCount.set_count(count, one.Value);
+                }
+            }
+            IntPtr cd = Proto.ExtData.add_cd(ext);
+            Proto.Cooldown.set_type(cd, (int)Proto.C2SMisc.ClearCD.CDType.CDTYPE_ACTIVITY);
+            Proto.Cooldown.set_kind(cd, (int)Proto.C2SMisc.ClearCD.CDKind.ACT_ONLINE_GIFT);
+            Proto.Cooldown.set_remain(cd, OnlineGiftRemainMs(role));
+        }
+
+        /// <summary>After entering: the online gifts taken.</summary>
+        void EnteredWelfare(Session session, RoleRecord role)
+        {
+            SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, role.OnlineGifts));
+        }
+
+        /// <summary>The items of sign_manager's setting for count days, into the bag.</summary>
+        void SignInAward(Session session, int sn, int count)
+        {
+            JsonElement award = default(JsonElement);
+            foreach (JsonElement setting in MiscTable.Array(misc_.Json("sign_manager"), "sign_setting"))
+            {
+                if (MiscTable.Int(setting, "sign_count") == count
+                    && (award.ValueKind == JsonValueKind.Undefined || MiscTable.Int(setting, "level") > MiscTable.Int(award, "level")))
+                    award = setting;
+            }
+            List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+            foreach (JsonElement item in MiscTable.Array(award, "items"))
+                items.Add(new KeyValuePair<int, int>(MiscTable.Int(item, "id"), MiscTable.Int(item, "count")));
+            GiveItems(session, sn, items, "sign-in of day " + count);
+        }
+
+        /// <summary>
+        /// Puts the items (id, count) into the role's bag and sends them; false (and nothing put)
+        /// when the bag has no room for them.
+        /// </summary>
+        bool GiveItems(Session session, int sn, List<KeyValuePair<int, int>> items, string what)
+        {
+            List<ItemRecord> added = state_.ChangeRole(sn, role => GiveItemsLocked(role, items));
+            if (added == null)
+            {
+                Log(what + " of " + sn + ": no room in the bag");
+                return false;
+            }
+            SendAddedItems(session, added);
+            Log(what + " of " + sn + ": " + added.Count + " bag slots filled");
+            return true;
+        }
+
+        /// <summary>The items into the bag of a role under the state's lock; null (and nothing put) without room.</summary>
+        List<ItemRecord> GiveItemsLocked(RoleRecord role, List<KeyValuePair<int, int>> items)
+        {
+            List<ItemRecord> added = new List<ItemRecord>();
+            foreach (KeyValuePair<int, int> item in items)
+            {
+                if (item.Key <= 0 || item.Value <= 0)
+                    continue;
+                List<ItemRecord> made = PutInBag(role, item.Key, item.Value);
+                if (made == null)
+                {
+                    foreach (ItemRecord one in added)
+                        role.Bag.RemoveAll(i => i.Sn == one.Sn);
+                    return null;
+                }
+                added.AddRange(made);
+            }
+            return added;
+        }
+    }
+}

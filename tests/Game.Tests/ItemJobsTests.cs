@@ -1,0 +1,217 @@
+using System;
+using System.IO;
+using GameServerStandIn;
+using Xunit;
+
+/// <summary>
+/// Item, equipment and horse jobs through the game's own code against the game server's stand-in,
+/// run in this process: the role carries the starter items (5 and 3 potions 1001, a sword 2001).
+/// </summary>
+[Collection("PlayerLoop")]
+public class ItemJobsTests
+{
+	/// <summary>The shipped tables (res/table), loaded as the start-up loads them; enters with a new role.</summary>
+	static GameServer Enter(string account, string roleName)
+	{
+		string dir = AppContext.BaseDirectory;
+		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
+			dir = Path.GetDirectoryName(dir);
+		ConfigTables.LoadAll(Path.Combine(dir, "res", "table"));
+		GameServer server = ServerJobsTests.EnterGame(account, roleName);
+		Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Bag[2] != null), "no bag after entering");
+		return server;
+	}
+
+	[Fact]
+	public void AQualityUpRaisesTheSwordFromItsTableQuality_WithoutMaterialItFails()
+	{
+		try
+		{
+			using (Enter("quality-tester", "Zhangfei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(2, mp.Bag[2].quality);
+				mp.SendQualityLevelUp(2, 0, new int[0]);
+				mp.SendQualityLevelUp(2, 0, new[] { 1 });
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[1].count == 2), "no material was taken");
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2].quality == 3), "the sword's quality did not rise one from its table's");
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void BuyingGridsGrowsTheBagForTheConfiguredPrice_TooLittleAmountIsRefused()
+	{
+		try
+		{
+			using (Enter("grids-tester", "Xuhuang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount > 0), "no amount");
+				QuickBuyGrids price = Global.config.quick_buygrids_config;
+				int size = mp.bagSize, amount = mp.amount;
+				while (mp.amount >= price.BagBuyCount * price.BagBuyPrice)
+				{
+					Assert.Equal(ErrorCodes.NONE, mp.QuickBuyGrids(BagType.BAG));
+					size += price.BagBuyCount;
+					amount -= price.BagBuyCount * price.BagBuyPrice;
+					Assert.True(LoginTests.PumpUntil(() => mp.bagSize == size && mp.amount == amount), "the bag did not grow for its price");
+				}
+				Assert.True(size > 30);
+				Assert.Equal(ErrorCodes.MONEY_NOT_ENOUGH_CANNOT_UNLUCKGRIDS, mp.QuickBuyGrids(BagType.BAG));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void AMapBoxGivesItsItems_ALockedOneNeedsItsKey()
+	{
+		try
+		{
+			using (Enter("box-tester", "Xuchu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(ErrorCodes.NONE, mp.Pickup(Box(3200)));
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[3] != null), "the box gave nothing");
+				Assert.Equal(1001, mp.Bag[3].refid);
+				Assert.Equal(2, mp.Bag[3].count);
+				Assert.Equal(ErrorCodes.PICKUP_NEED_ITEM, mp.Pickup(Box(3201)));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void ThreePotionsCompoundIntoABigOne_ItBreaksBackIntoThree_TooFewAreRefused()
+	{
+		try
+		{
+			using (Enter("compound-tester", "Dianwei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(mp.CanCompound(mp.Bag[0]));
+				Compound(Proto.Product.ItemCompound.Type.Compound, 1001, 5);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[1] != null && mp.Bag[1].refid == 3201), "no big potion made");
+				Assert.Equal(1, mp.Bag[1].count);
+				Assert.Equal(5, mp.Bag[0].count);
+
+				Assert.True(mp.CanDeCompound(mp.Bag[1]));
+				Compound(Proto.Product.ItemCompound.Type.Compound, 1001, 6);
+				Compound(Proto.Product.ItemCompound.Type.DeCompound, 3201, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[1] != null && mp.Bag[1].refid == 1001), "the big potion was not broken down");
+				Assert.Equal(3, mp.Bag[1].count);
+				Assert.Equal(5, mp.Bag[0].count);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void HelmAndArmourWornMakeTheirSuit_TakenOffTheArmourLeavesIt_TheSwordNeedsALevel()
+	{
+		try
+		{
+			using (Enter("suit-tester", "Xiahoudun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount > 0), "no store list or amount");
+				foreach (StoreReference goods in mp.storeData.Values)
+				{
+					if (goods.Item == 3202 || goods.Item == 3203)
+						mp.BuyStoreItem(goods.ID, 1);
+				}
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetByRefid(3202) != null && mp.BagGetByRefid(3203) != null), "the helm and armour were not bought");
+
+				Assert.Equal(ErrorCodes.COMMON_INVALID_ROLE_LEVEL, mp.EquipItem(2));
+				Assert.Equal(ErrorCodes.NONE, mp.EquipItem(mp.BagGetIndexByRefid(3202)));
+				Assert.Equal(ErrorCodes.NONE, mp.EquipItem(mp.BagGetIndexByRefid(3203)));
+				Assert.True(LoginTests.PumpUntil(() => mp.Equip[ItemKind3.EQUIP_PROTECTION_HEAD] != null && mp.Equip[ItemKind3.EQUIP_PROTECTION_BODY] != null), "the pieces were not worn");
+				ClientItem helm = mp.Equip[ItemKind3.EQUIP_PROTECTION_HEAD];
+				Assert.Null(mp.BagGetByRefid(3202));
+				Assert.StartsWith("  [00FF00]", mp.GetSuitPropertyDisplay(mp.Equip, helm)[2]);
+
+				Assert.Equal(ErrorCodes.NONE, mp.UnEquip(ItemKind3.EQUIP_PROTECTION_BODY));
+				Assert.True(LoginTests.PumpUntil(() => mp.Equip[ItemKind3.EQUIP_PROTECTION_BODY] == null && mp.BagGetByRefid(3203) != null), "the armour did not come back to the bag");
+				Assert.StartsWith("  [7D7D7D]", mp.GetSuitPropertyDisplay(mp.Equip, helm)[2]);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TheHorseTrainsFreeForItsCostItem_IsRiddenAndDismounted_NoFreeTrainingLeftIsRefused()
+	{
+		try
+		{
+			using (Enter("horse-tester", "Machao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				HorseCostConfig cost = Global.config.horse_cost;
+				int potions = mp.BagGetItemCountsByRef(cost.horse_train_cost_itemid);
+				int donate;
+				for (int i = 1; i <= cost.horse_free_train_times[mp.Level]; i++)
+				{
+					Assert.Equal(ErrorCodes.NONE, mp.SendHorseTrain(out donate));
+					Assert.Equal(cost.horse_train_cost_itemcount, donate);
+					int trained = i;
+					Assert.True(LoginTests.PumpUntil(() => mp.free_horse_train_times == trained), "no training counted");
+				}
+				Assert.True(mp.horse.train_atk > 0);
+				Assert.Equal(potions - mp.free_horse_train_times * cost.horse_train_cost_itemcount, mp.BagGetItemCountsByRef(cost.horse_train_cost_itemid));
+				Assert.Equal(ErrorCodes.HORSE_FREE_TRAIN_OUT, mp.SendHorseTrain(out donate));
+
+				mp.LaunchHorse();
+				Assert.True(LoginTests.PumpUntil(() => mp.IsHorseRiding()), "the horse was not ridden");
+				Assert.Equal(Global.config.horse_avatar.horses[mp.horse.AdvanceLevel_].horse_avatar, mp.RideApprid);
+				mp.DismountHorseRequest();
+				Assert.True(LoginTests.PumpUntil(() => !mp.IsHorseRiding()), "the horse was not dismounted");
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>Sends count of the item to the recipe of that item, as CompoundUI's buttons send it.</summary>
+	static void Compound(Proto.Product.ItemCompound.Type type, int item, int count)
+	{
+		using (MsgPacket.CompoundMessage msg = new MsgPacket.CompoundMessage())
+		{
+			msg.SetCompoundData(type, Global.product_mgr.GetProductReferenceIdByItemID(item), count);
+			msg.Send();
+		}
+	}
+
+	/// <summary>The box placed with that sn in the map object table, as the scene would hold it.</summary>
+	static MapObject Box(int sn)
+	{
+		MapObjectConfigReference placed = null;
+		Global.mapobj_config_mgr.Find(r =>
+		{
+			if (r.sn == sn)
+				placed = r;
+			return placed != null;
+		});
+		return new MapObject(placed.sn, Global.mapobj_r_mgr.GetReference(placed.refid));
+	}
+}
