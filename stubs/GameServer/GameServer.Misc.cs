@@ -12,7 +12,7 @@
 //                                   level then fight value: QueryRankInfoResult, the first RankSize.
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
-// SetCD is sent only for the online gift's wait (GameServer.Welfare.cs); no request of the client
+// SetCD is sent for the online gift's wait (GameServer.Welfare.cs) and TurnSoul; no request of the client
 // asks for a cooldown to be cleared, so ClearCD is not sent. The soul and deploy requests are
 // GameServer.Soul.cs's, SpiritDeploy GameServer.SoulDeploy.cs's, the level gift, VIP card and money
 // tree GameServer.Welfare.cs's, the hp bottles GameServer.Combat.cs's. The camp and trap requests
@@ -94,6 +94,7 @@ namespace GameServerStandIn
             case Proto.Misc.Request.BuyHpBottle: MiscBuyHpBottle(session, sn, Proto.Misc.get_index(msg)); break;
             case Proto.Misc.Request.UseHpBottle: MiscUseHpBottle(sn); break;
             case Proto.Misc.Request.SpiritDeploy: MiscSpiritDeploy(session, sn, msg); break;
+            case Proto.Misc.Request.TurnSoul: MiscTurnSoul(session, sn); break;
             default:
                 Log("dropped misc " + request + " of " + sn + ": not kept here");
                 break;

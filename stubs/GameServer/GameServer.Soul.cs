@@ -15,10 +15,14 @@
 //   DeploySoul (deploy_pos, bind_soul)
 //                              the soul is bound to the position (0 .. SOUL_DEPLOY_COUNT-1) and any
 //                              other soul on it unbound: SetSoul with the bound soul.
+//   TurnSoul                   the role takes its main soul's form (slot 0) for the soul's
+//                              turn_time seconds, once its CD (ms) from the last turn is over:
+//                              SetCD (CDTYPE_SOULCD, kind 0, the CD), then a SYNC_EVENT Property
+//                              STATE with the TURN_SOUL bit (the client's IsSoulMode), and STATE
+//                              without it when turn_time is over.
 // The souls go out at entering, in PlayerInfo soul. A request on an empty slot, a full set of
-// slots or a position out of range is logged and dropped, as is TurnSoul: its answer is the role's
-// TURN_SOUL state, and no message the client reads carries a property or state
-// (ClientRole.SyncProperty has no caller). The deploy positions open at entering
+// slots or a position out of range, and a TurnSoul with no main soul or within the CD, is logged
+// and dropped (the client's code checks them before it sends). The deploy positions open at entering
 // (GameServer.SoulDeploy.cs, which answers SpiritDeploy with SetDeploy), so AddDeploy is not sent.
 using System;
 using System.Collections.Generic;
@@ -38,6 +42,8 @@ namespace GameServerStandIn
     public partial class RoleRecord
     {
         public List<SoulRecord> Souls { get; set; } = new List<SoulRecord>();
+        /// <summary>Unix milliseconds of the last TurnSoul taken.</summary>
+        public long SoulTurnedAt { get; set; }
     }
 
     public partial class GameServer
@@ -189,6 +195,43 @@ namespace GameServerStandIn
             if (request == Proto.Misc.Request.UpgradeSoul)
                 SendMisc(session, Proto.Misc.Action.SoulLevelupResult, m => Proto.Misc.SoulLevelupResult.set_result(Proto.Misc.get_soul_levelup_result(m), true));
             Log(request + " of " + sn + ": slot " + changed.Index + (changed.RefId == 0 ? " emptied" : " soul " + changed.RefId + " level " + changed.Level + " step " + changed.Step + " deploy " + changed.BindDeploy));
+        }
+
+        void MiscTurnSoul(Session session, int sn)
+        {
+            string refused = null;
+            SoulReference row = state_.ChangeRole(sn, role =>
+            {
+                SoulRecord main = role.Souls.Find(s => s.Index == 0);
+                SoulReference r = main == null ? null : SoulRows.GetReference(main.RefId);
+                long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                if (r == null)
+                    refused = "no main soul";
+                else if (now < role.SoulTurnedAt + (long)r.CD)
+                    refused = "the soul's CD is not over";
+                else
+                    role.SoulTurnedAt = now;
+                return refused == null ? r : null;
+            });
+            if (row == null)
+            {
+                Log("dropped TurnSoul of " + sn + ": " + (refused ?? "no such role"));
+                return;
+            }
+            SendMisc(session, Proto.Misc.Action.SetCD, m =>
+            {
+                IntPtr cd = Proto.Misc.get_set_cd(m);
+                Proto.Misc.SetCD.set_type(cd, (int)Proto.C2SMisc.ClearCD.CDType.CDTYPE_SOULCD);
+                Proto.Misc.SetCD.set_kind(cd, 0);
+                Proto.Misc.SetCD.set_cd(cd, (int)row.CD);
+            });
+            SendProperty(session, sn, PropertyType.STATE, 1 << (int)EntityStateMask.TURN_SOUL);
+            System.Threading.Tasks.Task.Delay((int)(row.turn_time * 1000)).ContinueWith(_ =>
+            {
+                foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Sn == sn))
+                    SendProperty(one.Key, sn, PropertyType.STATE, 0);
+            });
+            Log("TurnSoul of " + sn + ": soul " + row.ID + " for " + row.turn_time + " s");
         }
 
         /// <summary>The role's souls, in the enter-game PlayerInfo soul (as MainPlayer.SoulReadAll reads them).</summary>

@@ -227,6 +227,32 @@ public class CompanionJobsTests
 	}
 
 	[Fact]
+	public void TheMainSoulsFormIsTakenWithItsCD_WithoutAMainSoulItIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("soul-turner", "Zhugeliang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.SendTurnSoul();
+				mp.ObtainSoul(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.MainSoul != null), "the soul did not come");
+				Assert.False(mp.IsSoulMode());
+
+				mp.SendTurnSoul();
+				Assert.True(LoginTests.PumpUntil(() => mp.IsSoulMode()), "the role did not take the soul's form");
+				Assert.InRange(mp.CDGetSoul().remain, 1, 60000);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void AStarFedOnceThenAllTheWay_AnotherWithoutMoneyIsRefused()
 	{
 		LoadTables();
