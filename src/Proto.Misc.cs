@@ -49,6 +49,7 @@ public partial class Proto
 			AddTitle = 16,
 			LevelGiftBag = 17,
 			EnterCount = 18,
+			OfflineExpExchanged = 19,
 		}
 
 		/// <summary>
@@ -127,6 +128,22 @@ public partial class Proto
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_get_enter_count", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_enter_count(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_Misc_get_offline_data", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_offline_data(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_Misc_set_success", CallingConvention = CallingConvention.Cdecl)]
+		private static extern void _set_success(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_Misc_get_success", CallingConvention = CallingConvention.Cdecl)]
+		private static extern int _get_success(IntPtr obj);
+		public static void set_success(IntPtr obj, bool val)
+		{
+			_set_success(obj, val ? 1 : 0);
+		}
+		public static bool get_success(IntPtr obj)
+		{
+			return _get_success(obj) == 1;
+		}
 
 		[DllImport("libproto", EntryPoint = "Proto_Misc_set_soul_index", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_soul_index(IntPtr obj, int val);

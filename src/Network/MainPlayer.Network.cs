@@ -102,6 +102,9 @@ partial class MainPlayer
 		case Proto.Misc.Action.EnterCount:
 			OnEnterCount(Proto.Misc.get_enter_count(ptr));
 			break;
+		case Proto.Misc.Action.OfflineExpExchanged:
+			OnOfflineExpExchanged(Proto.Misc.get_success(ptr), Proto.Misc.get_offline_data(ptr));
+			break;
 		}
 	}
 

@@ -13,7 +13,8 @@
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
 // SetCD is sent only for the online gift's wait (GameServer.Welfare.cs); no request of the client
-// asks for a cooldown to be cleared, so ClearCD is not sent. The soul and deploy requests are GameServer.Soul.cs's, the level gift, VIP card and money tree
+// asks for a cooldown to be cleared, so ClearCD is not sent. The soul and deploy requests are
+// GameServer.Soul.cs's; the level gift, VIP card, money tree and offline experience
 // GameServer.Welfare.cs's. The hp bottle, camp and trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
@@ -82,6 +83,7 @@ namespace GameServerStandIn
             case Proto.Misc.Request.ReceiveLevelGift: MiscLevelGift(session, sn, Proto.Misc.get_level(msg)); break;
             case Proto.Misc.Request.QuickGetVipCard: MiscVipCard(session, sn, Proto.Misc.get_card_type(msg)); break;
             case Proto.Misc.Request.ShakeMoneyTree: MiscShakeTree(session, sn, Proto.Misc.get_count(msg)); break;
+            case Proto.Misc.Request.OfflineExpExchange: MiscOfflineExp(session, sn, Proto.Misc.get_double_rate(msg)); break;
             case Proto.Misc.Request.ObtainSoul:
             case Proto.Misc.Request.SealSoul:
             case Proto.Misc.Request.UpgradeSoul:

@@ -30,6 +30,15 @@
 //                                game the GameMessage money_tree with the role's name. The shakes
 //                                of the day go out at entering, in ExtData enter_count; the money
 //                                in PlayerBase.
+//   OfflineExpExchange (double_rate)
+//                                the hours the role was away (from one entering to the next; the
+//                                stand-in keeps no time of leaving) are exchanged at the rate of
+//                                offlineExp_config's consume row of that DoubleRate, for its
+//                                Consumes in amount: STORE_2 SYNC_AMOUNT, then MISC
+//                                OfflineExpExchanged (success, offline_data with the hours left);
+//                                refused (success false) without hours, such a row or the amount.
+//                                The hours go out at entering, in ExtData offline_data. The
+//                                experience is not kept (the client reads none from the server).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -42,6 +51,8 @@ namespace GameServerStandIn
         public Dictionary<int, int> ActivityEnters { get; set; } = new Dictionary<int, int>();
         /// <summary>The day (UTC, days since 1970) of ActivityEnters.</summary>
         public int ActivityDay { get; set; }
+        /// <summary>Hours away not yet exchanged for experience.</summary>
+        public int OfflineHours { get; set; }
         /// <summary>The online gifts taken.</summary>
         public int OnlineGifts { get; set; }
         /// <summary>Unix seconds when the next online gift may be taken.</summary>
@@ -337,6 +348,34 @@ namespace GameServerStandIn
             Log("money tree of " + sn + ": " + count + " shakes (" + used + " today), money +" + money + ", amount now " + amount);
         }
 
+        void MiscOfflineExp(Session session, int sn, int doubleRate)
+        {
+            JsonElement rate = MiscTable.Array(misc_.Json("offlineExp_config"), "consume").Find(c => MiscTable.Int(c, "DoubleRate") == doubleRate);
+            int hours = 0, amount = -1;
+            string refused = state_.ChangeRole(sn, role =>
+            {
+                hours = role.OfflineHours;
+                int cost = MiscTable.Int(rate, "Consumes"), has = role.Amount ?? StarterAmount;
+                if (hours <= 0)
+                    return "no hours away";
+                if (rate.ValueKind == JsonValueKind.Undefined)
+                    return "no rate " + doubleRate;
+                if (has < cost)
+                    return "the rate costs " + cost + ", the role has " + has;
+                role.Amount = amount = has - cost;
+                role.OfflineHours = hours = 0;
+                return null;
+            });
+            if (amount >= 0)
+                SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
+            SendMisc(session, Proto.Misc.Action.OfflineExpExchanged, m =>
+            {
+                Proto.Misc.set_success(m, refused == null);
+                Proto.OfflineData.set_avail_hours(Proto.Misc.get_offline_data(m), hours);
+            });
+            Log("offline experience of " + sn + " at " + doubleRate + (refused == null ? " exchanged" : " refused: " + refused));
+        }
+
         /// <summary>The VIP level award of tl_vip_lvup's row of that value (GameServer.Activity.cs), under the state's lock.</summary>
         Award VipAwardLocked(RoleRecord role, int level)
         {
@@ -350,11 +389,13 @@ namespace GameServerStandIn
             return GiveLocked(role, AwardItems(row, "award"), MiscTable.Int(row, "amount"));
         }
 
-        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, today's activity entries, the online gift's wait.</summary>
+        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, the hours away, today's activity entries, the online gift's wait.</summary>
         void FillWelfareExtData(IntPtr ext, RoleRecord role)
         {
             if (role.LevelGifts.Count > 0)
                 FillLevelGifts(Proto.ExtData.get_level_gift_bag(ext), role.LevelGifts);
+            if (role.OfflineHours > 0)
+                Proto.OfflineData.set_avail_hours(Proto.ExtData.get_offline_data(ext), role.OfflineHours);
             int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
             if (role.ActivityDay == today)
             {

@@ -190,6 +190,7 @@ namespace GameServerStandIn
                 foreach (RoleRecord other in record.Roles)
                     if (other != role)
                         saveTime = Math.Max(saveTime, other.SaveTime + 1);
+                role.OfflineHours += (int)(Math.Max(saveTime, role.SaveTime) - role.SaveTime) / 3600;
                 role.SaveTime = Math.Max(saveTime, role.SaveTime);
                 Save();
                 return role.Copy();

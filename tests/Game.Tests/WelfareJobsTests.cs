@@ -284,4 +284,51 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	[Fact]
+	public void TheHoursAwayAreExchangedOnceAtARate_ForItsCost()
+	{
+		LoadTables();
+		string folder = Path.Combine(Path.GetTempPath(), "WelfareJobsTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		// A role that last entered the game five hours ago.
+		long fiveHoursAgo = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 5 * 3600 - 60;
+		File.WriteAllText(Path.Combine(folder, "accounts.json"), "{\"NextSn\":1002,\"Accounts\":[{\"Account\":\"offline-tester\",\"Password\":\"secret\",\"Roles\":[" +
+			"{\"Sn\":1001,\"Name\":\"Xuhuang\",\"Occupation\":0,\"Level\":1,\"MapId\":1,\"X\":100,\"Y\":120,\"SaveTime\":" + fiveHoursAgo + "}]}]}");
+		int roleLists = 0;
+		Action<LoginRole[]> onList = roles => roleLists++;
+		bool? exchanged = null;
+		Action<bool> onExchange = ok => exchanged = ok;
+		GameLogin.RoleList += onList;
+		MainPlayer.OfflineExpExchangedEvent += onExchange;
+		try
+		{
+			using (GameServerStandIn.GameServer server = new GameServerStandIn.GameServer(new GameServerStandIn.ServerSettings { Port = 0, DataFolder = folder }))
+			{
+				server.Start();
+				Environment.SetEnvironmentVariable(GameLogin.ServerPortSetting, server.Port.ToString());
+				Assert.True(GameLogin.LoginToServer("127.0.0.1", GameServerStandIn.ServerSettings.DefaultPort, "offline-tester", "secret"));
+				Assert.True(LoginTests.PumpUntil(() => roleLists == 1), "no role list");
+				Assert.True(GameLogin.StartGame(0));
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null), "no main player");
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(5, mp.offline_data.AvailHours);
+
+				// The dearest rate costs more than the role has: refused, the hours stay.
+				mp.OnOfflineExpExchange(Global.config.offlineExp_config.consume[2].DoubleRate);
+				Assert.True(LoginTests.PumpUntil(() => exchanged == false), "no refusal");
+				Assert.Equal(5, mp.offline_data.AvailHours);
+				mp.OnOfflineExpExchange(Global.config.offlineExp_config.consume[1].DoubleRate);
+				Assert.True(LoginTests.PumpUntil(() => exchanged == true && mp.amount == 100 - 20), "not exchanged");
+				Assert.Equal(0, mp.offline_data.AvailHours);
+			}
+		}
+		finally
+		{
+			MainPlayer.OfflineExpExchangedEvent -= onExchange;
+			GameLogin.RoleList -= onList;
+			Leave();
+			Directory.Delete(folder, true);
+		}
+	}
 }
