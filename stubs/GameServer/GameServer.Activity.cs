@@ -7,9 +7,9 @@
 //                        then TLVipLvUpAward with the flags of every award taken (a refused one
 //                        gets the flags as they are). The flags also go out at entering, in
 //                        ExtData tl_vip_lvup_falg.
-// The gift card and the online gift are GameServer.Welfare.cs's. The consume awards, the soul temple,
-// first pay, question and the other activity requests need tables (award amounts, temple draws)
-// the server does not have: they are logged and dropped.
+// The gift card, the online gift, the activity reward and the consume awards are
+// GameServer.Welfare.cs's. The soul temple, first pay, question and the other activity requests
+// need tables (award amounts, temple draws) the server does not have: they are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -34,6 +34,8 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.VipTLAward:
                 ActivityVipAward(session, sn, Proto.C2SActivity.get_level(msg));
                 break;
+            case Proto.C2SActivity.Request.ActiveRequest: ActivityActiveReward(session, sn); break;
+            case Proto.C2SActivity.Request.ConsumeAward: ActivityConsumeAward(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.OnlineGift: ActivityOnlineGift(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.CardChangeGift: ActivityCard(session, sn, Proto.C2SActivity.get_code(msg)); break;
             default:

@@ -12,7 +12,8 @@
 //                         mystery good's PersonalLimitedCount is not passed and the bag has room:
 //                         the items into the bag (ITEM_MAIN AddItem per slot filled, as
 //                         GameServer.Items.cs sends them), then SYNC_AMOUNT with what is left (and
-//                         for a mystery good PERSONAL_LIMIT_UPDATE with the role's count bought).
+//                         for a mystery good PERSONAL_LIMIT_UPDATE with the role's count bought);
+//                         the amount spent counts to the role's spend and activity (GameServer.Welfare.cs).
 //   QuickBuyItem (item_id, count)
 //                         the same for the (not mystery) goods of that item.
 // A refused buy is logged and dropped (the client checks amount and room before it asks).
@@ -131,6 +132,7 @@ namespace GameServerStandIn
             }
             SendAddedItems(session, filled);
             SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), left));
+            Spent(session, sn, goods.Price * count);
             if (goods.Mystery)
             {
                 SendStore(session, Proto.Store.Action.PERSONAL_LIMIT_UPDATE, m =>

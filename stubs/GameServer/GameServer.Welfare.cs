@@ -39,6 +39,20 @@
 //                                refused (success false) without hours, such a row or the amount.
 //                                The hours go out at entering, in ExtData offline_data. The
 //                                experience is not kept (the client reads none from the server).
+//   (a store buy, GameServer.Store.cs) the amount spent counts to the role's spend total and to
+//                                today's USE_CHARGE_MONEY activity option (up to its activeGetMax
+//                                in active's activeOption): MISC ActiveDataUpdate with the count.
+//   ActiveRequest                the lowest tier of active's activeReward above the points used
+//                                and within the points earned today (each option's activeValueGet
+//                                per count, or once at activeGetMax when rewardActiveUtilMax, as
+//                                MainPlayer counts them) gives the rewards of that tier (money,
+//                                items; experience is not kept): MISC ActiveValueUpdate with the
+//                                points used (unchanged when refused). At entering: ExtData
+//                                active_data.
+//   ConsumeAward (index)         the tier of cost_amount's config that the spend total reaches,
+//                                once: its award items, then CostAmount (subid 3) with its flag.
+//                                The spend total goes out at entering in PlayerBase
+//                                accumulate_cost, the flags in ExtData cost_amount_data.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -53,6 +67,15 @@ namespace GameServerStandIn
         public int ActivityDay { get; set; }
         /// <summary>Hours away not yet exchanged for experience.</summary>
         public int OfflineHours { get; set; }
+        /// <summary>The amount spent in the store, in all.</summary>
+        public int Spent { get; set; }
+        /// <summary>Activity option (the client's ActiveOptionType) to today's count, of ActiveDay.</summary>
+        public Dictionary<int, int> ActiveCounts { get; set; } = new Dictionary<int, int>();
+        /// <summary>The activity points used today for rewards, of ActiveDay.</summary>
+        public int ActiveUsed { get; set; }
+        public int ActiveDay { get; set; }
+        /// <summary>The cost_amount tiers taken.</summary>
+        public List<int> ConsumeAwards { get; set; } = new List<int>();
         /// <summary>The online gifts taken.</summary>
         public int OnlineGifts { get; set; }
         /// <summary>Unix seconds when the next online gift may be taken.</summary>
@@ -283,11 +306,10 @@ namespace GameServerStandIn
         /// <summary>Today's entries of an activity, under the state's lock (a new day starts at 0).</summary>
         static int ActivityEntersLocked(RoleRecord role, int activity)
         {
-            int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
-            if (role.ActivityDay != today)
+            if (role.ActivityDay != Today())
             {
                 role.ActivityEnters.Clear();
-                role.ActivityDay = today;
+                role.ActivityDay = Today();
             }
             int n;
             return role.ActivityEnters.TryGetValue(activity, out n) ? n : 0;
@@ -376,6 +398,131 @@ namespace GameServerStandIn
             Log("offline experience of " + sn + " at " + doubleRate + (refused == null ? " exchanged" : " refused: " + refused));
         }
 
+        /// <summary>The activity option of spending amount (the client's ActiveOptionType.USE_CHARGE_MONEY).</summary>
+        const int SpendOption = 0;
+
+        /// <summary>Today's activity state of the role, under the state's lock (a new day starts it again).</summary>
+        static void ActiveDayLocked(RoleRecord role)
+        {
+            if (role.ActiveDay == Today())
+                return;
+            role.ActiveDay = Today();
+            role.ActiveCounts.Clear();
+            role.ActiveUsed = 0;
+        }
+
+        /// <summary>The amount a store buy took: to the spend total and today's spending option.</summary>
+        void Spent(Session session, int sn, int cost)
+        {
+            JsonElement option = MiscTable.Array(misc_.Json("active"), "activeOption").Find(o => MiscTable.Int(o, "id") == SpendOption);
+            int count = state_.ChangeRole(sn, role =>
+            {
+                role.Spent += cost;
+                ActiveDayLocked(role);
+                int n;
+                role.ActiveCounts.TryGetValue(SpendOption, out n);
+                return role.ActiveCounts[SpendOption] = Math.Min(n + cost, MiscTable.Int(option, "activeGetMax"));
+            });
+            SendMisc(session, Proto.Misc.Action.ActiveDataUpdate, m =>
+            {
+                IntPtr one = Proto.Misc.ActiveDataUpdate.add_active_options(Proto.Misc.get_active_data_update(m));
+                Proto.Misc.ActiveOption.set_type_id(one, SpendOption);
+                Proto.Misc.ActiveOption.set_value(one, count);
+            });
+        }
+
+        /// <summary>The points earned today, as MainPlayer.calculateHasActiveValue counts them.</summary>
+        int ActivePointsLocked(RoleRecord role)
+        {
+            int points = 0;
+            foreach (JsonElement option in MiscTable.Array(misc_.Json("active"), "activeOption"))
+            {
+                int n, max = MiscTable.Int(option, "activeGetMax");
+                role.ActiveCounts.TryGetValue(MiscTable.Int(option, "id"), out n);
+                n = Math.Min(n, max);
+                JsonElement once;
+                if (option.TryGetProperty("rewardActiveUtilMax", out once) && once.GetBoolean())
+                    points += n == max ? MiscTable.Int(option, "activeValueGet") : 0;
+                else
+                    points += n * MiscTable.Int(option, "activeValueGet");
+            }
+            return points;
+        }
+
+        void ActivityActiveReward(Session session, int sn)
+        {
+            List<JsonElement> rewards = MiscTable.Array(misc_.Json("active"), "activeReward");
+            int used = 0;
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                ActiveDayLocked(role);
+                used = role.ActiveUsed;
+                int points = ActivePointsLocked(role), tier = int.MaxValue;
+                foreach (JsonElement r in rewards)
+                {
+                    int need = MiscTable.Int(r, "needActiveValue");
+                    if (need > role.ActiveUsed && need < tier)
+                        tier = need;
+                }
+                if (tier == int.MaxValue || tier > points)
+                    return Refuse(tier == int.MaxValue ? "every tier is taken" : "tier " + tier + " is above the " + points + " points earned");
+                List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+                int money = 0;
+                foreach (JsonElement r in rewards.FindAll(one => MiscTable.Int(one, "needActiveValue") == tier))
+                {
+                    items.Add(new KeyValuePair<int, int>(MiscTable.Int(r, "rewardItemID"), MiscTable.Int(r, "rewardItemCount")));
+                    money += MiscTable.Int(r, "rewardMoney");
+                }
+                Award given = GiveLocked(role, items, 0);
+                if (given.Refused == null)
+                {
+                    role.Money += money;
+                    role.ActiveUsed = used = tier;
+                }
+                return given;
+            });
+            SendAward(session, award);
+            SendMisc(session, Proto.Misc.Action.ActiveValueUpdate, m => Proto.Misc.ActiveValueUpdate.set_active_used(Proto.Misc.get_active_value_update(m), used));
+            Log("activity reward of " + sn + (award == null || award.Refused != null ? " refused: " + (award == null ? "no role" : award.Refused) : ": points used now " + used));
+        }
+
+        void ActivityConsumeAward(Session session, int sn, int index)
+        {
+            List<JsonElement> tiers = MiscTable.Array(misc_.Json("cost_amount"), "config");
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                if (index < 0 || index >= tiers.Count)
+                    return Refuse("no tier " + index);
+                if (role.ConsumeAwards.Contains(index))
+                    return Refuse("tier " + index + " was taken");
+                if (role.Spent < MiscTable.Int(tiers[index], "value"))
+                    return Refuse("spent " + role.Spent + " of " + MiscTable.Int(tiers[index], "value"));
+                Award given = GiveLocked(role, AwardItems(tiers[index], "award"), 0);
+                if (given.Refused == null)
+                    role.ConsumeAwards.Add(index);
+                return given;
+            });
+            if (award == null || award.Refused != null)
+            {
+                Log("consume award " + index + " of " + sn + " refused: " + (award == null ? "no role" : award.Refused));
+                return;
+            }
+            SendAward(session, award);
+            SendActivity(session, Proto.C2SActivity.Action.CostAmount, m =>
+            {
+                IntPtr cost = Proto.C2SActivity.get_cost_amount(m);
+                Proto.C2SActivity.CostAmount.set_subid(cost, 3);
+                FillFlags(Proto.C2SActivity.CostAmount.get_flag_info(cost), new List<int> { index });
+            });
+            Log("consume award " + index + " of " + sn + " taken");
+        }
+
+        /// <summary>The role's totals in the enter-game PlayerBase: the amount spent.</summary>
+        static void FillWelfareBase(IntPtr playerBase, RoleRecord role)
+        {
+            Proto.PlayerBase.set_accumulate_cost(playerBase, role.Spent);
+        }
+
         /// <summary>The VIP level award of tl_vip_lvup's row of that value (GameServer.Activity.cs), under the state's lock.</summary>
         Award VipAwardLocked(RoleRecord role, int level)
         {
@@ -389,15 +536,26 @@ namespace GameServerStandIn
             return GiveLocked(role, AwardItems(row, "award"), MiscTable.Int(row, "amount"));
         }
 
-        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, the hours away, today's activity entries, the online gift's wait.</summary>
+        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, today's activity, the consume tiers taken, the hours away, today's activity entries, the online gift's wait.</summary>
         void FillWelfareExtData(IntPtr ext, RoleRecord role)
         {
             if (role.LevelGifts.Count > 0)
                 FillLevelGifts(Proto.ExtData.get_level_gift_bag(ext), role.LevelGifts);
+            IntPtr active = Proto.ExtData.get_active_data(ext);
+            if (role.ActiveDay == Today())
+            {
+                Proto.ActiveData.set_used_active_value(active, role.ActiveUsed);
+                int types = 0;
+                foreach (int type in role.ActiveCounts.Keys)
+                    types = Math.Max(types, type + 1);
+                for (int type = 0; type < types; type++)
+                    Proto.ActiveData.add_active_options(active, role.ActiveCounts.TryGetValue(type, out int n) ? n : 0);
+            }
+            if (role.ConsumeAwards.Count > 0)
+                FillFlags(Proto.TLCostAmountData.get_cost_amount_data(Proto.ExtData.get_cost_amount_data(ext)), role.ConsumeAwards.ConvertAll(i => i + 1));
             if (role.OfflineHours > 0)
                 Proto.OfflineData.set_avail_hours(Proto.ExtData.get_offline_data(ext), role.OfflineHours);
-            int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
-            if (role.ActivityDay == today)
+            if (role.ActivityDay == Today())
             {
                 foreach (KeyValuePair<int, int> one in role.ActivityEnters)
                 {

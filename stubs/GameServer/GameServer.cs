@@ -326,6 +326,7 @@ namespace GameServerStandIn
             Proto.PlayerBase.set_storehouse_size(m, StorehouseSize);
             Proto.PlayerBase.set_fight_value(m, FightValue(role));
             Proto.PlayerBase.set_last_login_time(m, role.SaveTime);
+            FillWelfareBase(m, role);
         }
 
         void SendRoleList(Session session)

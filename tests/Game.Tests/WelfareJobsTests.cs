@@ -331,4 +331,94 @@ public class WelfareJobsTests
 			Directory.Delete(folder, true);
 		}
 	}
+
+	/// <summary>Enters, takes the store list and buys count of the goods of the item (the store's first such goods).</summary>
+	static GameServerStandIn.GameServer EnterAndBuy(string account, string roleName, int item, int count)
+	{
+		GameServerStandIn.GameServer server = ServerJobsTests.EnterGame(account, roleName);
+		MainPlayer mp = MainPlayer.Instance;
+		Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+		mp.GetStoreData();
+		Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount == 100), "no store list");
+		StoreReference goods = null;
+		foreach (StoreReference one in mp.storeData.Values)
+		{
+			if (one.Item == item && goods == null)
+				goods = one;
+		}
+		mp.BuyStoreItem(goods.ID, count);
+		Assert.True(LoginTests.PumpUntil(() => mp.amount == 100 - count * goods.Price), "the buy did not take its price");
+		return server;
+	}
+
+	[Fact]
+	public void SpendingEarnsActivityPoints_ATierIsClaimedOnce_TheNextIsNotReached()
+	{
+		LoadTables();
+		int results = 0;
+		Action onResult = () => results++;
+		MainPlayer.ActiveAwardResultEvent += onResult;
+		try
+		{
+			// 3 x 8 spent: the spending option's 20 reached, worth 30 points.
+			using (EnterAndBuy("active-tester", "Xuchu", 3600, 3))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.active_data[ActiveOptionType.USE_CHARGE_MONEY] == 20), "no activity count");
+				Assert.True(mp.hasReward());
+				mp.RequestActiveReward();
+				Assert.True(LoginTests.PumpUntil(() => results == 1), "no answer to the reward");
+				Assert.Equal(30, mp.used_active_value);
+				Assert.False(mp.hasReward());
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 4), "no reward item");
+				mp.RequestActiveReward();
+				Assert.True(LoginTests.PumpUntil(() => results == 2), "no answer to the unreached tier");
+				Assert.Equal(30, mp.used_active_value);
+				Assert.Equal(4, mp.BagGetAvailableCount(3600));
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(30, MainPlayer.Instance.used_active_value);
+				Assert.Equal(20, MainPlayer.Instance.active_data[ActiveOptionType.USE_CHARGE_MONEY]);
+				Assert.Equal(100, MainPlayer.Instance.Money);
+			}
+		}
+		finally
+		{
+			MainPlayer.ActiveAwardResultEvent -= onResult;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheShopsTakingsCountToTheRebate_ATierReachedIsTakenOnce()
+	{
+		LoadTables();
+		int changes = 0;
+		Action onFlags = () => changes++;
+		MainPlayer.OnConsumeAwardFlagChangedEvent += onFlags;
+		try
+		{
+			using (EnterAndBuy("rebate-tester", "Dianwei", 3600, 3))
+			{
+				ServerJobsTests.EnterAgain();
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(24, mp.AccumulateConsume);
+				Assert.Equal(ChargeAwardStatus.NOT_CHARGE_ENOUGH, mp.GetConsumeAwardStatus(1, Global.config.cost_amount.config[1].value));
+				// Asked twice before the answer: the server gives it once.
+				mp.RcvConsumeAward(0, Global.config.cost_amount.config[0].value);
+				mp.RcvConsumeAward(0, Global.config.cost_amount.config[0].value);
+				Assert.True(LoginTests.PumpUntil(() => changes == 1 && mp.BagGetAvailableCount(1001) == 10), "no rebate");
+				Assert.True(mp.IsRcvdConsumeAward(0));
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(ChargeAwardStatus.RECEIVED, MainPlayer.Instance.GetConsumeAwardStatus(0, Global.config.cost_amount.config[0].value));
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.BagGetAvailableCount(1001) == 10), "the bag after entering again");
+			}
+		}
+		finally
+		{
+			MainPlayer.OnConsumeAwardFlagChangedEvent -= onFlags;
+			Leave();
+		}
+	}
 }
