@@ -35,6 +35,13 @@ public partial class Proto
 			Verify = 2,
 		}
 
+		/// <summary>The server's answers carried in subid.</summary>
+		public enum Action
+		{
+			/// <summary>An order opened: its order_id, amount and the tokens asked with.</summary>
+			StartOrder = 1,
+		}
+
 		[DllImport("libproto", EntryPoint = "Proto_Pay_set_subid", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_subid(IntPtr obj, int val);
 		[DllImport("libproto", EntryPoint = "Proto_Pay_get_subid", CallingConvention = CallingConvention.Cdecl)]
@@ -54,6 +61,11 @@ public partial class Proto
 			Marshal.Copy(p, bs, 0, len);
 			return System.Text.Encoding.UTF8.GetString(bs);
 		}
+
+		[DllImport("libproto", EntryPoint = "Proto_Pay_set_order_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_order_id(IntPtr obj, long val);
+		[DllImport("libproto", EntryPoint = "Proto_Pay_get_order_id", CallingConvention = CallingConvention.Cdecl)]
+		public static extern long get_order_id(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_Pay_set_amount", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_amount(IntPtr obj, int val);

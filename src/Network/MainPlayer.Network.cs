@@ -2,9 +2,9 @@ using System;
 
 /// <summary>
 /// The server messages that MainPlayer handles but its constructor does not bind: game notices,
-/// quests, mail, misc, skills, country, activities and the answers about other players. Each
-/// top-level message carries its kind in subid (action for quest and mail; type and sub_type for
-/// GameMessage) and its data in the part of that kind, which the handler reads.
+/// quests, mail, misc, skills, country, activities, the answers about other players and the
+/// orders. Each top-level message carries its kind in subid (action for quest and mail; type and
+/// sub_type for GameMessage) and its data in the part of that kind, which the handler reads.
 /// </summary>
 partial class MainPlayer
 {
@@ -19,6 +19,7 @@ partial class MainPlayer
 		NetworkManager.RegisterProtocol((int)Proto.PROTOCAL_TYPE.COUNTRY, OnCountry);
 		NetworkManager.RegisterProtocol((int)Proto.PROTOCAL_TYPE.ACTIVITY, OnActivity);
 		NetworkManager.RegisterProtocol((int)Proto.PROTOCAL_TYPE.QUERY_PLAYER, QueryPlayer.OnQueryResult);
+		NetworkManager.RegisterProtocol((int)Proto.PROTOCAL_TYPE.PAY, OnPay);
 		RegisterWorldHandlers();
 	}
 
@@ -42,6 +43,17 @@ partial class MainPlayer
 			GroupMessageProcessor.Execute(subType, details);
 			break;
 		}
+	}
+
+	/// <summary>An order the server opened goes to the billing (GamePL.OnStartOrder) with its tokens.</summary>
+	static void OnPay(IntPtr ptr)
+	{
+		if ((Proto.Pay.Action)Proto.Pay.get_subid(ptr) != Proto.Pay.Action.StartOrder)
+			return;
+		string[] tokens = new string[Proto.Pay.tokens_size(ptr)];
+		for (int i = 0; i < tokens.Length; ++i)
+			tokens[i] = Proto.Pay.get_tokens(ptr, i);
+		GamePL.OnStartOrder(Proto.Pay.get_order_id(ptr), Proto.Pay.get_amount(ptr), tokens.Length > 0 ? tokens : null);
 	}
 
 	void OnMisc(IntPtr ptr)

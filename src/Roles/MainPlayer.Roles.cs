@@ -68,6 +68,7 @@ partial class MainPlayer : ClientRole
 		if (playerBase != IntPtr.Zero)
 		{
 			SetProperty(PropertyType.MONEY, Proto.PlayerBase.get_money(playerBase));
+			SetProperty(PropertyType.ACCUMULATE_PAY, Proto.PlayerBase.get_accumulate_pay(playerBase));
 			SetProperty(PropertyType.ACCUMULATE_COST, Proto.PlayerBase.get_accumulate_cost(playerBase));
 			X = Proto.PlayerBase.get_x(playerBase);
 			Z = Proto.PlayerBase.get_y(playerBase);

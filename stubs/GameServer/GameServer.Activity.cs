@@ -8,8 +8,9 @@
 //                        gets the flags as they are). The flags also go out at entering, in
 //                        ExtData tl_vip_lvup_falg.
 // The gift card, the online gift, the activity reward and the consume awards are
-// GameServer.Welfare.cs's. The soul temple, first pay, question and the other activity requests
-// need tables (award amounts, temple draws) the server does not have: they are logged and dropped.
+// GameServer.Welfare.cs's, first pay and the charge awards GameServer.Pay.cs's. The soul temple,
+// question and the other activity requests need tables (award amounts, temple draws) the server
+// does not have: they are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -34,6 +35,8 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.VipTLAward:
                 ActivityVipAward(session, sn, Proto.C2SActivity.get_level(msg));
                 break;
+            case Proto.C2SActivity.Request.FirstPay: ActivityFirstPay(session, sn); break;
+            case Proto.C2SActivity.Request.ChargeAward: ActivityChargeAward(session, sn, Proto.C2SActivity.get_amount(msg)); break;
             case Proto.C2SActivity.Request.ActiveRequest: ActivityActiveReward(session, sn); break;
             case Proto.C2SActivity.Request.ConsumeAward: ActivityConsumeAward(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.OnlineGift: ActivityOnlineGift(session, sn, Proto.C2SActivity.get_index(msg)); break;

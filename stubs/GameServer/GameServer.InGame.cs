@@ -6,6 +6,7 @@
 //   ITEM_MAIN [Proto.C2SItem]   GameServer.Items.cs
 //   TEAM_DUNGEON [Proto.TeamDungeon] GameServer.Team.cs
 //   GROUP     [Proto.Group]     GameServer.Group.cs
+//   PAY       [Proto.Pay]       GameServer.Pay.cs
 // Each answer is computed from the request and the role's state (ServerState.InGame.cs). Any other
 // type, and a request before the connection's role is in the game, is left unhandled (logged and
 // dropped by Handle).
@@ -55,6 +56,7 @@ namespace GameServerStandIn
                 Read(payload, Proto.Store.Create, Proto.Store.Free, Proto.Store.Parse, msg => OnStore(session, msg));
                 handled = true;
                 break;
+            case Proto.PROTOCAL_TYPE.PAY: Read(payload, Proto.Pay.Create, Proto.Pay.Free, Proto.Pay.Parse, msg => OnPay(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.STORE: Read(payload, Proto.StoreHouse.Create, Proto.StoreHouse.Free, Proto.StoreHouse.Parse, msg => OnStorehouse(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.MISC:
                 Read(payload, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Parse, msg => OnMisc(session, msg));

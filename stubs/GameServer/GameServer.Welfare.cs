@@ -517,10 +517,11 @@ namespace GameServerStandIn
             Log("consume award " + index + " of " + sn + " taken");
         }
 
-        /// <summary>The role's totals in the enter-game PlayerBase: the amount spent.</summary>
+        /// <summary>The role's totals in the enter-game PlayerBase: the amount spent and paid.</summary>
         static void FillWelfareBase(IntPtr playerBase, RoleRecord role)
         {
             Proto.PlayerBase.set_accumulate_cost(playerBase, role.Spent);
+            FillPayEntering(playerBase, IntPtr.Zero, role);
         }
 
         /// <summary>The VIP level award of tl_vip_lvup's row of that value (GameServer.Activity.cs), under the state's lock.</summary>
@@ -539,6 +540,7 @@ namespace GameServerStandIn
         /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, today's activity, the consume tiers taken, the hours away, today's activity entries, the online gift's wait.</summary>
         void FillWelfareExtData(IntPtr ext, RoleRecord role)
         {
+            FillPayEntering(IntPtr.Zero, ext, role);
             if (role.LevelGifts.Count > 0)
                 FillLevelGifts(Proto.ExtData.get_level_gift_bag(ext), role.LevelGifts);
             IntPtr active = Proto.ExtData.get_active_data(ext);

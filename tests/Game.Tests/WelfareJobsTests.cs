@@ -421,4 +421,60 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	/// <summary>The order GamePL.OnStartOrder last started (it keeps it for the billing's callbacks).</summary>
+	static long StartedOrder()
+	{
+		return (long)typeof(GamePL).GetField("SCurrentPayOrderId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+	}
+
+	[Fact]
+	public void ATopUpGetsAnOrderThatStaysUnpaid_OncePaidTheFirstPayAndChargeTierAreTakenOnce()
+	{
+		LoadTables();
+		int firstPay = 0;
+		Action<int, int> onCount = (type, count) => { if (type == ActiveType.ActiveType_FirstPayAward) firstPay = count; };
+		MainPlayer.OnEvent_ActiveEnterCount += onCount;
+		try
+		{
+			using (GameServerStandIn.GameServer server = ServerJobsTests.EnterGame("pay-tester", "Huanggai"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100), "no amount");
+				long before = StartedOrder();
+				GamePL.RequestOrderId(MiscPayConfig.config.charges[0].RMB * 100, MiscPayConfig.config.charges[0].product_id);
+				Assert.True(LoginTests.PumpUntil(() => StartedOrder() != before), "the order did not reach the billing");
+				long order = StartedOrder();
+				// Unpaid: no first-pay award; nothing paid, nothing to take.
+				using (MsgPacket.FirstPayMsg msg = new MsgPacket.FirstPayMsg())
+					msg.Send();
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0), "no store answer");
+				Assert.Equal(0, firstPay);
+				Assert.Equal(100, mp.amount);
+
+				Assert.True(server.MarkOrderPaid(order));
+				Assert.False(server.MarkOrderPaid(order));
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 160), "the paid gold did not come");
+				using (MsgPacket.FirstPayMsg msg = new MsgPacket.FirstPayMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => firstPay == 1 && mp.BagGetAvailableCount(3601) == 1), "no first-pay award");
+
+				ServerJobsTests.EnterAgain();
+				mp = MainPlayer.Instance;
+				Assert.Equal(60, mp.AccumulatePay);
+				Assert.True(mp.firstPayAward);
+				Assert.Equal(ChargeAwardStatus.NOT_CHARGE_ENOUGH, mp.GetChargeAwardStatus(600));
+				mp.RcvSpecifyAward(60);
+				Assert.Equal(ChargeAwardStatus.RECEIVED, mp.GetChargeAwardStatus(60));
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3601) == 2), "no charge award");
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEvent_ActiveEnterCount -= onCount;
+			Leave();
+		}
+	}
 }

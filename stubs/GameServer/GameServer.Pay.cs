@@ -1,0 +1,162 @@
+// Stands in for the game server: payment (PAY, Proto.Pay) and the rewards of what was paid
+// (ACTIVITY FirstPay and ChargeAward), from the misc table's pay row. Billing stays unpaid: an
+// order gets an order id and nothing more; only MarkOrderPaid (a test's own call, standing in for
+// the billing's callback) marks one paid.
+//   Order (amount, tokens)   a new order of that amount (fen) for the role: PAY StartOrder with
+//                            its order_id, the amount and the tokens asked with.
+//   Verify (receipt)         no receipt is checked here: logged and dropped (unpaid).
+//   FirstPay                 once, when the role has paid anything: pay's first_pay_award items,
+//                            then MISC EnterCount (activity type, ActiveType_FirstPayAward, 1).
+//   ChargeAward (amount)     the tier of pay's award of that amount, once, when the paid total
+//                            reaches it: its items.
+// A paid order adds its gold (amount / 100 * pay's RMB_amount) to the role's amount and paid total
+// (STORE_2 SYNC_AMOUNT when the role is in the game). At entering: the paid total in PlayerBase
+// accumulate_pay, the first pay in ExtData first_pay_gift and the tiers taken in pay_amount_data.
+using System;
+using System.Collections.Generic;
+using System.Text.Json;
+
+namespace GameServerStandIn
+{
+    public class OrderRecord
+    {
+        public long Id { get; set; }
+        public int Amount { get; set; }
+        public bool Paid { get; set; }
+    }
+
+    public partial class RoleRecord
+    {
+        public List<OrderRecord> Orders { get; set; } = new List<OrderRecord>();
+        /// <summary>The gold of the orders paid.</summary>
+        public int Paid { get; set; }
+        public bool FirstPayTaken { get; set; }
+        /// <summary>The amounts of pay's award tiers taken.</summary>
+        public List<int> ChargeAwards { get; set; } = new List<int>();
+    }
+
+    public partial class GameServer
+    {
+        /// <summary>The activity id of the first-pay award (the client's ActiveType.ActiveType_FirstPayAward).</summary>
+        const int FirstPayActivity = 34;
+
+        void OnPay(Session session, IntPtr msg)
+        {
+            int sn = session.InGameSn;
+            if ((Proto.Pay.Request)Proto.Pay.get_subid(msg) != Proto.Pay.Request.Order)
+            {
+                Log("dropped pay " + (Proto.Pay.Request)Proto.Pay.get_subid(msg) + " of " + sn + ": billing answers unpaid");
+                return;
+            }
+            int amount = Proto.Pay.get_amount(msg);
+            List<string> tokens = new List<string>();
+            for (int i = 0; i < Proto.Pay.tokens_size(msg); i++)
+                tokens.Add(Proto.Pay.get_tokens(msg, i));
+            long id = state_.ChangeRole(sn, role =>
+            {
+                OrderRecord order = new OrderRecord { Id = ((long)sn << 32) | (uint)(role.Orders.Count + 1), Amount = amount };
+                role.Orders.Add(order);
+                return order.Id;
+            });
+            SendInGame(session, Proto.PROTOCAL_TYPE.PAY, Proto.Pay.Create, Proto.Pay.Free, Proto.Pay.Serialize, m =>
+            {
+                Proto.Pay.set_subid(m, (int)Proto.Pay.Action.StartOrder);
+                Proto.Pay.set_order_id(m, id);
+                Proto.Pay.set_amount(m, amount);
+                foreach (string token in tokens)
+                    Proto.Pay.add_tokens(m, token);
+            });
+            Log("order " + id + " of " + sn + ": " + amount + " (unpaid)");
+        }
+
+        /// <summary>
+        /// Marks an unpaid order paid (the billing's callback; only a test calls it): its gold goes
+        /// to the role's amount and paid total. False when there is no such unpaid order.
+        /// </summary>
+        public bool MarkOrderPaid(long orderId)
+        {
+            int sn = (int)(orderId >> 32), amount = -1;
+            int gold = MiscTable.Int(misc_.Json("pay"), "RMB_amount");
+            state_.ChangeRole(sn, role =>
+            {
+                OrderRecord order = role.Orders.Find(o => o.Id == orderId && !o.Paid);
+                if (order == null)
+                    return false;
+                order.Paid = true;
+                role.Paid += order.Amount / 100 * gold;
+                role.Amount = amount = (role.Amount ?? StarterAmount) + order.Amount / 100 * gold;
+                return true;
+            });
+            if (amount < 0)
+                return false;
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Sn == sn))
+                SendStore(one.Key, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
+            Log("order " + orderId + " paid: amount now " + amount);
+            return true;
+        }
+
+        void ActivityFirstPay(Session session, int sn)
+        {
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                if (role.Paid <= 0)
+                    return Refuse("nothing is paid");
+                if (role.FirstPayTaken)
+                    return Refuse("the first-pay award was taken");
+                Award given = GiveLocked(role, AwardItems(misc_.Json("pay"), "first_pay_award"), 0);
+                role.FirstPayTaken = given.Refused == null;
+                return given;
+            });
+            if (award == null || award.Refused != null)
+            {
+                Log("first pay of " + sn + " refused: " + (award == null ? "no role" : award.Refused));
+                return;
+            }
+            SendAward(session, award);
+            SendMisc(session, Proto.Misc.Action.EnterCount, m =>
+            {
+                IntPtr ec = Proto.Misc.get_enter_count(m);
+                Proto.EnterCount.set_type(ec, ActivityEnterType);
+                Proto.EnterCount.set_id(ec, FirstPayActivity);
+                Proto.EnterCount.set_count(ec, 1);
+            });
+            Log("first pay of " + sn + " taken");
+        }
+
+        void ActivityChargeAward(Session session, int sn, int amount)
+        {
+            JsonElement tier = MiscTable.Array(misc_.Json("pay"), "award").Find(a => MiscTable.Int(a, "amount") == amount);
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                if (tier.ValueKind == JsonValueKind.Undefined)
+                    return Refuse("no tier of " + amount);
+                if (role.ChargeAwards.Contains(amount))
+                    return Refuse("the tier of " + amount + " was taken");
+                if (role.Paid < amount)
+                    return Refuse("paid " + role.Paid + " of " + amount);
+                Award given = GiveLocked(role, AwardItems(tier, "items"), 0);
+                if (given.Refused == null)
+                    role.ChargeAwards.Add(amount);
+                return given;
+            });
+            SendAward(session, award);
+            Log("charge award " + amount + " of " + sn + (award == null || award.Refused != null ? " refused: " + (award == null ? "no role" : award.Refused) : " taken"));
+        }
+
+        /// <summary>What was paid, in the enter-game PlayerBase and ExtData.</summary>
+        static void FillPayEntering(IntPtr playerBase, IntPtr ext, RoleRecord role)
+        {
+            if (playerBase != IntPtr.Zero)
+                Proto.PlayerBase.set_accumulate_pay(playerBase, role.Paid);
+            if (ext == IntPtr.Zero)
+                return;
+            Proto.ExtData.set_first_pay_gift(ext, role.FirstPayTaken);
+            if (role.ChargeAwards.Count > 0)
+            {
+                IntPtr taken = Proto.ExtData.get_pay_amount_data(ext);
+                foreach (int amount in role.ChargeAwards)
+                    Proto.IntArray.add_value(taken, amount);
+            }
+        }
+    }
+}
