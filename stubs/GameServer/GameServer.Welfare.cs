@@ -53,6 +53,13 @@
 //                                once: its award items, then CostAmount (subid 3) with its flag.
 //                                The spend total goes out at entering in PlayerBase
 //                                accumulate_cost, the flags in ExtData cost_amount_data.
+//   LevelFundBuy (type)          the fund of levelfund_config's Funds of that type, once, for its
+//                                amount: STORE_2 SYNC_AMOUNT; the fund bought goes out at entering
+//                                in PlayerBase level_fund_type.
+//   LevelFundAward               every step of the bought fund that the role's level reaches and
+//                                not yet taken pays its value in amount: SYNC_AMOUNT, then
+//                                LevelFundFlag (bit n-1 for step n; unchanged when refused). The
+//                                flags also go out after entering.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -76,6 +83,10 @@ namespace GameServerStandIn
         public int ActiveDay { get; set; }
         /// <summary>The cost_amount tiers taken.</summary>
         public List<int> ConsumeAwards { get; set; } = new List<int>();
+        /// <summary>The level fund bought (its type); 0: none.</summary>
+        public int LevelFund { get; set; }
+        /// <summary>The steps of the level fund taken: bit n-1 for step n.</summary>
+        public int LevelFundFlags { get; set; }
         /// <summary>The online gifts taken.</summary>
         public int OnlineGifts { get; set; }
         /// <summary>Unix seconds when the next online gift may be taken.</summary>
@@ -517,10 +528,55 @@ namespace GameServerStandIn
             Log("consume award " + index + " of " + sn + " taken");
         }
 
-        /// <summary>The role's totals in the enter-game PlayerBase: the amount spent and paid.</summary>
+        /// <summary>The fund of that type in levelfund_config (undefined when none).</summary>
+        JsonElement LevelFundRow(int type)
+        {
+            return MiscTable.Array(misc_.Json("levelfund_config"), "Funds").Find(f => MiscTable.Int(f, "type") == type);
+        }
+
+        void ActivityLevelFund(Session session, int sn, bool award, int type)
+        {
+            int flags = 0;
+            Award given = state_.ChangeRole(sn, role =>
+            {
+                flags = role.LevelFundFlags;
+                int has = role.Amount ?? StarterAmount;
+                if (!award)
+                {
+                    JsonElement fund = LevelFundRow(type);
+                    if (role.LevelFund > 0)
+                        return Refuse("fund " + role.LevelFund + " was bought");
+                    if (fund.ValueKind == JsonValueKind.Undefined)
+                        return Refuse("no fund of type " + type);
+                    if (has < MiscTable.Int(fund, "amount"))
+                        return Refuse("the fund costs " + MiscTable.Int(fund, "amount") + ", the role has " + has);
+                    role.LevelFund = type;
+                    return GiveLocked(role, new List<KeyValuePair<int, int>>(), -MiscTable.Int(fund, "amount"));
+                }
+                List<JsonElement> steps = MiscTable.Array(LevelFundRow(role.LevelFund), "levelFundItemInfo");
+                int pay = 0;
+                for (int i = 0; i < steps.Count; i++)
+                {
+                    if (role.Level >= MiscTable.Int(steps[i], "level") && (role.LevelFundFlags & (1 << i)) == 0)
+                    {
+                        pay += MiscTable.Int(steps[i], "value");
+                        role.LevelFundFlags |= 1 << i;
+                    }
+                }
+                flags = role.LevelFundFlags;
+                return pay > 0 ? GiveLocked(role, new List<KeyValuePair<int, int>>(), pay) : Refuse("no step of fund " + role.LevelFund + " to take");
+            });
+            SendAward(session, given);
+            if (award)
+                SendActivity(session, Proto.C2SActivity.Action.LevelFundFlag, m => Proto.C2SActivity.set_flags(m, flags));
+            Log("level fund " + (award ? "award" : "buy " + type) + " of " + sn + (given == null || given.Refused != null ? " refused: " + (given == null ? "no role" : given.Refused) : " done"));
+        }
+
+        /// <summary>The role's totals in the enter-game PlayerBase: the amount spent and paid, the level fund bought.</summary>
         static void FillWelfareBase(IntPtr playerBase, RoleRecord role)
         {
             Proto.PlayerBase.set_accumulate_cost(playerBase, role.Spent);
+            Proto.PlayerBase.set_level_fund_type(playerBase, role.LevelFund);
             FillPayEntering(playerBase, IntPtr.Zero, role);
         }
 
@@ -573,10 +629,11 @@ namespace GameServerStandIn
             Proto.Cooldown.set_remain(cd, OnlineGiftRemainMs(role));
         }
 
-        /// <summary>After entering: the online gifts taken.</summary>
+        /// <summary>After entering: the online gifts taken, the level fund's steps taken.</summary>
         void EnteredWelfare(Session session, RoleRecord role)
         {
             SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, role.OnlineGifts));
+            SendActivity(session, Proto.C2SActivity.Action.LevelFundFlag, m => Proto.C2SActivity.set_flags(m, role.LevelFundFlags));
         }
 
         /// <summary>The items of sign_manager's setting for count days, into the bag.</summary>

@@ -477,4 +477,51 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	[Fact]
+	public void ALevelFundIsBoughtOnce_ItsReachedStepsPayOnce()
+	{
+		LoadTables();
+		int flags = 0, lists = 0;
+		Action onFlags = () => flags++;
+		Action onList = () => lists++;
+		ActivityData.OnEventLevelFundAward += onFlags;
+		MainPlayer.OnUpdateStoreEvent += onList;
+		try
+		{
+			using (ServerJobsTests.EnterGame("fund-tester", "Caoren"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => lists == 1 && mp.amount == 100), "no amount");
+				ActivityData.Instance.ReqBuyLevelFund(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 50), "the fund was not bought");
+				// A second fund: refused.
+				ActivityData.Instance.ReqBuyLevelFund(2);
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => lists == 2), "no store answer");
+				Assert.Equal(50, mp.amount);
+
+				ServerJobsTests.EnterAgain();
+				mp = MainPlayer.Instance;
+				Assert.Equal(1, mp.levelFundType);
+				Assert.True(ActivityData.Instance.HasLevelFundAward());
+				flags = 0;
+				ActivityData.Instance.ReqLevelFundAward();
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.IsLevelFundAward(1) && mp.amount == 70), "the reached step did not pay");
+				Assert.False(ActivityData.Instance.IsLevelFundAward(2));
+				Assert.False(ActivityData.Instance.HasLevelFundAward());
+				int before = flags;
+				ActivityData.Instance.ReqLevelFundAward();
+				Assert.True(LoginTests.PumpUntil(() => flags > before), "no answer to a fund with nothing to take");
+				Assert.Equal(70, mp.amount);
+			}
+		}
+		finally
+		{
+			ActivityData.OnEventLevelFundAward -= onFlags;
+			MainPlayer.OnUpdateStoreEvent -= onList;
+			Leave();
+		}
+	}
 }
