@@ -60,6 +60,12 @@
 //                                not yet taken pays its value in amount: SYNC_AMOUNT, then
 //                                LevelFundFlag (bit n-1 for step n; unchanged when refused). The
 //                                flags also go out after entering.
+//   FightValAward, SoulLevelUpAward
+//                                every tier of tl_common_config's fightval (the role's fight value
+//                                at least value[0]) or soullevelup (the role's souls, highest level
+//                                first, each at least its value[i]) reached and not yet taken gives
+//                                its items: FightValFlag or SoulLevelupFlag (bit n-1 for tier n;
+//                                unchanged when refused). The flags also go out after entering.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -87,6 +93,10 @@ namespace GameServerStandIn
         public int LevelFund { get; set; }
         /// <summary>The steps of the level fund taken: bit n-1 for step n.</summary>
         public int LevelFundFlags { get; set; }
+        /// <summary>The fight value tiers taken: bit n-1 for tier n.</summary>
+        public int FightValFlags { get; set; }
+        /// <summary>The soul level tiers taken: bit n-1 for tier n.</summary>
+        public int SoulLevelupFlags { get; set; }
         /// <summary>The online gifts taken.</summary>
         public int OnlineGifts { get; set; }
         /// <summary>Unix seconds when the next online gift may be taken.</summary>
@@ -572,6 +582,51 @@ namespace GameServerStandIn
             Log("level fund " + (award ? "award" : "buy " + type) + " of " + sn + (given == null || given.Refused != null ? " refused: " + (given == null ? "no role" : given.Refused) : " done"));
         }
 
+        /// <summary>The role reaches the tier of tl_common_config's fightval (fight) or soullevelup.</summary>
+        static bool HotTierReached(RoleRecord role, JsonElement tier, bool fight)
+        {
+            List<JsonElement> values = MiscTable.Array(tier, "value");
+            if (fight)
+                return values.Count > 0 && FightValue(role) >= values[0].GetInt32();
+            List<int> levels = role.Souls.ConvertAll(soul => soul.Level);
+            levels.Sort((a, b) => b.CompareTo(a));
+            for (int i = 0; i < values.Count; i++)
+            {
+                if (i >= levels.Count || levels[i] < values[i].GetInt32())
+                    return false;
+            }
+            return true;
+        }
+
+        void ActivityHotAward(Session session, int sn, bool fight)
+        {
+            List<JsonElement> tiers = MiscTable.Array(misc_.Json("tl_common_config"), fight ? "fightval" : "soullevelup");
+            int flags = 0;
+            Award given = state_.ChangeRole(sn, role =>
+            {
+                int taken = fight ? role.FightValFlags : role.SoulLevelupFlags;
+                List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+                for (int i = 0; i < tiers.Count; i++)
+                {
+                    if ((taken & (1 << i)) == 0 && HotTierReached(role, tiers[i], fight))
+                    {
+                        items.AddRange(AwardItems(tiers[i], "item"));
+                        taken |= 1 << i;
+                    }
+                }
+                Award award = items.Count > 0 ? GiveLocked(role, items, 0) : Refuse("no tier reached and not taken");
+                if (award.Refused == null && fight)
+                    role.FightValFlags = taken;
+                else if (award.Refused == null)
+                    role.SoulLevelupFlags = taken;
+                flags = fight ? role.FightValFlags : role.SoulLevelupFlags;
+                return award;
+            });
+            SendAward(session, given);
+            SendActivity(session, fight ? Proto.C2SActivity.Action.FightValFlag : Proto.C2SActivity.Action.SoulLevelupFlag, m => Proto.C2SActivity.set_flags(m, flags));
+            Log((fight ? "fight value" : "soul level") + " award of " + sn + (given == null || given.Refused != null ? " refused: " + (given == null ? "no role" : given.Refused) : ": flags " + flags));
+        }
+
         /// <summary>The role's totals in the enter-game PlayerBase: the amount spent and paid, the level fund bought.</summary>
         static void FillWelfareBase(IntPtr playerBase, RoleRecord role)
         {
@@ -629,11 +684,13 @@ namespace GameServerStandIn
             Proto.Cooldown.set_remain(cd, OnlineGiftRemainMs(role));
         }
 
-        /// <summary>After entering: the online gifts taken, the level fund's steps taken.</summary>
+        /// <summary>After entering: the online gifts taken, the level fund's steps and the hot tiers taken.</summary>
         void EnteredWelfare(Session session, RoleRecord role)
         {
             SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, role.OnlineGifts));
             SendActivity(session, Proto.C2SActivity.Action.LevelFundFlag, m => Proto.C2SActivity.set_flags(m, role.LevelFundFlags));
+            SendActivity(session, Proto.C2SActivity.Action.FightValFlag, m => Proto.C2SActivity.set_flags(m, role.FightValFlags));
+            SendActivity(session, Proto.C2SActivity.Action.SoulLevelupFlag, m => Proto.C2SActivity.set_flags(m, role.SoulLevelupFlags));
         }
 
         /// <summary>The items of sign_manager's setting for count days, into the bag.</summary>

@@ -524,4 +524,45 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	[Fact]
+	public void AHotFightValueTierReachedIsTakenOnce_ASoulTierWithoutSoulsIsNot()
+	{
+		LoadTables();
+		int fight = 0, soul = 0;
+		Action onFight = () => fight++, onSoul = () => soul++;
+		ActivityData.OnEventFightValAward += onFight;
+		ActivityData.OnEventSoulLevelupAward += onSoul;
+		try
+		{
+			using (ServerJobsTests.EnterGame("hot-tester", "Xiahoudun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => fight == 1 && soul == 1 && mp.Bag[2] != null), "no hot flags at entering");
+				// Fight value 100 reaches the first tier only.
+				using (MsgPacket.FightValAwardMsg msg = new MsgPacket.FightValAwardMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.IsFightValAward(1)), "the fight value tier was not taken");
+				Assert.False(ActivityData.Instance.IsFightValAward(2));
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == 11), "no fight value award");
+				using (MsgPacket.FightValAwardMsg msg = new MsgPacket.FightValAwardMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => fight == 3), "no answer to the taken tier");
+				Assert.Equal(11, mp.BagGetAvailableCount(1001));
+
+				// No soul (the shipped tables hold none): the soul level tier is not reached.
+				using (MsgPacket.SoulLevelUpAwardMsg msg = new MsgPacket.SoulLevelUpAwardMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => soul == 2), "no answer without a soul");
+				Assert.False(ActivityData.Instance.IsSoulLevelupAward(1));
+				Assert.Equal(0, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			ActivityData.OnEventFightValAward -= onFight;
+			ActivityData.OnEventSoulLevelupAward -= onSoul;
+			Leave();
+		}
+	}
 }
