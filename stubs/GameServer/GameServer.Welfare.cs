@@ -66,6 +66,9 @@
 //                                first, each at least its value[i]) reached and not yet taken gives
 //                                its items: FightValFlag or SoulLevelupFlag (bit n-1 for tier n;
 //                                unchanged when refused). The flags also go out after entering.
+//   (entering)                   ExtData open_server_gift: the day of the opening event (1 on the
+//                                day the stand-in started; it keeps no opening date), with no day's
+//                                gift taken (no request of the client takes one).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -109,6 +112,8 @@ namespace GameServerStandIn
         const int OnlineGiftWait = 600;
 
         readonly MiscTable misc_ = MiscTable.Load();
+        /// <summary>The day (UTC, days since 1970) the server opened: the stand-in's start.</summary>
+        readonly int openDay_ = Today();
         /// <summary>The misc row of the level gifts (the client's MainPlayer.LEVEL_GIFT_MISC_INDEX).</summary>
         const int LevelGiftRow = 9;
 
@@ -648,10 +653,11 @@ namespace GameServerStandIn
             return GiveLocked(role, AwardItems(row, "award"), MiscTable.Int(row, "amount"));
         }
 
-        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, today's activity, the consume tiers taken, the hours away, today's activity entries, the online gift's wait.</summary>
+        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, the opening day, today's activity, the consume tiers taken, the hours away, today's activity entries, the online gift's wait.</summary>
         void FillWelfareExtData(IntPtr ext, RoleRecord role)
         {
             FillPayEntering(IntPtr.Zero, ext, role);
+            Proto.OpenServerGift.set_pass_day(Proto.ExtData.get_open_server_gift(ext), Today() - openDay_ + 1);
             if (role.LevelGifts.Count > 0)
                 FillLevelGifts(Proto.ExtData.get_level_gift_bag(ext), role.LevelGifts);
             IntPtr active = Proto.ExtData.get_active_data(ext);

@@ -56,7 +56,7 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
-	public void ALevelGiftIsTakenOnceFromTheAnswer_ACdKeyGivesItsCardsItemOnce()
+	public void TheOpeningDayComesAtEntering_ALevelGiftIsTakenOnceFromTheAnswer_ACdKeyGivesItsCardsItemOnce()
 	{
 		LoadTables();
 		int answers = 0;
@@ -68,6 +68,9 @@ public class WelfareJobsTests
 			{
 				MainPlayer mp = MainPlayer.Instance;
 				Assert.Equal(1, mp.GetLevelGiftCanRcvCount());
+				// The server opened today: day 1 of the opening gifts, none taken.
+				Assert.Equal(1, mp.OSGPassDay);
+				Assert.True(mp.OpenSrvGiftIsOpen && mp.CanGetOpenServerGift(mp.OSGPassDay));
 				// Asked twice before the answer: the server gives it once.
 				mp.OnReceiveLevelGift(1);
 				mp.OnReceiveLevelGift(1);
