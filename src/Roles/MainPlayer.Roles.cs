@@ -69,6 +69,7 @@ partial class MainPlayer : ClientRole
 		{
 			SetProperty(PropertyType.MONEY, Proto.PlayerBase.get_money(playerBase));
 			SetProperty(PropertyType.ACCUMULATE_PAY, Proto.PlayerBase.get_accumulate_pay(playerBase));
+			SetProperty(PropertyType.TL_ACCUMULATE_PAY, Proto.PlayerBase.get_tl_accumulate_pay(playerBase));
 			SetProperty(PropertyType.ACCUMULATE_COST, Proto.PlayerBase.get_accumulate_cost(playerBase));
 			SetProperty(PropertyType.LEVEL_FUND, Proto.PlayerBase.get_level_fund_type(playerBase));
 			X = Proto.PlayerBase.get_x(playerBase);

@@ -8,9 +8,9 @@
 //                        gets the flags as they are). The flags also go out at entering, in
 //                        ExtData tl_vip_lvup_falg.
 // The gift card, the online gift, the activity reward, the consume awards, the level fund and the
-// fight value and soul level awards are GameServer.Welfare.cs's; first pay and the charge awards
-// GameServer.Pay.cs's. The soul temple, question and the other activity requests need tables
-// (award amounts, temple draws) the server does not have: they are logged and dropped.
+// fight value and soul level awards are GameServer.Welfare.cs's; first pay, the charge and the
+// ingot awards GameServer.Pay.cs's. The soul temple, question and the other activity requests
+// need tables (award amounts, temple draws) the server does not have: they are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -41,6 +41,7 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.LevelFundAward: ActivityLevelFund(session, sn, true, 0); break;
             case Proto.C2SActivity.Request.FightValAward: ActivityHotAward(session, sn, true); break;
             case Proto.C2SActivity.Request.SoulLevelUpAward: ActivityHotAward(session, sn, false); break;
+            case Proto.C2SActivity.Request.ConsumeIngotAward: ActivityConsumeIngot(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.ActiveRequest: ActivityActiveReward(session, sn); break;
             case Proto.C2SActivity.Request.ConsumeAward: ActivityConsumeAward(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.OnlineGift: ActivityOnlineGift(session, sn, Proto.C2SActivity.get_index(msg)); break;

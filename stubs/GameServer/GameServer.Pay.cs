@@ -9,9 +9,15 @@
 //                            then MISC EnterCount (activity type, ActiveType_FirstPayAward, 1).
 //   ChargeAward (amount)     the tier of pay's award of that amount, once, when the paid total
 //                            reaches it: its items.
+//   ConsumeIngotAward (index)
+//                            the tier of tl_pay_amount's config that the paid total of the
+//                            time-limited activity reaches (the stand-in keeps no activity
+//                            time: all that was paid counts), once: its items, then
+//                            ConsumeIngotFlag (bit n-1 for tier n; unchanged when refused).
 // A paid order adds its gold (amount / 100 * pay's RMB_amount) to the role's amount and paid total
 // (STORE_2 SYNC_AMOUNT when the role is in the game). At entering: the paid total in PlayerBase
-// accumulate_pay, the first pay in ExtData first_pay_gift and the tiers taken in pay_amount_data.
+// accumulate_pay and tl_accumulate_pay, the first pay in ExtData first_pay_gift and the tiers
+// taken in pay_amount_data; after entering ConsumeIngotFlag.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -33,6 +39,8 @@ namespace GameServerStandIn
         public bool FirstPayTaken { get; set; }
         /// <summary>The amounts of pay's award tiers taken.</summary>
         public List<int> ChargeAwards { get; set; } = new List<int>();
+        /// <summary>The tl_pay_amount tiers taken: bit n-1 for tier n.</summary>
+        public int ConsumeIngotFlags { get; set; }
     }
 
     public partial class GameServer
@@ -143,11 +151,37 @@ namespace GameServerStandIn
             Log("charge award " + amount + " of " + sn + (award == null || award.Refused != null ? " refused: " + (award == null ? "no role" : award.Refused) : " taken"));
         }
 
+        void ActivityConsumeIngot(Session session, int sn, int index)
+        {
+            List<JsonElement> tiers = MiscTable.Array(misc_.Json("tl_pay_amount"), "config");
+            int flags = 0;
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                flags = role.ConsumeIngotFlags;
+                if (index < 0 || index >= tiers.Count)
+                    return Refuse("no tier " + index);
+                if ((role.ConsumeIngotFlags & (1 << index)) != 0)
+                    return Refuse("tier " + index + " was taken");
+                if (role.Paid < MiscTable.Int(tiers[index], "value"))
+                    return Refuse("paid " + role.Paid + " of " + MiscTable.Int(tiers[index], "value"));
+                Award given = GiveLocked(role, AwardItems(tiers[index], "award"), 0);
+                if (given.Refused == null)
+                    flags = role.ConsumeIngotFlags |= 1 << index;
+                return given;
+            });
+            SendAward(session, award);
+            SendActivity(session, Proto.C2SActivity.Action.ConsumeIngotFlag, m => Proto.C2SActivity.set_flags(m, flags));
+            Log("ingot tier " + index + " of " + sn + (award == null || award.Refused != null ? " refused: " + (award == null ? "no role" : award.Refused) : " taken"));
+        }
+
         /// <summary>What was paid, in the enter-game PlayerBase and ExtData.</summary>
         static void FillPayEntering(IntPtr playerBase, IntPtr ext, RoleRecord role)
         {
             if (playerBase != IntPtr.Zero)
+            {
                 Proto.PlayerBase.set_accumulate_pay(playerBase, role.Paid);
+                Proto.PlayerBase.set_tl_accumulate_pay(playerBase, role.Paid);
+            }
             if (ext == IntPtr.Zero)
                 return;
             Proto.ExtData.set_first_pay_gift(ext, role.FirstPayTaken);

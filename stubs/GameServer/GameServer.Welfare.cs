@@ -690,13 +690,14 @@ namespace GameServerStandIn
             Proto.Cooldown.set_remain(cd, OnlineGiftRemainMs(role));
         }
 
-        /// <summary>After entering: the online gifts taken, the level fund's steps and the hot tiers taken.</summary>
+        /// <summary>After entering: the online gifts taken, the level fund's steps, the hot tiers and the ingot tiers taken.</summary>
         void EnteredWelfare(Session session, RoleRecord role)
         {
             SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, role.OnlineGifts));
             SendActivity(session, Proto.C2SActivity.Action.LevelFundFlag, m => Proto.C2SActivity.set_flags(m, role.LevelFundFlags));
             SendActivity(session, Proto.C2SActivity.Action.FightValFlag, m => Proto.C2SActivity.set_flags(m, role.FightValFlags));
             SendActivity(session, Proto.C2SActivity.Action.SoulLevelupFlag, m => Proto.C2SActivity.set_flags(m, role.SoulLevelupFlags));
+            SendActivity(session, Proto.C2SActivity.Action.ConsumeIngotFlag, m => Proto.C2SActivity.set_flags(m, role.ConsumeIngotFlags));
         }
 
         /// <summary>The items of sign_manager's setting for count days, into the bag.</summary>

@@ -432,7 +432,7 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
-	public void ATopUpGetsAnOrderThatStaysUnpaid_OncePaidTheFirstPayAndChargeTierAreTakenOnce()
+	public void ATopUpGetsAnOrderThatStaysUnpaid_OncePaidTheFirstPayChargeAndIngotTiersAreTakenOnce()
 	{
 		LoadTables();
 		int firstPay = 0;
@@ -472,6 +472,16 @@ public class WelfareJobsTests
 				mp.RcvSpecifyAward(60);
 				Assert.Equal(ChargeAwardStatus.RECEIVED, mp.GetChargeAwardStatus(60));
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3601) == 2), "no charge award");
+				// The time-limited ingot tiers: the first reached, taken once; the second not.
+				Assert.Equal(ChargeAwardStatus.NOT_CHARGE_ENOUGH, ActivityData.Instance.GetConsumeIngotAwardStatus(1, Global.config.tl_pay_amount.config[1].value));
+				ActivityData.Instance.ReqConsumeIngotAward(0);
+				ActivityData.Instance.ReqConsumeIngotAward(0);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.IsConsumeIngotAward(1) && mp.BagGetAvailableCount(3600) == 3), "no ingot tier");
+				ActivityData.Instance.ReqConsumeIngotAward(1);
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0), "no store answer");
+				Assert.False(ActivityData.Instance.IsConsumeIngotAward(2));
+				Assert.Equal(3, mp.BagGetAvailableCount(3600));
 			}
 		}
 		finally
