@@ -15,7 +15,8 @@
 //                         for a mystery good PERSONAL_LIMIT_UPDATE with the role's count bought);
 //                         the amount spent counts to the role's spend and activity (GameServer.Welfare.cs).
 //   QuickBuyItem (item_id, count)
-//                         the same for the (not mystery) goods of that item.
+//                         the same for the item at its QuickBuyPrice in the item table (as the
+//                         client's quick buy window counts it); an item without one is refused.
 // A refused buy is logged and dropped (the client checks amount and room before it asks).
 using System;
 using System.Collections.Generic;
@@ -56,7 +57,7 @@ namespace GameServerStandIn
                 StoreBuy(session, sn, store_.Get(Proto.Store.get_store_id(msg)), Proto.Store.get_count(msg));
                 break;
             case Proto.Store.Request.QuickBuyItem:
-                StoreBuy(session, sn, store_.All.Find(g => !g.Mystery && g.ItemId == Proto.Store.get_item_id(msg)), Proto.Store.get_count(msg));
+                StoreBuy(session, sn, QuickBuyGoods(Proto.Store.get_item_id(msg)), Proto.Store.get_count(msg));
                 break;
             default:
                 Log("dropped store " + request + " of " + sn + ": not kept here");
@@ -143,6 +144,15 @@ namespace GameServerStandIn
                 });
             }
             Log(sn + " bought " + count + " x goods " + goods.Id + " (item " + goods.ItemId + "): amount now " + left);
+        }
+
+        /// <summary>One of the item at its QuickBuyPrice, paid in amount; null when it has none.</summary>
+        StoreTable.Goods QuickBuyGoods(int itemId)
+        {
+            ItemTable.Row row = items_.Get(itemId);
+            if (row == null || row.QuickBuyPrice <= 0)
+                return null;
+            return new StoreTable.Goods { Id = -itemId, Name = string.Empty, ItemId = itemId, ItemCount = 1, CostType = 1, Price = row.QuickBuyPrice };
         }
 
         void SendAmount(Session session, int sn)

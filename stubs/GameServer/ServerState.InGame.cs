@@ -118,6 +118,7 @@ namespace GameServerStandIn
             public int Id;
             public int Stack;
             public int SellPrice;
+            public int QuickBuyPrice;
             public bool CanUse;
         }
 
@@ -142,7 +143,7 @@ namespace GameServerStandIn
             if (lines.Length == 0)
                 return table;
             List<string> header = new List<string>(lines[0].Split('\t'));
-            int id = header.IndexOf("ID"), stack = header.IndexOf("Count"), sell = header.IndexOf("SellPrice"), canUse = header.IndexOf("CanUse");
+            int id = header.IndexOf("ID"), stack = header.IndexOf("Count"), sell = header.IndexOf("SellPrice"), canUse = header.IndexOf("CanUse"), quick = header.IndexOf("QuickBuyPrice");
             for (int i = 1; i < lines.Length; i++)
             {
                 string[] cols = lines[i].Split('\t');
@@ -153,6 +154,7 @@ namespace GameServerStandIn
                     Id = Int(cols, id),
                     Stack = Math.Max(1, Int(cols, stack)),
                     SellPrice = Int(cols, sell),
+                    QuickBuyPrice = Int(cols, quick),
                     CanUse = Int(cols, canUse) != 0,
                 };
                 table.rows_[row.Id] = row;

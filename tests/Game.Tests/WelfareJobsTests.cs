@@ -162,6 +162,15 @@ public class WelfareJobsTests
 				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100 - 2 * iron.Price - pack.Price), "the prices were not taken");
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3601) == 1), "no gift pack");
 				Assert.Equal(2, mp.BagGetAvailableCount(3600));
+
+				// A missing item's quick buy: the tip of its kind, and the item table's price.
+				ItemReference ironRef = Global.item_mgr.GetReference(3600);
+				Assert.NotNull(Global.config.quick_get_config.tips[ironRef.IK3].tip);
+				int left = mp.amount;
+				using (MsgPacket.QuickBuyItemMsg msg = new MsgPacket.QuickBuyItemMsg(3600, 2))
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == left - 2 * ironRef.QuickBuyPrice), "the quick buy did not take its price");
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 4), "no quick-bought items");
 			}
 		}
 		finally
