@@ -16,6 +16,7 @@ public class WelfareJobsTests
 			dir = Path.GetDirectoryName(dir);
 		Global.item_mgr.Load(Path.Combine(dir, "res", "table"));
 		Global.misc_mgr.Load(Path.Combine(dir, "res", "table"));
+		Global.activity_mgr.Load(Path.Combine(dir, "res", "table"));
 	}
 
 	/// <summary>Leaves the game; the scene load that entering asked for is done now, not in the next test's first frame.</summary>
@@ -561,6 +562,11 @@ public class WelfareJobsTests
 			{
 				MainPlayer mp = MainPlayer.Instance;
 				Assert.True(LoginTests.PumpUntil(() => fight == 1 && soul == 1 && mp.Bag[2] != null), "no hot flags at entering");
+				// The hot list holds the two panels' activities.
+				System.Collections.Generic.List<int> hot = new System.Collections.Generic.List<int>();
+				Global.activity_mgr.ForEachHot(r => hot.Add(r.ID));
+				Assert.Contains(43, hot);
+				Assert.Contains(49, hot);
 				// Fight value 100 reaches the first tier only.
 				using (MsgPacket.FightValAwardMsg msg = new MsgPacket.FightValAwardMsg())
 					msg.Send();
