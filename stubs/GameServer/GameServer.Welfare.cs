@@ -75,37 +75,6 @@ using System.Text.Json;
 
 namespace GameServerStandIn
 {
-    public partial class RoleRecord
-    {
-        /// <summary>Activity id to the times entered (the money tree: shaken) on ActivityDay.</summary>
-        public Dictionary<int, int> ActivityEnters { get; set; } = new Dictionary<int, int>();
-        /// <summary>The day (UTC, days since 1970) of ActivityEnters.</summary>
-        public int ActivityDay { get; set; }
-        /// <summary>Hours away not yet exchanged for experience.</summary>
-        public int OfflineHours { get; set; }
-        /// <summary>The amount spent in the store, in all.</summary>
-        public int Spent { get; set; }
-        /// <summary>Activity option (the client's ActiveOptionType) to today's count, of ActiveDay.</summary>
-        public Dictionary<int, int> ActiveCounts { get; set; } = new Dictionary<int, int>();
-        /// <summary>The activity points used today for rewards, of ActiveDay.</summary>
-        public int ActiveUsed { get; set; }
-        public int ActiveDay { get; set; }
-        /// <summary>The cost_amount tiers taken.</summary>
-        public List<int> ConsumeAwards { get; set; } = new List<int>();
-        /// <summary>The level fund bought (its type); 0: none.</summary>
-        public int LevelFund { get; set; }
-        /// <summary>The steps of the level fund taken: bit n-1 for step n.</summary>
-        public int LevelFundFlags { get; set; }
-        /// <summary>The fight value tiers taken: bit n-1 for tier n.</summary>
-        public int FightValFlags { get; set; }
-        /// <summary>The soul level tiers taken: bit n-1 for tier n.</summary>
-        public int SoulLevelupFlags { get; set; }
-        /// <summary>The online gifts taken.</summary>
-        public int OnlineGifts { get; set; }
-        /// <summary>Unix seconds when the next online gift may be taken.</summary>
-        public uint OnlineGiftReady { get; set; }
-    }
-
     public partial class GameServer
     {
         /// <summary>Seconds online between two online gifts.</summary>

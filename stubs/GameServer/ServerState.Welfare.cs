@@ -16,6 +16,33 @@ namespace GameServerStandIn
         public List<int> LevelGifts { get; set; } = new List<int>();
         /// <summary>The gift card codes the role has used.</summary>
         public List<string> UsedCards { get; set; } = new List<string>();
+        /// <summary>Activity id to the times entered (the money tree: shaken) on ActivityDay.</summary>
+        public Dictionary<int, int> ActivityEnters { get; set; } = new Dictionary<int, int>();
+        /// <summary>The day (UTC, days since 1970) of ActivityEnters.</summary>
+        public int ActivityDay { get; set; }
+        /// <summary>Hours away not yet exchanged for experience.</summary>
+        public int OfflineHours { get; set; }
+        /// <summary>The amount spent in the store, in all.</summary>
+        public int Spent { get; set; }
+        /// <summary>Activity option (the client's ActiveOptionType) to today's count, of ActiveDay.</summary>
+        public Dictionary<int, int> ActiveCounts { get; set; } = new Dictionary<int, int>();
+        /// <summary>The activity points used today for rewards, of ActiveDay.</summary>
+        public int ActiveUsed { get; set; }
+        public int ActiveDay { get; set; }
+        /// <summary>The cost_amount tiers taken.</summary>
+        public List<int> ConsumeAwards { get; set; } = new List<int>();
+        /// <summary>The level fund bought (its type); 0: none.</summary>
+        public int LevelFund { get; set; }
+        /// <summary>The steps of the level fund taken: bit n-1 for step n.</summary>
+        public int LevelFundFlags { get; set; }
+        /// <summary>The fight value tiers taken: bit n-1 for tier n.</summary>
+        public int FightValFlags { get; set; }
+        /// <summary>The soul level tiers taken: bit n-1 for tier n.</summary>
+        public int SoulLevelupFlags { get; set; }
+        /// <summary>The online gifts taken.</summary>
+        public int OnlineGifts { get; set; }
+        /// <summary>Unix seconds when the next online gift may be taken.</summary>
+        public uint OnlineGiftReady { get; set; }
     }
 
     /// <summary>
@@ -57,26 +84,37 @@ namespace GameServerStandIn
             for (int i = 1; i < lines.Length; i++)
             {
                 string[] cols = lines[i].Split('\t');
-                if (json >= 0 && json < cols.Length && cols[json].Length > 0)
-                    table.json_[cols[name]] = JsonDocument.Parse(cols[json]).RootElement;
-                if (conf >= 0 && conf < cols.Length && cols[conf].Length > 0)
+                try
                 {
-                    List<Dictionary<string, int>> rows = new List<Dictionary<string, int>>();
-                    foreach (XElement one in XElement.Parse(cols[conf]).Elements())
-                    {
-                        Dictionary<string, int> row = new Dictionary<string, int>();
-                        foreach (XElement cell in one.Elements())
-                        {
-                            int v;
-                            if (int.TryParse(cell.Value, out v))
-                                row[cell.Name.LocalName] = v;
-                        }
-                        rows.Add(row);
-                    }
-                    table.conf_[ItemTable.Int(cols, id)] = rows;
+                    if (json >= 0 && json < cols.Length && cols[json].Length > 0)
+                        table.json_[cols[name]] = JsonDocument.Parse(cols[json]).RootElement;
+                    if (conf >= 0 && conf < cols.Length && cols[conf].Length > 0)
+                        table.conf_[ItemTable.Int(cols, id)] = ConfRows(cols[conf]);
+                }
+                catch (Exception e) when (e is JsonException || e is System.Xml.XmlException)
+                {
+                    Console.WriteLine("GameServer: misc row " + cols[id] + " is not read: " + e.Message);
                 }
             }
             return table;
+        }
+
+        /// <summary>The rows of a misc_conf cell (an ArrayOfMiscConfig), each its whole-number cells by name.</summary>
+        static List<Dictionary<string, int>> ConfRows(string xml)
+        {
+            List<Dictionary<string, int>> rows = new List<Dictionary<string, int>>();
+            foreach (XElement one in XElement.Parse(xml).Elements())
+            {
+                Dictionary<string, int> row = new Dictionary<string, int>();
+                foreach (XElement cell in one.Elements())
+                {
+                    int v;
+                    if (int.TryParse(cell.Value, out v))
+                        row[cell.Name.LocalName] = v;
+                }
+                rows.Add(row);
+            }
+            return rows;
         }
 
         /// <summary>The whole number of a member (0 when absent).</summary>
