@@ -75,6 +75,10 @@ partial class MainPlayer : ClientRole
 			SetProperty(PropertyType.CUR_EMPEROR_QUEST_ID, Proto.PlayerBase.get_emperor_quest(playerBase));
 			SetProperty(PropertyType.CUR_REFRESH_EMPEROR_QUEST_TIMES, Proto.PlayerBase.get_emperor_refresh_times(playerBase));
 			SetProperty(PropertyType.SKILLPOINT, Proto.PlayerBase.get_skillpoint(playerBase));
+			SetProperty(PropertyType.ACCUMULATE_PAY, Proto.PlayerBase.get_accumulate_pay(playerBase));
+			SetProperty(PropertyType.TL_ACCUMULATE_PAY, Proto.PlayerBase.get_tl_accumulate_pay(playerBase));
+			SetProperty(PropertyType.ACCUMULATE_COST, Proto.PlayerBase.get_accumulate_cost(playerBase));
+			SetProperty(PropertyType.LEVEL_FUND, Proto.PlayerBase.get_level_fund_type(playerBase));
 			X = Proto.PlayerBase.get_x(playerBase);
 			Z = Proto.PlayerBase.get_y(playerBase);
 			dest_x = X;

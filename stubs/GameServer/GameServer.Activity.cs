@@ -8,10 +8,11 @@
 //                        gets the flags as they are). The flags also go out at entering, in
 //                        ExtData tl_vip_lvup_falg.
 //   SoulTempleExtract (index)   a draw at the soul temple: GameServer.SoulTemple.cs.
-// The gift card and the online gift are GameServer.Welfare.cs's. The soul temple's counts reach the
-// client at entering (ExtData), so SoulTempleInfo, whose answer nothing reads, is logged and dropped.
-// The consume awards, first pay, question and the other activity requests need tables (award
-// amounts) the server does not have: they are logged and dropped.
+// The gift card, the online gift, the activity reward, the consume awards, the level fund and the
+// fight value and soul level awards are GameServer.Welfare.cs's; first pay, the charge and the
+// ingot awards GameServer.Pay.cs's. The soul temple's counts reach the client at entering (ExtData),
+// so SoulTempleInfo, whose answer nothing reads, is logged and dropped, as are question and the
+// other activity requests.
 using System;
 using System.Collections.Generic;
 
@@ -36,6 +37,15 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.VipTLAward:
                 ActivityVipAward(session, sn, Proto.C2SActivity.get_level(msg));
                 break;
+            case Proto.C2SActivity.Request.FirstPay: ActivityFirstPay(session, sn); break;
+            case Proto.C2SActivity.Request.ChargeAward: ActivityChargeAward(session, sn, Proto.C2SActivity.get_amount(msg)); break;
+            case Proto.C2SActivity.Request.LevelFundBuy: ActivityLevelFund(session, sn, false, Proto.C2SActivity.get_type(msg)); break;
+            case Proto.C2SActivity.Request.LevelFundAward: ActivityLevelFund(session, sn, true, 0); break;
+            case Proto.C2SActivity.Request.FightValAward: ActivityHotAward(session, sn, true); break;
+            case Proto.C2SActivity.Request.SoulLevelUpAward: ActivityHotAward(session, sn, false); break;
+            case Proto.C2SActivity.Request.ConsumeIngotAward: ActivityConsumeIngot(session, sn, Proto.C2SActivity.get_index(msg)); break;
+            case Proto.C2SActivity.Request.ActiveRequest: ActivityActiveReward(session, sn); break;
+            case Proto.C2SActivity.Request.ConsumeAward: ActivityConsumeAward(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.OnlineGift: ActivityOnlineGift(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.CardChangeGift: ActivityCard(session, sn, Proto.C2SActivity.get_code(msg)); break;
             case Proto.C2SActivity.Request.SoulTempleExtract: SoulTempleExtract(session, sn, Proto.C2SActivity.get_index(msg)); break;

@@ -12,9 +12,11 @@
 //                         mystery good's PersonalLimitedCount is not passed and the bag has room:
 //                         the items into the bag (ITEM_MAIN AddItem per slot filled, as
 //                         GameServer.Items.cs sends them), then SYNC_AMOUNT with what is left (and
-//                         for a mystery good PERSONAL_LIMIT_UPDATE with the role's count bought).
+//                         for a mystery good PERSONAL_LIMIT_UPDATE with the role's count bought);
+//                         the amount spent counts to the role's spend and activity (GameServer.Welfare.cs).
 //   QuickBuyItem (item_id, count)
-//                         the same for the (not mystery) goods of that item.
+//                         the same for the item at its QuickBuyPrice in the item table (as the
+//                         client's quick buy window counts it); an item without one is refused.
 // A refused buy is logged and dropped (the client checks amount and room before it asks).
 using System;
 using System.Collections.Generic;
@@ -55,7 +57,7 @@ namespace GameServerStandIn
                 StoreBuy(session, sn, store_.Get(Proto.Store.get_store_id(msg)), Proto.Store.get_count(msg));
                 break;
             case Proto.Store.Request.QuickBuyItem:
-                StoreBuy(session, sn, store_.All.Find(g => !g.Mystery && g.ItemId == Proto.Store.get_item_id(msg)), Proto.Store.get_count(msg));
+                StoreBuy(session, sn, QuickBuyGoods(Proto.Store.get_item_id(msg)), Proto.Store.get_count(msg));
                 break;
             default:
                 Log("dropped store " + request + " of " + sn + ": not kept here");
@@ -132,6 +134,7 @@ namespace GameServerStandIn
             SendAddedItems(session, filled);
             NoticeItemsObtained(sn, filled, Proto.Log.ItemLog.Type.IBStore);
             SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), left));
+            Spent(session, sn, goods.Price * count);
             if (goods.Mystery)
             {
                 SendStore(session, Proto.Store.Action.PERSONAL_LIMIT_UPDATE, m =>
@@ -142,6 +145,15 @@ namespace GameServerStandIn
                 });
             }
             Log(sn + " bought " + count + " x goods " + goods.Id + " (item " + goods.ItemId + "): amount now " + left);
+        }
+
+        /// <summary>One of the item at its QuickBuyPrice, paid in amount; null when it has none.</summary>
+        StoreTable.Goods QuickBuyGoods(int itemId)
+        {
+            ItemTable.Row row = items_.Get(itemId);
+            if (row == null || row.QuickBuyPrice <= 0)
+                return null;
+            return new StoreTable.Goods { Id = -itemId, Name = string.Empty, ItemId = itemId, ItemCount = 1, CostType = 1, Price = row.QuickBuyPrice };
         }
 
         void SendAmount(Session session, int sn)

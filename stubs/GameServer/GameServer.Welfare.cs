@@ -30,30 +30,59 @@
 //                                game the GameMessage money_tree with the role's name. The shakes
 //                                of the day go out at entering, in ExtData enter_count; the money
 //                                in PlayerBase.
+//   OfflineExpExchange (double_rate)
+//                                the hours the role was away (from one entering to the next; the
+//                                stand-in keeps no time of leaving) are exchanged at the rate of
+//                                offlineExp_config's consume row of that DoubleRate, for its
+//                                Consumes in amount: STORE_2 SYNC_AMOUNT, then MISC
+//                                OfflineExpExchanged (success, offline_data with the hours left);
+//                                refused (success false) without hours, such a row or the amount.
+//                                The hours go out at entering, in ExtData offline_data. The
+//                                experience is not kept (the client reads none from the server).
+//   (a store buy, GameServer.Store.cs) the amount spent counts to the role's spend total and to
+//                                today's USE_CHARGE_MONEY activity option (up to its activeGetMax
+//                                in active's activeOption): MISC ActiveDataUpdate with the count.
+//   ActiveRequest                the lowest tier of active's activeReward above the points used
+//                                and within the points earned today (each option's activeValueGet
+//                                per count, or once at activeGetMax when rewardActiveUtilMax, as
+//                                MainPlayer counts them) gives the rewards of that tier (money,
+//                                items; experience is not kept): MISC ActiveValueUpdate with the
+//                                points used (unchanged when refused). At entering: ExtData
+//                                active_data.
+//   ConsumeAward (index)         the tier of cost_amount's config that the spend total reaches,
+//                                once: its award items, then CostAmount (subid 3) with its flag.
+//                                The spend total goes out at entering in PlayerBase
+//                                accumulate_cost, the flags in ExtData cost_amount_data.
+//   LevelFundBuy (type)          the fund of levelfund_config's Funds of that type, once, for its
+//                                amount: STORE_2 SYNC_AMOUNT; the fund bought goes out at entering
+//                                in PlayerBase level_fund_type.
+//   LevelFundAward               every step of the bought fund that the role's level reaches and
+//                                not yet taken pays its value in amount: SYNC_AMOUNT, then
+//                                LevelFundFlag (bit n-1 for step n; unchanged when refused). The
+//                                flags also go out after entering.
+//   FightValAward, SoulLevelUpAward
+//                                every tier of tl_common_config's fightval (the role's fight value
+//                                at least value[0]) or soullevelup (the role's souls, highest level
+//                                first, each at least its value[i]) reached and not yet taken gives
+//                                its items: FightValFlag or SoulLevelupFlag (bit n-1 for tier n;
+//                                unchanged when refused). The flags also go out after entering.
+//   (entering)                   ExtData open_server_gift: the day of the opening event (1 on the
+//                                day the stand-in started; it keeps no opening date), with no day's
+//                                gift taken (no request of the client takes one).
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
 
 namespace GameServerStandIn
 {
-    public partial class RoleRecord
-    {
-        /// <summary>Activity id to the times entered (the money tree: shaken) on ActivityDay.</summary>
-        public Dictionary<int, int> ActivityEnters { get; set; } = new Dictionary<int, int>();
-        /// <summary>The day (UTC, days since 1970) of ActivityEnters.</summary>
-        public int ActivityDay { get; set; }
-        /// <summary>The online gifts taken.</summary>
-        public int OnlineGifts { get; set; }
-        /// <summary>Unix seconds when the next online gift may be taken.</summary>
-        public uint OnlineGiftReady { get; set; }
-    }
-
     public partial class GameServer
     {
         /// <summary>Seconds online between two online gifts.</summary>
         const int OnlineGiftWait = 600;
 
         readonly MiscTable misc_ = MiscTable.Load();
+        /// <summary>The day (UTC, days since 1970) the server opened: the stand-in's start.</summary>
+        readonly int openDay_ = Today();
         /// <summary>The misc row of the level gifts (the client's MainPlayer.LEVEL_GIFT_MISC_INDEX).</summary>
         const int LevelGiftRow = 9;
 
@@ -272,11 +301,10 @@ namespace GameServerStandIn
         /// <summary>Today's entries of an activity, under the state's lock (a new day starts at 0).</summary>
         static int ActivityEntersLocked(RoleRecord role, int activity)
         {
-            int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
-            if (role.ActivityDay != today)
+            if (role.ActivityDay != Today())
             {
                 role.ActivityEnters.Clear();
-                role.ActivityDay = today;
+                role.ActivityDay = Today();
             }
             int n;
             return role.ActivityEnters.TryGetValue(activity, out n) ? n : 0;
@@ -337,6 +365,250 @@ namespace GameServerStandIn
             Log("money tree of " + sn + ": " + count + " shakes (" + used + " today), money +" + money + ", amount now " + amount);
         }
 
+        void MiscOfflineExp(Session session, int sn, int doubleRate)
+        {
+            JsonElement rate = MiscTable.Array(misc_.Json("offlineExp_config"), "consume").Find(c => MiscTable.Int(c, "DoubleRate") == doubleRate);
+            int hours = 0, amount = -1;
+            string refused = state_.ChangeRole(sn, role =>
+            {
+                hours = role.OfflineHours;
+                int cost = MiscTable.Int(rate, "Consumes"), has = role.Amount ?? StarterAmount;
+                if (hours <= 0)
+                    return "no hours away";
+                if (rate.ValueKind == JsonValueKind.Undefined)
+                    return "no rate " + doubleRate;
+                if (has < cost)
+                    return "the rate costs " + cost + ", the role has " + has;
+                role.Amount = amount = has - cost;
+                role.OfflineHours = hours = 0;
+                return null;
+            });
+            if (amount >= 0)
+                SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
+            SendMisc(session, Proto.Misc.Action.OfflineExpExchanged, m =>
+            {
+                Proto.Misc.set_success(m, refused == null);
+                Proto.OfflineData.set_avail_hours(Proto.Misc.get_offline_data(m), hours);
+            });
+            Log("offline experience of " + sn + " at " + doubleRate + (refused == null ? " exchanged" : " refused: " + refused));
+        }
+
+        /// <summary>The activity option of spending amount (the client's ActiveOptionType.USE_CHARGE_MONEY).</summary>
+        const int SpendOption = 0;
+
+        /// <summary>Today's activity state of the role, under the state's lock (a new day starts it again).</summary>
+        static void ActiveDayLocked(RoleRecord role)
+        {
+            if (role.ActiveDay == Today())
+                return;
+            role.ActiveDay = Today();
+            role.ActiveCounts.Clear();
+            role.ActiveUsed = 0;
+        }
+
+        /// <summary>The amount a store buy took: to the spend total and today's spending option.</summary>
+        void Spent(Session session, int sn, int cost)
+        {
+            JsonElement option = MiscTable.Array(misc_.Json("active"), "activeOption").Find(o => MiscTable.Int(o, "id") == SpendOption);
+            int count = state_.ChangeRole(sn, role =>
+            {
+                role.Spent += cost;
+                ActiveDayLocked(role);
+                int n;
+                role.ActiveCounts.TryGetValue(SpendOption, out n);
+                return role.ActiveCounts[SpendOption] = Math.Min(n + cost, MiscTable.Int(option, "activeGetMax"));
+            });
+            SendMisc(session, Proto.Misc.Action.ActiveDataUpdate, m =>
+            {
+                IntPtr one = Proto.Misc.ActiveDataUpdate.add_active_options(Proto.Misc.get_active_data_update(m));
+                Proto.Misc.ActiveOption.set_type_id(one, SpendOption);
+                Proto.Misc.ActiveOption.set_value(one, count);
+            });
+        }
+
+        /// <summary>The points earned today, as MainPlayer.calculateHasActiveValue counts them.</summary>
+        int ActivePointsLocked(RoleRecord role)
+        {
+            int points = 0;
+            foreach (JsonElement option in MiscTable.Array(misc_.Json("active"), "activeOption"))
+            {
+                int n, max = MiscTable.Int(option, "activeGetMax");
+                role.ActiveCounts.TryGetValue(MiscTable.Int(option, "id"), out n);
+                n = Math.Min(n, max);
+                JsonElement once;
+                if (option.TryGetProperty("rewardActiveUtilMax", out once) && once.GetBoolean())
+                    points += n == max ? MiscTable.Int(option, "activeValueGet") : 0;
+                else
+                    points += n * MiscTable.Int(option, "activeValueGet");
+            }
+            return points;
+        }
+
+        void ActivityActiveReward(Session session, int sn)
+        {
+            List<JsonElement> rewards = MiscTable.Array(misc_.Json("active"), "activeReward");
+            int used = 0;
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                ActiveDayLocked(role);
+                used = role.ActiveUsed;
+                int points = ActivePointsLocked(role), tier = int.MaxValue;
+                foreach (JsonElement r in rewards)
+                {
+                    int need = MiscTable.Int(r, "needActiveValue");
+                    if (need > role.ActiveUsed && need < tier)
+                        tier = need;
+                }
+                if (tier == int.MaxValue || tier > points)
+                    return Refuse(tier == int.MaxValue ? "every tier is taken" : "tier " + tier + " is above the " + points + " points earned");
+                List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+                int money = 0;
+                foreach (JsonElement r in rewards.FindAll(one => MiscTable.Int(one, "needActiveValue") == tier))
+                {
+                    items.Add(new KeyValuePair<int, int>(MiscTable.Int(r, "rewardItemID"), MiscTable.Int(r, "rewardItemCount")));
+                    money += MiscTable.Int(r, "rewardMoney");
+                }
+                Award given = GiveLocked(role, items, 0);
+                if (given.Refused == null)
+                {
+                    role.Money += money;
+                    role.ActiveUsed = used = tier;
+                }
+                return given;
+            });
+            SendAward(session, award);
+            SendMisc(session, Proto.Misc.Action.ActiveValueUpdate, m => Proto.Misc.ActiveValueUpdate.set_active_used(Proto.Misc.get_active_value_update(m), used));
+            Log("activity reward of " + sn + (award == null || award.Refused != null ? " refused: " + (award == null ? "no role" : award.Refused) : ": points used now " + used));
+        }
+
+        void ActivityConsumeAward(Session session, int sn, int index)
+        {
+            List<JsonElement> tiers = MiscTable.Array(misc_.Json("cost_amount"), "config");
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                if (index < 0 || index >= tiers.Count)
+                    return Refuse("no tier " + index);
+                if (role.ConsumeAwards.Contains(index))
+                    return Refuse("tier " + index + " was taken");
+                if (role.Spent < MiscTable.Int(tiers[index], "value"))
+                    return Refuse("spent " + role.Spent + " of " + MiscTable.Int(tiers[index], "value"));
+                Award given = GiveLocked(role, AwardItems(tiers[index], "award"), 0);
+                if (given.Refused == null)
+                    role.ConsumeAwards.Add(index);
+                return given;
+            });
+            if (award == null || award.Refused != null)
+            {
+                Log("consume award " + index + " of " + sn + " refused: " + (award == null ? "no role" : award.Refused));
+                return;
+            }
+            SendAward(session, award);
+            SendActivity(session, Proto.C2SActivity.Action.CostAmount, m =>
+            {
+                IntPtr cost = Proto.C2SActivity.get_cost_amount(m);
+                Proto.C2SActivity.CostAmount.set_subid(cost, 3);
+                FillFlags(Proto.C2SActivity.CostAmount.get_flag_info(cost), new List<int> { index });
+            });
+            Log("consume award " + index + " of " + sn + " taken");
+        }
+
+        /// <summary>The fund of that type in levelfund_config (undefined when none).</summary>
+        JsonElement LevelFundRow(int type)
+        {
+            return MiscTable.Array(misc_.Json("levelfund_config"), "Funds").Find(f => MiscTable.Int(f, "type") == type);
+        }
+
+        void ActivityLevelFund(Session session, int sn, bool award, int type)
+        {
+            int flags = 0;
+            Award given = state_.ChangeRole(sn, role =>
+            {
+                flags = role.LevelFundFlags;
+                int has = role.Amount ?? StarterAmount;
+                if (!award)
+                {
+                    JsonElement fund = LevelFundRow(type);
+                    if (role.LevelFund > 0)
+                        return Refuse("fund " + role.LevelFund + " was bought");
+                    if (fund.ValueKind == JsonValueKind.Undefined)
+                        return Refuse("no fund of type " + type);
+                    if (has < MiscTable.Int(fund, "amount"))
+                        return Refuse("the fund costs " + MiscTable.Int(fund, "amount") + ", the role has " + has);
+                    role.LevelFund = type;
+                    return GiveLocked(role, new List<KeyValuePair<int, int>>(), -MiscTable.Int(fund, "amount"));
+                }
+                List<JsonElement> steps = MiscTable.Array(LevelFundRow(role.LevelFund), "levelFundItemInfo");
+                int pay = 0;
+                for (int i = 0; i < steps.Count; i++)
+                {
+                    if (role.Level >= MiscTable.Int(steps[i], "level") && (role.LevelFundFlags & (1 << i)) == 0)
+                    {
+                        pay += MiscTable.Int(steps[i], "value");
+                        role.LevelFundFlags |= 1 << i;
+                    }
+                }
+                flags = role.LevelFundFlags;
+                return pay > 0 ? GiveLocked(role, new List<KeyValuePair<int, int>>(), pay) : Refuse("no step of fund " + role.LevelFund + " to take");
+            });
+            SendAward(session, given);
+            if (award)
+                SendActivity(session, Proto.C2SActivity.Action.LevelFundFlag, m => Proto.C2SActivity.set_flags(m, flags));
+            Log("level fund " + (award ? "award" : "buy " + type) + " of " + sn + (given == null || given.Refused != null ? " refused: " + (given == null ? "no role" : given.Refused) : " done"));
+        }
+
+        /// <summary>The role reaches the tier of tl_common_config's fightval (fight) or soullevelup.</summary>
+        static bool HotTierReached(RoleRecord role, JsonElement tier, bool fight)
+        {
+            List<JsonElement> values = MiscTable.Array(tier, "value");
+            if (fight)
+                return values.Count > 0 && FightValue(role) >= values[0].GetInt32();
+            List<int> levels = role.Souls.ConvertAll(soul => soul.Level);
+            levels.Sort((a, b) => b.CompareTo(a));
+            for (int i = 0; i < values.Count; i++)
+            {
+                if (i >= levels.Count || levels[i] < values[i].GetInt32())
+                    return false;
+            }
+            return true;
+        }
+
+        void ActivityHotAward(Session session, int sn, bool fight)
+        {
+            List<JsonElement> tiers = MiscTable.Array(misc_.Json("tl_common_config"), fight ? "fightval" : "soullevelup");
+            int flags = 0;
+            Award given = state_.ChangeRole(sn, role =>
+            {
+                int taken = fight ? role.FightValFlags : role.SoulLevelupFlags;
+                List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+                for (int i = 0; i < tiers.Count; i++)
+                {
+                    if ((taken & (1 << i)) == 0 && HotTierReached(role, tiers[i], fight))
+                    {
+                        items.AddRange(AwardItems(tiers[i], "item"));
+                        taken |= 1 << i;
+                    }
+                }
+                Award award = items.Count > 0 ? GiveLocked(role, items, 0) : Refuse("no tier reached and not taken");
+                if (award.Refused == null && fight)
+                    role.FightValFlags = taken;
+                else if (award.Refused == null)
+                    role.SoulLevelupFlags = taken;
+                flags = fight ? role.FightValFlags : role.SoulLevelupFlags;
+                return award;
+            });
+            SendAward(session, given);
+            SendActivity(session, fight ? Proto.C2SActivity.Action.FightValFlag : Proto.C2SActivity.Action.SoulLevelupFlag, m => Proto.C2SActivity.set_flags(m, flags));
+            Log((fight ? "fight value" : "soul level") + " award of " + sn + (given == null || given.Refused != null ? " refused: " + (given == null ? "no role" : given.Refused) : ": flags " + flags));
+        }
+
+        /// <summary>The role's totals in the enter-game PlayerBase: the amount spent and paid, the level fund bought.</summary>
+        static void FillWelfareBase(IntPtr playerBase, RoleRecord role)
+        {
+            Proto.PlayerBase.set_accumulate_cost(playerBase, role.Spent);
+            Proto.PlayerBase.set_level_fund_type(playerBase, role.LevelFund);
+            FillPayEntering(playerBase, IntPtr.Zero, role);
+        }
+
         /// <summary>The VIP level award of tl_vip_lvup's row of that value (GameServer.Activity.cs), under the state's lock.</summary>
         Award VipAwardLocked(RoleRecord role, int level)
         {
@@ -350,13 +622,28 @@ namespace GameServerStandIn
             return GiveLocked(role, AwardItems(row, "award"), MiscTable.Int(row, "amount"));
         }
 
-        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, today's activity entries, the online gift's wait.</summary>
+        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, the opening day, today's activity, the consume tiers taken, the hours away, today's activity entries, the online gift's wait.</summary>
         void FillWelfareExtData(IntPtr ext, RoleRecord role)
         {
+            FillPayEntering(IntPtr.Zero, ext, role);
+            Proto.OpenServerGift.set_pass_day(Proto.ExtData.get_open_server_gift(ext), Today() - openDay_ + 1);
             if (role.LevelGifts.Count > 0)
                 FillLevelGifts(Proto.ExtData.get_level_gift_bag(ext), role.LevelGifts);
-            int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
-            if (role.ActivityDay == today)
+            IntPtr active = Proto.ExtData.get_active_data(ext);
+            if (role.ActiveDay == Today())
+            {
+                Proto.ActiveData.set_used_active_value(active, role.ActiveUsed);
+                int types = 0;
+                foreach (int type in role.ActiveCounts.Keys)
+                    types = Math.Max(types, type + 1);
+                for (int type = 0; type < types; type++)
+                    Proto.ActiveData.add_active_options(active, role.ActiveCounts.TryGetValue(type, out int n) ? n : 0);
+            }
+            if (role.ConsumeAwards.Count > 0)
+                FillFlags(Proto.TLCostAmountData.get_cost_amount_data(Proto.ExtData.get_cost_amount_data(ext)), role.ConsumeAwards.ConvertAll(i => i + 1));
+            if (role.OfflineHours > 0)
+                Proto.OfflineData.set_avail_hours(Proto.ExtData.get_offline_data(ext), role.OfflineHours);
+            if (role.ActivityDay == Today())
             {
                 foreach (KeyValuePair<int, int> one in role.ActivityEnters)
                 {
@@ -372,10 +659,14 @@ namespace GameServerStandIn
             Proto.Cooldown.set_remain(cd, OnlineGiftRemainMs(role));
         }
 
-        /// <summary>After entering: the online gifts taken.</summary>
+        /// <summary>After entering: the online gifts taken, the level fund's steps, the hot tiers and the ingot tiers taken.</summary>
         void EnteredWelfare(Session session, RoleRecord role)
         {
             SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, role.OnlineGifts));
+            SendActivity(session, Proto.C2SActivity.Action.LevelFundFlag, m => Proto.C2SActivity.set_flags(m, role.LevelFundFlags));
+            SendActivity(session, Proto.C2SActivity.Action.FightValFlag, m => Proto.C2SActivity.set_flags(m, role.FightValFlags));
+            SendActivity(session, Proto.C2SActivity.Action.SoulLevelupFlag, m => Proto.C2SActivity.set_flags(m, role.SoulLevelupFlags));
+            SendActivity(session, Proto.C2SActivity.Action.ConsumeIngotFlag, m => Proto.C2SActivity.set_flags(m, role.ConsumeIngotFlags));
         }
 
         /// <summary>The items of sign_manager's setting for count days, into the bag.</summary>

@@ -335,6 +335,7 @@ namespace GameServerStandIn
             Proto.PlayerBase.set_fight_value(m, FightValue(role));
             Proto.PlayerBase.set_last_login_time(m, role.SaveTime);
             FillEmperor(m, role);
+            FillWelfareBase(m, role);
         }
 
         // The emperor task's part of PlayerBase (GameServer.Quest.cs).

@@ -16,6 +16,7 @@ public class WelfareJobsTests
 			dir = Path.GetDirectoryName(dir);
 		Global.item_mgr.Load(Path.Combine(dir, "res", "table"));
 		Global.misc_mgr.Load(Path.Combine(dir, "res", "table"));
+		Global.activity_mgr.Load(Path.Combine(dir, "res", "table"));
 	}
 
 	/// <summary>Leaves the game; the scene load that entering asked for is done now, not in the next test's first frame.</summary>
@@ -56,7 +57,7 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
-	public void ALevelGiftIsTakenOnceFromTheAnswer_ACdKeyGivesItsCardsItemOnce()
+	public void TheOpeningDayComesAtEntering_ALevelGiftIsTakenOnceFromTheAnswer_ACdKeyGivesItsCardsItemOnce()
 	{
 		LoadTables();
 		int answers = 0;
@@ -68,6 +69,9 @@ public class WelfareJobsTests
 			{
 				MainPlayer mp = MainPlayer.Instance;
 				Assert.Equal(1, mp.GetLevelGiftCanRcvCount());
+				// The server opened today: day 1 of the opening gifts, none taken.
+				Assert.Equal(1, mp.OSGPassDay);
+				Assert.True(mp.OpenSrvGiftIsOpen && mp.CanGetOpenServerGift(mp.OSGPassDay));
 				// Asked twice before the answer: the server gives it once.
 				mp.OnReceiveLevelGift(1);
 				mp.OnReceiveLevelGift(1);
@@ -159,6 +163,15 @@ public class WelfareJobsTests
 				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100 - 2 * iron.Price - pack.Price), "the prices were not taken");
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3601) == 1), "no gift pack");
 				Assert.Equal(2, mp.BagGetAvailableCount(3600));
+
+				// A missing item's quick buy: the tip of its kind, and the item table's price.
+				ItemReference ironRef = Global.item_mgr.GetReference(3600);
+				Assert.NotNull(Global.config.quick_get_config.tips[ironRef.IK3].tip);
+				int left = mp.amount;
+				using (MsgPacket.QuickBuyItemMsg msg = new MsgPacket.QuickBuyItemMsg(3600, 2))
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == left - 2 * ironRef.QuickBuyPrice), "the quick buy did not take its price");
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 4), "no quick-bought items");
 			}
 		}
 		finally
@@ -281,6 +294,302 @@ public class WelfareJobsTests
 		finally
 		{
 			MainPlayer.OnEvent_ActiveEnterCount -= onCount;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheHoursAwayAreExchangedOnceAtARate_ForItsCost()
+	{
+		LoadTables();
+		string folder = Path.Combine(Path.GetTempPath(), "WelfareJobsTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		// A role that last entered the game five hours ago.
+		long fiveHoursAgo = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 5 * 3600 - 60;
+		File.WriteAllText(Path.Combine(folder, "accounts.json"), "{\"NextSn\":1002,\"Accounts\":[{\"Account\":\"offline-tester\",\"Password\":\"secret\",\"Roles\":[" +
+			"{\"Sn\":1001,\"Name\":\"Xuhuang\",\"Occupation\":0,\"Level\":1,\"MapId\":1,\"X\":100,\"Y\":120,\"SaveTime\":" + fiveHoursAgo + "}]}]}");
+		int roleLists = 0;
+		Action<LoginRole[]> onList = roles => roleLists++;
+		bool? exchanged = null;
+		Action<bool> onExchange = ok => exchanged = ok;
+		GameLogin.RoleList += onList;
+		MainPlayer.OfflineExpExchangedEvent += onExchange;
+		try
+		{
+			using (GameServerStandIn.GameServer server = new GameServerStandIn.GameServer(new GameServerStandIn.ServerSettings { Port = 0, DataFolder = folder }))
+			{
+				server.Start();
+				Environment.SetEnvironmentVariable(GameLogin.ServerPortSetting, server.Port.ToString());
+				Assert.True(GameLogin.LoginToServer("127.0.0.1", GameServerStandIn.ServerSettings.DefaultPort, "offline-tester", "secret"));
+				Assert.True(LoginTests.PumpUntil(() => roleLists == 1), "no role list");
+				Assert.True(GameLogin.StartGame(0));
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null), "no main player");
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(5, mp.offline_data.AvailHours);
+
+				// The dearest rate costs more than the role has: refused, the hours stay.
+				mp.OnOfflineExpExchange(Global.config.offlineExp_config.consume[2].DoubleRate);
+				Assert.True(LoginTests.PumpUntil(() => exchanged == false), "no refusal");
+				Assert.Equal(5, mp.offline_data.AvailHours);
+				mp.OnOfflineExpExchange(Global.config.offlineExp_config.consume[1].DoubleRate);
+				Assert.True(LoginTests.PumpUntil(() => exchanged == true && mp.amount == 100 - 20), "not exchanged");
+				Assert.Equal(0, mp.offline_data.AvailHours);
+			}
+		}
+		finally
+		{
+			MainPlayer.OfflineExpExchangedEvent -= onExchange;
+			GameLogin.RoleList -= onList;
+			Leave();
+			Directory.Delete(folder, true);
+		}
+	}
+
+	/// <summary>Enters, takes the store list and buys count of the goods of the item (the store's first such goods).</summary>
+	static GameServerStandIn.GameServer EnterAndBuy(string account, string roleName, int item, int count)
+	{
+		GameServerStandIn.GameServer server = ServerJobsTests.EnterGame(account, roleName);
+		MainPlayer mp = MainPlayer.Instance;
+		Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+		mp.GetStoreData();
+		Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount == 100), "no store list");
+		StoreReference goods = null;
+		foreach (StoreReference one in mp.storeData.Values)
+		{
+			if (one.Item == item && goods == null)
+				goods = one;
+		}
+		mp.BuyStoreItem(goods.ID, count);
+		Assert.True(LoginTests.PumpUntil(() => mp.amount == 100 - count * goods.Price), "the buy did not take its price");
+		return server;
+	}
+
+	[Fact]
+	public void SpendingEarnsActivityPoints_ATierIsClaimedOnce_TheNextIsNotReached()
+	{
+		LoadTables();
+		int results = 0;
+		Action onResult = () => results++;
+		MainPlayer.ActiveAwardResultEvent += onResult;
+		try
+		{
+			// 3 x 8 spent: the spending option's 20 reached, worth 30 points.
+			using (EnterAndBuy("active-tester", "Xuchu", 3600, 3))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.active_data[ActiveOptionType.USE_CHARGE_MONEY] == 20), "no activity count");
+				Assert.True(mp.hasReward());
+				mp.RequestActiveReward();
+				Assert.True(LoginTests.PumpUntil(() => results == 1), "no answer to the reward");
+				Assert.Equal(30, mp.used_active_value);
+				Assert.False(mp.hasReward());
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 4), "no reward item");
+				mp.RequestActiveReward();
+				Assert.True(LoginTests.PumpUntil(() => results == 2), "no answer to the unreached tier");
+				Assert.Equal(30, mp.used_active_value);
+				Assert.Equal(4, mp.BagGetAvailableCount(3600));
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(30, MainPlayer.Instance.used_active_value);
+				Assert.Equal(20, MainPlayer.Instance.active_data[ActiveOptionType.USE_CHARGE_MONEY]);
+				Assert.Equal(100, MainPlayer.Instance.Money);
+			}
+		}
+		finally
+		{
+			MainPlayer.ActiveAwardResultEvent -= onResult;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheShopsTakingsCountToTheRebate_ATierReachedIsTakenOnce()
+	{
+		LoadTables();
+		int changes = 0;
+		Action onFlags = () => changes++;
+		MainPlayer.OnConsumeAwardFlagChangedEvent += onFlags;
+		try
+		{
+			using (EnterAndBuy("rebate-tester", "Dianwei", 3600, 3))
+			{
+				ServerJobsTests.EnterAgain();
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(24, mp.AccumulateConsume);
+				Assert.Equal(ChargeAwardStatus.NOT_CHARGE_ENOUGH, mp.GetConsumeAwardStatus(1, Global.config.cost_amount.config[1].value));
+				// Asked twice before the answer: the server gives it once.
+				mp.RcvConsumeAward(0, Global.config.cost_amount.config[0].value);
+				mp.RcvConsumeAward(0, Global.config.cost_amount.config[0].value);
+				Assert.True(LoginTests.PumpUntil(() => changes == 1 && mp.BagGetAvailableCount(1001) == 10), "no rebate");
+				Assert.True(mp.IsRcvdConsumeAward(0));
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(ChargeAwardStatus.RECEIVED, MainPlayer.Instance.GetConsumeAwardStatus(0, Global.config.cost_amount.config[0].value));
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.BagGetAvailableCount(1001) == 10), "the bag after entering again");
+			}
+		}
+		finally
+		{
+			MainPlayer.OnConsumeAwardFlagChangedEvent -= onFlags;
+			Leave();
+		}
+	}
+
+	/// <summary>The order GamePL.OnStartOrder last started (it keeps it for the billing's callbacks).</summary>
+	static long StartedOrder()
+	{
+		return (long)typeof(GamePL).GetField("SCurrentPayOrderId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+	}
+
+	[Fact]
+	public void ATopUpGetsAnOrderThatStaysUnpaid_OncePaidTheFirstPayChargeAndIngotTiersAreTakenOnce()
+	{
+		LoadTables();
+		int firstPay = 0;
+		Action<int, int> onCount = (type, count) => { if (type == ActiveType.ActiveType_FirstPayAward) firstPay = count; };
+		MainPlayer.OnEvent_ActiveEnterCount += onCount;
+		try
+		{
+			using (GameServerStandIn.GameServer server = ServerJobsTests.EnterGame("pay-tester", "Huanggai"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100), "no amount");
+				long before = StartedOrder();
+				GamePL.RequestOrderId(MiscPayConfig.config.charges[0].RMB * 100, MiscPayConfig.config.charges[0].product_id);
+				Assert.True(LoginTests.PumpUntil(() => StartedOrder() != before), "the order did not reach the billing");
+				long order = StartedOrder();
+				// Unpaid: no first-pay award; nothing paid, nothing to take.
+				using (MsgPacket.FirstPayMsg msg = new MsgPacket.FirstPayMsg())
+					msg.Send();
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0), "no store answer");
+				Assert.Equal(0, firstPay);
+				Assert.Equal(100, mp.amount);
+
+				Assert.True(server.MarkOrderPaid(order));
+				Assert.False(server.MarkOrderPaid(order));
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 160), "the paid gold did not come");
+				using (MsgPacket.FirstPayMsg msg = new MsgPacket.FirstPayMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => firstPay == 1 && mp.BagGetAvailableCount(3601) == 1), "no first-pay award");
+
+				ServerJobsTests.EnterAgain();
+				mp = MainPlayer.Instance;
+				Assert.Equal(60, mp.AccumulatePay);
+				Assert.True(mp.firstPayAward);
+				Assert.Equal(ChargeAwardStatus.NOT_CHARGE_ENOUGH, mp.GetChargeAwardStatus(600));
+				mp.RcvSpecifyAward(60);
+				Assert.Equal(ChargeAwardStatus.RECEIVED, mp.GetChargeAwardStatus(60));
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3601) == 2), "no charge award");
+				// The time-limited ingot tiers: the first reached, taken once; the second not.
+				Assert.Equal(ChargeAwardStatus.NOT_CHARGE_ENOUGH, ActivityData.Instance.GetConsumeIngotAwardStatus(1, Global.config.tl_pay_amount.config[1].value));
+				ActivityData.Instance.ReqConsumeIngotAward(0);
+				ActivityData.Instance.ReqConsumeIngotAward(0);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.IsConsumeIngotAward(1) && mp.BagGetAvailableCount(3600) == 3), "no ingot tier");
+				ActivityData.Instance.ReqConsumeIngotAward(1);
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0), "no store answer");
+				Assert.False(ActivityData.Instance.IsConsumeIngotAward(2));
+				Assert.Equal(3, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEvent_ActiveEnterCount -= onCount;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void ALevelFundIsBoughtOnce_ItsReachedStepsPayOnce()
+	{
+		LoadTables();
+		int flags = 0, lists = 0;
+		Action onFlags = () => flags++;
+		Action onList = () => lists++;
+		ActivityData.OnEventLevelFundAward += onFlags;
+		MainPlayer.OnUpdateStoreEvent += onList;
+		try
+		{
+			using (ServerJobsTests.EnterGame("fund-tester", "Caoren"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => lists == 1 && mp.amount == 100), "no amount");
+				ActivityData.Instance.ReqBuyLevelFund(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 50), "the fund was not bought");
+				// A second fund: refused.
+				ActivityData.Instance.ReqBuyLevelFund(2);
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => lists == 2), "no store answer");
+				Assert.Equal(50, mp.amount);
+
+				ServerJobsTests.EnterAgain();
+				mp = MainPlayer.Instance;
+				Assert.Equal(1, mp.levelFundType);
+				Assert.True(ActivityData.Instance.HasLevelFundAward());
+				flags = 0;
+				ActivityData.Instance.ReqLevelFundAward();
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.IsLevelFundAward(1) && mp.amount == 70), "the reached step did not pay");
+				Assert.False(ActivityData.Instance.IsLevelFundAward(2));
+				Assert.False(ActivityData.Instance.HasLevelFundAward());
+				int before = flags;
+				ActivityData.Instance.ReqLevelFundAward();
+				Assert.True(LoginTests.PumpUntil(() => flags > before), "no answer to a fund with nothing to take");
+				Assert.Equal(70, mp.amount);
+			}
+		}
+		finally
+		{
+			ActivityData.OnEventLevelFundAward -= onFlags;
+			MainPlayer.OnUpdateStoreEvent -= onList;
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void AHotFightValueTierReachedIsTakenOnce_ASoulTierWithoutSoulsIsNot()
+	{
+		LoadTables();
+		int fight = 0, soul = 0;
+		Action onFight = () => fight++, onSoul = () => soul++;
+		ActivityData.OnEventFightValAward += onFight;
+		ActivityData.OnEventSoulLevelupAward += onSoul;
+		try
+		{
+			using (ServerJobsTests.EnterGame("hot-tester", "Xiahoudun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => fight == 1 && soul == 1 && mp.Bag[2] != null), "no hot flags at entering");
+				// The hot list holds the two panels' activities.
+				System.Collections.Generic.List<int> hot = new System.Collections.Generic.List<int>();
+				Global.activity_mgr.ForEachHot(r => hot.Add(r.ID));
+				Assert.Contains(43, hot);
+				Assert.Contains(49, hot);
+				// Fight value 100 reaches the first tier only.
+				using (MsgPacket.FightValAwardMsg msg = new MsgPacket.FightValAwardMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.IsFightValAward(1)), "the fight value tier was not taken");
+				Assert.False(ActivityData.Instance.IsFightValAward(2));
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == 11), "no fight value award");
+				using (MsgPacket.FightValAwardMsg msg = new MsgPacket.FightValAwardMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => fight == 3), "no answer to the taken tier");
+				Assert.Equal(11, mp.BagGetAvailableCount(1001));
+
+				// No soul (the shipped tables hold none): the soul level tier is not reached.
+				using (MsgPacket.SoulLevelUpAwardMsg msg = new MsgPacket.SoulLevelUpAwardMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => soul == 2), "no answer without a soul");
+				Assert.False(ActivityData.Instance.IsSoulLevelupAward(1));
+				Assert.Equal(0, mp.BagGetAvailableCount(3600));
+			}
+		}
+		finally
+		{
+			ActivityData.OnEventFightValAward -= onFight;
+			ActivityData.OnEventSoulLevelupAward -= onSoul;
 			Leave();
 		}
 	}
