@@ -35,6 +35,7 @@ public partial class Proto
 			BuffAdd = 1,
 			BuffRemove = 2,
 			MoveDone = 3,
+			Equip = 4,
 		}
 
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_subid", CallingConvention = CallingConvention.Cdecl)]
@@ -50,6 +51,10 @@ public partial class Proto
 		/// <summary>The buff (a Proto.Buff, owned by the message).</summary>
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_buff", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_buff(IntPtr obj);
+
+		/// <summary>The equipment worn or taken off (a Proto.SyncEvent.Equip, owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_equip", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_equip(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_x", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_x(IntPtr obj, float val);

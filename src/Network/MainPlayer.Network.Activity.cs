@@ -201,6 +201,9 @@ partial class MainPlayer
 		case Proto.SyncEvent.Action.MoveDone:
 			role.MoveDone(Proto.SyncEvent.get_x(ptr), Proto.SyncEvent.get_z(ptr));
 			break;
+		case Proto.SyncEvent.Action.Equip:
+			role.SyncEquip(Proto.SyncEvent.get_equip(ptr));
+			break;
 		}
 	}
 }

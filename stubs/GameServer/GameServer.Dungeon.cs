@@ -108,6 +108,7 @@ namespace GameServerStandIn
                 FillFlags(Proto.ExtData.get_tl_vip_lvup_falg(ext), role.VipAwards);
             FillMiscExtData(ext, role);
             Proto.ExtData.set_hp_bottle(ext, role.HpBottles);
+            FillTitleExtData(ext, role);
         }
     }
 

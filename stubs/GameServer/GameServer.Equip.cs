@@ -11,8 +11,8 @@
 //                       RandomResult (slot, the drawn properties).
 //   RandomConfirmProperty  the held properties become the piece's: RandomConfirmResult.
 // Without a material nothing is taken and the answer says success false (RandomProperty is then
-// dropped, as its answer has no success). Worn pieces, Convert, Recast, Compose and the
-// wear/take-off requests are logged and dropped.
+// dropped, as its answer has no success). The costumes' wear/take-off are GameServer.Character.cs's.
+// Worn pieces, Convert, Recast, Compose and the other wear/take-off requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -54,6 +54,7 @@ namespace GameServerStandIn
             case Proto.Equip.Request.RandomProperty:
             case Proto.Equip.Request.RandomConfirmProperty:
                 break;
+            case Proto.Equip.Request.EquipAVItem: case Proto.Equip.Request.UnEquipItemAV: EquipCostume(session, sn, request == Proto.Equip.Request.EquipAVItem, msg); return;
             default:
                 Log("dropped equip " + request + " of " + sn + ": not kept here");
                 return;

@@ -2,7 +2,8 @@
 // are the messages the client's ProcessOnItemMain reads, for bag_type BAG:
 //   entering the game  an AddItem (subid 5) per item of the bag; a role entering for the first
 //                      time gets the starter items first;
-//   UseItem            the slot's count one less: an ItemData Count (subid 4; 0 empties the slot);
+//   UseItem            the slot's count one less: an ItemData Count (subid 4; 0 empties the slot)
+//                      (a costume goes to the wardrobe instead: GameServer.Character.cs);
 //   QuickSellItems     each slot sold for its table sell price times its count (the money is kept
 //                      with the role): an ItemData Count 0 per slot;
 //   ArrangeBag         the stacks merged into their slots (up to the table's stack size): an
@@ -87,6 +88,8 @@ namespace GameServerStandIn
 
         void OnUseItem(Session session, int sn, int index)
         {
+            if (UseCostume(session, sn, index))
+                return;
             string refused = null;
             int count = state_.ChangeRole(sn, role =>
             {

@@ -170,6 +170,54 @@ public class CharacterJobsTests
 	}
 
 	[Fact]
+	public void TheCharacterReadsItsRoleRowAndItsTitlesNames_ACostumeWornAndTakenOffMovesThroughTheWardrobe()
+	{
+		Global.item_mgr.Load(Tables());
+		Global.role_mgr.Load(Tables());
+		Global.title_mgr.Load(Tables());
+		try
+		{
+			using (ServerJobsTests.EnterGame("costume-tester", "Sunquan"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// The occupation's player rows: its model's (as FuncUI's exp bar reads it) and level 2's.
+				Assert.Equal(100, mp.RoleRef.nextlevelexp);
+				Assert.Equal(250, Global.player_property[mp.Occupation, 2].nextlevelexp);
+				// The level-1 title is the role's, the level-10 one not; their names are the table's.
+				Assert.True(mp.HasTitle(101));
+				Assert.False(mp.HasTitle(102));
+				Assert.Equal("初出茅庐", Global.title_mgr.GetReference(101).Name);
+
+				// Two costumes from the store, each used from the bag: it goes to the wardrobe and is worn.
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0), "no store list");
+				foreach (int costume in new[] { 3001, 3002 })
+					foreach (StoreReference goods in mp.storeData.Values)
+						if (goods.Item == costume)
+							mp.BuyStoreItem(goods.ID, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[4] != null), "the costumes were not bought");
+				mp.SendUseItem(3);
+				Assert.True(LoginTests.PumpUntil(() => mp.Equip[ItemKind3.EQUIP_AV] != null), "the first costume is not worn");
+				Assert.Equal(3001, mp.Equip[ItemKind3.EQUIP_AV].refid);
+				Assert.Null(mp.Bag[3]);
+				mp.SendUseItem(4);
+				Assert.True(LoginTests.PumpUntil(() => mp.Equip[ItemKind3.EQUIP_AV].refid == 3002), "the second costume is not worn");
+				Assert.Equal(3001, mp.ClothesStore[0].refid);
+
+				Assert.Equal(ErrorCodes.NONE, mp.UnEquipAVItem());
+				Assert.True(LoginTests.PumpUntil(() => mp.Equip[ItemKind3.EQUIP_AV] == null), "the costume was not taken off");
+				Assert.Equal(3002, mp.ClothesStore[1].refid);
+				Assert.Equal(ErrorCodes.ITEM_NOTEXISTS, mp.UnEquipAVItem());
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void OpenSystemGivesAFeatureItsOpeningQuest_NotYetHandedInItIsRefused()
 	{
 		string quests = Path.Combine(Path.GetTempPath(), "CharacterJobsTests_" + Guid.NewGuid().ToString("N"));
