@@ -209,6 +209,7 @@ namespace GameServerStandIn
             FillWelfareExtData(ext, role);
             Proto.ExtData.set_hp_bottle(ext, role.HpBottles);
             FillCompanionExtData(ext, role);
+            FillTitleExtData(ext, role);
         }
     }
 

@@ -12,8 +12,8 @@
 //                       RandomResult (slot, the drawn properties).
 //   RandomConfirmProperty  the held properties become the piece's: RandomConfirmResult.
 // Without a material nothing is taken and the answer says success false (RandomProperty is then
-// dropped, as its answer has no success). Wearing and taking off: GameServer.Wear.cs. Convert,
-// Recast and Compose are logged and dropped.
+// dropped, as its answer has no success). Wearing and taking off: GameServer.Wear.cs; the
+// costumes' wear/take-off: GameServer.Character.cs. Convert, Recast and Compose are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -60,6 +60,7 @@ namespace GameServerStandIn
             case Proto.Equip.Request.UnEquipItem:
                 OnWear(session, msg, request == Proto.Equip.Request.EquipItem);
                 return;
+            case Proto.Equip.Request.EquipAVItem: case Proto.Equip.Request.UnEquipItemAV: EquipCostume(session, sn, request == Proto.Equip.Request.EquipAVItem, msg); return;
             default:
                 Log("dropped equip " + request + " of " + sn + ": not kept here");
                 return;
