@@ -12,8 +12,8 @@
 //                       RandomResult (slot, the drawn properties).
 //   RandomConfirmProperty  the held properties become the piece's: RandomConfirmResult.
 // Without a material nothing is taken and the answer says success false (RandomProperty is then
-// dropped, as its answer has no success). Wearing and taking off: GameServer.Wear.cs. Convert,
-// Recast and Compose are logged and dropped.
+// dropped, as its answer has no success). Wearing and taking off: GameServer.Wear.cs; Convert,
+// Compose and Recast: GameServer.Reforge.cs.
 using System;
 using System.Collections.Generic;
 
@@ -59,6 +59,11 @@ namespace GameServerStandIn
             case Proto.Equip.Request.EquipItem:
             case Proto.Equip.Request.UnEquipItem:
                 OnWear(session, msg, request == Proto.Equip.Request.EquipItem);
+                return;
+            case Proto.Equip.Request.Convert:
+            case Proto.Equip.Request.Compose:
+            case Proto.Equip.Request.Recast:
+                OnReforge(session, msg, request);
                 return;
             default:
                 Log("dropped equip " + request + " of " + sn + ": not kept here");

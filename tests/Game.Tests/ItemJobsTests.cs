@@ -129,14 +129,7 @@ public class ItemJobsTests
 			using (Enter("suit-tester", "Xiahoudun"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
-				mp.GetStoreData();
-				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount > 0), "no store list or amount");
-				foreach (StoreReference goods in mp.storeData.Values)
-				{
-					if (goods.Item == 3202 || goods.Item == 3203)
-						mp.BuyStoreItem(goods.ID, 1);
-				}
-				Assert.True(LoginTests.PumpUntil(() => mp.BagGetByRefid(3202) != null && mp.BagGetByRefid(3203) != null), "the helm and armour were not bought");
+				BuyHelmAndArmour(mp);
 
 				Assert.Equal(ErrorCodes.COMMON_INVALID_ROLE_LEVEL, mp.EquipItem(2));
 				Assert.Equal(ErrorCodes.NONE, mp.EquipItem(mp.BagGetIndexByRefid(3202)));
@@ -190,6 +183,58 @@ public class ItemJobsTests
 		{
 			ServerJobsTests.Leave();
 		}
+	}
+
+	[Fact]
+	public void TheHelmConvertsAndTheArmourComposes_TheTopTierFailsToConvert_ARecastGivesBackItsShare()
+	{
+		int failed = 0;
+		Action<int> onEffect = code => { if (code == ErrorCodes.EQUIP_COMPOSE_FAILED) failed++; };
+		MainPlayer.ItemEffectEvent += onEffect;
+		try
+		{
+			using (Enter("reforge-tester", "Zhangliao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				BuyHelmAndArmour(mp);
+				int helm = mp.BagGetIndexByRefid(3202), armour = mp.BagGetIndexByRefid(3203);
+				int potions = mp.BagGetItemCountsByRef(1001);
+				mp.SendEquipConvert(helm, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[helm].refid == 3204), "the helm was not converted");
+				mp.SendEquipConvert(helm, 0);
+				Assert.True(LoginTests.PumpUntil(() => failed == 1), "converting the top tier did not fail");
+				mp.SendEquipCompose(armour, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[armour].refid == 3205), "the armour was not composed");
+				Assert.True(mp.EquipPartsComposed(ItemKind3.EQUIP_PROTECTION_BODY));
+				Assert.Equal(potions - 3, mp.BagGetItemCountsByRef(1001));
+
+				mp.SendEnchanceLevelUp(helm, 0, new int[] { mp.BagGetIndexByRefid(1001) }, false);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[helm].stars == 1), "the helm got no star");
+				potions = mp.BagGetItemCountsByRef(1001);
+				System.Collections.Generic.List<ItemCheck> back = ItemReference.GetRecastEquipReward(mp.Bag[helm]);
+				Assert.Single(back);
+				mp.SendRecastEquip(helm, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[helm].stars == 0 && mp.BagGetItemCountsByRef(1001) == potions + back[0].itemCnt), "the recast gave back no share");
+			}
+		}
+		finally
+		{
+			MainPlayer.ItemEffectEvent -= onEffect;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>Buys the helm (3202) and the armour (3203) in the store, as its window does.</summary>
+	static void BuyHelmAndArmour(MainPlayer mp)
+	{
+		mp.GetStoreData();
+		Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.amount > 0), "no store list or amount");
+		foreach (StoreReference goods in mp.storeData.Values)
+		{
+			if (goods.Item == 3202 || goods.Item == 3203)
+				mp.BuyStoreItem(goods.ID, 1);
+		}
+		Assert.True(LoginTests.PumpUntil(() => mp.BagGetByRefid(3202) != null && mp.BagGetByRefid(3203) != null), "the helm and armour were not bought");
 	}
 
 	/// <summary>Sends count of the item to the recipe of that item, as CompoundUI's buttons send it.</summary>
