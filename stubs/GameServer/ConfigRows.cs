@@ -25,6 +25,19 @@ namespace GameServerStandIn
             return null;
         }
 
+        /// <summary>The misc table's misc_conf rows of that ID, read as the client's MiscReference reads them; empty when there are none.</summary>
+        public static MiscConfig[] MiscConf(int id)
+        {
+            string file = ItemTable.FindFile("MiscReference" + ResourceUtil.Extension);
+            ResourceUtilReader reader = file == null ? null : new ResourceUtilReader(Path.GetDirectoryName(file), "MiscReference");
+            while (reader != null && reader.Read())
+            {
+                if (reader.GetValueByCol("ID") == id.ToString())
+                    return (MiscConfig[])StructListToXML.XMLToArray(reader.GetValueByCol("misc_conf"), StructListToXML.GetStructListType("MiscConfig[]")) ?? new MiscConfig[0];
+            }
+            return new MiscConfig[0];
+        }
+
         /// <summary>A reference table's rows, loaded by the client's own manager (empty when the table is absent).</summary>
         public static M Table<M, T>() where M : ReferenceManager<T>, new() where T : PropDefine, new()
         {

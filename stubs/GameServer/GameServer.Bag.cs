@@ -31,8 +31,8 @@ namespace GameServerStandIn
         const int MaxBagSize = 60;
         const int MaxStorehouseSize = 32;
 
-        readonly MapObjectReferenceManager mapObjects_ = GameTable(new MapObjectReferenceManager(), "MapObjectReference", (m, f) => m.Load(f));
-        readonly MapObjectConfigReferenceManager mapObjectConfigs_ = GameTable(new MapObjectConfigReferenceManager(), "MapObjectConfigReference", (m, f) => m.Load(f));
+        readonly MapObjectReferenceManager mapObjects_ = ConfigRows.Table<MapObjectReferenceManager, MapObjectReference>();
+        readonly MapObjectConfigReferenceManager mapObjectConfigs_ = ConfigRows.Table<MapObjectConfigReferenceManager, MapObjectConfigReference>();
 
         static int BagSizeOf(RoleRecord role)
         {
@@ -44,38 +44,9 @@ namespace GameServerStandIn
             return role.StorehouseSlots > 0 ? role.StorehouseSlots : StorehouseSize;
         }
 
-        /// <summary>A table of the game's read by the game's own rows (as the client reads it), found as ItemTable finds its table.</summary>
-        static M GameTable<M>(M manager, string table, Action<M, string> load)
-        {
-            string file = ItemTable.FindFile(table + ResourceUtil.Extension);
-            if (file == null)
-                Console.WriteLine("GameServer: no " + table + ResourceUtil.Extension + " found; none of its rows is known");
-            else
-                load(manager, Path.GetDirectoryName(file));
-            return manager;
-        }
-
-        /// <summary>The object_json of the misc row (MiscReference.txt) named name, read as the client reads it; null when there is none.</summary>
-        static T MiscConfig<T>(string name) where T : class
-        {
-            string file = ItemTable.FindFile("MiscReference.txt");
-            string[] lines = file == null ? new string[0] : File.ReadAllLines(file);
-            if (lines.Length == 0)
-                return null;
-            List<string> header = new List<string>(lines[0].Split('\t'));
-            int nameCol = header.IndexOf("Name"), json = header.IndexOf("object_json");
-            for (int i = 1; i < lines.Length; i++)
-            {
-                string[] cols = lines[i].Split('\t');
-                if (nameCol >= 0 && json >= 0 && cols.Length > json && cols[nameCol] == name && cols[json].Length > 0)
-                    return LitJson.JsonMapper.ToObject<T>(cols[json]);
-            }
-            return null;
-        }
-
         void OnQuickBuyGrids(Session session, int sn, BagType bag)
         {
-            QuickBuyGrids config = MiscConfig<QuickBuyGrids>("quick_buygrids_config");
+            QuickBuyGrids config = ConfigRows.Misc<QuickBuyGrids>("quick_buygrids_config");
             if (config == null || (bag != BagType.BAG && bag != BagType.STOREHOUSE))
             {
                 Log("dropped buying grids of " + bag + " of " + sn + ": no quick_buygrids_config or no such bag");

@@ -36,8 +36,8 @@ namespace GameServerStandIn
     {
         /// <summary>As many as the client's wardrobe (MainPlayer.ClothesStore) holds.</summary>
         const int WardrobeSize = 24;
-        readonly ItemReferenceManager itemRefs_ = LoadTable<ItemReferenceManager, ItemReference>(new ItemReferenceManager());
-        readonly TitleReferenceManager titleTable_ = LoadTable<TitleReferenceManager, TitleReference>(new TitleReferenceManager());
+        readonly ItemReferenceManager itemRefs_ = ConfigRows.Table<ItemReferenceManager, ItemReference>();
+        readonly TitleReferenceManager titleTable_ = ConfigRows.Table<TitleReferenceManager, TitleReference>();
 
         void FillTitleExtData(IntPtr ext, RoleRecord role)
         {

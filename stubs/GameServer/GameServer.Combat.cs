@@ -22,8 +22,8 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        readonly HpBottleConfig hpBottle_ = MiscJson<HpBottleConfig>("hp_bottle");
-        readonly MapReferenceManager mapRefs_ = LoadTable<MapReferenceManager, MapReference>(new MapReferenceManager());
+        readonly HpBottleConfig hpBottle_ = ConfigRows.Misc<HpBottleConfig>("hp_bottle") ?? new HpBottleConfig();
+        readonly MapReferenceManager mapRefs_ = ConfigRows.Table<MapReferenceManager, MapReference>();
 
         void MiscBuyHpBottle(Session session, int sn, int count)
         {

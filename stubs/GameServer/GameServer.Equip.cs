@@ -13,7 +13,7 @@
 //   RandomConfirmProperty  the held properties become the piece's: RandomConfirmResult.
 // Without a material nothing is taken and the answer says success false (RandomProperty is then
 // dropped, as its answer has no success). Wearing and taking off: GameServer.Wear.cs; the
-// costumes' wear/take-off: GameServer.Character.cs. Convert, Recast and Compose are logged and dropped.
+// costumes' wear/take-off: GameServer.Character.cs; Convert, Compose and Recast: GameServer.Reforge.cs.
 using System;
 using System.Collections.Generic;
 
@@ -61,6 +61,11 @@ namespace GameServerStandIn
                 OnWear(session, msg, request == Proto.Equip.Request.EquipItem);
                 return;
             case Proto.Equip.Request.EquipAVItem: case Proto.Equip.Request.UnEquipItemAV: EquipCostume(session, sn, request == Proto.Equip.Request.EquipAVItem, msg); return;
+            case Proto.Equip.Request.Convert:
+            case Proto.Equip.Request.Compose:
+            case Proto.Equip.Request.Recast:
+                OnReforge(session, msg, request);
+                return;
             default:
                 Log("dropped equip " + request + " of " + sn + ": not kept here");
                 return;

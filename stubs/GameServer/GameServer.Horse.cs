@@ -54,9 +54,9 @@ namespace GameServerStandIn
         /// <summary>What one training adds to each stat (max_hp, atk, def, hit, dodge, crit, crit_avoid, then the elements); no table gives it.</summary>
         static readonly int[] TrainStep = { 20, 4, 4, 2, 2, 2, 2, 1, 1, 1, 1, 1, 1 };
 
-        readonly HorseCostConfig horseCost_ = MiscConfig<HorseCostConfig>("horse_cost");
-        readonly HorseAvatarsConfig horseAvatars_ = MiscConfig<HorseAvatarsConfig>("horse_avatar");
-        readonly HorseTrainMaxProperty horseTrainMax_ = MiscConfig<HorseTrainMaxProperty>("horse_train_max");
+        readonly HorseCostConfig horseCost_ = ConfigRows.Misc<HorseCostConfig>("horse_cost");
+        readonly HorseAvatarsConfig horseAvatars_ = ConfigRows.Misc<HorseAvatarsConfig>("horse_avatar");
+        readonly HorseTrainMaxProperty horseTrainMax_ = ConfigRows.Misc<HorseTrainMaxProperty>("horse_train_max");
 
         void OnHorse(Session session, IntPtr msg)
         {

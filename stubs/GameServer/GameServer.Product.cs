@@ -17,7 +17,7 @@ namespace GameServerStandIn
 {
     public partial class GameServer
     {
-        readonly ProductReferenceManager products_ = GameTable(new ProductReferenceManager(), "ProductReference", (m, f) => m.Load(f));
+        readonly ProductReferenceManager products_ = ConfigRows.Table<ProductReferenceManager, ProductReference>();
 
         void OnProduct(Session session, IntPtr msg)
         {

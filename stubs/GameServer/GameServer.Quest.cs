@@ -44,20 +44,9 @@ namespace GameServerStandIn
         /// <summary>How many quests a role holds at most.</summary>
         const int QuestSlots = 20;
 
-        static readonly QuestReferenceManager questTable_ = (QuestReferenceManager)LoadTable(new QuestReferenceManager());
-        static readonly QuestionReferenceManager questionTable_ = (QuestionReferenceManager)LoadTable(new QuestionReferenceManager());
-        static readonly EmperorConfig emperor_ = MiscRows.Get<EmperorConfig>("emperor_config");
-
-        /// <summary>A table of the game's read with its own manager (no rows when there is no file).</summary>
-        static ReferenceManager<R> LoadTable<R>(ReferenceManager<R> manager) where R : PropDefine, new()
-        {
-            string file = ItemTable.FindFile(manager.TableName + ".txt");
-            if (file == null)
-                Log("no " + manager.TableName + " found; it has no rows");
-            else
-                manager.Load(Path.GetDirectoryName(file));
-            return manager;
-        }
+        static readonly QuestReferenceManager questTable_ = ConfigRows.Table<QuestReferenceManager, QuestReference>();
+        static readonly QuestionReferenceManager questionTable_ = ConfigRows.Table<QuestionReferenceManager, QuestionReference>();
+        static readonly EmperorConfig emperor_ = ConfigRows.Misc<EmperorConfig>("emperor_config") ?? new EmperorConfig();
 
         void OnQuest(Session session, IntPtr msg)
         {

@@ -23,7 +23,7 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        readonly Model.RelationshipConfig relationship_ = MiscRows.Get<Model.RelationshipConfig>("relationship");
+        readonly Model.RelationshipConfig relationship_ = ConfigRows.Misc<Model.RelationshipConfig>("relationship") ?? new Model.RelationshipConfig();
 
         void OnRelation(Session session, IntPtr msg)
         {

@@ -41,42 +41,13 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        readonly SkillReferenceManager skillTable_ = LoadTable<SkillReferenceManager, SkillReference>(new SkillReferenceManager());
-        readonly LearnSkillConfig learnSkill_ = MiscJson<LearnSkillConfig>("learn_skill");
+        readonly SkillReferenceManager skillTable_ = ConfigRows.Table<SkillReferenceManager, SkillReference>();
+        readonly LearnSkillConfig learnSkill_ = ConfigRows.Misc<LearnSkillConfig>("learn_skill") ?? new LearnSkillConfig();
 
         /// <summary>The skill points a role has: one a level, less those spent.</summary>
         static int SkillPoints(RoleRecord role)
         {
             return Math.Max(0, role.Level - role.SkillPointsSpent);
-        }
-
-        /// <summary>A table of the game's, read by the game's own reference class (empty when it is not found).</summary>
-        static T LoadTable<T, R>(T table) where T : ReferenceManager<R> where R : PropDefine, new()
-        {
-            string file = ItemTable.FindFile(table.TableName + ".txt");
-            if (file == null)
-                Console.WriteLine("GameServer: no " + table.TableName + " found");
-            else
-                table.Load(Path.GetDirectoryName(file));
-            return table;
-        }
-
-        /// <summary>The object_json of the misc table's row of that name, read as the client reads it; a new T when there is none.</summary>
-        static T MiscJson<T>(string name) where T : new()
-        {
-            string file = ItemTable.FindFile("MiscReference.txt");
-            if (file == null)
-                return new T();
-            string[] lines = File.ReadAllLines(file);
-            List<string> header = new List<string>(lines[0].Split('\t'));
-            int nameAt = header.IndexOf("Name"), jsonAt = header.IndexOf("object_json");
-            for (int i = 1; i < lines.Length; i++)
-            {
-                string[] cols = lines[i].Split('\t');
-                if (jsonAt >= 0 && cols.Length > jsonAt && cols[nameAt] == name && cols[jsonAt].Length > 0)
-                    return JsonMapper.ToObject<T>(cols[jsonAt]);
-            }
-            return new T();
         }
 
         LearnSkill[] LearnList(int occupation)

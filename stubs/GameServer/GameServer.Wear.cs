@@ -22,7 +22,7 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        readonly ItemReferenceManager itemRows_ = GameTable(new ItemReferenceManager(), "ItemReference", (m, f) => m.Load(f));
+        readonly ItemReferenceManager itemRows_ = ConfigRows.Table<ItemReferenceManager, ItemReference>();
 
         void OnWear(Session session, IntPtr msg, bool wear)
         {
