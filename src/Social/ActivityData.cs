@@ -497,14 +497,25 @@ public partial class ActivityData
     #endregion
 
     #region quiz
+    /// <summary>The question asked now: the player holds it (QuestionCurRefid) until it is answered.</summary>
     public void QuestionArrived(int questionId)
     {
+        if (MainPlayer.Instance != null)
+            MainPlayer.Instance.QuestionCurRefid = questionId;
         if (OnQuestionRequest != null)
             OnQuestionRequest(questionId);
     }
 
+    /// <summary>The question was judged (answerId: the right answer): the player's counts go on.</summary>
     public void QuestionAnswered(int questionRefid, int answerId, bool isRight)
     {
+        MainPlayer mp = MainPlayer.Instance;
+        if (mp != null)
+        {
+            mp.QuestionCurCount++;
+            mp.QuestionRightCount += isRight ? 1 : 0;
+            mp.QuestionContiuneCount = isRight ? mp.QuestionContiuneCount + 1 : 0;
+        }
         if (OnQuestionAnswerResult != null)
             OnQuestionAnswerResult(questionRefid, answerId, isRight);
     }

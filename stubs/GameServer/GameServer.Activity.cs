@@ -6,8 +6,10 @@
 //                        TLVipLvUpAward with the flags of every award taken (a refused one gets
 //                        the flags as they are). The flags also go out at entering, in ExtData
 //                        tl_vip_lvup_falg.
-// The consume awards, the soul temple, first pay, question and the other activity requests need
-// tables (award amounts, temple draws) the server does not have: they are logged and dropped.
+// The quiz (QuestionRequest, QuestionAnswer, QuestionAnswerByAmount) is answered in
+// GameServer.Quiz.cs. The consume awards, the soul temple, first pay and the other activity
+// requests need tables (award amounts, temple draws) the server does not have: they are logged and
+// dropped.
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +37,7 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.VipTLAward:
                 ActivityVipAward(session, sn, Proto.C2SActivity.get_level(msg));
                 break;
+            case Proto.C2SActivity.Request.QuestionRequest: case Proto.C2SActivity.Request.QuestionAnswer: case Proto.C2SActivity.Request.QuestionAnswerByAmount: OnQuiz(session, request, msg); break;
             default:
                 Log("dropped activity " + request + " of " + sn + ": not kept here");
                 break;

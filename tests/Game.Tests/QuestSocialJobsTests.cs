@@ -213,4 +213,46 @@ public class QuestSocialJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void TwoQuizQuestionsComeFromTheTable_ARightAnswerPaysItsMoney_AWrongOneShowsTheRightAnswer()
+	{
+		LoadTables();
+		List<int> asked = new List<int>();
+		Action<int> onAsked = id => asked.Add(id);
+		List<string> judged = new List<string>();
+		Action<int, int, bool> onJudged = (id, answer, right) => judged.Add(id + ":" + answer + ":" + right);
+		ActivityData.OnQuestionRequest += onAsked;
+		ActivityData.OnQuestionAnswerResult += onJudged;
+		try
+		{
+			using (ServerJobsTests.EnterGame("quiz-tester", "Lusu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				foreach (int answer in new[] { 3, 2 })
+				{
+					using (MsgPacket.QuestionMsg om = new MsgPacket.QuestionMsg())
+					{
+						om.QuestionRequest();
+						om.Send();
+					}
+					Assert.True(LoginTests.PumpUntil(() => asked.Count == judged.Count + 1), "no question came");
+					Assert.Equal(asked[asked.Count - 1], mp.QuestionCurRefid);
+					QuestionUI.SendQuestionAnswer(answer);
+					Assert.True(LoginTests.PumpUntil(() => judged.Count == asked.Count), "the answer was not judged");
+				}
+				Assert.Equal(new[] { 5001, 5002 }, asked);
+				Assert.Equal(new[] { "5001:3:True", "5002:1:False" }, judged);
+				Assert.Equal(2, mp.QuestionCurCount);
+				Assert.Equal(1, mp.QuestionRightCount);
+				Assert.Equal(100, mp.Money);
+			}
+		}
+		finally
+		{
+			ActivityData.OnQuestionRequest -= onAsked;
+			ActivityData.OnQuestionAnswerResult -= onJudged;
+			ServerJobsTests.Leave();
+		}
+	}
 }
