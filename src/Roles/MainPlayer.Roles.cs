@@ -194,7 +194,15 @@ partial class MainPlayer : ClientRole
 
 	public OfflineData offline_data { get { return offline_data_; } }
 	public string GroupName { get; set; }
-	public int GroupType { get; set; }
+	/// <summary>The player's post in its group (GroupMemberType; a member when it has no group).</summary>
+	public int GroupType
+	{
+		get
+		{
+			GroupMemberData me = GetGroupMemberBySn(Sn);
+			return me == null ? GroupMemberType.MEMBER : me.Post;
+		}
+	}
 	public bool IsAutoFighting { get { return IsAutoFighting_; } }
 	public bool IsAutoPathFinding { get { return IsAutoPathFinding_; } }
 

@@ -1,6 +1,6 @@
 // Stands in for the game server: groups (guilds). Requests come as GROUP (Proto.Group, subid a
 // Proto.Group.Request); the server keeps each group (sn, name, notice, level, members with their
-// post, and the requests to join; no money or contributions) in memory and answers as the client's
+// post and contribution, the requests to join, its money and open activities) in memory and answers as the client's
 // MainPlayer.OnGroup / OnGroupSync read it (GROUP subid a SubID_Group; GROUP_SYNC Proto.GroupSync):
 //   QueryGroupList (page_index, only_can_join)
 //                      GROUP_LIST_JOIN: that page (10 a page) of the groups, only those not full
@@ -22,7 +22,9 @@
 //                      an empty group is gone.
 //   ChangeNotice (req_notice, leader or vice leader)
 //                      GROUP_SYNC group_notice to the members.
-// Members whose role is not in the game are listed as offline. The other requests are dropped.
+// Members whose role is not in the game are listed as offline. Levelup, Weal, Appointment, the
+// invitations, OpenAct and Contribution are answered in GameServer.Guild.cs. The other requests
+// are dropped.
 // Group chat lines go to the sender's group (GameServer.Chat.cs).
 using System;
 using System.Collections.Generic;
@@ -35,6 +37,8 @@ namespace GameServerStandIn
         {
             public int Sn;
             public int Post;
+            public int Contribution;
+            public int TotalContribution;
         }
 
         class GroupRecord
@@ -43,6 +47,9 @@ namespace GameServerStandIn
             public string Name;
             public string Notice;
             public int Level = 1;
+            public int Money;
+            /// <summary>The group activities opened (Proto.GroupActType ids).</summary>
+            public readonly List<int> Acts = new List<int>();
             public readonly List<GroupMemberRecord> Members = new List<GroupMemberRecord>();
             /// <summary>Requests to join: the role's sn and when (unix seconds).</summary>
             public readonly List<KeyValuePair<int, uint>> Requests = new List<KeyValuePair<int, uint>>();
@@ -111,6 +118,14 @@ namespace GameServerStandIn
             case Proto.Group.Request.ChangeNotice:
                 GroupChangeNotice(sn, Proto.Group.get_req_notice(msg));
                 break;
+            case Proto.Group.Request.Levelup: GroupLevelup(sn); break;
+            case Proto.Group.Request.Weal: GroupWeal(session, sn); break;
+            case Proto.Group.Request.Appointment: GroupAppoint(sn, Proto.Group.get_player_sn(msg), Proto.Group.get_appoint_type(msg)); break;
+            case Proto.Group.Request.Invite: GroupInvite(sn, Proto.Group.get_target_sn(msg)); break;
+            case Proto.Group.Request.InviteAgree: GroupInviteAnswer(sn, Proto.Group.get_req_group_sn(msg), true); break;
+            case Proto.Group.Request.InviteRefuse: GroupInviteAnswer(sn, 0, false); break;
+            case Proto.Group.Request.OpenAct: GroupOpenAct(sn, Proto.Group.get_act_id(msg)); break;
+            case Proto.Group.Request.Contribution: GroupContribute(session, sn, (Proto.Group.GroupContribution.Type)Proto.Group.get_contribution_type(msg), Proto.Group.get_money(msg)); break;
             default:
                 Log("dropped group " + request + " of " + sn + ": not kept here");
                 break;
@@ -387,7 +402,8 @@ namespace GameServerStandIn
                         Proto.GroupInfo.set_name(info, g.Name);
                         Proto.GroupInfo.set_level(info, g.Level);
                         Proto.GroupInfo.set_notice(info, g.Notice);
-                        Proto.GroupInfo.set_money(info, 0);
+                        Proto.GroupInfo.set_money(info, g.Money);
+                        FillFlags(Proto.GroupInfo.get_act_flag(info), g.Acts);
                         Proto.GroupInfo.set_fight_value(info, GroupFightValue(g));
                         foreach (GroupMemberRecord member in g.Members)
                         {
@@ -395,7 +411,7 @@ namespace GameServerStandIn
                             if (r == null)
                                 continue;
                             IntPtr row = online.Contains(member.Sn) ? Proto.GroupInfo.add_online_member(info) : Proto.GroupInfo.add_offline_member(info);
-                            FillGroupMember(row, r, member.Post, 0);
+                            FillGroupMember(row, r, member.Post, member.Contribution);
                         }
                     }
                 });

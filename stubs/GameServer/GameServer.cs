@@ -10,7 +10,8 @@
 //                                                        -> CREATE_RESULT [SN] (0 ok, 1 failed,
 //                                                           3 same name, 4 bad name, 6 too many),
 //                                                           then ROLE_LIST when it is 0
-//   REMOVE_ROLE [DBPlayerList: sn[]]                     -> ROLE_LIST
+//   REMOVE_ROLE [DBPlayerList: sn[]]                     -> ROLE_LIST (a group's leader stays:
+//                                                           CREATE_RESULT 5 first)
 //   ENTER_GAME [SN: the role's sn]                       -> MAIN_PLAYER_INFO [PlayerInfo],
 //                                                           MAIN_PLAYER_BASE [PlayerBase],
 //                                                           MAIN_PLAYER_EXT [ExtData]
@@ -231,6 +232,8 @@ namespace GameServerStandIn
             int count = Proto.DBPlayerList.sn_size(msg);
             for (int i = 0; i < count; i++)
                 sns.Add(Proto.DBPlayerList.get_sn(msg, i));
+            if (sns.RemoveAll(LeadsGroup) > 0)
+                Send(session, Proto.PROTOCAL_TYPE.CREATE_RESULT, Proto.SN.Create, Proto.SN.Free, Proto.SN.Serialize, m => Proto.SN.set_sn(m, RemoveGroupLeader));
             int removed = state_.RemoveRoles(session.Account, sns);
             Log("removed " + removed + " of " + sns.Count + " roles of '" + session.Account + "'");
             SendRoleList(session);
