@@ -64,6 +64,8 @@ public partial class Proto
 			QuestionAnswered = 30,
 			QuestionPrompt = 31,
 			QuestionDayChanged = 32,
+			// The group's idol (ikon_level, ikon_exp) and its latest offerings (fete_history).
+			GroupFete = 33,
 		}
 
 		/// <summary>
@@ -283,6 +285,51 @@ public partial class Proto
 		/// <summary>The ranking of RidingAloneRank and AresTowerRank (a Proto.RidingRank, owned by the message).</summary>
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_riding_rank", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_riding_rank(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_ikon_level", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_ikon_level(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_ikon_level", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_ikon_level(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_ikon_exp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_ikon_exp(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_ikon_exp", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_ikon_exp(IntPtr obj);
+
+		/// <summary>The offerings of GroupFete, newest first (Proto.C2SActivity.FeteHistory, owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_size_fete_history", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int fete_history_size(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_add_fete_history", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr add_fete_history(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_fete_history", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_fete_history(IntPtr obj, int index);
+
+		/// <summary>One offering: minutes ago (time), by whom (name), which action (act_index).</summary>
+		public class FeteHistory
+		{
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_FeteHistory_set_time", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void set_time(IntPtr obj, int val);
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_FeteHistory_get_time", CallingConvention = CallingConvention.Cdecl)]
+			public static extern int get_time(IntPtr obj);
+
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_FeteHistory_set_name", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void set_name(IntPtr obj, [MarshalAs(UnmanagedType.LPWStr)] string str);
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_FeteHistory_get_name", CallingConvention = CallingConvention.Cdecl)]
+			private static extern IntPtr _get_name(IntPtr obj, ref int len);
+			public static string get_name(IntPtr obj)
+			{
+				int len = 0;
+				IntPtr p = _get_name(obj, ref len);
+				byte[] bs = new byte[len];
+				Marshal.Copy(p, bs, 0, len);
+				return System.Text.Encoding.UTF8.GetString(bs);
+			}
+
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_FeteHistory_set_act_index", CallingConvention = CallingConvention.Cdecl)]
+			public static extern void set_act_index(IntPtr obj, int val);
+			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_FeteHistory_get_act_index", CallingConvention = CallingConvention.Cdecl)]
+			public static extern int get_act_index(IntPtr obj);
+		}
 
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_soul_temple", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_soul_temple(IntPtr obj);

@@ -98,6 +98,18 @@ partial class MainPlayer
 		case Proto.C2SActivity.Action.TerritoryOccupy:
 			a.SetTerritoryOccupy(Proto.C2SActivity.get_name(ptr));
 			break;
+		case Proto.C2SActivity.Action.GroupFete:
+		{
+			GroupFeteData fete = new GroupFeteData { ikonLevel = Proto.C2SActivity.get_ikon_level(ptr), ikonExp = Proto.C2SActivity.get_ikon_exp(ptr) };
+			List<GroupFeteHistory> historys = new List<GroupFeteHistory>();
+			for (int i = 0, n = Proto.C2SActivity.fete_history_size(ptr); i < n; ++i)
+			{
+				IntPtr h = Proto.C2SActivity.get_fete_history(ptr, i);
+				historys.Add(new GroupFeteHistory { time = Proto.C2SActivity.FeteHistory.get_time(h), name = Proto.C2SActivity.FeteHistory.get_name(h), actIndex = Proto.C2SActivity.FeteHistory.get_act_index(h) });
+			}
+			a.SetGroupFete(fete, historys);
+			break;
+		}
 		case Proto.C2SActivity.Action.GroupPray:
 			a.SetGroupPray(Proto.C2SActivity.get_count(ptr), Proto.C2SActivity.get_index(ptr), Proto.C2SActivity.get_status(ptr));
 			break;

@@ -312,9 +312,17 @@ public partial class ActivityData
             OnReceivedResetData(feteCount, wishCount);
     }
 
-    /// <summary>A prayer was made (or, newDay, the day changed): the count made and the prayer's index.</summary>
+    /// <summary>
+    /// A prayer was made (or, newDay, the day changed): the count made and the prize's index (-1:
+    /// none waiting), which the player holds (Pray_Count, Pray_Index).
+    /// </summary>
     public void SetGroupPray(int count, int index, bool newDay)
     {
+        if (MainPlayer.Instance != null)
+        {
+            MainPlayer.Instance.Pray_Count = count;
+            MainPlayer.Instance.Pray_Index = index;
+        }
         Action<int, int> e = newDay ? OnGroupPrayChangeDayEvent : OnGroupPrayEvent;
         if (e != null)
             e(count, index);

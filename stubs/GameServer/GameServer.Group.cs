@@ -23,8 +23,8 @@
 //   ChangeNotice (req_notice, leader or vice leader)
 //                      GROUP_SYNC group_notice to the members.
 // Members whose role is not in the game are listed as offline. Levelup, Weal, Appointment, the
-// invitations, OpenAct and Contribution are answered in GameServer.Guild.cs. The other requests
-// are dropped.
+// invitations, OpenAct and Contribution are answered in GameServer.Guild.cs; the god fete, prayer
+// and the city tree in GameServer.GroupActivity.cs. The other requests are dropped.
 // Group chat lines go to the sender's group (GameServer.Chat.cs).
 using System;
 using System.Collections.Generic;
@@ -50,6 +50,12 @@ namespace GameServerStandIn
             public int Money;
             /// <summary>The group activities opened (Proto.GroupActType ids).</summary>
             public readonly List<int> Acts = new List<int>();
+            /// <summary>The idol of the god fete and its latest offerings (GameServer.GroupActivity.cs).</summary>
+            public int IkonLevel = 1;
+            public int IkonExp;
+            public readonly List<FeteRecord> Fetes = new List<FeteRecord>();
+            /// <summary>The city tree: watered that many times.</summary>
+            public int TreeExp;
             public readonly List<GroupMemberRecord> Members = new List<GroupMemberRecord>();
             /// <summary>Requests to join: the role's sn and when (unix seconds).</summary>
             public readonly List<KeyValuePair<int, uint>> Requests = new List<KeyValuePair<int, uint>>();
@@ -125,6 +131,9 @@ namespace GameServerStandIn
             case Proto.Group.Request.InviteAgree: GroupInviteAnswer(sn, Proto.Group.get_req_group_sn(msg), true); break;
             case Proto.Group.Request.InviteRefuse: GroupInviteAnswer(sn, 0, false); break;
             case Proto.Group.Request.OpenAct: GroupOpenAct(sn, Proto.Group.get_act_id(msg)); break;
+            case Proto.Group.Request.GodFeteOpen: case Proto.Group.Request.GodFeteBegin: case Proto.Group.Request.GodFeteBlessing: GroupFete(session, sn, request, Proto.Group.get_param(msg)); break;
+            case Proto.Group.Request.Pray: case Proto.Group.Request.PrayInfo: GroupPray(session, sn, request == Proto.Group.Request.Pray); break;
+            case Proto.Group.Request.TreeWater: GroupTreeWater(sn); break;
             case Proto.Group.Request.Contribution: GroupContribute(session, sn, (Proto.Group.GroupContribution.Type)Proto.Group.get_contribution_type(msg), Proto.Group.get_money(msg)); break;
             default:
                 Log("dropped group " + request + " of " + sn + ": not kept here");

@@ -28,7 +28,7 @@ namespace GameServerStandIn
 {
     public partial class RoleRecord
     {
-        /// <summary>The day (unix days) of the group welfare and contributions counted.</summary>
+        /// <summary>The day (unix days) of the group welfare, contributions and activities counted.</summary>
         public int GroupDay { get; set; }
         public bool GroupWealTaken { get; set; }
         public int GroupContributions { get; set; }
@@ -52,6 +52,10 @@ namespace GameServerStandIn
             role.GroupDay = Today();
             role.GroupWealTaken = false;
             role.GroupContributions = 0;
+            role.FeteCount = 0;
+            role.WishCount = 0;
+            role.PrayCount = 0;
+            role.TreeWatered = false;
         }
 
         bool LeadsGroup(int sn)

@@ -459,4 +459,75 @@ public class QuestSocialJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void AMemberPaysItsContributionForTheGodFeteABlessingAndAPrayer_TakesThePrize_WatersTheTree()
+	{
+		LoadTables();
+		int entered = 0;
+		Action onEnter = () => entered++;
+		GroupFeteData fete = null;
+		List<GroupFeteHistory> history = null;
+		Action<GroupFeteData, List<GroupFeteHistory>> onFete = (d, h) => { fete = d; history = h; };
+		int prayed = -2;
+		Action<int, int> onPray = (count, index) => prayed = index;
+		MainPlayer.GroupEnterSucces += onEnter;
+		ActivityData.OnReceivedGroupFeteData += onFete;
+		ActivityData.OnGroupPrayEvent += onPray;
+		try
+		{
+			using (ServerJobsTests.EnterGame("fete-tester", "Dongzhuo"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.CreateGroup("Xiliang", "west");
+				Assert.True(LoginTests.PumpUntil(() => entered == 1), "no group made");
+				mp.GroupContribute(Proto.Group.GroupContribution.Type.Amount, 10);
+				mp.UpgradeGroup();
+				Assert.True(LoginTests.PumpUntil(() => mp.GroupLevel == 2 && mp.MyGroupContribution == 500), "no contribution or level");
+
+				mp.GroupFeteDataReq();
+				Assert.True(LoginTests.PumpUntil(() => fete != null), "no fete data");
+				Assert.Equal(1, fete.ikonLevel);
+				// Two gatherings (10 exp each) raise the idol to level 2 (at 20).
+				mp.GroupFeteBeginFete(0);
+				mp.GroupFeteBeginFete(0);
+				Assert.True(LoginTests.PumpUntil(() => fete.ikonLevel == 2), "the idol did not rise");
+				Assert.Equal(0, fete.ikonExp);
+				Assert.Equal(2, history.Count);
+				Assert.Equal("Dongzhuo", history[0].name);
+				mp.GroupFeteGetBlessing();
+				Assert.True(LoginTests.PumpUntil(() => mp.MyGroupContribution == 250), "the offerings and the blessing were not paid");
+				Assert.Equal(2, mp.FetedCount);
+				Assert.Equal(1, mp.WishedCount);
+
+				using (MsgPacket.GroupPrayMsg send = new MsgPacket.GroupPrayMsg())
+				{
+					send.PrayRequest(0);
+					send.Send();
+				}
+				Assert.True(LoginTests.PumpUntil(() => prayed == 0), "no prayer answer");
+				Assert.Equal(0, mp.Pray_Index);
+				Assert.Equal(1, mp.Pray_Count);
+				Assert.True(LoginTests.PumpUntil(() => mp.MyGroupContribution == 150), "the prayer was not paid");
+				using (MsgPacket.GroupPrayMsg send = new MsgPacket.GroupPrayMsg())
+				{
+					send.GetRequest();
+					send.Send();
+				}
+				Assert.True(LoginTests.PumpUntil(() => mp.Pray_Index == -1 && mp.Bag[3] != null), "the prize did not come");
+				Assert.Equal(Global.config.group_pray.Items[0].id, mp.Bag[3].refid);
+
+				mp.GroupTreeWater();
+				mp.GroupTreeWater();
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.group_tree_exp == 1), "the tree was not watered");
+			}
+		}
+		finally
+		{
+			MainPlayer.GroupEnterSucces -= onEnter;
+			ActivityData.OnReceivedGroupFeteData -= onFete;
+			ActivityData.OnGroupPrayEvent -= onPray;
+			ServerJobsTests.Leave();
+		}
+	}
 }
