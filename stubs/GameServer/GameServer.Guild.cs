@@ -4,6 +4,8 @@
 //   Levelup       by the leader, for GroupLevelupMoney times the group's level, of the group's
 //                 money: GROUP_SYNC group_level and group_money to the members.
 //   Weal          a member takes the day's welfare once: GROUP_WEAL is_weal.
+//                 (The day's welfare and contribution count also go out at entering, in ExtData
+//                 group_extdata.)
 //   Appointment   (player_sn, appoint_type) by the leader, to another member, any post but the
 //                 leader's: GROUP_SYNC member_event UpdateInfo with the post to the members.
 //   Invite        (target_sn) by a leader or vice leader, to a role in the game in no group:
@@ -56,6 +58,15 @@ namespace GameServerStandIn
             role.WishCount = 0;
             role.PrayCount = 0;
             role.TreeWatered = false;
+        }
+
+        /// <summary>Today's welfare and contributions of the role, in the enter-game ExtData (group_extdata).</summary>
+        static void FillGroupExtData(IntPtr ext, RoleRecord role)
+        {
+            bool today = role.GroupDay == Today();
+            IntPtr data = Proto.ExtData.get_group_extdata(ext);
+            Proto.GroupExtData.set_group_is_weal(data, today && role.GroupWealTaken);
+            Proto.GroupExtData.set_group_contribution_count(data, today ? role.GroupContributions : 0);
         }
 
         bool LeadsGroup(int sn)

@@ -22,8 +22,8 @@ public class QuestSocialJobsTests
 		ConfigTables.LoadAll(Path.Combine(dir, "res", "table"));
 	}
 
-	/// <summary>Back to the role list; a new role of the same account is made and enters the game.</summary>
-	static void EnterAsNewRole(string name)
+	/// <summary>Back to the role list; the account's role of that name (made now when make) enters the game.</summary>
+	static void EnterAs(string name, bool make)
 	{
 		LoginRole[] listed = null;
 		Action<LoginRole[]> onList = roles => listed = roles;
@@ -32,9 +32,12 @@ public class QuestSocialJobsTests
 		{
 			GameLogin.ReturnToRoleSelect();
 			Assert.True(LoginTests.PumpUntil(() => listed != null), "the role list did not come back");
-			listed = null;
-			Assert.True(GameLogin.CreateRole(name, 1));
-			Assert.True(LoginTests.PumpUntil(() => listed != null), "no role list after create");
+			if (make)
+			{
+				listed = null;
+				Assert.True(GameLogin.CreateRole(name, 1));
+				Assert.True(LoginTests.PumpUntil(() => listed != null), "no role list after create");
+			}
 		}
 		finally
 		{
@@ -42,7 +45,7 @@ public class QuestSocialJobsTests
 		}
 		int index = Array.FindIndex(GameLogin.GetRoles(), r => r.Name == name);
 		Assert.True(GameLogin.StartGame(index));
-		Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null && MainPlayer.Instance.Name == name), "the new role did not enter");
+		Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null && MainPlayer.Instance.Name == name), "the role did not enter");
 	}
 
 	[Fact]
@@ -60,7 +63,7 @@ public class QuestSocialJobsTests
 				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Bag[2] != null), "no bag after entering");
 				int owner = MainPlayer.Instance.Sn;
 				long sword = MainPlayer.Instance.Bag[2].sn;
-				EnterAsNewRole("Diaochan");
+				EnterAs("Diaochan", true);
 				Chat.Instance.sendEquipRequest(owner, sword, 3);
 				Assert.True(LoginTests.PumpUntil(() => shown != null), "the linked item was not shown");
 				Assert.Equal(owner, shown.playerSn);
@@ -92,7 +95,7 @@ public class QuestSocialJobsTests
 			using (ServerJobsTests.EnterGame("friend-tester", "Sunquan"))
 			{
 				int sunquan = MainPlayer.Instance.Sn;
-				EnterAsNewRole("Zhouyu");
+				EnterAs("Zhouyu", true);
 				MainPlayer mp = MainPlayer.Instance;
 				mp.FindPlayerInfo("Nobody");
 				Assert.True(LoginTests.PumpUntil(() => found != null), "no answer to the search");
@@ -401,7 +404,12 @@ public class QuestSocialJobsTests
 				mp.OpenGroupActivity(3);
 				Assert.True(LoginTests.PumpUntil(() => mp.GroupActFlag.IsSet(3)), "the activity was not opened");
 
+				// The day's welfare and contribution count come back at the next entering.
 				int leader = mp.Sn;
+				EnterAs("Yuanshao", false);
+				Assert.True(MainPlayer.Instance.IsReceiveGroupWalfare);
+				Assert.Equal(1, MainPlayer.Instance.GroupContributionCount);
+
 				GameLogin.ReturnToRoleSelect();
 				GameLogin.SendRemoveRole(new List<int> { leader });
 				Assert.True(LoginTests.PumpUntil(() => results == 5), "the leader's removal was not refused");
