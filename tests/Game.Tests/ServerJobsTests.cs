@@ -74,8 +74,11 @@ public class ServerJobsTests
 	[Fact]
 	public void AQuestAcceptedIsHeld_HandedInItLeavesTheListAndCountsOnce()
 	{
-		// The shipped quest 5001: no conditions, it only waits to be handed in.
-		Global.quest_mgr.Load(TableFolder());
+		// The shipped quest 5001 (res/table): no conditions, it only waits to be handed in.
+		string dir = AppContext.BaseDirectory;
+		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
+			dir = Path.GetDirectoryName(dir);
+		Global.quest_mgr.Load(Path.Combine(dir, "res", "table"));
 		try
 		{
 			using (EnterGame("quest-tester", "Machao"))
@@ -491,15 +494,9 @@ public class ServerJobsTests
 	/// <summary>The shipped item table (res/table): 1001 a stackable potion (99), 2001 a sword.</summary>
 	static void LoadItems()
 	{
-		Global.item_mgr.Load(TableFolder());
-	}
-
-	/// <summary>The shipped tables: res/table at the project root.</summary>
-	static string TableFolder()
-	{
 		string dir = AppContext.BaseDirectory;
 		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
 			dir = Path.GetDirectoryName(dir);
-		return Path.Combine(dir, "res", "table");
+		Global.item_mgr.Load(Path.Combine(dir, "res", "table"));
 	}
 }
