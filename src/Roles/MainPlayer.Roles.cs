@@ -101,6 +101,10 @@ partial class MainPlayer : ClientRole
 		ReadEquipComposeParts(ext);
 		ReadFarmData(ext);
 		ReadGroupExtData(ext);
+		ReadGroupGodFeteData(ext);
+		ReadPlExtDataGroupTreeData(ext);
+		ReadPrayDataAll(ext);
+		ReadQuestionAll(ext);
 		ReadMysteryshopPersionalLimit(ext);
 		TitleReadAll(ext);
 		ReadCountryWar(ext);

@@ -85,7 +85,7 @@ namespace GameServerStandIn
             Log("dungeon " + dungeonId + " " + what + " x" + times + " by " + sn + (refused == null ? "" : " refused: " + refused) + ": " + count + " entries today");
         }
 
-        /// <summary>The role's entries of today, its VIP award flags, its misc state (GameServer.Misc.cs) and its group day (GameServer.Guild.cs), in the enter-game ExtData.</summary>
+        /// <summary>The role's entries of today, its VIP award flags, its misc state (GameServer.Misc.cs), its group day (GameServer.Guild.cs) and quiz (GameServer.Quiz.cs), in the enter-game ExtData.</summary>
         partial void FillExtData(IntPtr ext, int sn)
         {
             int today = Today();
@@ -106,6 +106,7 @@ namespace GameServerStandIn
                 FillFlags(Proto.ExtData.get_tl_vip_lvup_falg(ext), role.VipAwards);
             FillMiscExtData(ext, role);
             FillGroupExtData(ext, role);
+            FillQuizExtData(ext, role);
         }
     }
 

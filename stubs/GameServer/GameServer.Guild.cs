@@ -5,7 +5,7 @@
 //                 money: GROUP_SYNC group_level and group_money to the members.
 //   Weal          a member takes the day's welfare once: GROUP_WEAL is_weal.
 //                 (The day's welfare and contribution count also go out at entering, in ExtData
-//                 group_extdata.)
+//                 group_extdata, with the activities' counts of GameServer.GroupActivity.cs.)
 //   Appointment   (player_sn, appoint_type) by the leader, to another member, any post but the
 //                 leader's: GROUP_SYNC member_event UpdateInfo with the post to the members.
 //   Invite        (target_sn) by a leader or vice leader, to a role in the game in no group:
@@ -60,13 +60,24 @@ namespace GameServerStandIn
             role.TreeWatered = false;
         }
 
-        /// <summary>Today's welfare and contributions of the role, in the enter-game ExtData (group_extdata).</summary>
+        /// <summary>
+        /// Today's welfare, contributions, offerings, blessings, prayers (and the prize waiting)
+        /// and watering of the role, in the enter-game ExtData.
+        /// </summary>
         static void FillGroupExtData(IntPtr ext, RoleRecord role)
         {
-            bool today = role.GroupDay == Today();
+            if (role.GroupDay != Today())
+                NewGroupDay(role);
             IntPtr data = Proto.ExtData.get_group_extdata(ext);
-            Proto.GroupExtData.set_group_is_weal(data, today && role.GroupWealTaken);
-            Proto.GroupExtData.set_group_contribution_count(data, today ? role.GroupContributions : 0);
+            Proto.GroupExtData.set_group_is_weal(data, role.GroupWealTaken);
+            Proto.GroupExtData.set_group_contribution_count(data, role.GroupContributions);
+            IntPtr fete = Proto.ExtData.get_group_fete_data(ext);
+            Proto.GroupFeteData.set_gfd_fete_count(fete, role.FeteCount);
+            Proto.GroupFeteData.set_gfd_wish_count(fete, role.WishCount);
+            IntPtr pray = Proto.ExtData.get_group_pray(ext);
+            Proto.GroupPrayData.set_enter_count(pray, role.PrayCount);
+            Proto.GroupPrayData.set_pray_index(pray, role.PrayPrize ?? -1);
+            Proto.GroupTreeData.set_water_times(Proto.ExtData.get_group_tree_data(ext), role.TreeWatered ? 1 : 0);
         }
 
         bool LeadsGroup(int sn)

@@ -1,8 +1,8 @@
 // Stands in for the game server: the quiz (ACTIVITY, Proto.C2SActivity), from the game's quiz table
 // (QuestionReference.txt), the misc row question (TotalCount questions a round, Amount, RightRate,
 // IndexReward) and misc row 8 (the base exp and money of each level, p2 and p3). Kept per role: the
-// question asked now, how many were answered and how many right. Answers, as the client's
-// MainPlayer.OnActivity reads them:
+// question asked now, how many were answered, how many right and in a row (sent at entering in
+// ExtData question_data). Answers, as the client's MainPlayer.OnActivity reads them:
 //   QuestionRequest          QuestionArrived (question_id): the question asked now, else the next
 //                            row of the table; none past TotalCount answered (dropped).
 //   QuestionAnswer           (question_id, answer_id) for the question asked now: QuestionAnswered
@@ -20,6 +20,8 @@ namespace GameServerStandIn
         public int QuizQuestion { get; set; }
         public int QuizAnswered { get; set; }
         public int QuizRight { get; set; }
+        /// <summary>Right answers in a row.</summary>
+        public int QuizStreak { get; set; }
     }
 
     public partial class GameServer
@@ -74,6 +76,7 @@ namespace GameServerStandIn
                     role.Money += QuizMoney(role.Level, role.QuizAnswered);
                     role.QuizRight++;
                 }
+                role.QuizStreak = right ? role.QuizStreak + 1 : 0;
                 role.QuizAnswered++;
                 role.QuizQuestion = 0;
                 return role.Copy();
@@ -101,6 +104,16 @@ namespace GameServerStandIn
                 Proto.C2SActivity.set_answer_id(m, row.Answer);
                 Proto.C2SActivity.set_status(m, right);
             });
+        }
+
+        /// <summary>The role's quiz, in the enter-game ExtData (question_data).</summary>
+        static void FillQuizExtData(IntPtr ext, RoleRecord role)
+        {
+            IntPtr data = Proto.ExtData.get_question_data(ext);
+            Proto.QuestionData.set_qd_answer_count(data, role.QuizAnswered);
+            Proto.QuestionData.set_qd_right_count(data, role.QuizRight);
+            Proto.QuestionData.set_qd_continuous_count(data, role.QuizStreak);
+            Proto.QuestionData.set_qd_cur_question_refid(data, role.QuizQuestion != 0 ? role.QuizQuestion : -1);
         }
 
         /// <summary>The money of the index-th question (0 up) answered right at the level.</summary>

@@ -252,6 +252,11 @@ public class QuestSocialJobsTests
 				Assert.Equal(2, mp.QuestionCurCount);
 				Assert.Equal(1, mp.QuestionRightCount);
 				Assert.Equal(100, mp.Money);
+
+				EnterAs("Lusu", false);
+				Assert.Equal(2, MainPlayer.Instance.QuestionCurCount);
+				Assert.Equal(1, MainPlayer.Instance.QuestionRightCount);
+				Assert.Equal(-1, MainPlayer.Instance.QuestionCurRefid);
 			}
 		}
 		finally
@@ -528,6 +533,13 @@ public class QuestSocialJobsTests
 				mp.GroupTreeWater();
 				mp.GroupTreeWater();
 				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.group_tree_exp == 1), "the tree was not watered");
+
+				// The day's offerings, blessings and prayers come back at the next entering.
+				EnterAs("Dongzhuo", false);
+				Assert.Equal(2, MainPlayer.Instance.FetedCount);
+				Assert.Equal(1, MainPlayer.Instance.WishedCount);
+				Assert.Equal(1, MainPlayer.Instance.Pray_Count);
+				Assert.Equal(-1, MainPlayer.Instance.Pray_Index);
 			}
 		}
 		finally
