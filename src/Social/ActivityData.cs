@@ -312,9 +312,17 @@ public partial class ActivityData
             OnReceivedResetData(feteCount, wishCount);
     }
 
-    /// <summary>A prayer was made (or, newDay, the day changed): the count made and the prayer's index.</summary>
+    /// <summary>
+    /// A prayer was made (or, newDay, the day changed): the count made and the prize's index (-1:
+    /// none waiting), which the player holds (Pray_Count, Pray_Index).
+    /// </summary>
     public void SetGroupPray(int count, int index, bool newDay)
     {
+        if (MainPlayer.Instance != null)
+        {
+            MainPlayer.Instance.Pray_Count = count;
+            MainPlayer.Instance.Pray_Index = index;
+        }
         Action<int, int> e = newDay ? OnGroupPrayChangeDayEvent : OnGroupPrayEvent;
         if (e != null)
             e(count, index);
@@ -497,14 +505,25 @@ public partial class ActivityData
     #endregion
 
     #region quiz
+    /// <summary>The question asked now: the player holds it (QuestionCurRefid) until it is answered.</summary>
     public void QuestionArrived(int questionId)
     {
+        if (MainPlayer.Instance != null)
+            MainPlayer.Instance.QuestionCurRefid = questionId;
         if (OnQuestionRequest != null)
             OnQuestionRequest(questionId);
     }
 
+    /// <summary>The question was judged (answerId: the right answer): the player's counts go on.</summary>
     public void QuestionAnswered(int questionRefid, int answerId, bool isRight)
     {
+        MainPlayer mp = MainPlayer.Instance;
+        if (mp != null)
+        {
+            mp.QuestionCurCount++;
+            mp.QuestionRightCount += isRight ? 1 : 0;
+            mp.QuestionContiuneCount = isRight ? mp.QuestionContiuneCount + 1 : 0;
+        }
         if (OnQuestionAnswerResult != null)
             OnQuestionAnswerResult(questionRefid, answerId, isRight);
     }

@@ -11,8 +11,9 @@
 // The gift card, the online gift, the activity reward, the consume awards, the level fund and the
 // fight value and soul level awards are GameServer.Welfare.cs's; first pay, the charge and the
 // ingot awards GameServer.Pay.cs's. The soul temple's counts reach the client at entering (ExtData),
-// so SoulTempleInfo, whose answer nothing reads, is logged and dropped, as are question and the
-// other activity requests.
+// so SoulTempleInfo, whose answer nothing reads, is logged and dropped, as are the other activity
+// requests. The quiz (QuestionRequest, QuestionAnswer, QuestionAnswerByAmount) is answered in
+// GameServer.Quiz.cs.
 using System;
 using System.Collections.Generic;
 
@@ -49,6 +50,7 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.OnlineGift: ActivityOnlineGift(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.CardChangeGift: ActivityCard(session, sn, Proto.C2SActivity.get_code(msg)); break;
             case Proto.C2SActivity.Request.SoulTempleExtract: SoulTempleExtract(session, sn, Proto.C2SActivity.get_index(msg)); break;
+            case Proto.C2SActivity.Request.QuestionRequest: case Proto.C2SActivity.Request.QuestionAnswer: case Proto.C2SActivity.Request.QuestionAnswerByAmount: OnQuiz(session, request, msg); break;
             default:
                 Log("dropped activity " + request + " of " + sn + ": not kept here");
                 break;

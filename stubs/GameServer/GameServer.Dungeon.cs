@@ -186,7 +186,7 @@ namespace GameServerStandIn
             Log(sn + " turned a card: " + drawn.Count + " x item " + drawn.Item);
         }
 
-        /// <summary>The role's entries of today, its VIP award flags and its misc state (GameServer.Misc.cs), in the enter-game ExtData.</summary>
+        /// <summary>The role's entries of today, its VIP award flags, its misc state (GameServer.Misc.cs), its group day (GameServer.Guild.cs) and quiz (GameServer.Quiz.cs), in the enter-game ExtData.</summary>
         partial void FillExtData(IntPtr ext, int sn)
         {
             int today = Today();
@@ -210,6 +210,8 @@ namespace GameServerStandIn
             Proto.ExtData.set_hp_bottle(ext, role.HpBottles);
             FillCompanionExtData(ext, role);
             FillTitleExtData(ext, role);
+            FillGroupExtData(ext, role);
+            FillQuizExtData(ext, role);
         }
     }
 

@@ -7,6 +7,7 @@
 //   TEAM_DUNGEON [Proto.TeamDungeon] GameServer.Team.cs
 //   GROUP     [Proto.Group]     GameServer.Group.cs
 //   PAY       [Proto.Pay]       GameServer.Pay.cs
+//   RELATE    [Proto.Relation]  GameServer.Relation.cs
 // Each answer is computed from the request and the role's state (ServerState.InGame.cs). Any other
 // type, and a request before the connection's role is in the game, is left unhandled (logged and
 // dropped by Handle).
