@@ -28,14 +28,26 @@ public partial class Proto
 
 		/// <summary>
 		/// Events about one role (sn) carried in subid: a buff added (buff, a Proto.Buff), a buff
-		/// removed (buff's refid), a move ended at (x, z).
+		/// removed (buff's refid), a move ended at (x, z), a property's new value (prop_type, a
+		/// PropertyType, and prop_value).
 		/// </summary>
 		public enum Action
 		{
 			BuffAdd = 1,
 			BuffRemove = 2,
 			MoveDone = 3,
+			Property = 4,
 		}
+
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_prop_type", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_prop_type(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_prop_type", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_prop_type(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_prop_value", CallingConvention = CallingConvention.Cdecl)]
+		public static extern void set_prop_value(IntPtr obj, int val);
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_prop_value", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int get_prop_value(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_subid", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_subid(IntPtr obj, int val);

@@ -207,6 +207,9 @@ partial class MainPlayer
 		case Proto.SyncEvent.Action.MoveDone:
 			role.MoveDone(Proto.SyncEvent.get_x(ptr), Proto.SyncEvent.get_z(ptr));
 			break;
+		case Proto.SyncEvent.Action.Property:
+			role.SyncProperty(Proto.SyncEvent.get_prop_type(ptr), Proto.SyncEvent.get_prop_value(ptr));
+			break;
 		}
 	}
 }

@@ -24,9 +24,9 @@ namespace GameServerStandIn
             RoleRecord sender = state_.FindRole(session.InGameSn);
             int channel = Proto.Chat.get_channel(msg);
             string content = Proto.Chat.get_content(msg);
-            if (sender == null || string.IsNullOrEmpty(content))
+            if (sender == null || string.IsNullOrEmpty(content) || Muted(sender.Sn))
             {
-                Log("dropped an empty chat line of " + session.InGameSn);
+                Log("dropped an empty chat line, or one of a role banned from chat today, of " + session.InGameSn);
                 return;
             }
 

@@ -13,7 +13,8 @@
 //                   place (1 the king), reputation their votes; at most OfficialCount.
 //   PrestigeRank    PrestigeRank: the camp's roles by votes held, then level and fight value, with
 //                   the op_id of their office (0 none).
-// The war, daily award, gift, chat ban, quest, dress and declare-war requests are logged and dropped.
+// The offices are the config country's Officials. The king's privileges and the daily award are
+// answered in GameServer.CountryHub.cs; the war and declare-war requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -22,7 +23,6 @@ namespace GameServerStandIn
     public partial class GameServer
     {
         const int CandidateCount = 10;
-        const int OfficialCount = 9;
         const int PrestigeRankSize = 50;
         const int WeekSeconds = 7 * 24 * 3600;
 
@@ -75,7 +75,10 @@ namespace GameServerStandIn
             List<RoleRecord> sorted = new List<RoleRecord>(officials);
             sorted.Sort((a, b) => ScoreOf(scores, a.Sn) != ScoreOf(scores, b.Sn) ? ScoreOf(scores, b.Sn).CompareTo(ScoreOf(scores, a.Sn))
                 : officials.IndexOf(a).CompareTo(officials.IndexOf(b)));
-            return sorted.GetRange(0, Math.Min(OfficialCount, sorted.Count));
+            int offices = 0;
+            foreach (System.Text.Json.JsonElement office in Items(misc_.Get("country"), "Officials"))
+                offices++;
+            return sorted.GetRange(0, Math.Min(offices, sorted.Count));
         }
 
         void OnCountry(Session session, IntPtr msg)
@@ -99,7 +102,8 @@ namespace GameServerStandIn
                 CountryOfficials(session, role, Proto.C2SCountry.Action.PrestigeRank);
                 break;
             default:
-                Log("dropped country " + request + " of " + role.Sn + ": not kept here");
+                if (!CountryHub(session, role, request, msg))
+                    Log("dropped country " + request + " of " + role.Sn + ": not kept here");
                 break;
             }
         }

@@ -212,6 +212,7 @@ namespace GameServerStandIn
             if (role.VipAwards.Count > 0)
                 FillFlags(Proto.ExtData.get_tl_vip_lvup_falg(ext), role.VipAwards);
             FillMiscExtData(ext, role);
+            FillCountryExtData(ext, role);
         }
     }
 

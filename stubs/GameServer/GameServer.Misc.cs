@@ -84,6 +84,7 @@ namespace GameServerStandIn
             case Proto.Misc.Request.DeploySoul:
                 MiscSoul(session, sn, request, msg);
                 break;
+            case Proto.Misc.Request.ChooseCamp: ChooseCamp(session, sn, Proto.Misc.get_camp(msg)); break;
             default:
                 Log("dropped misc " + request + " of " + sn + ": not kept here");
                 break;

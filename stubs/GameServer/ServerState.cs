@@ -50,6 +50,8 @@ namespace GameServerStandIn
         public const int MaxRoles = 3;
         public const int MaxNameLength = 12;
         public const int OccupationCount = 3;
+        /// <summary>A new role's camp: none yet (CampType.CT_NO_CAMP); it chooses one in the game.</summary>
+        public const int NoCamp = 100;
 
         // Where a new role starts: the main city (map 1 of res/table/MapReference.txt) at its
         // first position.
@@ -137,6 +139,7 @@ namespace GameServerStandIn
                     Name = name,
                     Occupation = occupation,
                     Level = 1,
+                    Camp = NoCamp,
                     MapId = StartMap,
                     X = StartX,
                     Y = StartY,

@@ -144,16 +144,96 @@ public class DungeonPvpCountryJobsTests
 		}
 	}
 
+	[Fact]
+	public void ChoosingACampSetsAndSyncsIt_ASecondChoiceIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("camp-tester", "Sunquan"))
+			{
+				Assert.Equal(CampType.CT_NO_CAMP, MainPlayer.Instance.Camp);
+				ChooseCamp(CampType.CT_HELL);
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Camp == CampType.CT_HELL), "the camp was not synced");
+				ChooseCamp(CampType.CT_ANGEL_SAC);
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(CampType.CT_HELL, MainPlayer.Instance.Camp);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TheKingsGiftAndTaskReachTheCamp_TheDailyAwardAndTheGiftAreCountedOnce()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("king-tester", "Caocao"))
+			using (OtherRole other = new OtherRole(server, "king-other", "Xuchu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ChooseCamp(CampType.CT_HELL);
+				other.Send(Proto.PROTOCAL_TYPE.MISC, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Serialize, m =>
+				{
+					Proto.Misc.set_subid(m, (int)Proto.Misc.Request.ChooseCamp);
+					Proto.Misc.set_camp(m, CampType.CT_HELL);
+				});
+				other.Receive(Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Parse, m => 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "the camp was not synced");
+				mp.RequestVote(0, mp.Sn);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag");
+				int potions = mp.BagGetAvailableCount(1001);
+
+				mp.KingSendGift();
+				mp.KingSendGift();
+				mp.CountryPublishTask();
+				Func<IntPtr, int> subType = m => (int)Proto.GameMessage.get_sub_type(m);
+				Assert.Equal((int)Proto.GameMessage.SubType.king_giftbag, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse, subType));
+				Assert.Equal((int)Proto.GameMessage.SubType.king_publish_quest, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse, subType));
+				Assert.True(LoginTests.PumpUntil(() => mp.PublishedQuestID == 4001), "the published task did not come");
+
+				mp.RequestOfficialDaliyAward();
+				mp.RequestOfficialDaliyAward();
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == potions + 5), "no daily award");
+				ServerJobsTests.EnterAgain();
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.BagGetAvailableCount(1001) == potions + 5), "the award is not kept");
+				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(3));
+				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(5));
+				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(6));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>As SelectCampUI sends it.</summary>
+	static void ChooseCamp(int camp)
+	{
+		using (MsgPacket.ChooseCamp packet = new MsgPacket.ChooseCamp())
+		{
+			packet.SetCamp(camp);
+			packet.Send();
+		}
+	}
+
 	// Maps of res/table/MapReference.txt: the elite dungeon (misc elite_dungeon) and a story dungeon.
 	const int EliteMap = 4001, StoryMap = 4003;
 
-	/// <summary>The shipped map table (res/table).</summary>
+	/// <summary>The shipped map, item and misc tables (res/table).</summary>
 	static void LoadTables()
 	{
 		string dir = AppContext.BaseDirectory;
 		while (dir != null && !System.IO.Directory.Exists(System.IO.Path.Combine(dir, "res", "table")))
 			dir = System.IO.Path.GetDirectoryName(dir);
 		Global.mapr_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
+		Global.item_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
+		Global.misc_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
 	}
 }
 

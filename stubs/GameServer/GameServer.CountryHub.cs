@@ -1,0 +1,227 @@
+// Stands in for the game server: the country hub (the king's privileges and the offices' daily
+// award, COUNTRY) and choosing a camp (MISC ChooseCamp), from the config country of the misc table
+// (MiscReference.txt) and the offices of GameServer.Country.cs (the king the first). What a role
+// did today is counted per role (country count types: 2 chat ban, 3 gift, 5 daily award, 6 task)
+// and read by the client at its next entering, in ExtData (EnterCount {type 4, id, count}); a
+// count stops at the config's SendGiftMaxCount, PublishTaskMaxCount and ForbidMaxCount.
+//   SendGift (the king)      GAME_MESSAGE Event king_giftbag {player_a, player_a_camp} to the
+//                            roles of the king's camp in the game.
+//   PublishQuest (the king)  GAME_MESSAGE Event king_publish_quest {player_a, player_a_camp, param
+//                            the quest} to the roles of the camp in the game; the quest is the
+//                            first of group camp (25) of the quest table (QuestReference.txt).
+//   DisableChat (the king, sn)
+//                            the role sn, of the king's camp, says nothing in chat today.
+//   DailyAward (an official) once a day: the DailyAward items of the role's office go into the
+//                            bag (ITEM_MAIN AddItem).
+//   ChooseCamp (camp)        a role of no camp (CT_NO_CAMP, 100) joins camp 0, 1 or 2 (100: the
+//                            camp of the fewest roles): SYNC_EVENT Property {sn, CAMP, camp}.
+// GetGift (the config holds no gift) and KingChangeAttired (the client reads no answer to it)
+// are logged and dropped.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace GameServerStandIn
+{
+    public partial class RoleRecord
+    {
+        /// <summary>Country count type to what the role did on CountryDay.</summary>
+        public Dictionary<int, int> CountryCounts { get; set; } = new Dictionary<int, int>();
+        public int CountryDay { get; set; }
+        /// <summary>The day (days since 1970, UTC) the role may not chat (0: none).</summary>
+        public int MutedDay { get; set; }
+    }
+
+    public partial class GameServer
+    {
+        // The country count types (the client's PanelKingSpecialDialog and OfficerUI read them).
+        const int CountForbid = 2, CountGift = 3, CountAward = 5, CountTask = 6;
+        const int CountryEnterType = 4;
+        const int NoCamp = ServerState.NoCamp, CampCount = 3;
+        /// <summary>QuestGroup.CAMP: the quests a king publishes.</summary>
+        const int CampQuestGroup = 25;
+        /// <summary>PropertyType.CAMP.</summary>
+        const int CampProperty = 5;
+
+        /// <summary>
+        /// Counts one of the role's country actions today; false (nothing counted) when the day's
+        /// count has reached max.
+        /// </summary>
+        bool CountryCount(int sn, int type, int max)
+        {
+            int today = Today();
+            return state_.ChangeRole(sn, role =>
+            {
+                if (role.CountryDay != today)
+                {
+                    role.CountryCounts.Clear();
+                    role.CountryDay = today;
+                }
+                role.CountryCounts.TryGetValue(type, out int n);
+                if (n >= max)
+                    return false;
+                role.CountryCounts[type] = n + 1;
+                return true;
+            });
+        }
+
+        /// <summary>The role's office (0: none): its place among the camp's officials.</summary>
+        int OfficeOf(RoleRecord role)
+        {
+            return Officials(role.Camp, Scores()).FindIndex(r => r.Sn == role.Sn) + 1;
+        }
+
+        /// <summary>The king's privileges and the daily award; false when the request is not one of them.</summary>
+        bool CountryHub(Session session, RoleRecord role, Proto.C2SCountry.Request request, IntPtr msg)
+        {
+            JsonElement country = misc_.Get("country");
+            switch (request)
+            {
+            case Proto.C2SCountry.Request.SendGift:
+                if (KingAct(role, CountGift, "SendGiftMaxCount"))
+                    CountryEvent(role, Proto.GameMessage.SubType.king_giftbag, 0);
+                return true;
+            case Proto.C2SCountry.Request.PublishQuest:
+                int quest = CampQuest();
+                if (quest == 0)
+                    Log("dropped a quest publish of " + role.Sn + ": no quest of group " + CampQuestGroup);
+                else if (KingAct(role, CountTask, "PublishTaskMaxCount"))
+                    CountryEvent(role, Proto.GameMessage.SubType.king_publish_quest, quest);
+                return true;
+            case Proto.C2SCountry.Request.DisableChat:
+                RoleRecord target = state_.FindRole(Proto.C2SCountry.get_sn(msg));
+                if (target == null || target.Camp != role.Camp)
+                    Log("dropped a chat ban of " + role.Sn + ": no role of the camp");
+                else if (KingAct(role, CountForbid, "ForbidMaxCount"))
+                    state_.ChangeRole(target.Sn, r => r.MutedDay = Today());
+                return true;
+            case Proto.C2SCountry.Request.DailyAward:
+                int office = OfficeOf(role);
+                JsonElement award = default(JsonElement);
+                foreach (JsonElement o in Items(country, "Officials"))
+                    if (office > 0 && o.TryGetProperty("Id", out JsonElement id) && id.GetInt32() == office)
+                        award = o;
+                if (award.ValueKind != JsonValueKind.Object || !CountryCount(role.Sn, CountAward, 1))
+                {
+                    Log("dropped a daily award of " + role.Sn + ": no office (" + office + ") or taken today");
+                    return true;
+                }
+                List<ItemRecord> put = new List<ItemRecord>();
+                state_.ChangeRole(role.Sn, r =>
+                {
+                    foreach (JsonElement item in Items(award, "DailyAward"))
+                        put.AddRange(PutInBag(r, item.GetProperty("id").GetInt32(), item.GetProperty("count").GetInt32()) ?? new List<ItemRecord>());
+                    return 0;
+                });
+                SendAddedItems(session, put);
+                Log("daily award of office " + office + " to " + role.Sn + ": " + put.Count + " items");
+                return true;
+            }
+            return false;
+        }
+
+        bool KingAct(RoleRecord role, int type, string maxMember)
+        {
+            if (OfficeOf(role) != 1)
+            {
+                Log("dropped a king's act of " + role.Sn + ": not the king of camp " + role.Camp);
+                return false;
+            }
+            if (!CountryCount(role.Sn, type, misc_.Int("country", maxMember)))
+            {
+                Log("dropped a king's act of " + role.Sn + ": " + maxMember + " reached today");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>An event notice of the king to the roles of his camp in the game.</summary>
+        void CountryEvent(RoleRecord king, Proto.GameMessage.SubType subType, int param)
+        {
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Camp == king.Camp))
+            {
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Serialize, m =>
+                {
+                    Proto.GameMessage.set_type(m, Proto.GameMessage.Type.Event);
+                    Proto.GameMessage.set_sub_type(m, subType);
+                    IntPtr details = Proto.GameMessage.get_details(m);
+                    Proto.GameMessage.Details.set_player_a(details, king.Name);
+                    Proto.GameMessage.Details.set_player_a_camp(details, king.Camp);
+                    Proto.GameMessage.Details.set_param(details, param);
+                });
+            }
+            Log(subType + " of king " + king.Sn + " to camp " + king.Camp);
+        }
+
+        /// <summary>The first quest of group camp in the quest table; 0 when there is none.</summary>
+        static int CampQuest()
+        {
+            string file = ItemTable.FindFile("QuestReference.txt");
+            if (file == null)
+                return 0;
+            string[] lines = File.ReadAllLines(file);
+            List<string> header = new List<string>(lines[0].Split('\t'));
+            int id = header.IndexOf("ID"), group = header.IndexOf("QuestGroup");
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] cols = lines[i].Split('\t');
+                if (ItemTable.Int(cols, group) == CampQuestGroup && ItemTable.Int(cols, id) != 0)
+                    return ItemTable.Int(cols, id);
+            }
+            return 0;
+        }
+
+        bool Muted(int sn)
+        {
+            RoleRecord role = state_.FindRole(sn);
+            return role != null && role.MutedDay == Today();
+        }
+
+        void ChooseCamp(Session session, int sn, int camp)
+        {
+            if (camp == NoCamp)
+            {
+                int[] counts = new int[CampCount];
+                foreach (RoleRecord r in state_.AllRoles(null))
+                    if (r.Camp >= 0 && r.Camp < CampCount)
+                        counts[r.Camp]++;
+                camp = Array.IndexOf(counts, Math.Min(counts[0], Math.Min(counts[1], counts[2])));
+            }
+            bool chosen = camp >= 0 && camp < CampCount && state_.ChangeRole(sn, role =>
+            {
+                if (role.Camp != NoCamp)
+                    return false;
+                role.Camp = camp;
+                return true;
+            });
+            if (!chosen)
+            {
+                Log("dropped a camp choice of " + sn + ": camp " + camp + " or the role has one");
+                return;
+            }
+            SendInGame(session, Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Serialize, m =>
+            {
+                Proto.SyncEvent.set_subid(m, (int)Proto.SyncEvent.Action.Property);
+                Proto.SyncEvent.set_sn(m, sn);
+                Proto.SyncEvent.set_prop_type(m, CampProperty);
+                Proto.SyncEvent.set_prop_value(m, camp);
+            });
+            Log(sn + " joins camp " + camp);
+        }
+
+        /// <summary>The role's country counts of today, in the enter-game ExtData.</summary>
+        void FillCountryExtData(IntPtr ext, RoleRecord role)
+        {
+            if (role.CountryDay != Today())
+                return;
+            foreach (KeyValuePair<int, int> one in role.CountryCounts)
+            {
+                IntPtr count = Proto.ExtData.add_enter_count(ext);
+                Proto.EnterCount.set_type(count, CountryEnterType);
+                Proto.EnterCount.set_id(count, one.Key);
+                Proto.EnterCount.set_count(count, one.Value);
+            }
+        }
+    }
+}
