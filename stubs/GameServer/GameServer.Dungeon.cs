@@ -8,8 +8,10 @@
 //                                          exp and money the map's ExpAward and MoneyAward, the
 //                                          awards its DropItem gives}; the money goes to the role.
 //                                          The result window is 1 for a dungeon of the config
-//                                          elite_dungeon, else 4 (the cards).
+//                                          elite_dungeon, 3 for the ares tower and 2 for riding
+//                                          alone (GameServer.Ranks.cs), else 4 (the cards).
 //   WipeDungeon (dungeon_id, wipe_count)   wipe_count entries
+//   AresTower* and RidingAlone* ranks      GameServer.Ranks.cs
 //   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
@@ -72,6 +74,18 @@ namespace GameServerStandIn
             case Proto.C2SDungeon.Request.DungeonTurnCard:
                 DungeonTurnCard(session, sn, Proto.C2SDungeon.get_is_vip(msg));
                 break;
+            case Proto.C2SDungeon.Request.AresTowerSelfRank:
+                SendSelfRank(session, sn, TowerMode);
+                break;
+            case Proto.C2SDungeon.Request.AresTowerRankList:
+                SendRankList(session, TowerMode);
+                break;
+            case Proto.C2SDungeon.Request.RidingAloneSelfRank:
+                SendSelfRank(session, sn, Proto.C2SDungeon.get_type(msg));
+                break;
+            case Proto.C2SDungeon.Request.RidingAloneRankList:
+                SendRankList(session, Proto.C2SDungeon.get_type(msg));
+                break;
             default:
                 Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
@@ -114,7 +128,9 @@ namespace GameServerStandIn
 
         void DungeonFinish(Session session, int sn, MapTable.Row map)
         {
-            int type = CardResult;
+            int type = RankedRunEnded(session, sn, map.Id);
+            if (type == 0)
+                type = CardResult;
             foreach (JsonElement elite in Items(misc_.Get("elite_dungeon"), "elite"))
                 if (elite.TryGetProperty("dungeon", out JsonElement d) && d.GetInt32() == map.Id)
                     type = EliteResult;

@@ -111,7 +111,8 @@ public class DungeonPvpCountryJobsTests
 				MainPlayer mp = MainPlayer.Instance;
 				ActivityData.Reset();
 				mp.EnterDungeon(StoryMap, -1);
-				Assert.True(LoginTests.PumpUntil(() => World.IsDungeonFinished), "the dungeon did not end");
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.mDungeonExp == 80), "the dungeon did not end");
+				Assert.True(World.IsDungeonFinished);
 				Assert.Equal(4, World.DungeonResultUIOpener.ResultType);
 				ActivityData a = ActivityData.Instance;
 				Assert.Equal(1, a.mResultType);
@@ -209,6 +210,57 @@ public class DungeonPvpCountryJobsTests
 		finally
 		{
 			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TheTowerAndRidingAloneRankTheRolesBestRuns()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("tower-tester", "Ganning"))
+			using (OtherRole other = new OtherRole(server, "tower-other", "Taishici"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				for (int i = 0; i < 2; i++)
+				{
+					other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize, m =>
+					{
+						Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.EnterDungeon);
+						Proto.C2SDungeon.set_dungeon_id(m, MiscAresTowerProxy.MapID());
+					});
+					other.Receive(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Parse, m => 0);
+				}
+				ActivityData.Reset();
+				mp.EnterDungeon(MiscAresTowerProxy.MapID(), -1);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetAresTowerChanllengeData().rank == 2), "no tower result");
+				Assert.Equal(1, ActivityData.Instance.GetAresTowerChanllengeData().finish_level);
+				Assert.Equal(3, World.DungeonResultUIOpener.ResultType);
+				mp.RequestAresTowerRankList();
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetAresTowerRankList().Count == 2), "no tower ranking");
+				Assert.Equal("Taishici", ActivityData.Instance.GetAresTowerRankList()[0].name);
+				Assert.Equal(2, ActivityData.Instance.GetAresTowerRankList()[0].finish_level);
+
+				mp.RequestRidingAloneSelfRank(0);
+				mp.EnterDungeon(MiscRidingProxy.GetFirstLevelDungeon(0), -1);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetRidingAloneChallengeData(0).rank == 1), "no riding result");
+				Assert.Equal(MiscRidingProxy.GetMaxLevel(0), ActivityData.Instance.GetRidingAloneChallengeData(0).finish_level);
+				Assert.True(ActivityData.Instance.CanEnterDungeon(1));
+				int told = -1;
+				Action<int> onRank = mode => told = mode;
+				ActivityData.OnRidingAloneRank += onRank;
+				mp.RequestRidingAloneRankList(1);
+				bool listed = LoginTests.PumpUntil(() => told == 1);
+				ActivityData.OnRidingAloneRank -= onRank;
+				Assert.True(listed, "no riding ranking");
+				Assert.Empty(ActivityData.Instance.GetRidingAloneRankList());
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
 		}
 	}
 
