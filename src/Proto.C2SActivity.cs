@@ -64,6 +64,13 @@ public partial class Proto
 			QuestionAnswered = 30,
 			QuestionPrompt = 31,
 			QuestionDayChanged = 32,
+			// The imperial contest's lists, in contest (daily_medal_rank, the_week_rank) or
+			// contest_rank (the tryout ranking, the knockout places).
+			ContestSummary = 33,
+			ContestDaily = 34,
+			ContestWeek = 35,
+			ContestRank = 36,
+			ContestFixtures = 37,
 		}
 
 		/// <summary>
@@ -283,6 +290,14 @@ public partial class Proto
 		/// <summary>The ranking of RidingAloneRank and AresTowerRank (a Proto.RidingRank, owned by the message).</summary>
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_riding_rank", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_riding_rank(IntPtr obj);
+
+		/// <summary>An ImperialContestData (owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_contest", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_contest(IntPtr obj);
+
+		/// <summary>An ImperialContestRank (owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_contest_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_contest_rank(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_soul_temple", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_soul_temple(IntPtr obj);

@@ -61,6 +61,25 @@ partial class MainPlayer
 		case Proto.C2SActivity.Action.ContestRemainTime:
 			a.SetContestRemainTime(Proto.C2SActivity.get_type(ptr), Proto.C2SActivity.get_seconds(ptr));
 			break;
+		case Proto.C2SActivity.Action.ContestSummary:
+		{
+			List<ContestPlayerData> daily = ReadContestRank(Proto.ImperialContestData.get_daily_medal_rank(Proto.C2SActivity.get_contest(ptr)));
+			List<ContestPlayerData> week = ReadContestRank(Proto.ImperialContestData.get_the_week_rank(Proto.C2SActivity.get_contest(ptr)));
+			a.SetContestSummary(daily.Count > 0 ? daily[0] : null, week.Count > 0 ? week[0] : null);
+			break;
+		}
+		case Proto.C2SActivity.Action.ContestDaily:
+			a.SetContestDaily(ReadContestRank(Proto.ImperialContestData.get_daily_medal_rank(Proto.C2SActivity.get_contest(ptr))));
+			break;
+		case Proto.C2SActivity.Action.ContestWeek:
+			a.SetContestWeek(ReadContestRank(Proto.ImperialContestData.get_the_week_rank(Proto.C2SActivity.get_contest(ptr))));
+			break;
+		case Proto.C2SActivity.Action.ContestRank:
+			a.AddContestRank(ReadContestRank(Proto.C2SActivity.get_contest_rank(ptr)));
+			break;
+		case Proto.C2SActivity.Action.ContestFixtures:
+			a.SetContestFixtures(ReadContestRank(Proto.C2SActivity.get_contest_rank(ptr)));
+			break;
 		case Proto.C2SActivity.Action.WarlordOpen:
 		{
 			int[] counts = new int[Proto.C2SActivity.player_count_size(ptr)];
@@ -120,6 +139,29 @@ partial class MainPlayer
 			a.QuestionDayChanged(Proto.C2SActivity.get_type(ptr));
 			break;
 		}
+	}
+
+	/// <summary>The players of a Proto.ImperialContestRank, in order.</summary>
+	static List<ContestPlayerData> ReadContestRank(IntPtr rank)
+	{
+		List<ContestPlayerData> list = new List<ContestPlayerData>();
+		for (int i = 0, n = Proto.ImperialContestRank.rank_info_size(rank); i < n; ++i)
+		{
+			IntPtr info = Proto.ImperialContestRank.get_rank_info(rank, i);
+			ContestPlayerData d = new ContestPlayerData();
+			d.player_sn = Proto.ImperialContestInfo.get_player_sn(info);
+			d.player_name = Proto.ImperialContestInfo.get_player_name(info);
+			d.player_lv = Proto.ImperialContestInfo.get_player_lv(info);
+			d.player_occ = Proto.ImperialContestInfo.get_occupation(info);
+			d.player_camp = Proto.ImperialContestInfo.get_player_camp(info);
+			d.group_name = Proto.ImperialContestInfo.get_group_name(info);
+			d.rank = Proto.ImperialContestInfo.get_rank(info);
+			d.score = Proto.ImperialContestInfo.get_score(info);
+			d.medal = Proto.ImperialContestInfo.get_medal(info);
+			d.round = Proto.ImperialContestInfo.get_round(info);
+			list.Add(d);
+		}
+		return list;
 	}
 
 	static void OnDungeon(IntPtr ptr)

@@ -12,6 +12,7 @@
 //                                          alone (GameServer.Ranks.cs), else 4 (the cards).
 //   WipeDungeon (dungeon_id, wipe_count)   wipe_count entries
 //   AresTower* and RidingAlone* ranks      GameServer.Ranks.cs
+//   ImperialContest*                       GameServer.Contest.cs
 //   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
@@ -87,7 +88,8 @@ namespace GameServerStandIn
                 SendRankList(session, Proto.C2SDungeon.get_type(msg));
                 break;
             default:
-                Log("dropped dungeon " + request + " of " + sn + ": not kept here");
+                if (!Contest(session, sn, request))
+                    Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
             }
         }

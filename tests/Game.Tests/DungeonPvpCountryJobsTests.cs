@@ -264,6 +264,49 @@ public class DungeonPvpCountryJobsTests
 		}
 	}
 
+	[Fact]
+	public void TheContestRanksTheTryoutsEntered_TheSummaryNamesTheChampions()
+	{
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("contest-tester", "Xiahoudun"))
+			using (OtherRole other = new OtherRole(server, "contest-other", "Xiahouyuan"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				for (int i = 0; i < 2; i++)
+				{
+					other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize,
+						m => Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.ImperialContestEnter));
+					other.Receive(Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, m => 0);
+				}
+				ActivityData.Reset();
+				ActivityData a = ActivityData.Instance;
+				mp.EnterContest();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestScore == 1), "no contest score");
+				mp.RequestContestSummary();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestSummaryWeekKemp != null), "no contest summary");
+				Assert.Equal("Xiahouyuan", a.mContestSummaryDailyKemp.player_name);
+				Assert.Equal(other.Sn, a.mContestSummaryWeekKemp.player_sn);
+				mp.RequestContestDaily();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestDailyData.Count == 2), "no daily medals");
+				Assert.Equal(mp.Sn, a.mContestDailyData[1].player_sn);
+				Assert.Equal(1, a.mContestDailyData[1].medal);
+				mp.RequestContestTryout();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestRankData.Count == 2), "no tryout ranking");
+				Assert.Equal(2, a.mContestRankData[1].rank);
+				mp.RequestContestKnockout();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestFixturesData[1].player_sn == mp.Sn), "no knockout places");
+				Assert.Equal(0, a.mContestFixturesData[0].round);
+				Assert.Equal(-1, a.mContestFixturesData[2].round);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
 	/// <summary>As SelectCampUI sends it.</summary>
 	static void ChooseCamp(int camp)
 	{
