@@ -65,7 +65,7 @@ public partial class Proto
 			QuestionPrompt = 31,
 			QuestionDayChanged = 32,
 			// The imperial contest's lists, in contest (daily_medal_rank, the_week_rank) or
-			// contest_rank (the tryout ranking, the knockout places).
+			// contest_rank (the tryout ranking, the knockout places; also the world boss ranking).
 			ContestSummary = 33,
 			ContestDaily = 34,
 			ContestWeek = 35,

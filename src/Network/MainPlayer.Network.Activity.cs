@@ -101,6 +101,9 @@ partial class MainPlayer
 			a.SetWorldBoss(Proto.C2SActivity.get_hp(ptr), Proto.C2SActivity.get_max_hp(ptr), Proto.C2SActivity.get_score(ptr));
 			break;
 		case Proto.C2SActivity.Action.WorldBossRank:
+			WorldBossRankListUI.ClearPreItem();
+			foreach (ContestPlayerData d in ReadContestRank(Proto.C2SActivity.get_contest_rank(ptr)))
+				WorldBossRankListUI.preLoadItem(d.rank, d.player_name, d.score);
 			a.WorldBossRankArrived();
 			break;
 		case Proto.C2SActivity.Action.GroupDungeon:

@@ -307,6 +307,39 @@ public class DungeonPvpCountryJobsTests
 		}
 	}
 
+	[Fact]
+	public void TheWorldBossTakesEachEntrysDamage_TheRankingArrives()
+	{
+		int ranked = 0;
+		Action onRank = () => ranked++;
+		ActivityData.OnWorldBossRank += onRank;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("boss-tester", "Huaxiong"))
+			using (OtherRole other = new OtherRole(server, "boss-other", "Panfeng"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize,
+					m => Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.WorldBossEnter));
+				int left = other.Receive(Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, m => Proto.C2SActivity.get_hp(m));
+				ActivityData.Reset();
+				WorldBossData boss = ActivityData.Instance.mWorldBossData;
+				mp.EnterWorldBoss();
+				Assert.True(LoginTests.PumpUntil(() => boss.mMyScore > 0), "no world boss state");
+				Assert.Equal(left - boss.mMyScore, boss.mWorldBossHp);
+				Assert.True(boss.mWorldBossMaxHp > left);
+				mp.RequestWorldBossRankList();
+				Assert.True(LoginTests.PumpUntil(() => ranked == 1), "no world boss ranking");
+			}
+		}
+		finally
+		{
+			ActivityData.OnWorldBossRank -= onRank;
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
 	/// <summary>As SelectCampUI sends it.</summary>
 	static void ChooseCamp(int camp)
 	{
