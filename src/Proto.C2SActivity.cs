@@ -71,6 +71,8 @@ public partial class Proto
 			ContestWeek = 35,
 			ContestRank = 36,
 			ContestFixtures = 37,
+			// The warlords ranking, in warlord_rank.
+			WarlordRank = 38,
 		}
 
 		/// <summary>
@@ -294,6 +296,13 @@ public partial class Proto
 		/// <summary>An ImperialContestData (owned by the message).</summary>
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_contest", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_contest(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_size_warlord_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int warlord_rank_size(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_add_warlord_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr add_warlord_rank(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_warlord_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_warlord_rank(IntPtr obj, int index);
 
 		/// <summary>An ImperialContestRank (owned by the message).</summary>
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_contest_rank", CallingConvention = CallingConvention.Cdecl)]

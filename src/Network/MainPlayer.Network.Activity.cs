@@ -88,6 +88,18 @@ partial class MainPlayer
 			a.SetWarlordOpen(Proto.C2SActivity.get_camp(ptr), counts);
 			break;
 		}
+		case Proto.C2SActivity.Action.WarlordRank:
+		{
+			List<WarlordRankData> ranks = new List<WarlordRankData>();
+			for (int i = 0, n = Proto.C2SActivity.warlord_rank_size(ptr); i < n; ++i)
+			{
+				IntPtr r = Proto.C2SActivity.get_warlord_rank(ptr, i);
+				ranks.Add(new WarlordRankData { Sn = Proto.WarlordRank.get_sn(r), Rank = Proto.WarlordRank.get_rank(r), Name = Proto.WarlordRank.get_name(r),
+					Score = Proto.WarlordRank.get_score(r), Camp = Proto.WarlordRank.get_camp(r), EvenCut = Proto.WarlordRank.get_even_cut(r), Field = Proto.WarlordRank.get_field(r) });
+			}
+			a.SetWarlordRanks(ranks);
+			break;
+		}
 		case Proto.C2SActivity.Action.WarlordScore:
 			a.SetWarlordScore(Proto.C2SActivity.get_score_dong_zhuo(ptr), Proto.C2SActivity.get_score_zhu_hou(ptr), Proto.C2SActivity.get_score(ptr));
 			break;

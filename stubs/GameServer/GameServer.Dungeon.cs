@@ -14,6 +14,7 @@
 //   AresTower* and RidingAlone* ranks      GameServer.Ranks.cs
 //   ImperialContest*                       GameServer.Contest.cs
 //   WorldBoss*                             GameServer.WorldBoss.cs
+//   Warlords*                              GameServer.Warlords.cs
 //   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
@@ -89,7 +90,7 @@ namespace GameServerStandIn
                 SendRankList(session, Proto.C2SDungeon.get_type(msg));
                 break;
             default:
-                if (!Contest(session, sn, request) && !WorldBoss(session, sn, request))
+                if (!Contest(session, sn, request) && !WorldBoss(session, sn, request) && !Warlord(session, sn, request, msg))
                     Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
             }

@@ -340,6 +340,54 @@ public class DungeonPvpCountryJobsTests
 		}
 	}
 
+	[Fact]
+	public void TheWarlordsPutARoleOnTheSmallerSide_ItsFieldAndRankAreShown()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("warlord-tester", "Yuanshao"))
+			using (OtherRole other = new OtherRole(server, "warlord-other", "Yuanshu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				int[] fields = MiscWarlords.config.LvMap[0].MapID;
+				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize,
+					m => Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.WarlordsData));
+				Assert.Equal(1, other.Receive(Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, m => Proto.C2SActivity.get_camp(m)));
+				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize, m =>
+				{
+					Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.WarlordsEnter);
+					Proto.C2SDungeon.set_dungeon_id(m, fields[1]);
+				});
+				other.Receive(Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, m => 0);
+
+				ActivityData.Reset();
+				ActivityData a = ActivityData.Instance;
+				mp.RequestWarlordData();
+				Assert.True(LoginTests.PumpUntil(() => a.WarlordCamp != 0), "no warlords data");
+				Assert.Equal((int)Global_Define.CAMP.CAMP_ZHUHOU, a.WarlordCamp);
+				Assert.Equal(new[] { 0, 0, 1, 0, 0, 0 }, a.WarlordPlayerCount);
+				int scored = 0;
+				Action onScore = () => scored++;
+				ActivityData.OnWarlordScoreChanged += onScore;
+				mp.EnterWarlord(fields[2]);
+				bool entered = LoginTests.PumpUntil(() => scored == 1);
+				ActivityData.OnWarlordScoreChanged -= onScore;
+				Assert.True(entered, "no warlords score after entering");
+				mp.RequestWarlordRank();
+				Assert.True(LoginTests.PumpUntil(() => a.WarlordRanksData.Count == 2), "no warlords ranking");
+				Assert.Equal(1, a.WarlordRank);
+				Assert.Equal(fields[2], a.WarlordRanksData[0].Field);
+				Assert.Equal(fields[1], a.WarlordRanksData[1].Field);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
 	/// <summary>As SelectCampUI sends it.</summary>
 	static void ChooseCamp(int camp)
 	{
