@@ -14,7 +14,7 @@
 //   PrestigeRank    PrestigeRank: the camp's roles by votes held, then level and fight value, with
 //                   the op_id of their office (0 none).
 // The offices are the config country's Officials. The king's privileges and the daily award are
-// answered in GameServer.CountryHub.cs; the war and declare-war requests are logged and dropped.
+// answered in GameServer.CountryHub.cs, the war in GameServer.CountryWar.cs.
 using System;
 using System.Collections.Generic;
 
@@ -102,7 +102,7 @@ namespace GameServerStandIn
                 CountryOfficials(session, role, Proto.C2SCountry.Action.PrestigeRank);
                 break;
             default:
-                if (!CountryHub(session, role, request, msg))
+                if (!CountryHub(session, role, request, msg) && !CountryWar(session, role, request, msg))
                     Log("dropped country " + request + " of " + role.Sn + ": not kept here");
                 break;
             }

@@ -388,6 +388,49 @@ public class DungeonPvpCountryJobsTests
 		}
 	}
 
+	[Fact]
+	public void TheKingDeclaresWar_TheWarIsSummedUpEnteredRankedAndLogged()
+	{
+		LoadTables();
+		int ranked = 0, logged = 0;
+		Action onRank = () => ranked++, onLog = () => logged++;
+		MainPlayer.OnEventCountryWarRank += onRank;
+		MainPlayer.OnEventCountryWarLog += onLog;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("war-tester", "Liubiao"))
+			using (OtherRole other = new OtherRole(server, "war-other", "Liuzhang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ChooseCamp(CampType.CT_HELL);
+				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "the camp was not synced");
+				mp.RequestEnterWar();
+				mp.RequestVote(0, mp.Sn);
+				mp.CountryDeclareWar(CampType.CT_ANGEL_SAC, "to arms");
+				Assert.Equal(1, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse,
+					m => Proto.GameMessage.get_sub_type(m) != Proto.GameMessage.SubType.king_delcarewar ? -1
+						: Proto.GameMessage.Details.get_player_b(Proto.GameMessage.get_details(m)) == "to arms" ? 1 : 0));
+				mp.RequestWarSummary();
+				Assert.True(LoginTests.PumpUntil(() => mp.warSummary != null && mp.warSummary.camp2 == CampType.CT_ANGEL_SAC), "no war summary");
+				Assert.Equal(CampType.CT_HELL, mp.warSummary.camp1);
+				Assert.True(mp.warSummary.end_time > mp.warSummary.begin_time);
+				mp.RequestEnterWar();
+				Assert.True(LoginTests.PumpUntil(() => mp.country_war_my_rank == 1), "the war was not entered");
+				mp.RequestCountryWarScoreRank();
+				mp.RequestCountryWarLog();
+				Assert.True(LoginTests.PumpUntil(() => ranked == 1 && logged == 1), "no war ranking or log");
+				Assert.Single(mp.GetCountryWarRankEnumerator());
+				Assert.Equal(1, Assert.Single(mp.GetCountryWarLogEnumerator()).record);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEventCountryWarRank -= onRank;
+			MainPlayer.OnEventCountryWarLog -= onLog;
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>As SelectCampUI sends it.</summary>
 	static void ChooseCamp(int camp)
 	{
