@@ -15,6 +15,7 @@
 //   ImperialContest*                       GameServer.Contest.cs
 //   WorldBoss*                             GameServer.WorldBoss.cs
 //   Warlords*                              GameServer.Warlords.cs
+//   OfflineArena*, BattleField*            GameServer.Arena.cs
 //   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
@@ -90,7 +91,7 @@ namespace GameServerStandIn
                 SendRankList(session, Proto.C2SDungeon.get_type(msg));
                 break;
             default:
-                if (!Contest(session, sn, request) && !WorldBoss(session, sn, request) && !Warlord(session, sn, request, msg))
+                if (!Contest(session, sn, request) && !WorldBoss(session, sn, request) && !Warlord(session, sn, request, msg) && !Arena(session, sn, request, msg))
                     Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
             }

@@ -431,6 +431,34 @@ public class DungeonPvpCountryJobsTests
 		}
 	}
 
+	[Fact]
+	public void AnArenaChallengerOfEqualFightValueTakesTheRankAbove_EveryoneIsTold()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("arena-tester", "Zhangliao"))
+			using (OtherRole other = new OtherRole(server, "arena-other", "Gaoshun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize,
+					m => Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.OfflineArenaInfo));
+				Thread.Sleep(100);
+				mp.RequestOfflineInfo();
+				// Rank 2 is its own: no fight.
+				mp.StartOfflineArenaFight(mp.Sn, 2);
+				mp.StartOfflineArenaFight(other.Sn, 1);
+				Func<IntPtr, int> rankTaken = m => Proto.GameMessage.get_sub_type(m) == Proto.GameMessage.SubType.offline_arena_rank
+					&& Proto.GameMessage.Details.get_player_a(Proto.GameMessage.get_details(m)) == "Zhangliao" ? Proto.GameMessage.Details.get_param(Proto.GameMessage.get_details(m)) : -1;
+				Assert.Equal(1, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse, rankTaken));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>As SelectCampUI sends it.</summary>
 	static void ChooseCamp(int camp)
 	{
