@@ -16,6 +16,7 @@
 //   WorldBoss*                             GameServer.WorldBoss.cs
 //   Warlords*                              GameServer.Warlords.cs
 //   OfflineArena*, BattleField*            GameServer.Arena.cs
+//   PalaceTreasureDungeon                  GameServer.Palace.cs
 //   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
@@ -91,7 +92,8 @@ namespace GameServerStandIn
                 SendRankList(session, Proto.C2SDungeon.get_type(msg));
                 break;
             default:
-                if (!Contest(session, sn, request) && !WorldBoss(session, sn, request) && !Warlord(session, sn, request, msg) && !Arena(session, sn, request, msg))
+                if (!Contest(session, sn, request) && !WorldBoss(session, sn, request) && !Warlord(session, sn, request, msg) && !Arena(session, sn, request, msg)
+                    && !PalaceTreasure(session, sn, request))
                     Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
             }

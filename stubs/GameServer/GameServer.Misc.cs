@@ -11,9 +11,9 @@
 //                                   level then fight value: QueryRankInfoResult, the first RankSize.
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
-// No request of the client asks for a cooldown to be set or cleared, so SetCD and ClearCD are not
-// sent. The soul and deploy requests are GameServer.Soul.cs's. The hp bottle, gift, money tree,
-// camp and trap requests are logged and dropped.
+// SetCD is sent when the palace treasure starts (GameServer.Palace.cs); ClearCD is not sent. The
+// soul and deploy requests are GameServer.Soul.cs's, choosing a camp GameServer.CountryHub.cs's.
+// The hp bottle, gift, money tree and trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 

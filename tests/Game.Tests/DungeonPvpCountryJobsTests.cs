@@ -459,6 +459,29 @@ public class DungeonPvpCountryJobsTests
 		}
 	}
 
+	[Fact]
+	public void ThePalaceTreasureStartsWithTheConfigsSlideTime()
+	{
+		LoadTables();
+		int slide = -1;
+		Action<int> onCd = cd => slide = cd;
+		MainPlayer.SlideBottleCDUpdated += onCd;
+		try
+		{
+			using (ServerJobsTests.EnterGame("palace-tester", "Diaochan"))
+			{
+				MainPlayer.Instance.RequestPalaceTreasure();
+				Assert.True(LoginTests.PumpUntil(() => slide >= 0), "the palace treasure did not start");
+				Assert.Equal(Global.config.palace_treasure_config.SlideCD, slide);
+			}
+		}
+		finally
+		{
+			MainPlayer.SlideBottleCDUpdated -= onCd;
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>As SelectCampUI sends it.</summary>
 	static void ChooseCamp(int camp)
 	{
