@@ -73,6 +73,8 @@ public partial class Proto
 			ContestFixtures = 37,
 			// The warlords ranking, in warlord_rank.
 			WarlordRank = 38,
+			// The borrow arrow game starts.
+			BorrowArrowStart = 39,
 		}
 
 		/// <summary>

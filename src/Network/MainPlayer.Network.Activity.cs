@@ -88,6 +88,9 @@ partial class MainPlayer
 			a.SetWarlordOpen(Proto.C2SActivity.get_camp(ptr), counts);
 			break;
 		}
+		case Proto.C2SActivity.Action.BorrowArrowStart:
+			a.StartBorrowArrow();
+			break;
 		case Proto.C2SActivity.Action.WarlordRank:
 		{
 			List<WarlordRankData> ranks = new List<WarlordRankData>();

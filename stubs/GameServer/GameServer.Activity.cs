@@ -6,8 +6,9 @@
 //                        TLVipLvUpAward with the flags of every award taken (a refused one gets
 //                        the flags as they are). The flags also go out at entering, in ExtData
 //                        tl_vip_lvup_falg.
-// The consume awards, the soul temple, first pay, question and the other activity requests need
-// tables (award amounts, temple draws) the server does not have: they are logged and dropped.
+// Borrowing arrows is answered in GameServer.BorrowArrow.cs. The consume awards, the soul temple,
+// first pay, question and the other activity requests need tables (award amounts, temple draws)
+// the server does not have: they are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -36,7 +37,8 @@ namespace GameServerStandIn
                 ActivityVipAward(session, sn, Proto.C2SActivity.get_level(msg));
                 break;
             default:
-                Log("dropped activity " + request + " of " + sn + ": not kept here");
+                if (!BorrowArrow(session, sn, request, msg))
+                    Log("dropped activity " + request + " of " + sn + ": not kept here");
                 break;
             }
         }

@@ -236,6 +236,7 @@ namespace GameServerStandIn
                 FillFlags(Proto.ExtData.get_tl_vip_lvup_falg(ext), role.VipAwards);
             FillMiscExtData(ext, role);
             FillCountryExtData(ext, role);
+            FillActivityExtData(ext, role);
         }
     }
 

@@ -482,6 +482,40 @@ public class DungeonPvpCountryJobsTests
 		}
 	}
 
+	[Fact]
+	public void BorrowedArrowsStartTheGameAndBecomeMoneyOnce_TheStartsStopAtTheActivitysEntries()
+	{
+		LoadTables();
+		int started = 0;
+		Action onStart = () => started++;
+		ActivityData.OnStartBorrowArrowEvent += onStart;
+		try
+		{
+			using (ServerJobsTests.EnterGame("arrow-tester", "Zhugejin"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				int money = mp.Money;
+				mp.StartBorrowArrow();
+				Assert.True(LoginTests.PumpUntil(() => started == 1), "the game did not start");
+				mp.ExchangeArrow(30, Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.normal);
+				mp.ExchangeArrow(30, Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.normal);
+				Assert.True(LoginTests.PumpUntil(() => mp.Money == money + 30), "the arrows were not exchanged");
+				mp.StartBorrowArrow();
+				mp.StartBorrowArrow();
+				Assert.True(LoginTests.PumpUntil(() => started == 2), "the paid start did not come");
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(money + 30, MainPlayer.Instance.Money);
+				Assert.Equal(2, MainPlayer.Instance.GetActEnterCount(ActivityDefine.Activity_BorrowArrow));
+				Assert.Equal(2, started);
+			}
+		}
+		finally
+		{
+			ActivityData.OnStartBorrowArrowEvent -= onStart;
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>As SelectCampUI sends it.</summary>
 	static void ChooseCamp(int camp)
 	{

@@ -1,0 +1,129 @@
+// Stands in for the game server: borrowing arrows (ACTIVITY BorrowArrowStart and
+// BorrowArrowExchange; the game itself runs on the client). The starts of a day are counted
+// against the activity's FreeEnterCount and PayEnterCount (ActivityReference.txt, activity 18); a
+// start past the free ones costs the config boat_arrow's Amount of the role's amount (the store's
+// currency, GameServer.Store.cs). The starts go out at entering in ExtData (EnterCount {type 1, id
+// 18, count}).
+//   BorrowArrowStart                  ACTIVITY BorrowArrowStart, which starts the client's game.
+//   BorrowArrowExchange (score_type, integral)
+//                                     once after a start: the score becomes money (normal: one a
+//                                     point; amount: twice, for the config's DoubleMoney of the
+//                                     role's amount): SYNC_EVENT Property {sn, MONEY, money}.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace GameServerStandIn
+{
+    public partial class RoleRecord
+    {
+        /// <summary>Activity id to its starts on ActDay.</summary>
+        public Dictionary<int, int> ActEnters { get; set; } = new Dictionary<int, int>();
+        public int ActDay { get; set; }
+        /// <summary>A borrow arrow game started and not yet exchanged.</summary>
+        public bool ArrowStarted { get; set; }
+    }
+
+    public partial class GameServer
+    {
+        const int BorrowArrowActivity = 18;
+        const int ActivityEnterType = 1;
+        /// <summary>PropertyType.MONEY.</summary>
+        const int MoneyProperty = 4;
+
+        /// <summary>The FreeEnterCount and PayEnterCount of an activity of ActivityReference.txt.</summary>
+        static int[] ActivityEntries(int id)
+        {
+            string file = ItemTable.FindFile("ActivityReference.txt");
+            if (file == null)
+                return new int[2];
+            string[] lines = File.ReadAllLines(file);
+            List<string> header = new List<string>(lines[0].Split('\t'));
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] cols = lines[i].Split('\t');
+                if (ItemTable.Int(cols, header.IndexOf("ID")) == id)
+                    return new[] { ItemTable.Int(cols, header.IndexOf("FreeEnterCount")), ItemTable.Int(cols, header.IndexOf("PayEnterCount")) };
+            }
+            return new int[2];
+        }
+
+        /// <summary>The borrow arrow requests; false for other requests.</summary>
+        bool BorrowArrow(Session session, int sn, Proto.C2SActivity.Request request, IntPtr msg)
+        {
+            if (request == Proto.C2SActivity.Request.BorrowArrowStart)
+            {
+                int[] entries = ActivityEntries(BorrowArrowActivity);
+                int cost = misc_.Int("boat_arrow", "Amount"), today = Today();
+                string refused = state_.ChangeRole(sn, r =>
+                {
+                    if (r.ActDay != today)
+                    {
+                        r.ActEnters.Clear();
+                        r.ActDay = today;
+                    }
+                    r.ActEnters.TryGetValue(BorrowArrowActivity, out int n);
+                    if (n >= entries[0] + entries[1])
+                        return n + " starts today";
+                    if (n >= entries[0] && (r.Amount ?? StarterAmount) < cost)
+                        return "the amount is below " + cost;
+                    if (n >= entries[0])
+                        r.Amount = (r.Amount ?? StarterAmount) - cost;
+                    r.ActEnters[BorrowArrowActivity] = n + 1;
+                    r.ArrowStarted = true;
+                    return null;
+                });
+                if (refused != null)
+                {
+                    Log("dropped a borrow arrow start of " + sn + ": " + refused);
+                    return true;
+                }
+                SendActivity(session, Proto.C2SActivity.Action.BorrowArrowStart, m => { });
+                return true;
+            }
+            if (request != Proto.C2SActivity.Request.BorrowArrowExchange)
+                return false;
+            bool doubled = Proto.C2SActivity.get_score_type(msg) == (int)Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.amount;
+            int score = Proto.C2SActivity.get_integral(msg), price = misc_.Int("boat_arrow", "DoubleMoney");
+            int money = -1;
+            state_.ChangeRole(sn, r =>
+            {
+                if (!r.ArrowStarted || score < 0 || (doubled && (r.Amount ?? StarterAmount) < price))
+                    return 0;
+                if (doubled)
+                    r.Amount = (r.Amount ?? StarterAmount) - price;
+                r.ArrowStarted = false;
+                r.Money += doubled ? 2 * score : score;
+                return money = r.Money;
+            });
+            if (money < 0)
+            {
+                Log("dropped a borrow arrow exchange of " + sn + ": no game started, or the amount is short");
+                return true;
+            }
+            SendInGame(session, Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Serialize, m =>
+            {
+                Proto.SyncEvent.set_subid(m, (int)Proto.SyncEvent.Action.Property);
+                Proto.SyncEvent.set_sn(m, sn);
+                Proto.SyncEvent.set_prop_type(m, MoneyProperty);
+                Proto.SyncEvent.set_prop_value(m, money);
+            });
+            Log(sn + " exchanges " + score + " arrows: money " + money);
+            return true;
+        }
+
+        /// <summary>The role's activity starts of today, in the enter-game ExtData.</summary>
+        void FillActivityExtData(IntPtr ext, RoleRecord role)
+        {
+            if (role.ActDay != Today())
+                return;
+            foreach (KeyValuePair<int, int> one in role.ActEnters)
+            {
+                IntPtr count = Proto.ExtData.add_enter_count(ext);
+                Proto.EnterCount.set_type(count, ActivityEnterType);
+                Proto.EnterCount.set_id(count, one.Key);
+                Proto.EnterCount.set_count(count, one.Value);
+            }
+        }
+    }
+}
