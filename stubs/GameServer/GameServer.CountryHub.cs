@@ -94,7 +94,10 @@ namespace GameServerStandIn
                 if (target == null || target.Camp != role.Camp)
                     Log("dropped a chat ban of " + role.Sn + ": no role of the camp");
                 else if (KingAct(role, CountForbid, "ForbidMaxCount"))
+                {
                     state_.ChangeRole(target.Sn, r => r.MutedDay = Today());
+                    Log(target.Sn + " is banned from chat today by " + role.Sn);
+                }
                 return true;
             case Proto.C2SCountry.Request.DailyAward:
                 int office = OfficeOf(role);

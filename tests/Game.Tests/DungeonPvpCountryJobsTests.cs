@@ -197,6 +197,21 @@ public class DungeonPvpCountryJobsTests
 				Assert.Equal((int)Proto.GameMessage.SubType.king_publish_quest, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse, subType));
 				Assert.True(LoginTests.PumpUntil(() => mp.PublishedQuestID == 4001), "the published task did not come");
 
+				// A chatter banned by the king says nothing today.
+				Chat.Reset();
+				mp.CountryDisableChat(other.Sn, "Xuchu");
+				Thread.Sleep(100);
+				other.Send(Proto.PROTOCAL_TYPE.CHAT, Proto.Chat.Create, Proto.Chat.Free, Proto.Chat.Serialize, m =>
+				{
+					Proto.Chat.set_subid(m, (int)Proto.Chat.Action.Message);
+					Proto.Chat.set_channel(m, Chat.WORLD);
+					Proto.Chat.set_content(m, "long live Yuan");
+				});
+				Thread.Sleep(100);
+				Chat.Instance.SendChat(Chat.WORLD, "silence", Chat.WORLD);
+				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count > 0), "no world line back");
+				Assert.Equal("silence", Assert.Single(ServerJobsTests.ChatLines()).content);
+
 				mp.RequestOfficialDaliyAward();
 				mp.RequestOfficialDaliyAward();
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == potions + 5), "no daily award");
@@ -210,6 +225,7 @@ public class DungeonPvpCountryJobsTests
 		finally
 		{
 			ServerJobsTests.Leave();
+			Chat.Reset();
 		}
 	}
 

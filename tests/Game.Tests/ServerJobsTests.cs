@@ -40,7 +40,7 @@ public class ServerJobsTests
 		MainPlayer.Release();
 	}
 
-	static List<MaintainChat> ChatLines()
+	internal static List<MaintainChat> ChatLines()
 	{
 		List<MaintainChat> lines = new List<MaintainChat>();
 		Chat.ForEach((chat, channel) => lines.Add(chat));
