@@ -10,7 +10,9 @@
 //                                          The result window is 1 for a dungeon of the config
 //                                          elite_dungeon, 3 for the ares tower and 2 for riding
 //                                          alone (GameServer.Ranks.cs), else 4 (the cards).
-//   WipeDungeon (dungeon_id, wipe_count)   wipe_count entries
+//   WipeDungeon (dungeon_id, wipe_count)   wipe_count entries (the tower's and riding alone's cost
+//                                          the role's amount, GameServer.Ranks.cs: STORE_2
+//                                          SYNC_AMOUNT)
 //   AresTower* and RidingAlone* ranks      GameServer.Ranks.cs
 //   ImperialContest*                       GameServer.Contest.cs
 //   WorldBoss*                             GameServer.WorldBoss.cs
@@ -110,6 +112,7 @@ namespace GameServerStandIn
             }
             int today = Today();
             string refused = null;
+            bool paid = false;
             int count = state_.ChangeRole(sn, role =>
             {
                 if (role.EnterDay != today)
@@ -124,10 +127,23 @@ namespace GameServerStandIn
                     refused = n + " of " + map.FreeEnterCount + " entries used";
                     return n;
                 }
+                int cost = what == "wiped" ? WipeCost(role, dungeonId) : 0;
+                if (cost < 0 || cost * times > (role.Amount ?? StarterAmount))
+                {
+                    refused = cost < 0 ? "nothing cleared to wipe" : "a wipe costs " + cost;
+                    return n;
+                }
+                if (cost > 0)
+                {
+                    role.Amount = (role.Amount ?? StarterAmount) - cost * times;
+                    paid = true;
+                }
                 role.DungeonEnters[dungeonId] = n + times;
                 return n + times;
             });
             Log("dungeon " + dungeonId + " " + what + " x" + times + " by " + sn + (refused == null ? "" : " refused: " + refused) + ": " + count + " entries today");
+            if (paid)
+                SendAmount(session, sn);
             if (refused == null && what == "entered")
                 DungeonFinish(session, sn, map);
             return refused == null;

@@ -9,7 +9,9 @@
 //   AresTowerRankList            AresTowerRank {riding_rank: the ranking in simple}
 //   RidingAloneSelfRank (type)   RidingAlone {type, level, use_time, rank}
 //   RidingAloneRankList (type)   RidingAloneRank {type, riding_rank: the mode's ranking}
-// The best is sent too when a run ends (its result window is 3 for the tower, 2 for a mode).
+// The best is sent too when a run ends (its result window is 3 for the tower, 2 for a mode). A wipe
+// (WipeDungeon, GameServer.Dungeon.cs) needs a run cleared and costs, of the role's amount, the
+// WipeCost of the tower's level cleared or the mode's wipe_cost, each time.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -78,6 +80,31 @@ namespace GameServerStandIn
                 return 0;
             SendSelfRank(session, sn, mode);
             return mode == TowerMode ? TowerResult : RidingResult;
+        }
+
+        /// <summary>
+        /// What a wipe of map costs the role (of its amount): the tower's cleared level's WipeCost,
+        /// a riding mode's wipe_cost; -1 when there is nothing cleared to wipe; 0 for other maps.
+        /// </summary>
+        int WipeCost(RoleRecord role, int map)
+        {
+            if (misc_.Int("mars_tower", "MapId") == map)
+            {
+                int at = 0;
+                foreach (JsonElement l in Items(misc_.Get("mars_tower"), "Levels"))
+                    if (++at == role.TowerLevel)
+                        return l.GetProperty("WipeCost").GetInt32();
+                return -1;
+            }
+            int mode = RidingMode(map), n = 0;
+            if (mode < 0)
+                return 0;
+            if (!role.RidingLevels.ContainsKey(mode))
+                return -1;
+            foreach (JsonElement schema in Items(misc_.Get("riding_alone"), "schemas"))
+                if (n++ == mode)
+                    return schema.GetProperty("wipe_cost").GetInt32();
+            return 0;
         }
 
         /// <summary>The roles with a run of the mode, best first: (role, level).</summary>

@@ -258,6 +258,15 @@ public class DungeonPvpCountryJobsTests
 				Assert.Equal("Taishici", ActivityData.Instance.GetAresTowerRankList()[0].name);
 				Assert.Equal(2, ActivityData.Instance.GetAresTowerRankList()[0].finish_level);
 
+				// A wipe of the level cleared costs its WipeCost; a mode never run is not wiped.
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount > 0), "no amount");
+				int amount = mp.amount;
+				mp.WipeDungeon(MiscRidingProxy.GetFirstLevelDungeon(1), 1);
+				mp.WipeDungeon(MiscAresTowerProxy.MapID(), 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount != amount), "the wipe was not paid");
+				Assert.Equal(amount - MiscAresTowerProxy.GetWipCost(0), mp.amount);
+
 				mp.RequestRidingAloneSelfRank(0);
 				mp.EnterDungeon(MiscRidingProxy.GetFirstLevelDungeon(0), -1);
 				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetRidingAloneChallengeData(0).rank == 1), "no riding result");
