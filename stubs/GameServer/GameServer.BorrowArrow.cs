@@ -101,13 +101,7 @@ namespace GameServerStandIn
                 Log("dropped a borrow arrow exchange of " + sn + ": no game started, or the amount is short");
                 return true;
             }
-            SendInGame(session, Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Serialize, m =>
-            {
-                Proto.SyncEvent.set_subid(m, (int)Proto.SyncEvent.Action.Property);
-                Proto.SyncEvent.set_sn(m, sn);
-                Proto.SyncEvent.set_prop_type(m, MoneyProperty);
-                Proto.SyncEvent.set_prop_value(m, money);
-            });
+            SendProperty(session, sn, MoneyProperty, money);
             Log(sn + " exchanges " + score + " arrows: money " + money);
             return true;
         }

@@ -15,8 +15,10 @@
 //                            bag (ITEM_MAIN AddItem).
 //   ChooseCamp (camp)        a role of no camp (CT_NO_CAMP, 100) joins camp 0, 1 or 2 (100: the
 //                            camp of the fewest roles): SYNC_EVENT Property {sn, CAMP, camp}.
-// GetGift (the config holds no gift) and KingChangeAttired (the client reads no answer to it)
-// are logged and dropped.
+//   KingChangeAttired (the king, once)
+//                            SYNC_EVENT Property {sn, KING_ATTIRED, 1}; at entering ExtData
+//                            king_attired.
+// GetGift (the config holds no gift) is logged and dropped.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +31,8 @@ namespace GameServerStandIn
         /// <summary>Country count type to what the role did on CountryDay.</summary>
         public Dictionary<int, int> CountryCounts { get; set; } = new Dictionary<int, int>();
         public int CountryDay { get; set; }
+        /// <summary>1 once the king has put on the king's attire.</summary>
+        public int KingAttired { get; set; }
         /// <summary>The day (days since 1970, UTC) the role may not chat (0: none).</summary>
         public int MutedDay { get; set; }
     }
@@ -41,8 +45,8 @@ namespace GameServerStandIn
         const int NoCamp = ServerState.NoCamp, CampCount = 3;
         /// <summary>QuestGroup.CAMP: the quests a king publishes.</summary>
         const int CampQuestGroup = 25;
-        /// <summary>PropertyType.CAMP.</summary>
-        const int CampProperty = 5;
+        /// <summary>PropertyType.CAMP and KING_ATTIRED.</summary>
+        const int CampProperty = 5, KingAttiredProperty = 69;
 
         /// <summary>
         /// Counts one of the role's country actions today; false (nothing counted) when the day's
@@ -98,6 +102,21 @@ namespace GameServerStandIn
                     state_.ChangeRole(target.Sn, r => r.MutedDay = Today());
                     Log(target.Sn + " is banned from chat today by " + role.Sn);
                 }
+                return true;
+            case Proto.C2SCountry.Request.KingChangeAttired:
+                bool attired = OfficeOf(role) == 1 && state_.ChangeRole(role.Sn, r =>
+                {
+                    if (r.KingAttired != 0)
+                        return false;
+                    r.KingAttired = 1;
+                    return true;
+                });
+                if (!attired)
+                {
+                    Log("dropped an attire change of " + role.Sn + ": not the king, or attired");
+                    return true;
+                }
+                SendProperty(session, role.Sn, KingAttiredProperty, 1);
                 return true;
             case Proto.C2SCountry.Request.DailyAward:
                 int office = OfficeOf(role);
@@ -203,19 +222,26 @@ namespace GameServerStandIn
                 Log("dropped a camp choice of " + sn + ": camp " + camp + " or the role has one");
                 return;
             }
+            SendProperty(session, sn, CampProperty, camp);
+            Log(sn + " joins camp " + camp);
+        }
+
+        /// <summary>A property's new value of the role sn: SYNC_EVENT Property.</summary>
+        void SendProperty(Session session, int sn, int type, int value)
+        {
             SendInGame(session, Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Serialize, m =>
             {
                 Proto.SyncEvent.set_subid(m, (int)Proto.SyncEvent.Action.Property);
                 Proto.SyncEvent.set_sn(m, sn);
-                Proto.SyncEvent.set_prop_type(m, CampProperty);
-                Proto.SyncEvent.set_prop_value(m, camp);
+                Proto.SyncEvent.set_prop_type(m, type);
+                Proto.SyncEvent.set_prop_value(m, value);
             });
-            Log(sn + " joins camp " + camp);
         }
 
         /// <summary>The role's country counts of today, in the enter-game ExtData.</summary>
         void FillCountryExtData(IntPtr ext, RoleRecord role)
         {
+            Proto.ExtData.set_king_attired(ext, role.KingAttired);
             if (role.CountryDay != Today())
                 return;
             foreach (KeyValuePair<int, int> one in role.CountryCounts)

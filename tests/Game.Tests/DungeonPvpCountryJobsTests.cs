@@ -212,6 +212,8 @@ public class DungeonPvpCountryJobsTests
 				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count > 0), "no world line back");
 				Assert.Equal("silence", Assert.Single(ServerJobsTests.ChatLines()).content);
 
+				mp.RequestKingChangeAttired();
+				Assert.True(LoginTests.PumpUntil(() => mp.IsKingAttired), "the king is not attired");
 				mp.RequestOfficialDaliyAward();
 				mp.RequestOfficialDaliyAward();
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == potions + 5), "no daily award");
@@ -220,6 +222,7 @@ public class DungeonPvpCountryJobsTests
 				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(3));
 				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(5));
 				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(6));
+				Assert.True(MainPlayer.Instance.IsKingAttired);
 			}
 		}
 		finally
