@@ -101,14 +101,14 @@ namespace GameServerStandIn
             }
         }
 
-        /// <summary>Counts the entries (times 1: entered, and the dungeon ends); false when refused.</summary>
-        bool DungeonEnter(Session session, int sn, int dungeonId, int times, string what)
+        /// <summary>Counts the entries (times 1: entered, and the dungeon ends).</summary>
+        void DungeonEnter(Session session, int sn, int dungeonId, int times, string what)
         {
             MapTable.Row map = maps_.Get(dungeonId);
             if (map == null || map.Type != DungeonMapType || times <= 0)
             {
                 Log("dropped dungeon " + dungeonId + " x" + times + " of " + sn + ": not a dungeon of the map table");
-                return false;
+                return;
             }
             int today = Today();
             string refused = null;
@@ -146,7 +146,6 @@ namespace GameServerStandIn
                 SendAmount(session, sn);
             if (refused == null && what == "entered")
                 DungeonFinish(session, sn, map);
-            return refused == null;
         }
 
         void DungeonFinish(Session session, int sn, MapTable.Row map)

@@ -6,6 +6,7 @@
 //   ITEM_MAIN [Proto.C2SItem]   GameServer.Items.cs
 //   TEAM_DUNGEON [Proto.TeamDungeon] GameServer.Team.cs
 //   GROUP     [Proto.Group]     GameServer.Group.cs
+//   PVP       [Proto.PVP]       GameServer.Pvp.cs
 // Each answer is computed from the request and the role's state (ServerState.InGame.cs). Any other
 // type, and a request before the connection's role is in the game, is left unhandled (logged and
 // dropped by Handle).
