@@ -66,6 +66,17 @@ public partial class Proto
 			QuestionDayChanged = 32,
 			// The group's idol (ikon_level, ikon_exp) and its latest offerings (fete_history).
 			GroupFete = 33,
+			// The imperial contest's lists, in contest (daily_medal_rank, the_week_rank) or
+			// contest_rank (the tryout ranking, the knockout places; also the world boss ranking).
+			ContestSummary = 34,
+			ContestDaily = 35,
+			ContestWeek = 36,
+			ContestRank = 37,
+			ContestFixtures = 38,
+			// The warlords ranking, in warlord_rank.
+			WarlordRank = 39,
+			// The borrow arrow game starts.
+			BorrowArrowStart = 40,
 		}
 
 		/// <summary>
@@ -330,6 +341,21 @@ public partial class Proto
 			[DllImport("libproto", EntryPoint = "Proto_C2SActivity_FeteHistory_get_act_index", CallingConvention = CallingConvention.Cdecl)]
 			public static extern int get_act_index(IntPtr obj);
 		}
+
+		/// <summary>An ImperialContestData (owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_contest", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_contest(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_size_warlord_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern int warlord_rank_size(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_add_warlord_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr add_warlord_rank(IntPtr obj);
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_warlord_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_warlord_rank(IntPtr obj, int index);
+
+		/// <summary>An ImperialContestRank (owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_contest_rank", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_contest_rank(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_soul_temple", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_soul_temple(IntPtr obj);

@@ -61,12 +61,46 @@ partial class MainPlayer
 		case Proto.C2SActivity.Action.ContestRemainTime:
 			a.SetContestRemainTime(Proto.C2SActivity.get_type(ptr), Proto.C2SActivity.get_seconds(ptr));
 			break;
+		case Proto.C2SActivity.Action.ContestSummary:
+		{
+			List<ContestPlayerData> daily = ReadContestRank(Proto.ImperialContestData.get_daily_medal_rank(Proto.C2SActivity.get_contest(ptr)));
+			List<ContestPlayerData> week = ReadContestRank(Proto.ImperialContestData.get_the_week_rank(Proto.C2SActivity.get_contest(ptr)));
+			a.SetContestSummary(daily.Count > 0 ? daily[0] : null, week.Count > 0 ? week[0] : null);
+			break;
+		}
+		case Proto.C2SActivity.Action.ContestDaily:
+			a.SetContestDaily(ReadContestRank(Proto.ImperialContestData.get_daily_medal_rank(Proto.C2SActivity.get_contest(ptr))));
+			break;
+		case Proto.C2SActivity.Action.ContestWeek:
+			a.SetContestWeek(ReadContestRank(Proto.ImperialContestData.get_the_week_rank(Proto.C2SActivity.get_contest(ptr))));
+			break;
+		case Proto.C2SActivity.Action.ContestRank:
+			a.AddContestRank(ReadContestRank(Proto.C2SActivity.get_contest_rank(ptr)));
+			break;
+		case Proto.C2SActivity.Action.ContestFixtures:
+			a.SetContestFixtures(ReadContestRank(Proto.C2SActivity.get_contest_rank(ptr)));
+			break;
 		case Proto.C2SActivity.Action.WarlordOpen:
 		{
 			int[] counts = new int[Proto.C2SActivity.player_count_size(ptr)];
 			for (int i = 0; i < counts.Length; ++i)
 				counts[i] = Proto.C2SActivity.get_player_count(ptr, i);
 			a.SetWarlordOpen(Proto.C2SActivity.get_camp(ptr), counts);
+			break;
+		}
+		case Proto.C2SActivity.Action.BorrowArrowStart:
+			a.StartBorrowArrow();
+			break;
+		case Proto.C2SActivity.Action.WarlordRank:
+		{
+			List<WarlordRankData> ranks = new List<WarlordRankData>();
+			for (int i = 0, n = Proto.C2SActivity.warlord_rank_size(ptr); i < n; ++i)
+			{
+				IntPtr r = Proto.C2SActivity.get_warlord_rank(ptr, i);
+				ranks.Add(new WarlordRankData { Sn = Proto.WarlordRank.get_sn(r), Rank = Proto.WarlordRank.get_rank(r), Name = Proto.WarlordRank.get_name(r),
+					Score = Proto.WarlordRank.get_score(r), Camp = Proto.WarlordRank.get_camp(r), EvenCut = Proto.WarlordRank.get_even_cut(r), Field = Proto.WarlordRank.get_field(r) });
+			}
+			a.SetWarlordRanks(ranks);
 			break;
 		}
 		case Proto.C2SActivity.Action.WarlordScore:
@@ -82,6 +116,9 @@ partial class MainPlayer
 			a.SetWorldBoss(Proto.C2SActivity.get_hp(ptr), Proto.C2SActivity.get_max_hp(ptr), Proto.C2SActivity.get_score(ptr));
 			break;
 		case Proto.C2SActivity.Action.WorldBossRank:
+			WorldBossRankListUI.ClearPreItem();
+			foreach (ContestPlayerData d in ReadContestRank(Proto.C2SActivity.get_contest_rank(ptr)))
+				WorldBossRankListUI.preLoadItem(d.rank, d.player_name, d.score);
 			a.WorldBossRankArrived();
 			break;
 		case Proto.C2SActivity.Action.GroupDungeon:
@@ -132,6 +169,29 @@ partial class MainPlayer
 			a.QuestionDayChanged(Proto.C2SActivity.get_type(ptr));
 			break;
 		}
+	}
+
+	/// <summary>The players of a Proto.ImperialContestRank, in order.</summary>
+	static List<ContestPlayerData> ReadContestRank(IntPtr rank)
+	{
+		List<ContestPlayerData> list = new List<ContestPlayerData>();
+		for (int i = 0, n = Proto.ImperialContestRank.rank_info_size(rank); i < n; ++i)
+		{
+			IntPtr info = Proto.ImperialContestRank.get_rank_info(rank, i);
+			ContestPlayerData d = new ContestPlayerData();
+			d.player_sn = Proto.ImperialContestInfo.get_player_sn(info);
+			d.player_name = Proto.ImperialContestInfo.get_player_name(info);
+			d.player_lv = Proto.ImperialContestInfo.get_player_lv(info);
+			d.player_occ = Proto.ImperialContestInfo.get_occupation(info);
+			d.player_camp = Proto.ImperialContestInfo.get_player_camp(info);
+			d.group_name = Proto.ImperialContestInfo.get_group_name(info);
+			d.rank = Proto.ImperialContestInfo.get_rank(info);
+			d.score = Proto.ImperialContestInfo.get_score(info);
+			d.medal = Proto.ImperialContestInfo.get_medal(info);
+			d.round = Proto.ImperialContestInfo.get_round(info);
+			list.Add(d);
+		}
+		return list;
 	}
 
 	static void OnDungeon(IntPtr ptr)

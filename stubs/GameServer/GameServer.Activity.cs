@@ -13,7 +13,7 @@
 // ingot awards GameServer.Pay.cs's. The soul temple's counts reach the client at entering (ExtData),
 // so SoulTempleInfo, whose answer nothing reads, is logged and dropped, as are the other activity
 // requests. The quiz (QuestionRequest, QuestionAnswer, QuestionAnswerByAmount) is answered in
-// GameServer.Quiz.cs.
+// GameServer.Quiz.cs, borrowing arrows in GameServer.BorrowArrow.cs.
 using System;
 using System.Collections.Generic;
 
@@ -52,7 +52,8 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.SoulTempleExtract: SoulTempleExtract(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.QuestionRequest: case Proto.C2SActivity.Request.QuestionAnswer: case Proto.C2SActivity.Request.QuestionAnswerByAmount: OnQuiz(session, request, msg); break;
             default:
-                Log("dropped activity " + request + " of " + sn + ": not kept here");
+                if (!BorrowArrow(session, sn, request, msg))
+                    Log("dropped activity " + request + " of " + sn + ": not kept here");
                 break;
             }
         }

@@ -8,8 +8,17 @@
 //                                          exp and money the map's ExpAward and MoneyAward, the
 //                                          awards its DropItem gives}; the money goes to the role.
 //                                          The result window is 1 for a dungeon of the config
-//                                          elite_dungeon, else 4 (the cards).
-//   WipeDungeon (dungeon_id, wipe_count)   wipe_count entries
+//                                          elite_dungeon, 3 for the ares tower and 2 for riding
+//                                          alone (GameServer.Ranks.cs), else 4 (the cards).
+//   WipeDungeon (dungeon_id, wipe_count)   wipe_count entries (the tower's and riding alone's cost
+//                                          the role's amount, GameServer.Ranks.cs: STORE_2
+//                                          SYNC_AMOUNT)
+//   AresTower* and RidingAlone* ranks      GameServer.Ranks.cs
+//   ImperialContest*                       GameServer.Contest.cs
+//   WorldBoss*                             GameServer.WorldBoss.cs
+//   Warlords*                              GameServer.Warlords.cs
+//   OfflineArena*, BattleField*            GameServer.Arena.cs
+//   PalaceTreasureDungeon                  GameServer.Palace.cs
 //   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
@@ -72,25 +81,40 @@ namespace GameServerStandIn
             case Proto.C2SDungeon.Request.DungeonTurnCard:
                 DungeonTurnCard(session, sn, Proto.C2SDungeon.get_is_vip(msg));
                 break;
+            case Proto.C2SDungeon.Request.AresTowerSelfRank:
+                SendSelfRank(session, sn, TowerMode);
+                break;
+            case Proto.C2SDungeon.Request.AresTowerRankList:
+                SendRankList(session, TowerMode);
+                break;
+            case Proto.C2SDungeon.Request.RidingAloneSelfRank:
+                SendSelfRank(session, sn, Proto.C2SDungeon.get_type(msg));
+                break;
+            case Proto.C2SDungeon.Request.RidingAloneRankList:
+                SendRankList(session, Proto.C2SDungeon.get_type(msg));
+                break;
             case Proto.C2SDungeon.Request.Relive: DungeonRelive(session, sn, Proto.C2SDungeon.get_item_index(msg)); break;
             case Proto.C2SDungeon.Request.EchoOtherReliveInvite: Log("dropped rescue answer of " + sn + ": no rescue is offered here"); break;
             default:
-                Log("dropped dungeon " + request + " of " + sn + ": not kept here");
+                if (!Contest(session, sn, request) && !WorldBoss(session, sn, request) && !Warlord(session, sn, request, msg) && !Arena(session, sn, request, msg)
+                    && !PalaceTreasure(session, sn, request))
+                    Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
             }
         }
 
-        /// <summary>Counts the entries (times 1: entered, and the dungeon ends); false when refused.</summary>
-        bool DungeonEnter(Session session, int sn, int dungeonId, int times, string what)
+        /// <summary>Counts the entries (times 1: entered, and the dungeon ends).</summary>
+        void DungeonEnter(Session session, int sn, int dungeonId, int times, string what)
         {
             MapTable.Row map = maps_.Get(dungeonId);
             if (map == null || map.Type != DungeonMapType || times <= 0)
             {
                 Log("dropped dungeon " + dungeonId + " x" + times + " of " + sn + ": not a dungeon of the map table");
-                return false;
+                return;
             }
             int today = Today();
             string refused = null;
+            bool paid = false;
             int count = state_.ChangeRole(sn, role =>
             {
                 if (role.EnterDay != today)
@@ -105,18 +129,32 @@ namespace GameServerStandIn
                     refused = n + " of " + map.FreeEnterCount + " entries used";
                     return n;
                 }
+                int cost = what == "wiped" ? WipeCost(role, dungeonId) : 0;
+                if (cost < 0 || cost * times > (role.Amount ?? StarterAmount))
+                {
+                    refused = cost < 0 ? "nothing cleared to wipe" : "a wipe costs " + cost;
+                    return n;
+                }
+                if (cost > 0)
+                {
+                    role.Amount = (role.Amount ?? StarterAmount) - cost * times;
+                    paid = true;
+                }
                 role.DungeonEnters[dungeonId] = n + times;
                 return n + times;
             });
             Log("dungeon " + dungeonId + " " + what + " x" + times + " by " + sn + (refused == null ? "" : " refused: " + refused) + ": " + count + " entries today");
+            if (paid)
+                SendAmount(session, sn);
             if (refused == null && what == "entered")
                 DungeonFinish(session, sn, map);
-            return refused == null;
         }
 
         void DungeonFinish(Session session, int sn, MapTable.Row map)
         {
-            int type = CardResult;
+            int type = RankedRunEnded(session, sn, map.Id);
+            if (type == 0)
+                type = CardResult;
             foreach (JsonElement elite in MiscTable.Array(misc_.Json("elite_dungeon"), "elite"))
                 if (elite.TryGetProperty("dungeon", out JsonElement d) && d.GetInt32() == map.Id)
                     type = EliteResult;
@@ -212,6 +250,8 @@ namespace GameServerStandIn
             FillTitleExtData(ext, role);
             FillGroupExtData(ext, role);
             FillQuizExtData(ext, role);
+            FillCountryExtData(ext, role);
+            FillActivityExtData(ext, role);
         }
     }
 

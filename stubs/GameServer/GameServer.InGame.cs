@@ -8,6 +8,7 @@
 //   GROUP     [Proto.Group]     GameServer.Group.cs
 //   PAY       [Proto.Pay]       GameServer.Pay.cs
 //   RELATE    [Proto.Relation]  GameServer.Relation.cs
+//   PVP       [Proto.PVP]       GameServer.Pvp.cs
 // Each answer is computed from the request and the role's state (ServerState.InGame.cs). Any other
 // type, and a request before the connection's role is in the game, is left unhandled (logged and
 // dropped by Handle).

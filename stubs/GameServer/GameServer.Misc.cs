@@ -12,11 +12,12 @@
 //                                   level then fight value: QueryRankInfoResult, the first RankSize.
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
-// SetCD is sent for the online gift's wait (GameServer.Welfare.cs) and TurnSoul; no request of the
-// client asks for a cooldown to be cleared, so ClearCD is not sent. The soul and deploy requests are
-// GameServer.Soul.cs's, SpiritDeploy GameServer.SoulDeploy.cs's, the level gift, VIP card, money
-// tree and offline experience GameServer.Welfare.cs's, the hp bottles GameServer.Combat.cs's. The
-// camp and trap requests are logged and dropped.
+// SetCD is sent for the online gift's wait (GameServer.Welfare.cs), TurnSoul and when the palace
+// treasure starts (GameServer.Palace.cs); no request of the client asks for a cooldown to be
+// cleared, so ClearCD is not sent. The soul and deploy requests are GameServer.Soul.cs's,
+// SpiritDeploy GameServer.SoulDeploy.cs's, the level gift, VIP card, money tree and offline
+// experience GameServer.Welfare.cs's, the hp bottles GameServer.Combat.cs's, choosing a camp
+// GameServer.CountryHub.cs's. The trap requests are logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -96,6 +97,7 @@ namespace GameServerStandIn
             case Proto.Misc.Request.UseHpBottle: MiscUseHpBottle(sn); break;
             case Proto.Misc.Request.SpiritDeploy: MiscSpiritDeploy(session, sn, msg); break;
             case Proto.Misc.Request.TurnSoul: MiscTurnSoul(session, sn); break;
+            case Proto.Misc.Request.ChooseCamp: ChooseCamp(session, sn, Proto.Misc.get_camp(msg)); break;
             default:
                 Log("dropped misc " + request + " of " + sn + ": not kept here");
                 break;

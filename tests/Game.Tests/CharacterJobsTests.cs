@@ -27,13 +27,13 @@ public class CharacterJobsTests
 	{
 		Global.misc_mgr.Load(Tables());
 		// As MianFaceUI.OnDetailUIAfterLoadLevel asks of the map entered.
-		Assert.True(MiscOnlineArenaProxy.IsMatchMap(149));
+		Assert.True(MiscOnlineArenaProxy.IsMatchMap(4052));
 		Assert.False(MiscOnlineArenaProxy.IsMatchMap(1));
-		Assert.Equal(60, MiscOnlineArenaProxy.GetMatchInterval());
-		Assert.True(MiscDungeon.IsBattleField(148));
+		Assert.Equal(30, MiscOnlineArenaProxy.GetMatchInterval());
+		Assert.True(MiscDungeon.IsBattleField(4051));
 		// Loading the table again (as this process does in several tests) keeps it so.
 		Global.misc_mgr.Load(Tables());
-		Assert.True(MiscDungeon.IsBattleField(148));
+		Assert.True(MiscDungeon.IsBattleField(4051));
 	}
 
 	[Fact]

@@ -111,7 +111,8 @@ public class DungeonPvpCountryJobsTests
 				MainPlayer mp = MainPlayer.Instance;
 				ActivityData.Reset();
 				mp.EnterDungeon(StoryMap, -1);
-				Assert.True(LoginTests.PumpUntil(() => World.IsDungeonFinished), "the dungeon did not end");
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.mDungeonExp == 80), "the dungeon did not end");
+				Assert.True(World.IsDungeonFinished);
 				Assert.Equal(4, World.DungeonResultUIOpener.ResultType);
 				ActivityData a = ActivityData.Instance;
 				Assert.Equal(1, a.mResultType);
@@ -144,16 +145,428 @@ public class DungeonPvpCountryJobsTests
 		}
 	}
 
+	[Fact]
+	public void ChoosingACampSetsAndSyncsIt_ASecondChoiceIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("camp-tester", "Sunquan"))
+			{
+				Assert.Equal(CampType.CT_NO_CAMP, MainPlayer.Instance.Camp);
+				ChooseCamp(CampType.CT_HELL);
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Camp == CampType.CT_HELL), "the camp was not synced");
+				ChooseCamp(CampType.CT_ANGEL_SAC);
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(CampType.CT_HELL, MainPlayer.Instance.Camp);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TheKingsGiftAndTaskReachTheCamp_TheDailyAwardAndTheGiftAreCountedOnce()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("king-tester", "Caocao"))
+			using (OtherRole other = new OtherRole(server, "king-other", "Xuchu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ChooseCamp(CampType.CT_HELL);
+				other.Send(Proto.PROTOCAL_TYPE.MISC, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Serialize, m =>
+				{
+					Proto.Misc.set_subid(m, (int)Proto.Misc.Request.ChooseCamp);
+					Proto.Misc.set_camp(m, CampType.CT_HELL);
+				});
+				other.Receive(Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Parse, m => 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "the camp was not synced");
+				mp.RequestVote(0, mp.Sn);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag");
+				int potions = mp.BagGetAvailableCount(1001);
+
+				mp.KingSendGift();
+				mp.KingSendGift();
+				mp.CountryPublishTask();
+				// Other notices (the king elected) may come first.
+				Func<IntPtr, int> subType = m => Proto.GameMessage.get_sub_type(m) == Proto.GameMessage.SubType.country_vote_end ? -1 : (int)Proto.GameMessage.get_sub_type(m);
+				Assert.Equal((int)Proto.GameMessage.SubType.king_giftbag, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse, subType));
+				Assert.Equal((int)Proto.GameMessage.SubType.king_publish_quest, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse, subType));
+				Assert.True(LoginTests.PumpUntil(() => mp.PublishedQuestID == 5002), "the published task did not come");
+
+				// A chatter banned by the king says nothing today.
+				Chat.Reset();
+				mp.CountryDisableChat(other.Sn, "Xuchu");
+				Thread.Sleep(100);
+				other.Send(Proto.PROTOCAL_TYPE.CHAT, Proto.Chat.Create, Proto.Chat.Free, Proto.Chat.Serialize, m =>
+				{
+					Proto.Chat.set_subid(m, (int)Proto.Chat.Action.Message);
+					Proto.Chat.set_channel(m, Chat.WORLD);
+					Proto.Chat.set_content(m, "long live Yuan");
+				});
+				Thread.Sleep(100);
+				Chat.Instance.SendChat(Chat.WORLD, "silence", Chat.WORLD);
+				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count > 0), "no world line back");
+				Assert.Equal("silence", Assert.Single(ServerJobsTests.ChatLines()).content);
+
+				mp.RequestKingChangeAttired();
+				Assert.True(LoginTests.PumpUntil(() => mp.IsKingAttired), "the king is not attired");
+				mp.RequestOfficialDaliyAward();
+				mp.RequestOfficialDaliyAward();
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == potions + 5), "no daily award");
+				ServerJobsTests.EnterAgain();
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.BagGetAvailableCount(1001) == potions + 5), "the award is not kept");
+				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(3));
+				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(5));
+				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(6));
+				Assert.True(MainPlayer.Instance.IsKingAttired);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			Chat.Reset();
+		}
+	}
+
+	[Fact]
+	public void TheTowerAndRidingAloneRankTheRolesBestRuns()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("tower-tester", "Ganning"))
+			using (OtherRole other = new OtherRole(server, "tower-other", "Taishici"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				for (int i = 0; i < 2; i++)
+				{
+					other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize, m =>
+					{
+						Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.EnterDungeon);
+						Proto.C2SDungeon.set_dungeon_id(m, MiscAresTowerProxy.MapID());
+					});
+					other.Receive(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Parse, m => 0);
+				}
+				ActivityData.Reset();
+				mp.EnterDungeon(MiscAresTowerProxy.MapID(), -1);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetAresTowerChanllengeData().rank == 2), "no tower result");
+				Assert.Equal(1, ActivityData.Instance.GetAresTowerChanllengeData().finish_level);
+				Assert.Equal(3, World.DungeonResultUIOpener.ResultType);
+				mp.RequestAresTowerRankList();
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetAresTowerRankList().Count == 2), "no tower ranking");
+				Assert.Equal("Taishici", ActivityData.Instance.GetAresTowerRankList()[0].name);
+				Assert.Equal(2, ActivityData.Instance.GetAresTowerRankList()[0].finish_level);
+
+				// A wipe of the level cleared costs its WipeCost; a mode never run is not wiped.
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.amount > 0), "no amount");
+				int amount = mp.amount;
+				mp.WipeDungeon(MiscRidingProxy.GetFirstLevelDungeon(1), 1);
+				mp.WipeDungeon(MiscAresTowerProxy.MapID(), 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount != amount), "the wipe was not paid");
+				Assert.Equal(amount - MiscAresTowerProxy.GetWipCost(0), mp.amount);
+
+				mp.RequestRidingAloneSelfRank(0);
+				mp.EnterDungeon(MiscRidingProxy.GetFirstLevelDungeon(0), -1);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetRidingAloneChallengeData(0).rank == 1), "no riding result");
+				Assert.Equal(MiscRidingProxy.GetMaxLevel(0), ActivityData.Instance.GetRidingAloneChallengeData(0).finish_level);
+				Assert.True(ActivityData.Instance.CanEnterDungeon(1));
+				int told = -1;
+				Action<int> onRank = mode => told = mode;
+				ActivityData.OnRidingAloneRank += onRank;
+				mp.RequestRidingAloneRankList(1);
+				bool listed = LoginTests.PumpUntil(() => told == 1);
+				ActivityData.OnRidingAloneRank -= onRank;
+				Assert.True(listed, "no riding ranking");
+				Assert.Empty(ActivityData.Instance.GetRidingAloneRankList());
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
+	[Fact]
+	public void TheContestRanksTheTryoutsEntered_TheSummaryNamesTheChampions()
+	{
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("contest-tester", "Xiahoudun"))
+			using (OtherRole other = new OtherRole(server, "contest-other", "Xiahouyuan"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				for (int i = 0; i < 2; i++)
+				{
+					other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize,
+						m => Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.ImperialContestEnter));
+					other.Receive(Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, m => 0);
+				}
+				ActivityData.Reset();
+				ActivityData a = ActivityData.Instance;
+				mp.EnterContest();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestScore == 1), "no contest score");
+				mp.RequestContestSummary();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestSummaryWeekKemp != null), "no contest summary");
+				Assert.Equal("Xiahouyuan", a.mContestSummaryDailyKemp.player_name);
+				Assert.Equal(other.Sn, a.mContestSummaryWeekKemp.player_sn);
+				mp.RequestContestDaily();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestDailyData.Count == 2), "no daily medals");
+				Assert.Equal(mp.Sn, a.mContestDailyData[1].player_sn);
+				Assert.Equal(1, a.mContestDailyData[1].medal);
+				mp.RequestContestTryout();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestRankData.Count == 2), "no tryout ranking");
+				Assert.Equal(2, a.mContestRankData[1].rank);
+				mp.RequestContestKnockout();
+				Assert.True(LoginTests.PumpUntil(() => a.mContestFixturesData[1].player_sn == mp.Sn), "no knockout places");
+				Assert.Equal(0, a.mContestFixturesData[0].round);
+				Assert.Equal(-1, a.mContestFixturesData[2].round);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
+	[Fact]
+	public void TheWorldBossTakesEachEntrysDamage_TheRankingArrives()
+	{
+		int ranked = 0;
+		Action onRank = () => ranked++;
+		ActivityData.OnWorldBossRank += onRank;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("boss-tester", "Huaxiong"))
+			using (OtherRole other = new OtherRole(server, "boss-other", "Panfeng"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize,
+					m => Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.WorldBossEnter));
+				int left = other.Receive(Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, m => Proto.C2SActivity.get_subid(m) == (int)Proto.C2SActivity.Action.WorldBoss ? Proto.C2SActivity.get_hp(m) : -1);
+				ActivityData.Reset();
+				WorldBossData boss = ActivityData.Instance.mWorldBossData;
+				mp.EnterWorldBoss();
+				Assert.True(LoginTests.PumpUntil(() => boss.mMyScore > 0), "no world boss state");
+				Assert.Equal(left - boss.mMyScore, boss.mWorldBossHp);
+				Assert.True(boss.mWorldBossMaxHp > left);
+				mp.RequestWorldBossRankList();
+				Assert.True(LoginTests.PumpUntil(() => ranked == 1), "no world boss ranking");
+			}
+		}
+		finally
+		{
+			ActivityData.OnWorldBossRank -= onRank;
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
+	[Fact]
+	public void TheWarlordsPutARoleOnTheSmallerSide_ItsFieldAndRankAreShown()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("warlord-tester", "Yuanshao"))
+			using (OtherRole other = new OtherRole(server, "warlord-other", "Yuanshu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				int[] fields = MiscWarlords.config.LvMap[0].MapID;
+				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize,
+					m => Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.WarlordsData));
+				Assert.Equal(1, other.Receive(Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, m => Proto.C2SActivity.get_subid(m) == (int)Proto.C2SActivity.Action.WarlordOpen ? Proto.C2SActivity.get_camp(m) : -1));
+				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize, m =>
+				{
+					Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.WarlordsEnter);
+					Proto.C2SDungeon.set_dungeon_id(m, fields[1]);
+				});
+				other.Receive(Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse, m => 0);
+
+				ActivityData.Reset();
+				ActivityData a = ActivityData.Instance;
+				mp.RequestWarlordData();
+				Assert.True(LoginTests.PumpUntil(() => a.WarlordCamp != 0), "no warlords data");
+				Assert.Equal((int)Global_Define.CAMP.CAMP_ZHUHOU, a.WarlordCamp);
+				Assert.Equal(new[] { 0, 0, 1, 0, 0, 0 }, a.WarlordPlayerCount);
+				int scored = 0;
+				Action onScore = () => scored++;
+				ActivityData.OnWarlordScoreChanged += onScore;
+				mp.EnterWarlord(fields[2]);
+				bool entered = LoginTests.PumpUntil(() => scored == 1);
+				ActivityData.OnWarlordScoreChanged -= onScore;
+				Assert.True(entered, "no warlords score after entering");
+				mp.RequestWarlordRank();
+				Assert.True(LoginTests.PumpUntil(() => a.WarlordRanksData.Count == 2), "no warlords ranking");
+				Assert.Equal(1, a.WarlordRank);
+				Assert.Equal(fields[2], a.WarlordRanksData[0].Field);
+				Assert.Equal(fields[1], a.WarlordRanksData[1].Field);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
+	[Fact]
+	public void TheKingDeclaresWar_TheWarIsSummedUpEnteredRankedAndLogged()
+	{
+		LoadTables();
+		int ranked = 0, logged = 0;
+		Action onRank = () => ranked++, onLog = () => logged++;
+		MainPlayer.OnEventCountryWarRank += onRank;
+		MainPlayer.OnEventCountryWarLog += onLog;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("war-tester", "Liubiao"))
+			using (OtherRole other = new OtherRole(server, "war-other", "Liuzhang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ChooseCamp(CampType.CT_HELL);
+				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "the camp was not synced");
+				mp.RequestEnterWar();
+				mp.RequestVote(0, mp.Sn);
+				mp.CountryDeclareWar(CampType.CT_ANGEL_SAC, "to arms");
+				Assert.Equal(1, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse,
+					m => Proto.GameMessage.get_sub_type(m) != Proto.GameMessage.SubType.king_delcarewar ? -1
+						: Proto.GameMessage.Details.get_player_b(Proto.GameMessage.get_details(m)) == "to arms" ? 1 : 0));
+				mp.RequestWarSummary();
+				Assert.True(LoginTests.PumpUntil(() => mp.warSummary != null && mp.warSummary.camp2 == CampType.CT_ANGEL_SAC), "no war summary");
+				Assert.Equal(CampType.CT_HELL, mp.warSummary.camp1);
+				Assert.True(mp.warSummary.end_time > mp.warSummary.begin_time);
+				mp.RequestEnterWar();
+				Assert.True(LoginTests.PumpUntil(() => mp.country_war_my_rank == 1), "the war was not entered");
+				mp.RequestCountryWarScoreRank();
+				mp.RequestCountryWarLog();
+				Assert.True(LoginTests.PumpUntil(() => ranked == 1 && logged == 1), "no war ranking or log");
+				Assert.Single(mp.GetCountryWarRankEnumerator());
+				Assert.Equal(1, Assert.Single(mp.GetCountryWarLogEnumerator()).record);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEventCountryWarRank -= onRank;
+			MainPlayer.OnEventCountryWarLog -= onLog;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void AnArenaChallengerOfEqualFightValueTakesTheRankAbove_EveryoneIsTold()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("arena-tester", "Zhangliao"))
+			using (OtherRole other = new OtherRole(server, "arena-other", "Gaoshun"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize,
+					m => Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.OfflineArenaInfo));
+				Thread.Sleep(100);
+				mp.RequestOfflineInfo();
+				// Rank 2 is its own: no fight.
+				mp.StartOfflineArenaFight(mp.Sn, 2);
+				mp.StartOfflineArenaFight(other.Sn, 1);
+				Func<IntPtr, int> rankTaken = m => Proto.GameMessage.get_sub_type(m) == Proto.GameMessage.SubType.offline_arena_rank
+					&& Proto.GameMessage.Details.get_player_a(Proto.GameMessage.get_details(m)) == "Zhangliao" ? Proto.GameMessage.Details.get_param(Proto.GameMessage.get_details(m)) : -1;
+				Assert.Equal(1, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse, rankTaken));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void ThePalaceTreasureStartsWithTheConfigsSlideTime()
+	{
+		LoadTables();
+		int slide = -1;
+		Action<int> onCd = cd => slide = cd;
+		MainPlayer.SlideBottleCDUpdated += onCd;
+		try
+		{
+			using (ServerJobsTests.EnterGame("palace-tester", "Diaochan"))
+			{
+				MainPlayer.Instance.RequestPalaceTreasure();
+				Assert.True(LoginTests.PumpUntil(() => slide >= 0), "the palace treasure did not start");
+				Assert.Equal(Global.config.palace_treasure_config.SlideCD, slide);
+			}
+		}
+		finally
+		{
+			MainPlayer.SlideBottleCDUpdated -= onCd;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void BorrowedArrowsStartTheGameAndBecomeMoneyOnce_TheStartsStopAtTheActivitysEntries()
+	{
+		LoadTables();
+		int started = 0;
+		Action onStart = () => started++;
+		ActivityData.OnStartBorrowArrowEvent += onStart;
+		try
+		{
+			using (ServerJobsTests.EnterGame("arrow-tester", "Zhugejin"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				int money = mp.Money;
+				mp.StartBorrowArrow();
+				Assert.True(LoginTests.PumpUntil(() => started == 1), "the game did not start");
+				mp.ExchangeArrow(30, Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.normal);
+				mp.ExchangeArrow(30, Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.normal);
+				Assert.True(LoginTests.PumpUntil(() => mp.Money == money + 30), "the arrows were not exchanged");
+				mp.StartBorrowArrow();
+				mp.StartBorrowArrow();
+				Assert.True(LoginTests.PumpUntil(() => started == 2), "the paid start did not come");
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(money + 30, MainPlayer.Instance.Money);
+				Assert.Equal(2, MainPlayer.Instance.GetActEnterCount(ActivityDefine.Activity_BorrowArrow));
+				Assert.Equal(2, started);
+			}
+		}
+		finally
+		{
+			ActivityData.OnStartBorrowArrowEvent -= onStart;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>As SelectCampUI sends it.</summary>
+	static void ChooseCamp(int camp)
+	{
+		using (MsgPacket.ChooseCamp packet = new MsgPacket.ChooseCamp())
+		{
+			packet.SetCamp(camp);
+			packet.Send();
+		}
+	}
+
 	// Maps of res/table/MapReference.txt: the elite dungeon (misc elite_dungeon) and a story dungeon.
 	const int EliteMap = 4001, StoryMap = 4003;
 
-	/// <summary>The shipped map table (res/table).</summary>
+	/// <summary>The shipped map, item and misc tables (res/table).</summary>
 	static void LoadTables()
 	{
 		string dir = AppContext.BaseDirectory;
 		while (dir != null && !System.IO.Directory.Exists(System.IO.Path.Combine(dir, "res", "table")))
 			dir = System.IO.Path.GetDirectoryName(dir);
 		Global.mapr_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
+		Global.item_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
+		Global.misc_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
 	}
 }
 

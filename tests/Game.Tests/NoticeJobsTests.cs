@@ -95,13 +95,28 @@ public class NoticeJobsTests
 					m => Proto.DBCreatePlayer.set_name(m, "Caocao"));
 				int kingSn = ReadNewRole(stream);
 				ClientConstString strings = Global.config.client_strings;
+				// Both join one camp; the candidate goes back to the role list before the vote.
+				using (MsgPacket.ChooseCamp packet = new MsgPacket.ChooseCamp())
+				{
+					packet.SetCamp(CampType.CT_HELL);
+					packet.Send();
+				}
+				Write(stream, Proto.PROTOCAL_TYPE.ENTER_GAME, Proto.SN.Create, Proto.SN.Free, Proto.SN.Serialize, m => Proto.SN.set_sn(m, kingSn));
+				Write(stream, Proto.PROTOCAL_TYPE.MISC, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Serialize, m =>
+				{
+					Proto.Misc.set_subid(m, (int)Proto.Misc.Request.ChooseCamp);
+					Proto.Misc.set_camp(m, CampType.CT_HELL);
+				});
+				Write(stream, Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Serialize, m => { });
+				ReadNewRole(stream);
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Camp == CampType.CT_HELL), "no camp chosen");
 
 				MainPlayer.Instance.RequestVote(0, kingSn);
-				string elected = string.Format(strings.CountryVoteEndHint, "Caocao", CampType.GetSpecielCampColorName(0));
+				string elected = string.Format(strings.CountryVoteEndHint, "Caocao", CampType.GetSpecielCampColorName(CampType.CT_HELL));
 				Assert.True(LoginTests.PumpUntil(() => Shown(GameMessgeUI.systemMsgs_, elected)), "no line of the king elected");
 
 				Write(stream, Proto.PROTOCAL_TYPE.ENTER_GAME, Proto.SN.Create, Proto.SN.Free, Proto.SN.Serialize, m => Proto.SN.set_sn(m, kingSn));
-				string online = string.Format(strings.KingOnlineHint, GlobalFun.GetSpecielCampName(0), "Caocao");
+				string online = string.Format(strings.KingOnlineHint, GlobalFun.GetSpecielCampName(CampType.CT_HELL), "Caocao");
 				Assert.True(LoginTests.PumpUntil(() => Shown(GameMessgeUI.systemMsgs_, online)), "no line of the king entering");
 
 				foreach (int item in new[] { 1001, 4201 })

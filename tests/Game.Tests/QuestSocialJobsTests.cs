@@ -145,7 +145,13 @@ public class QuestSocialJobsTests
 			using (ServerJobsTests.EnterGame("quest-chain-tester", "Sunce"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
-				// 5001 only waits to be handed in; 5002 (the nation task) waits for a camp, which a new role has.
+				// 5001 only waits to be handed in; 5002 (the nation task) waits for a camp, chosen first.
+				using (MsgPacket.ChooseCamp packet = new MsgPacket.ChooseCamp())
+				{
+					packet.SetCamp(CampType.CT_HELL);
+					packet.Send();
+				}
+				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "no camp chosen");
 				mp.RequestQuestAccept(2001, 5001);
 				mp.RequestQuestAccept(2001, 5002);
 				Assert.True(LoginTests.PumpUntil(() => accepts.Count == 2), "the quests were not accepted");
