@@ -148,15 +148,7 @@ namespace GameServerStandIn
                 Log("dropped costume " + (wear ? "wear" : "take-off") + " of " + sn + ": " + (refused ?? "no such role"));
                 return;
             }
-            SendInGame(session, Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Serialize, m =>
-            {
-                Proto.SyncEvent.set_subid(m, (int)Proto.SyncEvent.Action.Equip);
-                Proto.SyncEvent.set_sn(m, sn);
-                IntPtr equip = Proto.SyncEvent.get_equip(m);
-                Proto.SyncEvent.Equip.set_equip(equip, wear);
-                Proto.SyncEvent.Equip.add_part(equip, ItemKind3.EQUIP_AV);
-                Proto.SyncEvent.Equip.add_index(equip, slot);
-            });
+            SendEquipSync(session, sn, wear, ItemKind3.EQUIP_AV, slot);
             Log("costume of " + sn + (wear ? " worn from" : " taken off to") + " wardrobe slot " + slot);
         }
     }

@@ -74,6 +74,13 @@ namespace GameServerStandIn
                 Log("dropped " + (wear ? "wearing" : "taking off") + " of " + sn + ": " + refused);
                 return;
             }
+            SendEquipSync(session, sn, wear, part, index);
+            Log(sn + (wear ? " wears bag slot " : " takes off into bag slot ") + index + " at part " + part);
+        }
+
+        /// <summary>A piece worn from, or taken off into, slot index at part: SYNC_EVENT Equip (OnSyncEquip reads it).</summary>
+        void SendEquipSync(Session session, int sn, bool wear, int part, int index)
+        {
             SendInGame(session, Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Serialize, m =>
             {
                 Proto.SyncEvent.set_subid(m, (int)Proto.SyncEvent.Action.Equip);
@@ -83,7 +90,6 @@ namespace GameServerStandIn
                 Proto.SyncEvent.Equip.add_index(equip, index);
                 Proto.SyncEvent.Equip.add_part(equip, part);
             });
-            Log(sn + (wear ? " wears bag slot " : " takes off into bag slot ") + index + " at part " + part);
         }
 
         /// <summary>The worn pieces, as PlayerInfo's equip (the client's EquipReadAll reads it).</summary>

@@ -273,110 +273,14 @@ public class QuestSocialJobsTests
 		}
 	}
 
-	/// <summary>
-	/// A second player on its own connection (the client is one player): it logs in, makes a role,
-	/// enters the game with it and sends requests in the client's framing.
-	/// </summary>
-	sealed class SecondPlayer : IDisposable
+	/// <summary>A GROUP request of the other role.</summary>
+	static void Group(OtherRole role, Proto.Group.Request request, Action<IntPtr> fill)
 	{
-		delegate int BufferFunc(IntPtr obj, IntPtr buf, int size);
-		readonly TcpClient tcp_;
-		public readonly int Sn;
-
-		public SecondPlayer(int port, string account, string name)
+		role.Send(Proto.PROTOCAL_TYPE.GROUP, Proto.Group.Create, Proto.Group.Free, Proto.Group.Serialize, m =>
 		{
-			tcp_ = new TcpClient("127.0.0.1", port);
-			tcp_.ReceiveTimeout = 5000;
-			Send(Proto.PROTOCAL_TYPE.LOGIN, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Serialize,
-				m => { Proto.DBPlayerList.set_account(m, account); Proto.DBPlayerList.add_tokens(m, "secret"); });
-			Send(Proto.PROTOCAL_TYPE.CREATE_ROLE, Proto.DBCreatePlayer.Create, Proto.DBCreatePlayer.Free, Proto.DBCreatePlayer.Serialize,
-				m => { Proto.DBCreatePlayer.set_account(m, account); Proto.DBCreatePlayer.set_name(m, name); });
-			while (Sn == 0)
-			{
-				byte[] payload = ReadFrame(Proto.PROTOCAL_TYPE.ROLE_LIST);
-				IntPtr list = Proto.DBPlayerList.Create();
-				IntPtr buf = Marshal.AllocHGlobal(Math.Max(payload.Length, 1));
-				Marshal.Copy(payload, 0, buf, payload.Length);
-				Proto.DBPlayerList.Parse(list, buf, payload.Length);
-				if (Proto.DBPlayerList.sn_size(list) > 0)
-					Sn = Proto.DBPlayerList.get_sn(list, 0);
-				Marshal.FreeHGlobal(buf);
-				Proto.DBPlayerList.Free(list);
-			}
-			Send(Proto.PROTOCAL_TYPE.ENTER_GAME, Proto.SN.Create, Proto.SN.Free, Proto.SN.Serialize, m => Proto.SN.set_sn(m, Sn));
-			ReadFrame(Proto.PROTOCAL_TYPE.MAIN_PLAYER_EXT);
-		}
-
-		/// <summary>A GROUP request.</summary>
-		public void Group(Proto.Group.Request request, Action<IntPtr> fill)
-		{
-			Send(Proto.PROTOCAL_TYPE.GROUP, Proto.Group.Create, Proto.Group.Free, Proto.Group.Serialize, m =>
-			{
-				Proto.Group.set_subid(m, (int)request);
-				fill(m);
-			});
-		}
-
-		/// <summary>Waits for the GROUP message of that sub-id (those before it are passed over).</summary>
-		public void WaitGroup(SubID_Group subId)
-		{
-			for (int got = 0; got != (int)subId; )
-			{
-				byte[] payload = ReadFrame(Proto.PROTOCAL_TYPE.GROUP);
-				IntPtr msg = Proto.Group.Create();
-				IntPtr buf = Marshal.AllocHGlobal(Math.Max(payload.Length, 1));
-				Marshal.Copy(payload, 0, buf, payload.Length);
-				Proto.Group.Parse(msg, buf, payload.Length);
-				got = Proto.Group.get_subid(msg);
-				Marshal.FreeHGlobal(buf);
-				Proto.Group.Free(msg);
-			}
-		}
-
-		void Send(Proto.PROTOCAL_TYPE type, Func<IntPtr> create, Action<IntPtr> free, BufferFunc serialize, Action<IntPtr> fill)
-		{
-			IntPtr msg = create();
-			fill(msg);
-			int size = -serialize(msg, IntPtr.Zero, 0);
-			IntPtr buf = Marshal.AllocHGlobal(Math.Max(size, 1));
-			serialize(msg, buf, size);
-			byte[] frame = new byte[8 + size];
-			Marshal.Copy(buf, frame, 8, size);
-			Marshal.FreeHGlobal(buf);
-			free(msg);
-			BitConverter.GetBytes(size).CopyTo(frame, 0);
-			BitConverter.GetBytes((int)type).CopyTo(frame, 4);
-			tcp_.GetStream().Write(frame, 0, frame.Length);
-		}
-
-		/// <summary>The payload of the next frame of that type (the frames before it are passed over).</summary>
-		byte[] ReadFrame(Proto.PROTOCAL_TYPE type)
-		{
-			while (true)
-			{
-				byte[] header = Read(8);
-				byte[] payload = Read(BitConverter.ToInt32(header, 0));
-				if (BitConverter.ToInt32(header, 4) == (int)type)
-					return payload;
-			}
-		}
-
-		byte[] Read(int n)
-		{
-			byte[] buf = new byte[n];
-			for (int done = 0; done < n; )
-			{
-				int got = tcp_.GetStream().Read(buf, done, n - done);
-				Assert.True(got > 0, "the second player's connection closed");
-				done += got;
-			}
-			return buf;
-		}
-
-		public void Dispose()
-		{
-			tcp_.Close();
-		}
+			Proto.Group.set_subid(m, (int)request);
+			fill(m);
+		});
 	}
 
 	[Fact]
@@ -445,13 +349,13 @@ public class QuestSocialJobsTests
 		try
 		{
 			using (GameServer server = ServerJobsTests.EnterGame("invitee-tester", "Liubiao"))
-			using (SecondPlayer leader = new SecondPlayer(server.Port, "inviter-tester", "Caocao"))
+			using (OtherRole leader = new OtherRole(server, "inviter-tester", "Caocao"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
-				leader.Group(Proto.Group.Request.CreateGroup, m => Proto.Group.set_req_name(m, "Wei"));
+				Group(leader, Proto.Group.Request.CreateGroup, m => Proto.Group.set_req_name(m, "Wei"));
 				foreach (bool agree in new[] { false, true })
 				{
-					leader.Group(Proto.Group.Request.Invite, m => Proto.Group.set_target_sn(m, mp.Sn));
+					Group(leader, Proto.Group.Request.Invite, m => Proto.Group.set_target_sn(m, mp.Sn));
 					Assert.True(LoginTests.PumpUntil(() => mp.GroupInviteInfo.Count == 1), "no invitation came");
 					Assert.Equal("Wei", mp.GroupInviteInfo[0].GroupName);
 					Assert.Equal("Caocao", mp.GroupInviteInfo[0].GroupInviteName);
@@ -460,7 +364,8 @@ public class QuestSocialJobsTests
 					else
 					{
 						mp.GroupInviteRefuse();
-						leader.WaitGroup(SubID_Group.GROUP_REPLY_INVITE_RESULT);
+						leader.Receive(Proto.PROTOCAL_TYPE.GROUP, Proto.Group.Create, Proto.Group.Free, Proto.Group.Parse,
+							m => Proto.Group.get_subid(m) == (int)SubID_Group.GROUP_REPLY_INVITE_RESULT ? 0 : -1);
 					}
 					mp.GroupInviteInfo.Clear();
 				}
@@ -468,7 +373,7 @@ public class QuestSocialJobsTests
 				Assert.Equal("Wei", mp.GroupName);
 				Assert.Equal(2, mp.GetGroupMemberCount());
 
-				leader.Group(Proto.Group.Request.Appointment, m => { Proto.Group.set_player_sn(m, mp.Sn); Proto.Group.set_appoint_type(m, GroupMemberType.VICE_LEADER); });
+				Group(leader, Proto.Group.Request.Appointment, m => { Proto.Group.set_player_sn(m, mp.Sn); Proto.Group.set_appoint_type(m, GroupMemberType.VICE_LEADER); });
 				Assert.True(LoginTests.PumpUntil(() => mp.GroupType == GroupMemberType.VICE_LEADER), "the appointment did not come");
 			}
 		}
