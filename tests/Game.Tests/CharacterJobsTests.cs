@@ -13,33 +13,24 @@ using Xunit;
 [Collection("PlayerLoop")]
 public class CharacterJobsTests
 {
-	/// <summary>The shipped tables: res/table at the project root.</summary>
-	static string Tables()
-	{
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-			dir = Path.GetDirectoryName(dir);
-		return Path.Combine(dir, "res", "table");
-	}
-
 	[Fact]
 	public void TheHudsArenaProxyKnowsTheMatchMapFromTheMiscTable()
 	{
-		Global.misc_mgr.Load(Tables());
+		Global.misc_mgr.Load(ConfigTests.TableFolder());
 		// As MianFaceUI.OnDetailUIAfterLoadLevel asks of the map entered.
 		Assert.True(MiscOnlineArenaProxy.IsMatchMap(4052));
 		Assert.False(MiscOnlineArenaProxy.IsMatchMap(1));
 		Assert.Equal(30, MiscOnlineArenaProxy.GetMatchInterval());
 		Assert.True(MiscDungeon.IsBattleField(4051));
 		// Loading the table again (as this process does in several tests) keeps it so.
-		Global.misc_mgr.Load(Tables());
+		Global.misc_mgr.Load(ConfigTests.TableFolder());
 		Assert.True(MiscDungeon.IsBattleField(4051));
 	}
 
 	[Fact]
 	public void TheAssistantListsTheCategoriesOfItsMiscRowWithTheirEntries()
 	{
-		Global.misc_mgr.Load(Tables());
+		Global.misc_mgr.Load(ConfigTests.TableFolder());
 		List<string> categories = new List<string>();
 		// As LittleAssistantUI.InitCategoryItem and InitItemPlus list them.
 		AssistConfigManager.ForEachType(c => categories.Add(AssistCategoryDisplay.getAssistCategory2Name(c)));
@@ -99,8 +90,8 @@ public class CharacterJobsTests
 	[Fact]
 	public void ASkillLearnedIsListedAndSetOnAShortcut_OneItCannotAffordIsNot()
 	{
-		Global.misc_mgr.Load(Tables());
-		Global.sr_mgr.Load(Tables());
+		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		Global.sr_mgr.Load(ConfigTests.TableFolder());
 		List<SkillReference> learned = new List<SkillReference>();
 		try
 		{
@@ -140,7 +131,7 @@ public class CharacterJobsTests
 	[Fact]
 	public void HpBottlesBoughtAreCountedAndOneDrunk_AReviveOnTheSpotPaysTheMapsCost()
 	{
-		Global.misc_mgr.Load(Tables());
+		Global.misc_mgr.Load(ConfigTests.TableFolder());
 		try
 		{
 			using (ServerJobsTests.EnterGame("bottle-tester", "Dianwei"))
@@ -172,9 +163,9 @@ public class CharacterJobsTests
 	[Fact]
 	public void TheCharacterReadsItsRoleRowAndItsTitlesNames_ACostumeWornAndTakenOffMovesThroughTheWardrobe()
 	{
-		Global.item_mgr.Load(Tables());
-		Global.role_mgr.Load(Tables());
-		Global.title_mgr.Load(Tables());
+		Global.item_mgr.Load(ConfigTests.TableFolder());
+		Global.role_mgr.Load(ConfigTests.TableFolder());
+		Global.title_mgr.Load(ConfigTests.TableFolder());
 		try
 		{
 			using (ServerJobsTests.EnterGame("costume-tester", "Sunquan"))
@@ -230,7 +221,7 @@ public class CharacterJobsTests
 				"5102\t坐骑\t5102\t5\t1\t\t\n" +
 				"5103\t锻造\t5103\t5\t1\t\t\n");
 			Global.quest_mgr.Load(quests);
-			Global.misc_mgr.Load(Tables());
+			Global.misc_mgr.Load(ConfigTests.TableFolder());
 			using (ServerJobsTests.EnterGame("open-tester", "Liaohua"))
 			{
 				// As GameManager does when the game is entered.

@@ -13,14 +13,6 @@ using Xunit;
 [Collection("PlayerLoop")]
 public class CommentFaultsJobsTests
 {
-	static string TableFolder()
-	{
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-			dir = Path.GetDirectoryName(dir);
-		return Path.Combine(dir, "res", "table");
-	}
-
 	static MainPlayer EnterPlayer(int occupation)
 	{
 		IntPtr info = Proto.PlayerInfo.Create();
@@ -123,7 +115,7 @@ public class CommentFaultsJobsTests
 	[Fact]
 	public void APickupReportsItsFirstFailedCheck_LevelBeforeItem_ThenThePalaceItem()
 	{
-		Global.mapobj_r_mgr.Load(TableFolder());
+		Global.mapobj_r_mgr.Load(ConfigTests.TableFolder());
 		MainPlayer mp = EnterPlayer(1);
 		try
 		{
@@ -141,7 +133,7 @@ public class CommentFaultsJobsTests
 	[Fact]
 	public void ALearnedSkillAfterAnEmptySlotIsListedOnceAsLearned()
 	{
-		Global.misc_mgr.Load(TableFolder());
+		Global.misc_mgr.Load(ConfigTests.TableFolder());
 		MainPlayer mp = EnterPlayer(1);
 		GameObject go = null;
 		try

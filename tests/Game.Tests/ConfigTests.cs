@@ -4,7 +4,7 @@ using Xunit;
 public class ConfigTests
 {
     // The shipped tables: res/table at the project root.
-    static string TableFolder()
+    internal static string TableFolder()
     {
         string dir = System.AppContext.BaseDirectory;
         while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))

@@ -561,11 +561,8 @@ public class DungeonPvpCountryJobsTests
 	/// <summary>The shipped map, item and misc tables (res/table).</summary>
 	static void LoadTables()
 	{
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !System.IO.Directory.Exists(System.IO.Path.Combine(dir, "res", "table")))
-			dir = System.IO.Path.GetDirectoryName(dir);
-		Global.mapr_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
-		Global.item_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
-		Global.misc_mgr.Load(System.IO.Path.Combine(dir, "res", "table"));
+		Global.mapr_mgr.Load(ConfigTests.TableFolder());
+		Global.item_mgr.Load(ConfigTests.TableFolder());
+		Global.misc_mgr.Load(ConfigTests.TableFolder());
 	}
 }

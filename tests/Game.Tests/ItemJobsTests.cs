@@ -13,10 +13,7 @@ public class ItemJobsTests
 	/// <summary>The shipped tables (res/table), loaded as the start-up loads them; enters with a new role.</summary>
 	static GameServer Enter(string account, string roleName)
 	{
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-			dir = Path.GetDirectoryName(dir);
-		ConfigTables.LoadAll(Path.Combine(dir, "res", "table"));
+		ConfigTables.LoadAll(ConfigTests.TableFolder());
 		GameServer server = ServerJobsTests.EnterGame(account, roleName);
 		Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Bag[2] != null), "no bag after entering");
 		return server;

@@ -16,10 +16,7 @@ public class QuestSocialJobsTests
 	/// <summary>The shipped tables (res/table at the project root), loaded as start-up loads them.</summary>
 	static void LoadTables()
 	{
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-			dir = Path.GetDirectoryName(dir);
-		ConfigTables.LoadAll(Path.Combine(dir, "res", "table"));
+		ConfigTables.LoadAll(ConfigTests.TableFolder());
 	}
 
 	/// <summary>Back to the role list; the account's role of that name (made now when make) enters the game.</summary>

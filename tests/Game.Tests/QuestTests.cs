@@ -7,14 +7,11 @@ public class QuestTests
     [Fact]
     public void ActionConditionFromQuestMessageCompletesTheHeldQuest()
     {
-        string dir = AppContext.BaseDirectory;
-        while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-            dir = Path.GetDirectoryName(dir);
         IntPtr msg = Proto.Quest.Create();
         try
         {
             // The shipped quest 5001 (res/table), its conditions as the server's message gives them.
-            Global.quest_mgr.Load(Path.Combine(dir, "res", "table"));
+            Global.quest_mgr.Load(ConfigTests.TableFolder());
 
             // The server's quest: shake the money tree (action 6) twice; awards two of item 1001.
             Proto.Quest.set_questid(msg, 5001);

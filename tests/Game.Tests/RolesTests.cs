@@ -36,10 +36,7 @@ public class RolesTests
 	/// <summary>The shipped item table (res/table): 1001 a stackable potion (99), 2001 a bound sword.</summary>
 	static void LoadItems()
 	{
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-			dir = Path.GetDirectoryName(dir);
-		Global.item_mgr.Load(Path.Combine(dir, "res", "table"));
+		Global.item_mgr.Load(ConfigTests.TableFolder());
 	}
 
 	/// <summary>Hands the player an ITEM_MAIN message for the bag, built through the bindings.</summary>

@@ -75,10 +75,7 @@ public class ServerJobsTests
 	public void AQuestAcceptedIsHeld_HandedInItLeavesTheListAndCountsOnce()
 	{
 		// The shipped quest 5001 (res/table): no conditions, it only waits to be handed in.
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-			dir = Path.GetDirectoryName(dir);
-		Global.quest_mgr.Load(Path.Combine(dir, "res", "table"));
+		Global.quest_mgr.Load(ConfigTests.TableFolder());
 		try
 		{
 			using (EnterGame("quest-tester", "Machao"))
@@ -494,9 +491,6 @@ public class ServerJobsTests
 	/// <summary>The shipped item table (res/table): 1001 a stackable potion (99), 2001 a sword.</summary>
 	static void LoadItems()
 	{
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-			dir = Path.GetDirectoryName(dir);
-		Global.item_mgr.Load(Path.Combine(dir, "res", "table"));
+		Global.item_mgr.Load(ConfigTests.TableFolder());
 	}
 }
