@@ -101,7 +101,7 @@ public class StartupJobsTests
 				LogManager.Clear();
 				AsyncDataLoader loader = AsyncLevelLoader.DataLoader;
 				Run(loader);
-				foreach (string name in new[] { "MianFaceUI", "HotTLFeedback", "HotTLDiscuss" })
+				foreach (string name in new[] { "MianFaceUI", "HotTLFeedback", "HotTLDiscuss", "HotSoulLevelUp" })
 				{
 					UIManager.prefabs_[name] = new GameObject(name);
 					UnityEngine.Object.DontDestroyOnLoad(UIManager.prefabs_[name]);
@@ -112,15 +112,18 @@ public class StartupJobsTests
 				Assert.True(WindowControl.CheckWindowShow(GUIDefine.UI_GAME_MIANFACEUI));
 				Assert.DoesNotContain(LogManager.GetEnumerator(), r => r.log.Contains("same key"));
 
-				// In the game each frame sets the open state: 36 runs all day, 37 has no time.
+				// In the game each frame sets the open state: 36 and the hot 43 run all day, 37 has no time.
 				PlayerLoop.RunFrame();
-				Assert.Equal(new[] { 36 }, opened);
+				Assert.Contains(36, opened);
+				Assert.DoesNotContain(37, opened);
 				Assert.True(Global.activity_mgr.GetReference(36).TimeLeft > 0);
 				ActivityUIOpener.GotoActivityByID(36);
 				Assert.True(WindowControl.CheckWindowShow(92));
 				Assert.Equal(ErrorCodes.ACTIVITY_IS_CLOSED, ActivityManager.CheckEnterCondition(37));
 				ActivityUIOpener.GotoActivityByID(37);
 				Assert.False(WindowControl.CheckWindowShow(94));
+				ActivityUIOpener.GotoActivityByID(43);
+				Assert.True(WindowControl.CheckWindowShow(106));
 
 				server.DayChanged();
 				Assert.True(LoginTests.PumpUntil(() => dayChanges == 1), "no day change");
@@ -153,8 +156,8 @@ public class StartupJobsTests
 		ActivityReference ar = activities.GetReference(36);
 		ar.EndHour = 20;
 		List<string> events = new List<string>();
-		Action<ActivityReference, int> onOpen = (a, left) => events.Add("open " + a.ID + " " + left);
-		Action<ActivityReference, int> onClose = (a, left) => events.Add("close " + a.ID);
+		Action<ActivityReference, int> onOpen = (a, left) => { if (a == ar) events.Add("open " + a.ID + " " + left); };
+		Action<ActivityReference, int> onClose = (a, left) => { if (a == ar) events.Add("close " + a.ID); };
 		ActivityManager.OnEvent_ActivityOpen += onOpen;
 		ActivityManager.OnEvent_ActivityClose += onClose;
 		try

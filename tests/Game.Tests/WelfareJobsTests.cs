@@ -17,6 +17,7 @@ public class WelfareJobsTests
 		Global.item_mgr.Load(Path.Combine(dir, "res", "table"));
 		Global.misc_mgr.Load(Path.Combine(dir, "res", "table"));
 		Global.activity_mgr.Load(Path.Combine(dir, "res", "table"));
+		Global.soul_mgr.Load(Path.Combine(dir, "res", "table"));
 	}
 
 	/// <summary>Leaves the game; the scene load that entering asked for is done now, not in the next test's first frame.</summary>
@@ -549,7 +550,7 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
-	public void AHotFightValueTierReachedIsTakenOnce_ASoulTierWithoutSoulsIsNot()
+	public void AHotFightValueTierReachedIsTakenOnce_ASoulTierOnceASoulReachesIt()
 	{
 		LoadTables();
 		int fight = 0, soul = 0;
@@ -578,12 +579,18 @@ public class WelfareJobsTests
 				Assert.True(LoginTests.PumpUntil(() => fight == 3), "no answer to the taken tier");
 				Assert.Equal(11, mp.BagGetAvailableCount(1001));
 
-				// No soul (the shipped tables hold none): the soul level tier is not reached.
+				// No soul: the soul level tier is not reached. One soul at level 1 reaches the first only.
 				using (MsgPacket.SoulLevelUpAwardMsg msg = new MsgPacket.SoulLevelUpAwardMsg())
 					msg.Send();
 				Assert.True(LoginTests.PumpUntil(() => soul == 2), "no answer without a soul");
 				Assert.False(ActivityData.Instance.IsSoulLevelupAward(1));
-				Assert.Equal(0, mp.BagGetAvailableCount(3600));
+				mp.ObtainSoul(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.MainSoul != null), "the soul did not come");
+				using (MsgPacket.SoulLevelUpAwardMsg msg = new MsgPacket.SoulLevelUpAwardMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.IsSoulLevelupAward(1)), "the soul level tier was not taken");
+				Assert.False(ActivityData.Instance.IsSoulLevelupAward(2));
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 2), "no soul level award");
 			}
 		}
 		finally
