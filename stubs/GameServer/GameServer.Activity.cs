@@ -9,10 +9,10 @@
 //                        ExtData tl_vip_lvup_falg.
 //   SoulTempleExtract (index)   a draw at the soul temple: GameServer.SoulTemple.cs.
 // The gift card, the online gift, the activity reward, the consume awards, the level fund and the
-// fight value and soul level awards are GameServer.Welfare.cs's; first pay, the charge and the
-// ingot awards GameServer.Pay.cs's. The soul temple's counts reach the client at entering (ExtData),
-// so SoulTempleInfo, whose answer nothing reads, is logged and dropped, as are the other activity
-// requests. The quiz (QuestionRequest, QuestionAnswer, QuestionAnswerByAmount) is answered in
+// fight value, soul level and equipment value awards are GameServer.Welfare.cs's; first pay, the
+// charge and the ingot awards GameServer.Pay.cs's. The soul temple's counts reach the client at
+// entering (ExtData), so SoulTempleInfo, whose answer nothing reads, is logged and dropped, as are
+// the other activity requests. The quiz (QuestionRequest, QuestionAnswer, QuestionAnswerByAmount) is answered in
 // GameServer.Quiz.cs, borrowing arrows in GameServer.BorrowArrow.cs.
 using System;
 using System.Collections.Generic;
@@ -42,8 +42,9 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.ChargeAward: ActivityChargeAward(session, sn, Proto.C2SActivity.get_amount(msg)); break;
             case Proto.C2SActivity.Request.LevelFundBuy: ActivityLevelFund(session, sn, false, Proto.C2SActivity.get_type(msg)); break;
             case Proto.C2SActivity.Request.LevelFundAward: ActivityLevelFund(session, sn, true, 0); break;
-            case Proto.C2SActivity.Request.FightValAward: ActivityHotAward(session, sn, true); break;
-            case Proto.C2SActivity.Request.SoulLevelUpAward: ActivityHotAward(session, sn, false); break;
+            case Proto.C2SActivity.Request.FightValAward: ActivityHotAward(session, sn, "fightval"); break;
+            case Proto.C2SActivity.Request.SoulLevelUpAward: ActivityHotAward(session, sn, "soullevelup"); break;
+            case Proto.C2SActivity.Request.EquipValAward: ActivityHotAward(session, sn, "equipval"); break;
             case Proto.C2SActivity.Request.ConsumeIngotAward: ActivityConsumeIngot(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.ActiveRequest: ActivityActiveReward(session, sn); break;
             case Proto.C2SActivity.Request.ConsumeAward: ActivityConsumeAward(session, sn, Proto.C2SActivity.get_index(msg)); break;

@@ -60,12 +60,14 @@
 //                                not yet taken pays its value in amount: SYNC_AMOUNT, then
 //                                LevelFundFlag (bit n-1 for step n; unchanged when refused). The
 //                                flags also go out after entering.
-//   FightValAward, SoulLevelUpAward
+//   FightValAward, SoulLevelUpAward, EquipValAward
 //                                every tier of tl_common_config's fightval (the role's fight value
-//                                at least value[0]) or soullevelup (the role's souls, highest level
-//                                first, each at least its value[i]) reached and not yet taken gives
-//                                its items: FightValFlag or SoulLevelupFlag (bit n-1 for tier n;
-//                                unchanged when refused). The flags also go out after entering.
+//                                at least value[0]), soullevelup (the role's souls, highest level
+//                                first, each at least its value[i]) or equipval (the qualities of
+//                                the pieces worn and of the bag's equipment, as soul levels) reached
+//                                and not yet taken gives its items: FightValFlag, SoulLevelupFlag or
+//                                EquipValFlag (bit n-1 for tier n; unchanged when refused). The
+//                                flags also go out after entering.
 //   (entering)                   ExtData open_server_gift: the day of the opening event (1 on the
 //                                day the stand-in started; it keeps no opening date), with no day's
 //                                gift taken (no request of the client takes one).
@@ -556,13 +558,26 @@ namespace GameServerStandIn
             Log("level fund " + (award ? "award" : "buy " + type) + " of " + sn + (given == null || given.Refused != null ? " refused: " + (given == null ? "no role" : given.Refused) : " done"));
         }
 
-        /// <summary>The role reaches the tier of tl_common_config's fightval (fight) or soullevelup.</summary>
-        static bool HotTierReached(RoleRecord role, JsonElement tier, bool fight)
+        /// <summary>The role reaches the tier of tl_common_config's fightval, soullevelup or equipval (kind).</summary>
+        bool HotTierReached(RoleRecord role, JsonElement tier, string kind)
         {
             List<JsonElement> values = MiscTable.Array(tier, "value");
-            if (fight)
+            if (kind == "fightval")
                 return values.Count > 0 && FightValue(role) >= values[0].GetInt32();
-            List<int> levels = role.Souls.ConvertAll(soul => soul.Level);
+            // The souls' levels, or the qualities of the pieces worn and the bag's equipment (IK1 0), highest first.
+            List<int> levels = kind == "soullevelup" ? role.Souls.ConvertAll(soul => soul.Level) : new List<int>();
+            if (kind == "equipval")
+            {
+                List<ItemRecord> pieces = new List<ItemRecord>(role.Worn);
+                if (role.Bag != null)
+                    pieces.AddRange(role.Bag);
+                foreach (ItemRecord item in pieces)
+                {
+                    ItemReference row = item == null ? null : itemRefs_.GetReference(item.RefId);
+                    if (row != null && (role.Worn.Contains(item) || row.IK1 == 0))
+                        levels.Add(role.EquipStates.TryGetValue(item.Sn, out EquipStateRecord st) ? st.Quality : row.Quality);
+                }
+            }
             levels.Sort((a, b) => b.CompareTo(a));
             for (int i = 0; i < values.Count; i++)
             {
@@ -572,33 +587,41 @@ namespace GameServerStandIn
             return true;
         }
 
-        void ActivityHotAward(Session session, int sn, bool fight)
+        void ActivityHotAward(Session session, int sn, string kind)
         {
-            List<JsonElement> tiers = MiscTable.Array(misc_.Json("tl_common_config"), fight ? "fightval" : "soullevelup");
+            List<JsonElement> tiers = MiscTable.Array(misc_.Json("tl_common_config"), kind);
             int flags = 0;
             Award given = state_.ChangeRole(sn, role =>
             {
-                int taken = fight ? role.FightValFlags : role.SoulLevelupFlags;
+                int taken = HotFlags(role, kind);
                 List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
                 for (int i = 0; i < tiers.Count; i++)
                 {
-                    if ((taken & (1 << i)) == 0 && HotTierReached(role, tiers[i], fight))
+                    if ((taken & (1 << i)) == 0 && HotTierReached(role, tiers[i], kind))
                     {
                         items.AddRange(AwardItems(tiers[i], "item"));
                         taken |= 1 << i;
                     }
                 }
                 Award award = items.Count > 0 ? GiveLocked(role, items, 0) : Refuse("no tier reached and not taken");
-                if (award.Refused == null && fight)
-                    role.FightValFlags = taken;
-                else if (award.Refused == null)
-                    role.SoulLevelupFlags = taken;
-                flags = fight ? role.FightValFlags : role.SoulLevelupFlags;
+                if (award.Refused == null)
+                    role.HotFlags[kind] = taken;
+                flags = HotFlags(role, kind);
                 return award;
             });
             SendAward(session, given);
-            SendActivity(session, fight ? Proto.C2SActivity.Action.FightValFlag : Proto.C2SActivity.Action.SoulLevelupFlag, m => Proto.C2SActivity.set_flags(m, flags));
-            Log((fight ? "fight value" : "soul level") + " award of " + sn + (given == null || given.Refused != null ? " refused: " + (given == null ? "no role" : given.Refused) : ": flags " + flags));
+            SendActivity(session, HotFlagAction(kind), m => Proto.C2SActivity.set_flags(m, flags));
+            Log(kind + " award of " + sn + (given == null || given.Refused != null ? " refused: " + (given == null ? "no role" : given.Refused) : ": flags " + flags));
+        }
+
+        static int HotFlags(RoleRecord role, string kind)
+        {
+            return role.HotFlags.TryGetValue(kind, out int flags) ? flags : 0;
+        }
+
+        static Proto.C2SActivity.Action HotFlagAction(string kind)
+        {
+            return kind == "fightval" ? Proto.C2SActivity.Action.FightValFlag : kind == "soullevelup" ? Proto.C2SActivity.Action.SoulLevelupFlag : Proto.C2SActivity.Action.EquipValFlag;
         }
 
         /// <summary>The role's totals in the enter-game PlayerBase: the amount spent and paid, the level fund bought.</summary>
@@ -664,8 +687,8 @@ namespace GameServerStandIn
         {
             SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, role.OnlineGifts));
             SendActivity(session, Proto.C2SActivity.Action.LevelFundFlag, m => Proto.C2SActivity.set_flags(m, role.LevelFundFlags));
-            SendActivity(session, Proto.C2SActivity.Action.FightValFlag, m => Proto.C2SActivity.set_flags(m, role.FightValFlags));
-            SendActivity(session, Proto.C2SActivity.Action.SoulLevelupFlag, m => Proto.C2SActivity.set_flags(m, role.SoulLevelupFlags));
+            foreach (string kind in new[] { "fightval", "soullevelup", "equipval" })
+                SendActivity(session, HotFlagAction(kind), m => Proto.C2SActivity.set_flags(m, HotFlags(role, kind)));
             SendActivity(session, Proto.C2SActivity.Action.ConsumeIngotFlag, m => Proto.C2SActivity.set_flags(m, role.ConsumeIngotFlags));
         }
 

@@ -35,10 +35,8 @@ namespace GameServerStandIn
         public int LevelFund { get; set; }
         /// <summary>The steps of the level fund taken: bit n-1 for step n.</summary>
         public int LevelFundFlags { get; set; }
-        /// <summary>The fight value tiers taken: bit n-1 for tier n.</summary>
-        public int FightValFlags { get; set; }
-        /// <summary>The soul level tiers taken: bit n-1 for tier n.</summary>
-        public int SoulLevelupFlags { get; set; }
+        /// <summary>The hot tiers taken, by tl_common_config's list (fightval, soullevelup, equipval): bit n-1 for tier n.</summary>
+        public Dictionary<string, int> HotFlags { get; set; } = new Dictionary<string, int>();
         /// <summary>The online gifts taken.</summary>
         public int OnlineGifts { get; set; }
         /// <summary>Unix seconds when the next online gift may be taken.</summary>

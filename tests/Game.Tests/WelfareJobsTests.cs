@@ -550,24 +550,26 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
-	public void AHotFightValueTierReachedIsTakenOnce_ASoulTierOnceASoulReachesIt()
+	public void AHotFightValueTierReachedIsTakenOnce_ASoulTierOnceASoulReachesIt_AnEquipmentValueTierByTheBagsPiece()
 	{
 		LoadTables();
-		int fight = 0, soul = 0;
-		Action onFight = () => fight++, onSoul = () => soul++;
+		int fight = 0, soul = 0, equip = 0;
+		Action onFight = () => fight++, onSoul = () => soul++, onEquip = () => equip++;
 		ActivityData.OnEventFightValAward += onFight;
 		ActivityData.OnEventSoulLevelupAward += onSoul;
+		ActivityData.OnEventEquipValAward += onEquip;
 		try
 		{
 			using (ServerJobsTests.EnterGame("hot-tester", "Xiahoudun"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
-				Assert.True(LoginTests.PumpUntil(() => fight == 1 && soul == 1 && mp.Bag[2] != null), "no hot flags at entering");
-				// The hot list holds the two panels' activities.
+				Assert.True(LoginTests.PumpUntil(() => fight == 1 && soul == 1 && equip == 1 && mp.Bag[2] != null), "no hot flags at entering");
+				// The hot list holds the three panels' activities.
 				System.Collections.Generic.List<int> hot = new System.Collections.Generic.List<int>();
 				Global.activity_mgr.ForEachHot(r => hot.Add(r.ID));
 				Assert.Contains(43, hot);
 				Assert.Contains(49, hot);
+				Assert.Contains(51, hot);
 				// Fight value 100 reaches the first tier only.
 				using (MsgPacket.FightValAwardMsg msg = new MsgPacket.FightValAwardMsg())
 					msg.Send();
@@ -591,12 +593,20 @@ public class WelfareJobsTests
 				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.IsSoulLevelupAward(1)), "the soul level tier was not taken");
 				Assert.False(ActivityData.Instance.IsSoulLevelupAward(2));
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 2), "no soul level award");
+
+				// The bag's sword of quality 2 reaches the first equipment tier, not the second (two of 3).
+				using (MsgPacket.EquipValAwardMsg msg = new MsgPacket.EquipValAwardMsg())
+					msg.Send();
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.IsEquipValAward(1)), "the equipment value tier was not taken");
+				Assert.False(ActivityData.Instance.IsEquipValAward(2));
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 3), "no equipment value award");
 			}
 		}
 		finally
 		{
 			ActivityData.OnEventFightValAward -= onFight;
 			ActivityData.OnEventSoulLevelupAward -= onSoul;
+			ActivityData.OnEventEquipValAward -= onEquip;
 			Leave();
 		}
 	}
