@@ -19,8 +19,9 @@
 //                 group that much of the role's money, Amount that much amount times
 //                 AmountGroupMoneyRate; the member's contribution grows by the group money given
 //                 times MoneyContributionRate/10000: GROUP_CONTRIBUTION (today's count) to the
-//                 role, its money (property sync) or amount, GROUP_SYNC group_money and the
-//                 member's contribution to the members.
+//                 role, its money (property sync) or amount, the GAME_MESSAGE of the contribution
+//                 added (GameServer.Notice.cs), GROUP_SYNC group_money and the member's
+//                 contribution to the members.
 // A role that leads a group cannot be removed at the role list (GameServer.cs: CREATE_RESULT 5).
 // Refused requests are logged and dropped.
 using System;
@@ -310,6 +311,7 @@ namespace GameServerStandIn
             else
                 SendProperty(session, sn, PropertyType.MONEY, after.Money);
             SendGroup(session, SubID_Group.GROUP_CONTRIBUTION, m => Proto.Group.GroupContribution.set_count(Proto.Group.get_contribution_value(m), after.GroupContributions));
+            NoticeGroupContribution(session, groupMoney * groupConfig_.MoneyContributionRate / 10000);
             SendGroupSync(members, m =>
             {
                 Proto.GroupSync.set_group_money(m, money);

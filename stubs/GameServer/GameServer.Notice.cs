@@ -8,9 +8,12 @@
 //   Frequence item_obtained a role gets an item of NoticeQuality or better from the store or from a
 //                           mail: param the source (Proto.Log.ItemLog.Type IBStore or Mail),
 //                           player_b the role's name, item_id.
-// No other sub-type has an event here and none is sent: the quest award gives no items, teams and
-// groups keep no contributions or territories, and the wars, arenas, bosses, titles and the rest
-// are not kept.
+//   System add_group_contribution  to the role alone, when its contribution to its group
+//                           (GameServer.Guild.cs) adds to its own: param the contribution added.
+// The king's gift bag and published quest, a declared war, an arena rank and the money tree are
+// sent where they happen (GameServer.CountryHub.cs, CountryWar.cs, Arena.cs, Welfare.cs). No other
+// sub-type has an event here and none is sent: the quest award gives money alone, no sub-type
+// tells of a team, groups keep no territories, and the bosses, titles and the rest are not kept.
 using System;
 using System.Collections.Generic;
 
@@ -31,6 +34,18 @@ namespace GameServerStandIn
                     fill(Proto.GameMessage.get_details(m));
                 });
             Log("notice " + type + " " + subType);
+        }
+
+        void NoticeGroupContribution(Session session, int added)
+        {
+            if (added <= 0)
+                return;
+            SendInGame(session, Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Serialize, m =>
+            {
+                Proto.GameMessage.set_type(m, Proto.GameMessage.Type.System);
+                Proto.GameMessage.set_sub_type(m, Proto.GameMessage.SubType.add_group_contribution);
+                Proto.GameMessage.Details.set_param(Proto.GameMessage.get_details(m), added);
+            });
         }
 
         void NoticeKing(Proto.GameMessage.SubType subType, RoleRecord king)

@@ -11,7 +11,8 @@ using Xunit;
 /// <summary>
 /// The game messages of the server stand-in, shown through the game's own processors: a second
 /// role, on a connection of its own, is elected king, enters the game and buys a purple item, and
-/// the game's player sees the notices.
+/// the game's player sees the notices; a contribution to the group prompts the contributor; an item
+/// id with no row in the shipped item table is told under the unknown item's name.
 /// </summary>
 [Collection("PlayerLoop")]
 public class NoticeJobsTests
@@ -67,8 +68,7 @@ public class NoticeJobsTests
 		return false;
 	}
 
-	[Fact]
-	public void TheKingElectedAndEnteringAndAPurpleItemBoughtAreToldToTheOtherRole_APotionIsNot()
+	static void LoadTables()
 	{
 		string tables = AppContext.BaseDirectory;
 		while (!Directory.Exists(Path.Combine(tables, "res", "table")))
@@ -76,6 +76,12 @@ public class NoticeJobsTests
 		tables = Path.Combine(tables, "res", "table");
 		Global.misc_mgr.Load(tables);
 		Global.item_mgr.Load(tables);
+	}
+
+	[Fact]
+	public void TheKingElectedAndEnteringAndAPurpleItemBoughtAreToldToTheOtherRole_APotionIsNot()
+	{
+		LoadTables();
 		GameMessgeUI.systemMsgs_.Clear();
 		GameMessgeUI.rolls_.Clear();
 		try
@@ -136,6 +142,58 @@ public class NoticeJobsTests
 		{
 			ServerJobsTests.Leave();
 			GameMessgeUI.systemMsgs_.Clear();
+			GameMessgeUI.rolls_.Clear();
+		}
+	}
+
+	[Fact]
+	public void AContributionToTheGroupPromptsTheRoleWithTheContributionAdded()
+	{
+		int entered = 0;
+		Action onEnter = () => entered++;
+		MainPlayer.GroupEnterSucces += onEnter;
+		GameMessgeUI.prompts_.Clear();
+		try
+		{
+			using (ServerJobsTests.EnterGame("contributor-tester", "Liubiao"))
+			{
+				MainPlayer.Instance.CreateGroup("Jingzhou", string.Empty);
+				Assert.True(LoginTests.PumpUntil(() => entered == 1), "no group made");
+				// Ten amount give the group 1000 money, of which the config's rate makes 500 contribution.
+				MainPlayer.Instance.GroupContribute(Proto.Group.GroupContribution.Type.Amount, 10);
+				string added = ErrorCodes.GetTextFormat(ErrorCodes.GROUP_CONTRIBUTION_ADD_MSG, 500);
+				Assert.True(LoginTests.PumpUntil(() => Shown(GameMessgeUI.prompts_, added)), "no prompt of the contribution added");
+			}
+		}
+		finally
+		{
+			MainPlayer.GroupEnterSucces -= onEnter;
+			ServerJobsTests.Leave();
+			GameMessgeUI.prompts_.Clear();
+		}
+	}
+
+	[Fact]
+	public void AnItemObtainedWithoutARowInTheItemTableIsToldAsAnUnknownItem()
+	{
+		LoadTables();
+		const int absent = 4399;
+		Assert.Null(Global.item_mgr.GetReference(absent));
+		GameMessgeUI.rolls_.Clear();
+		IntPtr msg = Proto.GameMessage.Create();
+		try
+		{
+			IntPtr details = Proto.GameMessage.get_details(msg);
+			Proto.GameMessage.Details.set_param(details, (int)Proto.Log.ItemLog.Type.Mail);
+			Proto.GameMessage.Details.set_player_b(details, "Caocao");
+			Proto.GameMessage.Details.set_item_id(details, absent);
+			FrequenceSubMessageProcessor.Execute(Proto.GameMessage.SubType.item_obtained, details);
+			string unknown = ItemReference.GetColorByQulityEn(0, ErrorCodes.GetText(ErrorCodes.ITEM_UNKNOWN));
+			Assert.Equal(string.Format(Global.config.client_strings.ObtainSpecialItem, "Caocao", string.Empty, unknown), Assert.Single(GameMessgeUI.rolls_).text);
+		}
+		finally
+		{
+			Proto.GameMessage.Free(msg);
 			GameMessgeUI.rolls_.Clear();
 		}
 	}
