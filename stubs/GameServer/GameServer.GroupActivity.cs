@@ -13,7 +13,8 @@
 //   Pray              below PrayCount today, in a group of GroupLevel at least, for PraySpent
 //                     contribution: a prize of Items drawn by rate waits for the role: ACTIVITY
 //                     GroupPray (today's prayers, the prize's index).
-//   PrayInfo          the prize waiting goes into the bag: ITEM_MAIN AddItem, GroupPray (index -1).
+//   PrayInfo          the prize waiting goes into the bag: ITEM_MAIN AddItem, GroupPray (index -1);
+//                     a prize of the notices' quality is told to all (GameServer.Notice.cs).
 //   TreeWater         once a day a role waters its group's city tree: GROUP_CITY_TREE_INFO (level,
 //                     exp) to the members; the tree rises a level each TreeLevelExp waterings.
 // A contribution paid goes to the members as GROUP_SYNC member_event UpdateInfo. The tree's
@@ -209,6 +210,7 @@ namespace GameServerStandIn
                 SendGroupCostPaid(session, sn, members, contribution);
             else
                 SendAddedItems(session, prize);
+            NoticeItemsObtained(sn, prize, Proto.Log.ItemLog.Type.GroupPray);
             SendActivityData(session, Proto.C2SActivity.Action.GroupPray, m =>
             {
                 Proto.C2SActivity.set_count(m, after.PrayCount);

@@ -5,9 +5,9 @@
 //                           game: player_a its name, player_a_sn, player_a_camp.
 //   Event country_vote_end  a vote makes another role its camp's king: player_a, player_a_sn,
 //                           player_a_camp of the new king.
-//   Frequence item_obtained a role gets an item of NoticeQuality or better from the store or from a
-//                           mail: param the source (Proto.Log.ItemLog.Type IBStore or Mail),
-//                           player_b the role's name, item_id.
+//   Frequence item_obtained a role gets an item of NoticeQuality or better from the store, a mail
+//                           or its group's prayer: param the source (Proto.Log.ItemLog.Type
+//                           IBStore, Mail or GroupPray), player_b the role's name, item_id.
 //   System add_group_contribution  to the role alone, when its contribution to its group
 //                           (GameServer.Guild.cs) adds to its own: param the contribution added.
 // The king's gift bag and published quest, a declared war, an arena rank and the money tree are
