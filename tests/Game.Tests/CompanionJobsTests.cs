@@ -324,10 +324,7 @@ public class CompanionJobsTests
 	/// <summary>The shipped tables (res/table) these jobs read; the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-			dir = Path.GetDirectoryName(dir);
-		string folder = Path.Combine(dir, "res", "table");
+		string folder = ConfigTests.TableFolder();
 		Global.item_mgr.Load(folder);
 		Global.misc_mgr.Load(folder);
 		Global.godweapon_mgr.Load(folder);

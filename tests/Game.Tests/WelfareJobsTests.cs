@@ -11,13 +11,10 @@ public class WelfareJobsTests
 {
 	static void LoadTables()
 	{
-		string dir = AppContext.BaseDirectory;
-		while (dir != null && !Directory.Exists(Path.Combine(dir, "res", "table")))
-			dir = Path.GetDirectoryName(dir);
-		Global.item_mgr.Load(Path.Combine(dir, "res", "table"));
-		Global.misc_mgr.Load(Path.Combine(dir, "res", "table"));
-		Global.activity_mgr.Load(Path.Combine(dir, "res", "table"));
-		Global.soul_mgr.Load(Path.Combine(dir, "res", "table"));
+		Global.item_mgr.Load(ConfigTests.TableFolder());
+		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		Global.activity_mgr.Load(ConfigTests.TableFolder());
+		Global.soul_mgr.Load(ConfigTests.TableFolder());
 	}
 
 	/// <summary>Leaves the game; the scene load that entering asked for is done now, not in the next test's first frame.</summary>
