@@ -77,6 +77,8 @@ public partial class Proto
 			WarlordRank = 39,
 			// The borrow arrow game starts.
 			BorrowArrowStart = 40,
+			// The group territory's ranking, in contest_rank (group_name, rank, score).
+			TerritoryRank = 41,
 		}
 
 		/// <summary>

@@ -530,7 +530,8 @@ public class MiscGroupDungeonPorxy : MiscProxyT<GroupDungeonConfig>
 }
 
 /// <summary>
-/// 帮会领地战: the seconds between score ticks on each map.
+/// 帮会领地战: its maps (registered as territory maps, which the HUD's territory panel and rank button
+/// look for) and the seconds between score ticks on each map.
 /// </summary>
 public class MiscGroupTerritoryPorxy : MiscProxyT<GroupTerritoryBattleConfig>
 {
@@ -539,6 +540,9 @@ public class MiscGroupTerritoryPorxy : MiscProxyT<GroupTerritoryBattleConfig>
     public override void SetConfig(object cfg)
     {
         config = (GroupTerritoryBattleConfig)cfg;
+        if (config.Maps != null)
+            foreach (GroupTerritoryMap m in config.Maps)
+                SetDungeon(m.MapId, (int)MapBigType.ArchFairy);
     }
 
     /// <summary>

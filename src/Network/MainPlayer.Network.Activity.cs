@@ -135,6 +135,9 @@ partial class MainPlayer
 		case Proto.C2SActivity.Action.TerritoryOccupy:
 			a.SetTerritoryOccupy(Proto.C2SActivity.get_name(ptr));
 			break;
+		case Proto.C2SActivity.Action.TerritoryRank:
+			a.SetTerritoryTopThree(ReadContestRank(Proto.C2SActivity.get_contest_rank(ptr)).ConvertAll(d => new TerritoryGroupRanInfo { Rank = d.rank, GroupName = d.group_name, Score = d.score }));
+			break;
 		case Proto.C2SActivity.Action.GroupFete:
 		{
 			GroupFeteData fete = new GroupFeteData { ikonLevel = Proto.C2SActivity.get_ikon_level(ptr), ikonExp = Proto.C2SActivity.get_ikon_exp(ptr) };

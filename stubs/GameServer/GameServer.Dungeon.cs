@@ -19,6 +19,7 @@
 //   Warlords*                              GameServer.Warlords.cs
 //   OfflineArena*, BattleField*            GameServer.Arena.cs
 //   PalaceTreasureDungeon                  GameServer.Palace.cs
+//   EnterGroupTerritory, GroupTerritory*   GameServer.Territory.cs
 //   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
@@ -97,7 +98,7 @@ namespace GameServerStandIn
             case Proto.C2SDungeon.Request.EchoOtherReliveInvite: Log("dropped rescue answer of " + sn + ": no rescue is offered here"); break;
             default:
                 if (!Contest(session, sn, request) && !WorldBoss(session, sn, request) && !Warlord(session, sn, request, msg) && !Arena(session, sn, request, msg)
-                    && !PalaceTreasure(session, sn, request))
+                    && !PalaceTreasure(session, sn, request) && !Territory(session, sn, request, msg))
                     Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
             }

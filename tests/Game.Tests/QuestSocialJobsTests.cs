@@ -458,4 +458,56 @@ public class QuestSocialJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void TwoGroupsMembersEnterATerritory_TheRankReachesTheTopThreeInOrder_AnotherMapIsNotCounted()
+	{
+		LoadTables();
+		int entered = 0, ranks = 0;
+		Action onEnter = () => entered++;
+		Action onRank = () => ranks++;
+		MainPlayer.GroupEnterSucces += onEnter;
+		ActivityData.OnGroupTerritoryThreeRank += onRank;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("territory-tester", "Liubei"))
+			using (OtherRole other = new OtherRole(server, "territory-other", "Sunce"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				int map = Global.config.group_territory.Maps[0].MapId;
+				mp.CreateGroup("Shu", "west");
+				Assert.True(LoginTests.PumpUntil(() => entered == 1), "no group made");
+				// A map that is no territory of group_territory counts nothing.
+				mp.EnterGroupTerritory(1);
+				mp.RequestTerritotyRank();
+				Assert.True(LoginTests.PumpUntil(() => ranks == 1), "no territory rank");
+				Assert.Null(ActivityData.Instance.TerritoryTopThree[0]);
+
+				Group(other, Proto.Group.Request.CreateGroup, m => Proto.Group.set_req_name(m, "Wu"));
+				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize, m =>
+				{
+					Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.EnterGroupTerritory);
+					Proto.C2SDungeon.set_id(m, map);
+				});
+				other.Receive(Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Parse,
+					m => Proto.C2SActivity.get_subid(m) == (int)Proto.C2SActivity.Action.TerritoryOccupy ? 0 : -1);
+				mp.EnterGroupTerritory(map);
+				mp.EnterGroupTerritory(map);
+				mp.RequestTerritotyRank();
+				Assert.True(LoginTests.PumpUntil(() => ranks == 2), "no territory rank");
+				TerritoryGroupRanInfo[] top = ActivityData.Instance.TerritoryTopThree;
+				Assert.Equal(new[] { "Shu", "Wu" }, new[] { top[0].GroupName, top[1].GroupName });
+				Assert.Equal(new[] { 1, 2 }, new[] { top[0].Rank, top[1].Rank });
+				Assert.Equal(new[] { 2, 1 }, new[] { top[0].Score, top[1].Score });
+				Assert.Null(top[2]);
+				Assert.Equal("Shu", ActivityData.Instance.CurrentTerritoryOccupyName);
+			}
+		}
+		finally
+		{
+			MainPlayer.GroupEnterSucces -= onEnter;
+			ActivityData.OnGroupTerritoryThreeRank -= onRank;
+			ServerJobsTests.Leave();
+		}
+	}
 }
