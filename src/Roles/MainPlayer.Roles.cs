@@ -79,6 +79,7 @@ partial class MainPlayer : ClientRole
 			SetProperty(PropertyType.TL_ACCUMULATE_PAY, Proto.PlayerBase.get_tl_accumulate_pay(playerBase));
 			SetProperty(PropertyType.ACCUMULATE_COST, Proto.PlayerBase.get_accumulate_cost(playerBase));
 			SetProperty(PropertyType.LEVEL_FUND, Proto.PlayerBase.get_level_fund_type(playerBase));
+			SetProperty(PropertyType.MILITARY_ORDERS, Proto.PlayerBase.get_military_orders(playerBase));
 			X = Proto.PlayerBase.get_x(playerBase);
 			Z = Proto.PlayerBase.get_y(playerBase);
 			dest_x = X;

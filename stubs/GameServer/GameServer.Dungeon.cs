@@ -1,7 +1,7 @@
 // Stands in for the game server: the dungeon requests (DUNGEON, Proto.C2SDungeon, subid a
 // Proto.C2SDungeon.Request) and the part of the enter-game ExtData they change. The entries
-// counted, the client reads at its next entering, in ExtData (MainPlayer's enter_count and
-// tl_vip_lvup_falg readers):
+// counted go out at once (MISC EnterCount) and at the next entering, in ExtData (MainPlayer's
+// enter_count and tl_vip_lvup_falg readers):
 //   EnterDungeon (dungeon_id)              one entry of the dungeon today (UTC). No fight is run
 //                                          here, so the dungeon ends at once: DUNGEON
 //                                          DungeonFinished {type the result window, result 1 (won),
@@ -12,7 +12,8 @@
 //                                          alone (GameServer.Ranks.cs), else 4 (the cards).
 //   WipeDungeon (dungeon_id, wipe_count)   wipe_count entries (the tower's and riding alone's cost
 //                                          the role's amount, GameServer.Ranks.cs: STORE_2
-//                                          SYNC_AMOUNT)
+//                                          SYNC_AMOUNT; a story dungeon's cost military orders,
+//                                          GameServer.StoryDungeon.cs: SYNC_EVENT Property)
 //   AresTower* and RidingAlone* ranks      GameServer.Ranks.cs
 //   ImperialContest*                       GameServer.Contest.cs
 //   WorldBoss*                             GameServer.WorldBoss.cs
@@ -26,9 +27,11 @@
 // The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt); its
 // FreeEnterCount there is the entries of a day (as the client counts them). Entries are kept per
 // role and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}.
-// Relive and EchoOtherReliveInvite are GameServer.Combat.cs's. ImmediateWipeDungeon (a wipe is
-// counted at once), ExitDungeon and the other requests whose answer the client does not read are
-// logged and dropped.
+// Relive and EchoOtherReliveInvite are GameServer.Combat.cs's. ImmediateWipeDungeon ends a wipe's
+// wait at once; here a wipe has no wait (no table holds one, no wipe CD is set), nothing in the
+// client sends it (MainPlayer.ImmediateWipeDungeon has no caller) and the wipe CD it would clear
+// has no reader (CDGetWipeDungeon has no caller), so it is logged and dropped, as are ExitDungeon
+// and the other requests whose answer the client does not read.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -115,6 +118,7 @@ namespace GameServerStandIn
             int today = Today();
             string refused = null;
             bool paid = false;
+            int ordersLeft = -1;
             int count = state_.ChangeRole(sn, role =>
             {
                 if (role.EnterDay != today)
@@ -130,9 +134,10 @@ namespace GameServerStandIn
                     return n;
                 }
                 int cost = what == "wiped" ? WipeCost(role, dungeonId) : 0;
-                if (cost < 0 || cost * times > (role.Amount ?? StarterAmount))
+                int orders = what == "wiped" ? StoryWipeCost(role, dungeonId) : 0;
+                if (cost < 0 || cost * times > (role.Amount ?? StarterAmount) || orders * times > MilitaryOrdersOf(role))
                 {
-                    refused = cost < 0 ? "nothing cleared to wipe" : "a wipe costs " + cost;
+                    refused = cost < 0 ? "nothing cleared to wipe" : orders > 0 ? "a wipe costs " + orders + " military orders" : "a wipe costs " + cost;
                     return n;
                 }
                 if (cost > 0)
@@ -140,12 +145,27 @@ namespace GameServerStandIn
                     role.Amount = (role.Amount ?? StarterAmount) - cost * times;
                     paid = true;
                 }
+                if (orders > 0)
+                {
+                    role.MilitaryOrders = MilitaryOrdersOf(role) - orders * times;
+                    ordersLeft = role.MilitaryOrders.Value;
+                }
                 role.DungeonEnters[dungeonId] = n + times;
                 return n + times;
             });
             Log("dungeon " + dungeonId + " " + what + " x" + times + " by " + sn + (refused == null ? "" : " refused: " + refused) + ": " + count + " entries today");
             if (paid)
                 SendAmount(session, sn);
+            if (ordersLeft >= 0)
+                SendProperty(session, sn, PropertyType.MILITARY_ORDERS, ordersLeft);
+            if (refused == null)
+                SendMisc(session, Proto.Misc.Action.EnterCount, m =>
+                {
+                    IntPtr ec = Proto.Misc.get_enter_count(m);
+                    Proto.EnterCount.set_type(ec, DungeonEnterType);
+                    Proto.EnterCount.set_id(ec, dungeonId);
+                    Proto.EnterCount.set_count(ec, count);
+                });
             if (refused == null && what == "entered")
                 DungeonFinish(session, sn, map);
         }

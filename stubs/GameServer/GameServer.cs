@@ -337,6 +337,7 @@ namespace GameServerStandIn
             Proto.PlayerBase.set_storehouse_size(m, StorehouseSizeOf(role));
             Proto.PlayerBase.set_fight_value(m, FightValue(role));
             Proto.PlayerBase.set_last_login_time(m, role.SaveTime);
+            Proto.PlayerBase.set_military_orders(m, MilitaryOrdersOf(role));
             FillEmperor(m, role);
             FillWelfareBase(m, role);
         }

@@ -234,6 +234,32 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
+	public void AStoryWipeTakesItsMilitaryOrders_OneCostingMoreThanIsLeftIsRefused()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("story-wipe-tester", "Huanggai"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				int orders = mp.military_orders, cost = MiscStoryProxy.GetWipeCost(StoryMap), enter, canEnter;
+				Assert.Equal(Global.config.military_order_config.MaxOrders, orders);
+				mp.WipeDungeon(StoryMap, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.military_orders == orders - cost && mp.GetDungeonEnterCount(StoryMap, out enter, out canEnter) == 1), "the wipe was not paid");
+				// Two more cost more than is left: refused, nothing taken or counted; one more is not.
+				mp.WipeDungeon(StoryMap, 2);
+				mp.WipeDungeon(StoryMap, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.military_orders == orders - 2 * cost), "the last wipe was not paid");
+				Assert.True(LoginTests.PumpUntil(() => mp.GetDungeonEnterCount(StoryMap, out enter, out canEnter) == 2), "the wipes were not counted");
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void TheTowerAndRidingAloneRankTheRolesBestRuns()
 	{
 		LoadTables();
