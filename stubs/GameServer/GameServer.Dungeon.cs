@@ -178,6 +178,7 @@ namespace GameServerStandIn
             foreach (JsonElement elite in MiscTable.Array(misc_.Json("elite_dungeon"), "elite"))
                 if (elite.TryGetProperty("dungeon", out JsonElement d) && d.GetInt32() == map.Id)
                     type = EliteResult;
+            KingDefenceEnded(session, map.Id);
             state_.ChangeRole(sn, role =>
             {
                 role.Money += map.MoneyAward;

@@ -4,6 +4,11 @@
 // the role's fight value in damage, which is its score of the day:
 //   WorldBossEnter      WorldBoss {hp, max_hp, score} to the role
 //   WorldBossRankList   WorldBossRank {contest_rank: the day's roles by damage, then the older}
+// The king defence (the config king_defence's MapRefId) is a dungeon (GameServer.Dungeon.cs) that
+// ends at once, all its waves beaten: before its end goes KingDefenceWave {wave the last of the
+// config's MaxWave (counted from 0), count 0 enemies left}. No table holds the king's hit points
+// or a wave's enemies, so KingDefence {hp, max_hp, count} is not sent; nor does one list the king
+// defence shop's items, so BuyAndUseItemInKingDefence (item_index) is logged and dropped.
 using System;
 using System.Collections.Generic;
 
@@ -27,6 +32,20 @@ namespace GameServerStandIn
                 if (r.BossDay == day)
                     dealt += r.BossDamage;
             return Math.Max(0, BossMaxHp - dealt);
+        }
+
+        static readonly KingDefenceConfig kingDefence_ = ConfigRows.Misc<KingDefenceConfig>("king_defence") ?? new KingDefenceConfig();
+
+        /// <summary>A dungeon that ended: the king defence's last wave, when it is the king defence.</summary>
+        void KingDefenceEnded(Session session, int map)
+        {
+            if (map != kingDefence_.MapRefId || kingDefence_.MaxWave <= 0)
+                return;
+            SendActivity(session, Proto.C2SActivity.Action.KingDefenceWave, m =>
+            {
+                Proto.C2SActivity.set_wave(m, kingDefence_.MaxWave - 1);
+                Proto.C2SActivity.set_count(m, 0);
+            });
         }
 
         /// <summary>Handles the world boss requests; false for other requests.</summary>

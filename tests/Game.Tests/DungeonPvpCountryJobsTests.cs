@@ -260,6 +260,26 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
+	public void TheKingDefenceEndsAtItsLastWave()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("king-defence-tester", "Xusheng"))
+			{
+				ActivityData.Reset();
+				MainPlayer.Instance.EnterDungeon(MiscKingDefenceProxy.MapId, -1);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.mKingDefeceData.mWaveCount == Global.config.king_defence.MaxWave - 1), "no last wave");
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
+	[Fact]
 	public void TheTowerAndRidingAloneRankTheRolesBestRuns()
 	{
 		LoadTables();
