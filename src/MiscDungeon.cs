@@ -27,8 +27,9 @@ public class MiscDungeon
 	/// <param name="ActType"></param>
 	public static void SetDungeon( int Ref, int ActType )
 	{
-		// A config loaded again (the misc table read a second time) registers its maps again.
-		dungeon2type_[ Ref ] = ActType;
+		// Add throws if the id is already registered, so an id listed in two configs, or a config
+		// loaded twice, fails.
+		dungeon2type_.Add( Ref, ActType );
 	}
 
 	/// <summary>

@@ -46,8 +46,8 @@ public class MiscRidingProxy : MiscProxyT<RidingAloneConfig>
 
     public override void SetConfig(object cfg)
     {
-        // Totals are reset so that reloading does not double-count them; a reload sets the
-        // levels again.
+        // Totals are reset so that reloading does not double-count them, although the registry
+        // Adds below still throw on a reload.
         TotalFreeEnterCount = 0;
         TotalPayEnterCount = 0;
 
@@ -63,7 +63,7 @@ public class MiscRidingProxy : MiscProxyT<RidingAloneConfig>
             {
                 SetDungeon(schema.levels[dungeon], (int)MapBigType.SingleRiding);
                 // Levels are 1-based within a schema, and the schema index is the schema type.
-                levelsinfo[schema.levels[dungeon]] = new LevelInfo(schema.levels[dungeon], dungeon + 1, iSchema);
+                levelsinfo.Add(schema.levels[dungeon],new LevelInfo(schema.levels[dungeon], dungeon + 1, iSchema));
             }
 
             TotalFreeEnterCount += config.schemas[iSchema].free_enter_count;

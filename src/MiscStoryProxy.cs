@@ -29,7 +29,8 @@ public class MiscStoryProxy : MiscProxyT<StoryDungeonConfig>
     }
 
     /// <summary>
-    /// Maps a dungeon id to its node; SetConfig fills it anew.
+    /// Maps a dungeon id to its node. It is never cleared, so a second SetConfig throws on the
+    /// duplicate ids.
     /// </summary>
     static Dictionary<int, StoryNode> stroy_dungeon_table = new Dictionary<int, StoryNode>();
 
@@ -46,7 +47,6 @@ public class MiscStoryProxy : MiscProxyT<StoryDungeonConfig>
     public override void SetConfig(object cfg)
     {
         config = (StoryDungeonConfig)cfg;
-        stroy_dungeon_table.Clear();
         PList head = new PList();
         int count = 0;
         if ( config.story != null )

@@ -16,21 +16,21 @@ public class CharacterJobsTests
 	[Fact]
 	public void TheHudsArenaProxyKnowsTheMatchMapFromTheMiscTable()
 	{
-		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 		// As MianFaceUI.OnDetailUIAfterLoadLevel asks of the map entered.
 		Assert.True(MiscOnlineArenaProxy.IsMatchMap(4052));
 		Assert.False(MiscOnlineArenaProxy.IsMatchMap(1));
 		Assert.Equal(30, MiscOnlineArenaProxy.GetMatchInterval());
 		Assert.True(MiscDungeon.IsBattleField(4051));
 		// Loading the table again (as this process does in several tests) keeps it so.
-		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 		Assert.True(MiscDungeon.IsBattleField(4051));
 	}
 
 	[Fact]
 	public void TheAssistantListsTheCategoriesOfItsMiscRowWithTheirEntries()
 	{
-		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 		List<string> categories = new List<string>();
 		// As LittleAssistantUI.InitCategoryItem and InitItemPlus list them.
 		AssistConfigManager.ForEachType(c => categories.Add(AssistCategoryDisplay.getAssistCategory2Name(c)));
@@ -90,7 +90,7 @@ public class CharacterJobsTests
 	[Fact]
 	public void ASkillLearnedIsListedAndSetOnAShortcut_OneItCannotAffordIsNot()
 	{
-		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 		Global.sr_mgr.Load(ConfigTests.TableFolder());
 		List<SkillReference> learned = new List<SkillReference>();
 		try
@@ -131,7 +131,7 @@ public class CharacterJobsTests
 	[Fact]
 	public void HpBottlesBoughtAreCountedAndOneDrunk_AReviveOnTheSpotPaysTheMapsCost()
 	{
-		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 		try
 		{
 			using (ServerJobsTests.EnterGame("bottle-tester", "Dianwei"))
@@ -221,7 +221,7 @@ public class CharacterJobsTests
 				"5102\t坐骑\t5102\t5\t1\t\t\n" +
 				"5103\t锻造\t5103\t5\t1\t\t\n");
 			Global.quest_mgr.Load(quests);
-			Global.misc_mgr.Load(ConfigTests.TableFolder());
+			ConfigTests.LoadShipped();
 			using (ServerJobsTests.EnterGame("open-tester", "Liaohua"))
 			{
 				// As GameManager does when the game is entered.

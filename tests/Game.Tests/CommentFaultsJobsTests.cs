@@ -45,9 +45,9 @@ public class CommentFaultsJobsTests
 	[Fact]
 	public void InARidingDungeonTheShownCostTheTextAndTheMoneyCheckAreTheDeathCountCost()
 	{
-		// The riding-alone config as its misc row would give it: dungeon 4217, the second death costs 60.
-		MiscHelper.Init(new RidingAloneConfig { schemas = new[] { new RidingAloneSchema { levels = new[] { 4217 } } }, relive_cost = new[] { 30, 60 } });
-		World.EnterMap(4217);
+		// The shipped riding-alone row: dungeon 4011 (its map has no ReliveCost), the second death costs 10.
+		ConfigTests.LoadShipped();
+		World.EnterMap(4011);
 		MainPlayer mp = EnterPlayer(1);
 		GameObject go = null;
 		try
@@ -62,10 +62,10 @@ public class CommentFaultsJobsTests
 			go.SetActive(true);
 
 			dialog.setDisplay();
-			Assert.Equal("60", dialog.ReliveMoney.text);
-			Assert.Equal(string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), 60), dialog.Context.text);
+			Assert.Equal("10", dialog.ReliveMoney.text);
+			Assert.Equal(string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), 10), dialog.Context.text);
 
-			// No money: the 60 is not there, so the revive is refused and the dialog stays.
+			// No money: the 10 is not there, so the revive is refused and the dialog stays.
 			GameMessgeUI.prompts_.Clear();
 			dialog.OnHandleFirstButton();
 			Assert.True(go.activeSelf);
@@ -133,7 +133,7 @@ public class CommentFaultsJobsTests
 	[Fact]
 	public void ALearnedSkillAfterAnEmptySlotIsListedOnceAsLearned()
 	{
-		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 		MainPlayer mp = EnterPlayer(1);
 		GameObject go = null;
 		try

@@ -324,13 +324,6 @@ public class CompanionJobsTests
 	/// <summary>The shipped tables (res/table) these jobs read; the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{
-		string folder = ConfigTests.TableFolder();
-		Global.item_mgr.Load(folder);
-		Global.misc_mgr.Load(folder);
-		Global.godweapon_mgr.Load(folder);
-		Global.skybook_mgr.Load(folder);
-		Global.deploy_mgr.Load(folder);
-		Global.soul_mgr.Load(folder);
-		Global.stars_mgr.Load(folder);
+		ConfigTests.LoadShipped();
 	}
 }

@@ -12,6 +12,19 @@ public class ConfigTests
         return Path.Combine(dir, "res", "table");
     }
 
+    static bool loaded_;
+
+    /// <summary>
+    /// Every shipped table, loaded once in this process as the start-up loads them once (the misc
+    /// rows register their maps once).
+    /// </summary>
+    internal static void LoadShipped()
+    {
+        if (!loaded_)
+            ConfigTables.LoadAll(TableFolder());
+        loaded_ = true;
+    }
+
     [Fact]
     public void ManagerFillsRowsFromItsTable()
     {
@@ -57,7 +70,7 @@ public class ConfigTests
     [Fact]
     public void MiscRowsFillGameConfig()
     {
-        Global.misc_mgr.Load(TableFolder());
+        LoadShipped();
         Assert.Equal(10, Global.config.hp_bottle.suits[1].count);
         Assert.Equal(3, Global.config.group_pray.PrayCount);
         Assert.Equal(1001, Global.misc_mgr.GetMiscReference(14).misc_conf[0].p1);

@@ -609,6 +609,6 @@ public class DungeonPvpCountryJobsTests
 	{
 		Global.mapr_mgr.Load(ConfigTests.TableFolder());
 		Global.item_mgr.Load(ConfigTests.TableFolder());
-		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 	}
 }

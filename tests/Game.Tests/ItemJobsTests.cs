@@ -13,7 +13,7 @@ public class ItemJobsTests
 	/// <summary>The shipped tables (res/table), loaded as the start-up loads them; enters with a new role.</summary>
 	static GameServer Enter(string account, string roleName)
 	{
-		ConfigTables.LoadAll(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 		GameServer server = ServerJobsTests.EnterGame(account, roleName);
 		Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Bag[2] != null), "no bag after entering");
 		return server;

@@ -24,7 +24,7 @@ public class NoticeJobsTests
 
 	static void LoadTables()
 	{
-		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 		Global.item_mgr.Load(ConfigTests.TableFolder());
 	}
 

@@ -16,7 +16,7 @@ public class QuestSocialJobsTests
 	/// <summary>The shipped tables (res/table at the project root), loaded as start-up loads them.</summary>
 	static void LoadTables()
 	{
-		ConfigTables.LoadAll(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 	}
 
 	/// <summary>Back to the role list; the account's role of that name (made now when make) enters the game.</summary>

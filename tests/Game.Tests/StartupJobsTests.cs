@@ -31,12 +31,12 @@ public class StartupJobsTests
 		}
 	}
 
-	static void RunInOwnContext(string test)
+	internal static void RunInOwnContext(string test, Type type = null)
 	{
 		Assembly tests = new OwnContext().LoadFromAssemblyPath(typeof(StartupJobsTests).Assembly.Location);
 		try
 		{
-			tests.GetType(nameof(StartupJobsTests)).GetMethod(test, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+			tests.GetType((type ?? typeof(StartupJobsTests)).FullName).GetMethod(test, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 		}
 		catch (TargetInvocationException e)
 		{

@@ -27,8 +27,17 @@ public class StartupTests
         Assert.IsType(update ? typeof(UpdatingLoader) : typeof(GameInitLoader), next);
     }
 
+    /// <summary>
+    /// In a load context of its own (StartupJobsTests.RunInOwnContext): GameInitLoader loads the
+    /// config tables, which the start-up does once in a process.
+    /// </summary>
     [Fact]
     public void StartupChain_ReadsVersionServerListAndTexts_ThenLoadsTheTargetLevel()
+    {
+        StartupJobsTests.RunInOwnContext(nameof(StartupChain), typeof(StartupTests));
+    }
+
+    static void StartupChain()
     {
         Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH", ProjectRoot());
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "startup-tests-" + Guid.NewGuid().ToString("N")));

@@ -12,7 +12,7 @@ public class WelfareJobsTests
 	static void LoadTables()
 	{
 		Global.item_mgr.Load(ConfigTests.TableFolder());
-		Global.misc_mgr.Load(ConfigTests.TableFolder());
+		ConfigTests.LoadShipped();
 		Global.activity_mgr.Load(ConfigTests.TableFolder());
 		Global.soul_mgr.Load(ConfigTests.TableFolder());
 	}
