@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Sockets;
-using System.Runtime.InteropServices;
-using System.Threading;
 using GameServerStandIn;
 using Xunit;
 
@@ -199,19 +196,21 @@ public class DungeonPvpCountryJobsTests
 				Assert.True(LoginTests.PumpUntil(() => mp.PublishedQuestID == 5002), "the published task did not come");
 
 				// A chatter banned by the king says nothing today.
+				// (The king's own line back shows the ban handled; Sync, the banned role's line.)
 				Chat.Reset();
 				mp.CountryDisableChat(other.Sn, "Xuchu");
-				Thread.Sleep(100);
+				Chat.Instance.SendChat(Chat.WORLD, "hear me", Chat.WORLD);
+				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count > 0), "no world line back");
 				other.Send(Proto.PROTOCAL_TYPE.CHAT, Proto.Chat.Create, Proto.Chat.Free, Proto.Chat.Serialize, m =>
 				{
 					Proto.Chat.set_subid(m, (int)Proto.Chat.Action.Message);
 					Proto.Chat.set_channel(m, Chat.WORLD);
 					Proto.Chat.set_content(m, "long live Yuan");
 				});
-				Thread.Sleep(100);
+				other.Sync();
 				Chat.Instance.SendChat(Chat.WORLD, "silence", Chat.WORLD);
-				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count > 0), "no world line back");
-				Assert.Equal("silence", Assert.Single(ServerJobsTests.ChatLines()).content);
+				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count > 1), "no second world line back");
+				Assert.Equal(new[] { "hear me", "silence" }, ServerJobsTests.ChatLines().ConvertAll(l => l.content).ToArray());
 
 				mp.RequestKingChangeAttired();
 				Assert.True(LoginTests.PumpUntil(() => mp.IsKingAttired), "the king is not attired");
@@ -518,7 +517,7 @@ public class DungeonPvpCountryJobsTests
 				MainPlayer mp = MainPlayer.Instance;
 				other.Send(Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize,
 					m => Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Request.OfflineArenaInfo));
-				Thread.Sleep(100);
+				other.Sync();
 				mp.RequestOfflineInfo();
 				// Rank 2 is its own: no fight.
 				mp.StartOfflineArenaFight(mp.Sn, 2);

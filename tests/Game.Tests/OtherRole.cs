@@ -61,6 +61,13 @@ sealed class OtherRole : IDisposable
 		}
 	}
 
+	/// <summary>Waits until the server has handled every request this role sent before (it answers in order).</summary>
+	public void Sync()
+	{
+		Send(Proto.PROTOCAL_TYPE.QUERY_PLAYER, Proto.PlayerInfo.Create, Proto.PlayerInfo.Free, Proto.PlayerInfo.Serialize, m => Proto.PlayerInfo.set_sn(m, Sn));
+		Receive(Proto.PROTOCAL_TYPE.QUERY_PLAYER, Proto.PlayerInfo.Create, Proto.PlayerInfo.Free, Proto.PlayerInfo.Parse, m => 0);
+	}
+
 	/// <summary>
 	/// Reads messages until one of the type for which read gives other than -1 (the client's main
 	/// loop keeps running meanwhile); what read gave.
