@@ -36,7 +36,6 @@ namespace GameServerStandIn
     {
         /// <summary>As many as the client's wardrobe (MainPlayer.ClothesStore) holds.</summary>
         const int WardrobeSize = 24;
-        readonly ItemReferenceManager itemRefs_ = ConfigRows.Table<ItemReferenceManager, ItemReference>();
         readonly TitleReferenceManager titleTable_ = ConfigRows.Table<TitleReferenceManager, TitleReference>();
 
         void FillTitleExtData(IntPtr ext, RoleRecord role)
@@ -85,7 +84,7 @@ namespace GameServerStandIn
             ItemRecord moved = state_.ChangeRole(sn, role =>
             {
                 ItemRecord item = role.ItemAt(index);
-                ItemReference row = item == null ? null : itemRefs_.GetReference(item.RefId);
+                ItemReference row = item == null ? null : items_.GetReference(item.RefId);
                 if (row == null || row.IK3 != ItemKind3.EQUIP_AV || (slot = FreeWardrobeSlot(role)) < 0)
                     return null;
                 role.Bag.Remove(item);

@@ -35,10 +35,7 @@
 // and the other requests whose answer the client does not read.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Text.Json;
-using System.Text.RegularExpressions;
 
 namespace GameServerStandIn
 {
@@ -62,7 +59,6 @@ namespace GameServerStandIn
         const int EliteResult = 1, CardResult = 4;
         const int DungeonWon = 1;
 
-        readonly MapTable maps_ = MapTable.Load();
         readonly Random random_ = new Random();
 
         static int Today()
@@ -110,7 +106,7 @@ namespace GameServerStandIn
         /// <summary>Counts the entries (times 1: entered, and the dungeon ends).</summary>
         void DungeonEnter(Session session, int sn, int dungeonId, int times, string what)
         {
-            MapTable.Row map = maps_.Get(dungeonId);
+            MapReference map = mapRefs_.GetReference(dungeonId);
             if (map == null || map.Type != DungeonMapType || times <= 0)
             {
                 Log("dropped dungeon " + dungeonId + " x" + times + " of " + sn + ": not a dungeon of the map table");
@@ -171,19 +167,19 @@ namespace GameServerStandIn
                 DungeonFinish(session, sn, map);
         }
 
-        void DungeonFinish(Session session, int sn, MapTable.Row map)
+        void DungeonFinish(Session session, int sn, MapReference map)
         {
-            int type = RankedRunEnded(session, sn, map.Id);
+            int type = RankedRunEnded(session, sn, map.ID);
             if (type == 0)
                 type = CardResult;
             foreach (JsonElement elite in MiscTable.Array(misc_.Json("elite_dungeon"), "elite"))
-                if (elite.TryGetProperty("dungeon", out JsonElement d) && d.GetInt32() == map.Id)
+                if (elite.TryGetProperty("dungeon", out JsonElement d) && d.GetInt32() == map.ID)
                     type = EliteResult;
-            KingDefenceEnded(session, map.Id);
+            KingDefenceEnded(session, map.ID);
             state_.ChangeRole(sn, role =>
             {
                 role.Money += map.MoneyAward;
-                role.CardDungeon = type == CardResult ? map.Id : 0;
+                role.CardDungeon = type == CardResult ? map.ID : 0;
                 return 0;
             });
             SendInGame(session, Proto.PROTOCAL_TYPE.DUNGEON, Proto.C2SDungeon.Create, Proto.C2SDungeon.Free, Proto.C2SDungeon.Serialize, m =>
@@ -193,37 +189,37 @@ namespace GameServerStandIn
                 Proto.C2SDungeon.set_result(m, DungeonWon);
                 Proto.C2SDungeon.set_exp(m, map.ExpAward);
                 Proto.C2SDungeon.set_money(m, map.MoneyAward);
-                foreach (MapTable.Drop drop in map.Drops)
+                foreach (DropTableConfig drop in map.DropItem ?? new DropTableConfig[0])
                 {
-                    Proto.C2SDungeon.add_award_id(m, drop.Item);
-                    Proto.C2SDungeon.add_award_count(m, drop.Count);
+                    Proto.C2SDungeon.add_award_id(m, drop.item_ref);
+                    Proto.C2SDungeon.add_award_count(m, drop.count);
                 }
             });
-            Log("dungeon " + map.Id + " of " + sn + " ended: result window " + type);
+            Log("dungeon " + map.ID + " of " + sn + " ended: result window " + type);
         }
 
         void DungeonTurnCard(Session session, int sn, bool vip)
         {
             List<ItemRecord> put = null;
-            MapTable.Drop drawn = null;
+            DropTableConfig drawn = null;
             string refused = state_.ChangeRole(sn, role =>
             {
-                MapTable.Row map = maps_.Get(role.CardDungeon);
-                if (map == null || map.Drops.Count == 0)
+                MapReference map = mapRefs_.GetReference(role.CardDungeon);
+                if (map == null || map.DropItem == null || map.DropItem.Length == 0)
                     return "no card to turn";
                 if (vip && role.VipLevel == 0)
                     return "the VIP card needs a VIP level";
                 int total = 0;
-                foreach (MapTable.Drop d in map.Drops)
-                    total += d.Rate;
+                foreach (DropTableConfig d in map.DropItem)
+                    total += d.rate;
                 int roll = random_.Next(Math.Max(total, 1));
-                foreach (MapTable.Drop d in map.Drops)
+                foreach (DropTableConfig d in map.DropItem)
                 {
-                    if (drawn == null && roll < d.Rate)
+                    if (drawn == null && roll < d.rate)
                         drawn = d;
-                    roll -= d.Rate;
+                    roll -= d.rate;
                 }
-                put = PutInBag(role, drawn.Item, drawn.Count);
+                put = PutInBag(role, drawn.item_ref, drawn.count);
                 if (put == null)
                     return "no room in the bag";
                 role.CardDungeon = 0;
@@ -239,11 +235,11 @@ namespace GameServerStandIn
             {
                 Proto.C2SDungeon.set_subid(m, (int)Proto.C2SDungeon.Action.DungeonCardResult);
                 Proto.C2SDungeon.set_owner_sn(m, sn);
-                Proto.C2SDungeon.set_id(m, drawn.Item);
-                Proto.C2SDungeon.set_count(m, drawn.Count);
+                Proto.C2SDungeon.set_id(m, drawn.item_ref);
+                Proto.C2SDungeon.set_count(m, drawn.count);
                 Proto.C2SDungeon.set_is_vip(m, vip);
             });
-            Log(sn + " turned a card: " + drawn.Count + " x item " + drawn.Item);
+            Log(sn + " turned a card: " + drawn.count + " x item " + drawn.item_ref);
         }
 
         /// <summary>The role's entries of today, its VIP award flags, its misc state (GameServer.Misc.cs), its group day (GameServer.Guild.cs) and quiz (GameServer.Quiz.cs), in the enter-game ExtData.</summary>
@@ -274,73 +270,6 @@ namespace GameServerStandIn
             FillQuizExtData(ext, role);
             FillCountryExtData(ext, role);
             FillActivityExtData(ext, role);
-        }
-    }
-
-    /// <summary>
-    /// What the server knows of each map: its type, its free entries a day, its awards and drops,
-    /// read from the game's map table (MapReference.txt), found as ItemTable finds its table.
-    /// </summary>
-    public class MapTable
-    {
-        const string FileName = "MapReference.txt";
-
-        public class Row
-        {
-            public int Id;
-            public int Type;
-            public int FreeEnterCount;
-            public int ExpAward;
-            public int MoneyAward;
-            public readonly List<Drop> Drops = new List<Drop>();
-        }
-
-        /// <summary>An item of a map's DropItem: its count and its rate in 10000.</summary>
-        public class Drop
-        {
-            public int Item;
-            public int Count;
-            public int Rate;
-        }
-
-        static readonly Regex DropConfig = new Regex(@"<item_ref>(\d+)</item_ref>\s*<count>(\d+)</count>\s*<rate>(\d+)</rate>");
-
-        readonly Dictionary<int, Row> rows_ = new Dictionary<int, Row>();
-
-        public Row Get(int id)
-        {
-            Row row;
-            return rows_.TryGetValue(id, out row) ? row : null;
-        }
-
-        public static MapTable Load()
-        {
-            MapTable table = new MapTable();
-            string file = ItemTable.FindFile(FileName);
-            if (file == null)
-            {
-                Console.WriteLine("GameServer: no " + FileName + " found; no map is known");
-                return table;
-            }
-            string[] lines = File.ReadAllLines(file);
-            if (lines.Length == 0)
-                return table;
-            List<string> header = new List<string>(lines[0].Split('\t'));
-            int id = header.IndexOf("ID"), type = header.IndexOf("Type"), free = header.IndexOf("FreeEnterCount");
-            int exp = header.IndexOf("ExpAward"), money = header.IndexOf("MoneyAward"), drop = header.IndexOf("DropItem");
-            for (int i = 1; i < lines.Length; i++)
-            {
-                string[] cols = lines[i].Split('\t');
-                int v;
-                if (id < 0 || cols.Length <= id || !int.TryParse(cols[id], NumberStyles.Integer, CultureInfo.InvariantCulture, out v))
-                    continue;
-                Row row = new Row { Id = v, Type = ItemTable.Int(cols, type), FreeEnterCount = ItemTable.Int(cols, free), ExpAward = ItemTable.Int(cols, exp), MoneyAward = ItemTable.Int(cols, money) };
-                if (drop >= 0 && drop < cols.Length)
-                    foreach (Match d in DropConfig.Matches(cols[drop]))
-                        row.Drops.Add(new Drop { Item = int.Parse(d.Groups[1].Value), Count = int.Parse(d.Groups[2].Value), Rate = int.Parse(d.Groups[3].Value) });
-                table.rows_[v] = row;
-            }
-            return table;
         }
     }
 }

@@ -86,8 +86,8 @@ namespace GameServerStandIn
             EquipStateRecord after = state_.ChangeRole(sn, role =>
             {
                 ItemRecord piece = bagType == 0 ? role.ItemAt(index) : role.Worn.Find(i => i.Index == index);
-                ItemTable.Row row = piece == null ? null : items_.Get(piece.RefId);
-                if (row == null || row.Stack != 1)
+                ItemReference row = piece == null ? null : items_.GetReference(piece.RefId);
+                if (row == null || row.Count > 1)
                 {
                     refused = piece == null ? "no item in slot " + index : "item " + piece.RefId + " is no piece of equipment";
                     return null;

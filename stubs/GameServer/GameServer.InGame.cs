@@ -22,7 +22,7 @@ namespace GameServerStandIn
         // The connections whose role has entered the game (a connection back at the role list has
         // InGameSn 0 until it enters again).
         readonly List<Session> inGame_ = new List<Session>();
-        readonly ItemTable items_ = ItemTable.Load();
+        readonly ItemReferenceManager items_ = ConfigRows.Table<ItemReferenceManager, ItemReference>();
 
         partial void HandleInGame(Session session, Proto.PROTOCAL_TYPE type, byte[] payload, ref bool handled)
         {

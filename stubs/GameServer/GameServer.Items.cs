@@ -100,7 +100,7 @@ namespace GameServerStandIn
             int count = state_.ChangeRole(sn, role =>
             {
                 ItemRecord item = role.ItemAt(index);
-                ItemTable.Row row = item == null ? null : items_.Get(item.RefId);
+                ItemReference row = item == null ? null : items_.GetReference(item.RefId);
                 if (item == null || row == null || !row.CanUse)
                 {
                     refused = item == null ? "no item in slot " + index : "item " + item.RefId + " cannot be used";
@@ -130,7 +130,7 @@ namespace GameServerStandIn
                     ItemRecord item = role.ItemAt(index);
                     if (item == null || sold.Contains(index))
                         continue;
-                    ItemTable.Row row = items_.Get(item.RefId);
+                    ItemReference row = items_.GetReference(item.RefId);
                     role.Money += (row == null ? 0 : row.SellPrice) * item.Count;
                     role.Bag.Remove(item);
                     sold.Add(index);
@@ -170,15 +170,15 @@ namespace GameServerStandIn
                 {
                     IntPtr stack = Proto.C2SItem.get_stacks(msg, s);
                     ItemRecord into = role.ItemAt(Proto.C2SItem.Stack.get_index(stack));
-                    ItemTable.Row row = into == null ? null : items_.Get(into.RefId);
+                    ItemReference row = into == null ? null : items_.GetReference(into.RefId);
                     if (row == null)
                         continue;
-                    for (int f = 0; f < Proto.C2SItem.Stack.from_size(stack) && into.Count < row.Stack; f++)
+                    for (int f = 0; f < Proto.C2SItem.Stack.from_size(stack) && into.Count < Math.Max(1, row.Count); f++)
                     {
                         ItemRecord from = role.ItemAt(Proto.C2SItem.Stack.get_from(stack, f));
                         if (from == null || from == into || from.RefId != into.RefId)
                             continue;
-                        int moved = Math.Min(from.Count, row.Stack - into.Count);
+                        int moved = Math.Min(from.Count, Math.Max(1, row.Count) - into.Count);
                         into.Count += moved;
                         from.Count -= moved;
                         changed[into.Index] = into.Count;

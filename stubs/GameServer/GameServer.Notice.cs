@@ -94,7 +94,7 @@ namespace GameServerStandIn
             HashSet<int> told = new HashSet<int>();
             foreach (ItemRecord item in items)
             {
-                ItemTable.Row row = items_.Get(item.RefId);
+                ItemReference row = items_.GetReference(item.RefId);
                 if (row == null || row.Quality < NoticeQuality || !told.Add(item.RefId))
                     continue;
                 Notice(Proto.GameMessage.Type.Frequence, Proto.GameMessage.SubType.item_obtained, d =>

@@ -58,7 +58,7 @@ namespace GameServerStandIn
             state_.ChangeRole(sn, role =>
             {
                 ItemRecord piece = role.Bag == null ? null : bagType == 0 ? role.ItemAt(index) : bagType == 1 ? role.Worn.Find(i => i.Index == index) : null;
-                ItemReference row = piece == null ? null : itemRows_.GetReference(piece.RefId);
+                ItemReference row = piece == null ? null : items_.GetReference(piece.RefId);
                 if (row == null || !row.isEquip)
                 {
                     refused = "no piece of equipment in slot " + index + " of bag " + bagType;

@@ -150,7 +150,7 @@ namespace GameServerStandIn
         /// <summary>One of the item at its QuickBuyPrice, paid in amount; null when it has none.</summary>
         StoreTable.Goods QuickBuyGoods(int itemId)
         {
-            ItemTable.Row row = items_.Get(itemId);
+            ItemReference row = items_.GetReference(itemId);
             if (row == null || row.QuickBuyPrice <= 0)
                 return null;
             return new StoreTable.Goods { Id = -itemId, Name = string.Empty, ItemId = itemId, ItemCount = 1, CostType = 1, Price = row.QuickBuyPrice };
@@ -176,8 +176,8 @@ namespace GameServerStandIn
         {
             if (role.Bag == null)
                 return null;
-            ItemTable.Row row = items_.Get(refId);
-            int stack = row == null ? 1 : row.Stack;
+            ItemReference row = items_.GetReference(refId);
+            int stack = row == null ? 1 : Math.Max(1, row.Count);
             List<int> free = new List<int>();
             for (int i = 0; i < BagSizeOf(role); i++)
             {

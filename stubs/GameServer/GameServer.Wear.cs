@@ -22,7 +22,6 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        readonly ItemReferenceManager itemRows_ = ConfigRows.Table<ItemReferenceManager, ItemReference>();
 
         void OnWear(Session session, IntPtr msg, bool wear)
         {
@@ -35,7 +34,7 @@ namespace GameServerStandIn
                 if (wear)
                 {
                     ItemRecord piece = role.ItemAt(index);
-                    ItemReference row = piece == null ? null : itemRows_.GetReference(piece.RefId);
+                    ItemReference row = piece == null ? null : items_.GetReference(piece.RefId);
                     if (row == null || !row.isEquip || row.IK3 < 0 || row.IK3 >= Pos.CLOTH
                         || (row.occupation != role.Occupation && row.occupation != 100) || !row.MeetLevel(role.Level))
                     {

@@ -573,7 +573,7 @@ namespace GameServerStandIn
                     pieces.AddRange(role.Bag);
                 foreach (ItemRecord item in pieces)
                 {
-                    ItemReference row = item == null ? null : itemRefs_.GetReference(item.RefId);
+                    ItemReference row = item == null ? null : items_.GetReference(item.RefId);
                     if (row != null && (role.Worn.Contains(item) || row.IK1 == 0))
                         levels.Add(role.EquipStates.TryGetValue(item.Sn, out EquipStateRecord st) ? st.Quality : row.Quality);
                 }

@@ -103,66 +103,13 @@ namespace GameServerStandIn
     }
 
     /// <summary>
-    /// What the server knows of each item: its stack size, sell price, whether it can be used and its quality,
-    /// read from the game's item table (ItemReference.txt). The table's folder is the setting
-    /// GAME_SERVER_TABLES, else the first res/table found upwards from the program's folder or the
-    /// working folder.
+    /// Where the game's tables are (res/table; the setting GAME_SERVER_TABLES, else the first res/table
+    /// found upwards from the program's folder or the working folder) and how a cell reads; the rows
+    /// are read with the game's own classes (ConfigRows).
     /// </summary>
-    public class ItemTable
+    public static class ItemTable
     {
         public const string TablesSetting = "GAME_SERVER_TABLES";
-        const string FileName = "ItemReference.txt";
-
-        public class Row
-        {
-            public int Id;
-            public int Stack;
-            public int SellPrice;
-            public int QuickBuyPrice;
-            public bool CanUse;
-            public int Quality;
-        }
-
-        readonly Dictionary<int, Row> rows_ = new Dictionary<int, Row>();
-
-        public Row Get(int id)
-        {
-            Row row;
-            return rows_.TryGetValue(id, out row) ? row : null;
-        }
-
-        public static ItemTable Load()
-        {
-            ItemTable table = new ItemTable();
-            string file = FindFile(FileName);
-            if (file == null)
-            {
-                Console.WriteLine("GameServer: no " + FileName + " found; no item is known");
-                return table;
-            }
-            string[] lines = File.ReadAllLines(file);
-            if (lines.Length == 0)
-                return table;
-            List<string> header = new List<string>(lines[0].Split('\t'));
-            int id = header.IndexOf("ID"), stack = header.IndexOf("Count"), sell = header.IndexOf("SellPrice"), canUse = header.IndexOf("CanUse"), quality = header.IndexOf("Quality"), quick = header.IndexOf("QuickBuyPrice");
-            for (int i = 1; i < lines.Length; i++)
-            {
-                string[] cols = lines[i].Split('\t');
-                if (id < 0 || cols.Length <= id || cols[id].Length == 0)
-                    continue;
-                Row row = new Row
-                {
-                    Id = Int(cols, id),
-                    Stack = Math.Max(1, Int(cols, stack)),
-                    SellPrice = Int(cols, sell),
-                    QuickBuyPrice = Int(cols, quick),
-                    CanUse = Int(cols, canUse) != 0,
-                    Quality = Int(cols, quality),
-                };
-                table.rows_[row.Id] = row;
-            }
-            return table;
-        }
 
         /// <summary>The whole number in a cell (0 when absent or not a number).</summary>
         internal static int Int(string[] cols, int at)
