@@ -11,7 +11,6 @@
 //                                     role's amount): SYNC_EVENT Property {sn, MONEY, money}.
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 namespace GameServerStandIn
 {
@@ -30,29 +29,14 @@ namespace GameServerStandIn
         /// <summary>PropertyType.MONEY.</summary>
         const int MoneyProperty = 4;
 
-        /// <summary>The FreeEnterCount and PayEnterCount of an activity of ActivityReference.txt.</summary>
-        static int[] ActivityEntries(int id)
-        {
-            string file = ItemTable.FindFile("ActivityReference.txt");
-            if (file == null)
-                return new int[2];
-            string[] lines = File.ReadAllLines(file);
-            List<string> header = new List<string>(lines[0].Split('\t'));
-            for (int i = 1; i < lines.Length; i++)
-            {
-                string[] cols = lines[i].Split('\t');
-                if (ItemTable.Int(cols, header.IndexOf("ID")) == id)
-                    return new[] { ItemTable.Int(cols, header.IndexOf("FreeEnterCount")), ItemTable.Int(cols, header.IndexOf("PayEnterCount")) };
-            }
-            return new int[2];
-        }
+        readonly ActivityManager activities_ = ConfigRows.Table<ActivityManager, ActivityReference>();
 
         /// <summary>The borrow arrow requests; false for other requests.</summary>
         bool BorrowArrow(Session session, int sn, Proto.C2SActivity.Request request, IntPtr msg)
         {
             if (request == Proto.C2SActivity.Request.BorrowArrowStart)
             {
-                int[] entries = ActivityEntries(BorrowArrowActivity);
+                ActivityReference entries = activities_.GetReference(BorrowArrowActivity) ?? new ActivityReference();
                 int cost = MiscTable.Int(misc_.Json("boat_arrow"), "Amount"), today = Today();
                 string refused = state_.ChangeRole(sn, r =>
                 {
@@ -62,11 +46,11 @@ namespace GameServerStandIn
                         r.ActDay = today;
                     }
                     r.ActEnters.TryGetValue(BorrowArrowActivity, out int n);
-                    if (n >= entries[0] + entries[1])
+                    if (n >= entries.FreeEnterCount + entries.PayEnterCount)
                         return n + " starts today";
-                    if (n >= entries[0] && (r.Amount ?? StarterAmount) < cost)
+                    if (n >= entries.FreeEnterCount && (r.Amount ?? StarterAmount) < cost)
                         return "the amount is below " + cost;
-                    if (n >= entries[0])
+                    if (n >= entries.FreeEnterCount)
                         r.Amount = (r.Amount ?? StarterAmount) - cost;
                     r.ActEnters[BorrowArrowActivity] = n + 1;
                     r.ArrowStarted = true;

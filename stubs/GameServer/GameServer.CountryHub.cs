@@ -21,7 +21,6 @@
 // GetGift (the config holds no gift) is logged and dropped.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Text.Json;
 
 namespace GameServerStandIn
@@ -179,19 +178,9 @@ namespace GameServerStandIn
         /// <summary>The first quest of group camp in the quest table; 0 when there is none.</summary>
         static int CampQuest()
         {
-            string file = ItemTable.FindFile("QuestReference.txt");
-            if (file == null)
-                return 0;
-            string[] lines = File.ReadAllLines(file);
-            List<string> header = new List<string>(lines[0].Split('\t'));
-            int id = header.IndexOf("ID"), group = header.IndexOf("QuestGroup");
-            for (int i = 1; i < lines.Length; i++)
-            {
-                string[] cols = lines[i].Split('\t');
-                if (ItemTable.Int(cols, group) == CampQuestGroup && ItemTable.Int(cols, id) != 0)
-                    return ItemTable.Int(cols, id);
-            }
-            return 0;
+            int quest = 0;
+            questTable_.Find(q => (quest = q.QuestGroup == CampQuestGroup ? q.ID : 0) != 0);
+            return quest;
         }
 
         bool Muted(int sn)
