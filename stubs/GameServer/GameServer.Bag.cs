@@ -115,21 +115,19 @@ namespace GameServerStandIn
                     refused = "no item " + box.NeedItemRef + " in slot " + toolIndex;
                     return false;
                 }
-                List<ItemRecord> before = new List<ItemRecord>(role.Bag);
+                List<KeyValuePair<int, int>> drops = new List<KeyValuePair<int, int>>();
                 foreach (DropTableConfig drop in box.Data ?? new DropTableConfig[0])
                 {
-                    if (drop.rate < 10000 && new Random().Next(10000) >= drop.rate)
-                        continue;
-                    List<ItemRecord> put = PutInBag(role, drop.item_ref, drop.count);
-                    if (put == null)
-                    {
-                        role.Bag = before;
-                        added.Clear();
-                        refused = "no room in the bag";
-                        return false;
-                    }
-                    added.AddRange(put);
+                    if (drop.rate >= 10000 || new Random().Next(10000) < drop.rate)
+                        drops.Add(new KeyValuePair<int, int>(drop.item_ref, drop.count));
                 }
+                List<ItemRecord> put = GiveItemsLocked(role, drops);
+                if (put == null)
+                {
+                    refused = "no room in the bag";
+                    return false;
+                }
+                added.AddRange(put);
                 if (tool != null && box.NeedItemRemove)
                 {
                     tool.Count--;

@@ -55,7 +55,7 @@ namespace GameServerStandIn
             lock (countryLock_)
             {
                 last = LastWarLocked(role.Camp);
-                if (war == Proto.C2SCountry.WarRequest.Enter && last != null && Now() < last.End && !last.Entered.Contains(role.Sn))
+                if (war == Proto.C2SCountry.WarRequest.Enter && last != null && ServerState.Now() < last.End && !last.Entered.Contains(role.Sn))
                     last.Entered.Add(role.Sn);
                 if (last != null)
                     rank = last.Entered.IndexOf(role.Sn) + 1;
@@ -123,12 +123,12 @@ namespace GameServerStandIn
             {
                 WarRecord last = LastWarLocked(king.Camp), theirs = LastWarLocked(camp);
                 if (OfficeOf(king) != 1 || camp == king.Camp || camp < 0 || camp >= CampCount
-                    || (last != null && Now() < last.End) || (theirs != null && Now() < theirs.End))
+                    || (last != null && ServerState.Now() < last.End) || (theirs != null && ServerState.Now() < theirs.End))
                 {
                     Log("dropped a war declared by " + king.Sn + " on camp " + camp + ": not the king, or a camp at war");
                     return;
                 }
-                uint now = Now();
+                uint now = ServerState.Now();
                 wars_.Add(new WarRecord { Attacker = king.Camp, Defender = camp, Begin = now, End = now + WarSeconds });
             }
             foreach (KeyValuePair<Session, RoleRecord> one in InGame(null))

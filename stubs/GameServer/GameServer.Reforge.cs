@@ -98,19 +98,16 @@ namespace GameServerStandIn
                     if (c.p1 < st.Stars && c.p4 != 0 && c.p5 > 0)
                         back[c.p4] = (back.ContainsKey(c.p4) ? back[c.p4] : 0) + c.p5;
                 }
-                List<ItemRecord> before = role.Bag.ConvertAll(CopyItem);
+                List<KeyValuePair<int, int>> shares = new List<KeyValuePair<int, int>>();
                 foreach (KeyValuePair<int, int> one in back)
+                    shares.Add(new KeyValuePair<int, int>(one.Key, (int)((long)one.Value * (recastGet_ == null ? 0 : recastGet_.ReturnRate) / 10000)));
+                List<ItemRecord> put = GiveItemsLocked(role, shares);
+                if (put == null)
                 {
-                    int count = (int)((long)one.Value * (recastGet_ == null ? 0 : recastGet_.ReturnRate) / 10000);
-                    List<ItemRecord> put = count > 0 ? PutInBag(role, one.Key, count) : new List<ItemRecord>();
-                    if (put == null)
-                    {
-                        role.Bag = before;
-                        refused = "no room in the bag";
-                        return false;
-                    }
-                    added.AddRange(put);
+                    refused = "no room in the bag";
+                    return false;
                 }
+                added.AddRange(put);
                 st.Stars = 0;
                 success = true;
                 return true;

@@ -89,18 +89,11 @@ namespace GameServerStandIn
                             break;
                         SoulReference sealedRow = SoulRows.GetReference(soul.RefId);
                         List<SoulItemConfig> produce = sealedRow == null ? null : sealedRow.GetSealedProduce(soul.Level, soul.Step);
-                        sealedItems = new List<ItemRecord>();
-                        foreach (SoulItemConfig one in produce ?? new List<SoulItemConfig>())
+                        sealedItems = GiveItemsLocked(role, (produce ?? new List<SoulItemConfig>()).ConvertAll(one => new KeyValuePair<int, int>(one.item_ref, one.item_count)));
+                        if (sealedItems == null)
                         {
-                            List<ItemRecord> put = PutInBag(role, one.item_ref, one.item_count);
-                            if (put == null)
-                            {
-                                foreach (ItemRecord item in sealedItems)
-                                    role.Bag.RemoveAll(i => i.Index == item.Index);
-                                refused = "no room in the bag";
-                                return null;
-                            }
-                            sealedItems.AddRange(put);
+                            refused = "no room in the bag";
+                            return null;
                         }
                     }
                     role.Souls.Remove(soul);

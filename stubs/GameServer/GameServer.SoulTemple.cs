@@ -71,20 +71,14 @@ namespace GameServerStandIn
                     drawn.Add(item);
                     counts[item] = (counts.ContainsKey(item) ? counts[item] : 0) + 1;
                 }
-                foreach (KeyValuePair<int, int> one in counts)
+                List<ItemRecord> put = GiveItemsLocked(role, new List<KeyValuePair<int, int>>(counts));
+                if (put == null)
                 {
-                    List<ItemRecord> put = PutInBag(role, one.Key, one.Value);
-                    if (put == null)
-                    {
-                        foreach (ItemRecord item in added)
-                            role.Bag.RemoveAll(i => i.Index == item.Index);
-                        added.Clear();
-                        drawn.Clear();
-                        refused = "no room in the bag";
-                        return true;
-                    }
-                    added.AddRange(put);
+                    drawn.Clear();
+                    refused = "no room in the bag";
+                    return true;
                 }
+                added.AddRange(put);
                 role.SoulTempleDraws[index] = done + 1;
                 role.SoulTempleTurn[index] = turn + drawn.Count;
                 if (cost > 0)

@@ -196,6 +196,26 @@ namespace GameServerStandIn
             return made;
         }
 
+        /// <summary>The items into the bag of a role under the state's lock; null (and nothing put) without room.</summary>
+        List<ItemRecord> GiveItemsLocked(RoleRecord role, List<KeyValuePair<int, int>> items)
+        {
+            List<ItemRecord> added = new List<ItemRecord>();
+            foreach (KeyValuePair<int, int> item in items)
+            {
+                if (item.Key <= 0 || item.Value <= 0)
+                    continue;
+                List<ItemRecord> made = PutInBag(role, item.Key, item.Value);
+                if (made == null)
+                {
+                    foreach (ItemRecord one in added)
+                        role.Bag.RemoveAll(i => i.Sn == one.Sn);
+                    return null;
+                }
+                added.AddRange(made);
+            }
+            return added;
+        }
+
         /// <summary>The items put into the bag, as ITEM_MAIN AddItem (the client's bag handler reads them).</summary>
         void SendAddedItems(Session session, List<ItemRecord> added)
         {

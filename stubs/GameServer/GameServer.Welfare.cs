@@ -176,7 +176,7 @@ namespace GameServerStandIn
             List<ItemRecord> added = null;
             state_.ChangeRole(sn, role =>
             {
-                uint now = Now();
+                uint now = ServerState.Now();
                 if (index != role.OnlineGifts + 1 || index > gifts.Count)
                     refused = "gift " + index + " is not the next one (" + role.OnlineGifts + " of " + gifts.Count + " taken)";
                 else if (role.OnlineGiftReady > now)
@@ -217,13 +217,8 @@ namespace GameServerStandIn
 
         static int OnlineGiftRemainMs(RoleRecord role)
         {
-            uint now = Now();
+            uint now = ServerState.Now();
             return role.OnlineGiftReady > now ? (int)(role.OnlineGiftReady - now) * 1000 : 0;
-        }
-
-        static uint Now()
-        {
-            return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
         void SendOnlineGiftWait(Session session, int remainMs)
@@ -723,26 +718,6 @@ namespace GameServerStandIn
             SendAddedItems(session, added);
             Log(what + " of " + sn + ": " + added.Count + " bag slots filled");
             return true;
-        }
-
-        /// <summary>The items into the bag of a role under the state's lock; null (and nothing put) without room.</summary>
-        List<ItemRecord> GiveItemsLocked(RoleRecord role, List<KeyValuePair<int, int>> items)
-        {
-            List<ItemRecord> added = new List<ItemRecord>();
-            foreach (KeyValuePair<int, int> item in items)
-            {
-                if (item.Key <= 0 || item.Value <= 0)
-                    continue;
-                List<ItemRecord> made = PutInBag(role, item.Key, item.Value);
-                if (made == null)
-                {
-                    foreach (ItemRecord one in added)
-                        role.Bag.RemoveAll(i => i.Sn == one.Sn);
-                    return null;
-                }
-                added.AddRange(made);
-            }
-            return added;
         }
     }
 }

@@ -205,7 +205,8 @@ namespace GameServerStandIn
             return state_.Accounts.Find(a => a.Account == account);
         }
 
-        static uint Now()
+        /// <summary>The time now in seconds since 1970 (UTC).</summary>
+        internal static uint Now()
         {
             return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
