@@ -109,7 +109,7 @@ namespace GameServerStandIn
                 EquipStateRecord st;
                 if (role.EquipStates.TryGetValue(itemSn, out st))
                     done = new EquipStateRecord { Stars = st.Stars, Quality = st.Quality, Random = (int[])st.Random.Clone() };
-                return new ItemRecord { Index = found.Index, RefId = found.RefId, Count = found.Count, Sn = found.Sn };
+                return CopyItem(found);
             });
             if (item == null)
             {

@@ -36,7 +36,7 @@ namespace GameServerStandIn
                     for (int i = 0; i < StarterItems.GetLength(0); i++)
                         role.AddItem(i, StarterItems[i, 0], StarterItems[i, 1]);
                 }
-                return role.Bag.ConvertAll(i => new ItemRecord { Index = i.Index, RefId = i.RefId, Count = i.Count, Sn = i.Sn });
+                return role.Bag.ConvertAll(CopyItem);
             });
             if (bag == null)
                 return;

@@ -191,7 +191,7 @@ namespace GameServerStandIn
             {
                 ItemRecord item = role.AddItem(free[f], refId, Math.Min(stack, count));
                 count -= item.Count;
-                made.Add(new ItemRecord { Index = item.Index, RefId = item.RefId, Count = item.Count, Sn = item.Sn });
+                made.Add(CopyItem(item));
             }
             return made;
         }
