@@ -57,6 +57,13 @@ public partial class Proto
 		[DllImport("libproto", EntryPoint = "Proto_C2SSkill_get_target_sn", CallingConvention = CallingConvention.Cdecl)]
 		public static extern int get_target_sn(IntPtr obj);
 
+		[DllImport("libproto", EntryPoint = "Proto_C2SSkill_has_target_x", CallingConvention = CallingConvention.Cdecl)]
+		private static extern int _has_target_x(IntPtr obj);
+		public static bool has_target_x(IntPtr obj)
+		{
+			return _has_target_x(obj) == 1;
+		}
+
 		[DllImport("libproto", EntryPoint = "Proto_C2SSkill_set_target_x", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_target_x(IntPtr obj, float val);
 		[DllImport("libproto", EntryPoint = "Proto_C2SSkill_get_target_x", CallingConvention = CallingConvention.Cdecl)]

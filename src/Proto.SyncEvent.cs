@@ -29,7 +29,7 @@ public partial class Proto
 		/// <summary>
 		/// Events about one role (sn) carried in subid: a buff added (buff, a Proto.Buff), a buff
 		/// removed (buff's refid), a move ended at (x, z), equipment worn or taken off (equip),
-		/// property values changed (property: the PropertyType and value pairs).
+		/// property values changed (property: the PropertyType and value pairs), a skill cast (castskill).
 		/// </summary>
 		public enum Action
 		{
@@ -38,6 +38,7 @@ public partial class Proto
 			MoveDone = 3,
 			Equip = 4,
 			Property = 5,
+			CastSkill = 6,
 		}
 
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_subid", CallingConvention = CallingConvention.Cdecl)]
@@ -61,6 +62,10 @@ public partial class Proto
 		/// <summary>The changed properties (a Proto.Property, owned by the message).</summary>
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_property", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_property(IntPtr obj);
+
+		/// <summary>The cast (a SyncEvent.CastSkill, owned by the message).</summary>
+		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_get_castskill", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_castskill(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_SyncEvent_set_x", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_x(IntPtr obj, float val);

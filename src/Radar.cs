@@ -267,7 +267,7 @@ public class Radar
 
     void InitLocateWhenOpen()
     {
-        RoleObject[] roles = System.Linq.Enumerable.ToArray(RoleObject.GetAll());
+        RoleObject[] roles = new List<RoleObject>(RoleObject.GetAll()).ToArray();
         foreach( RoleObject role in roles )
         {
             OnAddRole(role);

@@ -30,14 +30,16 @@ public class ReliveDialog : MonoBehaviour
 
 		// A start time of 0 means no countdown is running; Update only ticks once this is set.
 		startDisplayTime = GameTimer.mtime;
+		int cost = 0;
 		if (MiscRidingProxy.IsRidingDungeon (World.currentMapRefid))
-				ReliveMoney.text = string.Format ("{0}", MiscRidingProxy.GetReliveCost (MainPlayer.Instance.DeathCount));
+			cost = MiscRidingProxy.GetReliveCost (MainPlayer.Instance.DeathCount);
 		else
-			ReliveMoney.text = string.Format("{0}",World.currentMap.ReliveCost);
+			cost = World.currentMap.ReliveCost;
+		ReliveMoney.text = string.Format("{0}",cost);
 			
 		if(currentType == DeadType.DeadType_OneOption){
 			TilePrompt.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_DEFAULT_EXIT_BY_SECOND));
-			Context.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), MiscRidingProxy.IsRidingDungeon (World.currentMapRefid) ? MiscRidingProxy.GetReliveCost (MainPlayer.Instance.DeathCount) : World.currentMap.ReliveCost);
+			Context.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), cost);
 			FirstButton.SetActive(true);
 			SecondButton.SetActive(false);
 			Vector3 v = FirstButton.transform.localPosition;
@@ -45,10 +47,7 @@ public class ReliveDialog : MonoBehaviour
 			FirstButton.transform.localPosition = v;
 		}else{
 			TilePrompt.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_DEFAULT_EXIT_BY_SECOND));
-			if (MiscRidingProxy.IsRidingDungeon (World.currentMapRefid))
-				Context.text = string.Format (ErrorCodes.GetText (ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), MiscRidingProxy.GetReliveCost (MainPlayer.Instance.DeathCount));
-			else
-				Context.text = string.Format (ErrorCodes.GetText (ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), World.currentMap.ReliveCost);
+			Context.text = string.Format (ErrorCodes.GetText (ErrorCodes.DUNGEON_SPEND_AMOUNT_RELIVE), cost);
 			FirstButton.SetActive(true);
 			SecondButton.SetActive(true);
 			Vector3 v = FirstButton.transform.localPosition;
@@ -70,15 +69,15 @@ public class ReliveDialog : MonoBehaviour
 	}
 	
 	public void OnHandleFirstButton(){
-        if(MainPlayer.Instance.AmountIsEnough(MiscRidingProxy.IsRidingDungeon (World.currentMapRefid) ? MiscRidingProxy.GetReliveCost (MainPlayer.Instance.DeathCount) : World.currentMap.ReliveCost))
+		int cost = 0;
+		if (MiscRidingProxy.IsRidingDungeon (World.currentMapRefid))
+			cost = MiscRidingProxy.GetReliveCost (MainPlayer.Instance.DeathCount);
+		else
+			cost = World.currentMap.ReliveCost;
+        if(MainPlayer.Instance.AmountIsEnough(cost))
         {
             if (Global.edition_type == 2)
             {
-				int cost = 0;
-				if (MiscRidingProxy.IsRidingDungeon (World.currentMapRefid))
-					cost = MiscRidingProxy.GetReliveCost (MainPlayer.Instance.DeathCount);
-				else
-					cost = World.currentMap.ReliveCost;
                 MainPlayer.Instance.CostAmountReconfirm(string.Empty, cost, delegate(CommonMsgBoxUI.CommonMsg om)
                 {
                     if (om.ct_ == CommonMsgBoxUI.ClickType.First)

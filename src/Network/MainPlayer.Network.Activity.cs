@@ -290,6 +290,9 @@ partial class MainPlayer
 			for (int i = 0, n = Math.Min(Proto.Property.type_size(property), Proto.Property.value_size(property)); i < n; ++i)
 				role.SyncProperty(Proto.Property.get_type(property, i), Proto.Property.get_value(property, i));
 			break;
+		case Proto.SyncEvent.Action.CastSkill:
+			role.CastSkill(Proto.SyncEvent.get_castskill(ptr));
+			break;
 		}
 	}
 }

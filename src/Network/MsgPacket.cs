@@ -432,18 +432,6 @@ namespace MsgPacket
 	}
 	#endregion
 
-	#region wing (WING, Proto.Wing)
-	/// <summary>Advances the wing, or raises its star (subid the Proto.Wing.Type the answer has too).</summary>
-	public class WingMsg : Packet
-	{
-		public WingMsg(Proto.Wing.Type type)
-			: base(Proto.PROTOCAL_TYPE.WING, Proto.Wing.Create, Proto.Wing.Free)
-		{
-			Proto.Wing.set_subid(msg_, (int)type);
-		}
-	}
-	#endregion
-
 	#region god weapon (ERANK, Proto.GodWeapon)
 	public class GodWeaponMsg : Packet
 	{

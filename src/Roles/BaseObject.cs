@@ -149,12 +149,6 @@ public class BaseObject : IDisposable
 	/// <summary>Effects attached to the model.</summary>
 	public IEnumerable<GameObject> EffectObjects { get { return effectObjects_; } }
 
-	public void AddEffectObject(GameObject effect)
-	{
-		if (effect)
-			effectObjects_.Add(effect);
-	}
-
 	public ObjectModel LeftWeaponmod { get { return FindModel(1); } }
 	public ObjectModel RightWeaponmod { get { return FindModel(2); } }
 

@@ -542,7 +542,5 @@ public class ClientRole
 	}
 
 	public void CastSkill(IntPtr ptr) { if (OnEventCastSkill != null) OnEventCastSkill(ptr); }
-	public void OpenBox(IntPtr ptr) { if (OnEventOpenBox != null) OnEventOpenBox(ptr); }
-	public void BreakTrap(IntPtr ptr) { if (OnEventBreakTrap != null) OnEventBreakTrap(ptr); }
 	#endregion
 }

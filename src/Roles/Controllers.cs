@@ -209,22 +209,18 @@ public class ActionPerformer : MonoBehaviour
 /// </summary>
 public class SkillController : SkillControllerBase
 {
-	/// <summary>The action last started (for the animator and tests).</summary>
-	public string LastAction { get; private set; }
-
 	protected override void OnCastSkill(IntPtr ptr)
 	{
-		LastAction = PlayCast(ptr, true);
+		PlayCast(ptr, true);
 	}
 
 	/// <summary>
-	/// Reads a Proto.SyncEvent.CastSkill and starts its action (combo step when combo is set);
-	/// returns the action started, null when none.
+	/// Reads a Proto.SyncEvent.CastSkill and starts its action (combo step when combo is set).
 	/// </summary>
-	protected string PlayCast(IntPtr ptr, bool combo)
+	protected void PlayCast(IntPtr ptr, bool combo)
 	{
 		if (!roleObject_ || roleObject_.cr == null)
-			return null;
+			return;
 		int skillId = Proto.SyncEvent.CastSkill.get_skill_refid(ptr);
 		int targetSn = Proto.SyncEvent.CastSkill.get_target_sn(ptr);
 		Vector3 pos = Vector3.zero;
@@ -232,7 +228,7 @@ public class SkillController : SkillControllerBase
 			pos = new Vector3(Proto.SyncEvent.CastSkill.get_x(ptr), 0f, Proto.SyncEvent.CastSkill.get_y(ptr));
 		SkillReference sr = Global.sr_mgr.GetReference(skillId);
 		if (sr == null || string.IsNullOrEmpty(sr.Action))
-			return null;
+			return;
 		string action = sr.Action;
 		if (combo)
 		{
@@ -240,7 +236,6 @@ public class SkillController : SkillControllerBase
 			action = GetComboAction(roleObject_.cr, action);
 		}
 		roleObject_.StartAction(action, targetSn, pos, EventPart.EP_COMBAT);
-		return action;
 	}
 }
 

@@ -458,19 +458,6 @@ partial class MainPlayer : ClientRole
 			msg.Send();
 		}
 	}
-
-	/// <summary>The wing window's requests: advance the wing, or raise its star; OnWing has the answer.</summary>
-	public void SendWingAdvance()
-	{
-		using (MsgPacket.WingMsg msg = new MsgPacket.WingMsg(Proto.Wing.Type.Advance))
-			msg.Send();
-	}
-
-	public void SendWingLevelUp()
-	{
-		using (MsgPacket.WingMsg msg = new MsgPacket.WingMsg(Proto.Wing.Type.LevelUp))
-			msg.Send();
-	}
 	#endregion
 
 	#region handlers

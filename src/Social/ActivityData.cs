@@ -473,25 +473,9 @@ public partial class ActivityData
 
     bool queried_;
 
-    public void SetQueryProvInfo(ProvInfo info, bool isMine)
-    {
-        QueryProvInfo = info ?? new ProvInfo();
-        queried_ = info != null;
-        IsSelectedMe = isMine;
-        if (OnEventQueryPlayer != null)
-            OnEventQueryPlayer();
-    }
-
     public void AddInterceptMsg()
     {
         InterceptMsgCount++;
-        if (OnEventInterceptMsg != null)
-            OnEventInterceptMsg();
-    }
-
-    public void ClearInterceptMsg()
-    {
-        InterceptMsgCount = 0;
         if (OnEventInterceptMsg != null)
             OnEventInterceptMsg();
     }

@@ -26,11 +26,6 @@ public class EquipEnchanceMainUI : MonoBehaviour
     /// <summary>Is the compose tab composing again after each result?</summary>
     public bool auto;
 
-    /// <summary>The last random-property result from the server: the piece and its new properties.</summary>
-    public int randomEquipPos = -1;
-    public int randomBagType = -1;
-    public int[] randomProperties;
-
     void Awake()
     {
         instance_ = this;
@@ -95,11 +90,8 @@ public class EquipEnchanceMainUI : MonoBehaviour
         return item != null;
     }
 
-    /// <summary>Keeps the server's random-property result for the random tab to show.</summary>
+    /// <summary>The server's random-property result; the random tab that would show it is not in the scripts.</summary>
     public void OnEquipRandomResult(int equipPos, int bagType, int[] properties)
     {
-        randomEquipPos = equipPos;
-        randomBagType = bagType;
-        randomProperties = properties;
     }
 }

@@ -93,7 +93,6 @@ namespace GameServerStandIn
             case Proto.PROTOCAL_TYPE.ERANK: Read(payload, Proto.GodWeapon.Create, Proto.GodWeapon.Free, Proto.GodWeapon.Parse, msg => OnGodWeapon(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.SKYBOOK: Read(payload, Proto.SkyBook.Create, Proto.SkyBook.Free, Proto.SkyBook.Parse, msg => OnSkyBook(session, msg)); handled = true; break;
             case Proto.PROTOCAL_TYPE.STARS: Read(payload, Proto.C2SStars.Create, Proto.C2SStars.Free, Proto.C2SStars.Parse, msg => OnStars(session, msg)); handled = true; break;
-            case Proto.PROTOCAL_TYPE.WING: Read(payload, Proto.Wing.Create, Proto.Wing.Free, Proto.Wing.Parse, msg => OnWing(session, msg)); handled = true; break;
             }
         }
 

@@ -16,9 +16,15 @@
 //                       and for its NeedPoint: a level more: Info (success false);
 //   Repoint             every skill but slot 0 back to level 1, the points of the levels above
 //                       given back: Clear.
+//   UseSkill (skill_index, target_sn or target_x/z)
+//                       the role's skill in that slot is cast: a SYNC_EVENT CastSkill {sn, skill,
+//                       target, point} to the caster and the roles on its map (the client's
+//                       SkillController plays it), and MISC SetCD {CDTYPE_SKILL, the skill, the cd of
+//                       its level in level_effect} to the caster. No fight is run: damage and hit
+//                       points stay unmodelled, and a cast in its cooldown is not refused.
 // A request the role cannot pay, or for a skill it cannot have, is logged and dropped (the client
-// reads no refusal; its window checks the points and levels first). Using a skill is logged and
-// dropped: the stand-in keeps no fights.
+// reads no refusal; its window checks the points and levels first). Using an item's skill is
+// logged and dropped.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -87,6 +93,11 @@ namespace GameServerStandIn
                     Proto.C2SSkill.get_clear(m);
                 });
                 Log("skills of " + sn + " back to level 1: " + given + " points given back");
+                return;
+            }
+            if (request == Proto.C2SSkill.Request.UseSkill)
+            {
+                CastSkill(session, msg);
                 return;
             }
             if (request != Proto.C2SSkill.Request.Learn && request != Proto.C2SSkill.Request.Upgrade)
@@ -158,6 +169,50 @@ namespace GameServerStandIn
                 Proto.Skill.set_level(one, skill.Level);
                 Proto.Skill.set_index(one, skill.Index);
             });
+        }
+
+        /// <summary>A cast of the skill in the request's slot, told to the roles on the caster's map; its cooldown to the caster.</summary>
+        void CastSkill(Session session, IntPtr msg)
+        {
+            int sn = session.InGameSn, index = Proto.C2SSkill.get_skill_index(msg), target = Proto.C2SSkill.get_target_sn(msg);
+            bool atPoint = Proto.C2SSkill.has_target_x(msg);
+            float x = Proto.C2SSkill.get_target_x(msg), z = Proto.C2SSkill.get_target_z(msg);
+            int mapId = 0;
+            SkillRecord skill = state_.ChangeRole(sn, role =>
+            {
+                mapId = role.MapId;
+                SkillRecord s = role.Skills.Find(k => k.Index == index);
+                return s == null ? null : new SkillRecord { RefId = s.RefId, Level = s.Level, Index = s.Index };
+            });
+            SkillReference row = skill == null ? null : skillTable_.GetReference(skill.RefId);
+            if (row == null)
+            {
+                Log("dropped skill use of " + sn + ": no skill in slot " + index);
+                return;
+            }
+            foreach (KeyValuePair<Session, RoleRecord> r in InGame(role => role.MapId == mapId))
+                SendInGame(r.Key, Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Serialize, m =>
+                {
+                    Proto.SyncEvent.set_subid(m, (int)Proto.SyncEvent.Action.CastSkill);
+                    Proto.SyncEvent.set_sn(m, sn);
+                    IntPtr cast = Proto.SyncEvent.get_castskill(m);
+                    Proto.SyncEvent.CastSkill.set_skill_refid(cast, skill.RefId);
+                    Proto.SyncEvent.CastSkill.set_target_sn(cast, target);
+                    if (atPoint)
+                    {
+                        Proto.SyncEvent.CastSkill.set_x(cast, x);
+                        Proto.SyncEvent.CastSkill.set_y(cast, z);
+                    }
+                });
+            int cd = row.level_effect != null && skill.Level >= 1 && skill.Level <= row.level_effect.Length ? row.level_effect[skill.Level - 1].cd : row.CoolDown;
+            SendMisc(session, Proto.Misc.Action.SetCD, m =>
+            {
+                IntPtr set = Proto.Misc.get_set_cd(m);
+                Proto.Misc.SetCD.set_type(set, (int)Proto.C2SMisc.ClearCD.CDType.CDTYPE_SKILL);
+                Proto.Misc.SetCD.set_kind(set, skill.RefId);
+                Proto.Misc.SetCD.set_cd(set, cd);
+            });
+            Log(sn + " casts skill " + skill.RefId + " at " + (atPoint ? x + "," + z : "sn " + target));
         }
 
         /// <summary>The role's skills, at entering the game.</summary>

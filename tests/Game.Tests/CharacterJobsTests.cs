@@ -129,6 +129,37 @@ public class CharacterJobsTests
 	}
 
 	[Fact]
+	public void ASkillCastComesBackToThePlayersModelWithItsCooldown()
+	{
+		ConfigTests.LoadShipped();
+		Global.sr_mgr.Load(ConfigTests.TableFolder());
+		try
+		{
+			using (ServerJobsTests.EnterGame("cast-tester", "Taishici"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// As a map scene's load does (GameManager.OnLevelWasLoaded): in the game, the player's model.
+				GameManager.isInGame = true;
+				RoleObject ro = RoleObject.CreateGameObject(mp);
+				mp.LearnSkill(10101, Global.sr_mgr.GetReference(10101));
+				Assert.True(LoginTests.PumpUntil(() => mp.GetSkillArray()[1] != null), "no skill learned");
+				ClientSkill skill = mp.GetSkillArray()[1];
+				Assert.True(ErrorCodes.IsOK(mp.IsSkillReady(skill)));
+				mp.UseSkillOnTarget(skill, mp.Sn);
+				Assert.True(LoginTests.PumpUntil(() => ro.mActionPerformer.RunningCount == 1), "the cast is not played");
+				Assert.True(LoginTests.PumpUntil(() => skill.cdremain > 0), "no cooldown");
+				Assert.InRange(skill.cdremain, 1, 3000);
+				Assert.Equal(ErrorCodes.SKILL_IN_CD, mp.IsSkillReady(skill));
+			}
+		}
+		finally
+		{
+			GameManager.isInGame = false;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void HpBottlesBoughtAreCountedAndOneDrunk_AReviveOnTheSpotPaysTheMapsCost()
 	{
 		ConfigTests.LoadShipped();

@@ -290,37 +290,6 @@ public class CompanionJobsTests
 		}
 	}
 
-	[Fact]
-	public void TheWingAdvancesForPotions_TheSecondLevelOnItsSecondTry_AStarWithoutMoneyIsRefused()
-	{
-		LoadTables();
-		try
-		{
-			using (ServerJobsTests.EnterGame("wing-tester", "Lvbu"))
-			{
-				MainPlayer mp = MainPlayer.Instance;
-				int advances = 0, stars = 0;
-				mp.OnWingAdvanceEvent += () => advances++;
-				mp.OnWingUpEvent += () => stars++;
-				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
-				mp.SendWingLevelUp();
-				mp.SendWingAdvance();
-				Assert.True(LoginTests.PumpUntil(() => mp.wing_apprid == 1), "the wing did not advance");
-				mp.SendWingAdvance();
-				Assert.True(LoginTests.PumpUntil(() => advances == 2), "no answer to the second advance");
-				Assert.Equal(1, mp.wing_apprid);
-				mp.SendWingAdvance();
-				Assert.True(LoginTests.PumpUntil(() => mp.wing_apprid == 2), "the wing did not advance again");
-				Assert.Equal(3, mp.BagGetAvailableCount(1001));
-				Assert.Equal(0, stars);
-			}
-		}
-		finally
-		{
-			ServerJobsTests.Leave();
-		}
-	}
-
 	/// <summary>The shipped tables (res/table) these jobs read; the misc rows set Global.config.</summary>
 	static void LoadTables()
 	{

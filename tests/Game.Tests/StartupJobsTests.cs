@@ -85,7 +85,7 @@ public class StartupJobsTests
 	static void EnterMap()
 	{
 		Boot();
-		Global.activity_mgr.Load(Tables());
+		ConfigTests.LoadShipped();
 		List<int> opened = new List<int>();
 		ActivityManager.OnEvent_ActivityOpen += (ar, left) => opened.Add(ar.ID);
 		int dayChanges = 0;
@@ -103,13 +103,18 @@ public class StartupJobsTests
 				Run(loader);
 				foreach (string name in new[] { "MianFaceUI", "HotTLFeedback", "HotTLDiscuss", "HotSoulLevelUp" })
 				{
-					UIManager.prefabs_[name] = new GameObject(name);
+					UIManager.prefabs_[name] = name == "MianFaceUI" ? Prefab<MianFaceUI>() : new GameObject(name);
 					UnityEngine.Object.DontDestroyOnLoad(UIManager.prefabs_[name]);
 				}
 				Run(loader.Next);
 				Assert.Equal(GameLogin.GameLevel, Application.loadedLevelName);
 				Assert.Same(MainPlayer.Instance, RoleObject.mainPlayer.cr);
 				Assert.True(WindowControl.CheckWindowShow(GUIDefine.UI_GAME_MIANFACEUI));
+				PlayerLoop.RunFrame();
+				MianFaceUI hud = UnityEngine.Object.FindObjectOfType<MianFaceUI>();
+				Assert.Equal("Zhangfei", hud.MpName.text);
+				Assert.Equal(MainPlayer.Instance.Level.ToString(), hud.MpLevel.text);
+				Assert.Equal(MainPlayer.Instance.amount.ToString(), hud.MpMoney.text);
 				Assert.DoesNotContain(LogManager.GetEnumerator(), r => r.log.Contains("same key"));
 
 				// In the game each frame sets the open state: 36 and the hot 43 run all day, 37 has no time.
@@ -174,6 +179,42 @@ public class StartupJobsTests
 		{
 			ActivityManager.OnEvent_ActivityOpen -= onOpen;
 			ActivityManager.OnEvent_ActivityClose -= onClose;
+		}
+	}
+
+	/// <summary>
+	/// A window's prefab as the engine's editor makes it: the window's component on an inactive
+	/// object, each of its object and component fields (and arrays of them; an array not set is
+	/// empty) wired to an object of its own in a holder, and the game's own components there wired
+	/// the same way.
+	/// </summary>
+	internal static GameObject Prefab<T>() where T : MonoBehaviour
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.SetActive(false);
+		Wire(go.AddComponent<T>(), go, 3);
+		return go;
+	}
+
+	static void Wire(Component c, GameObject go, int depth)
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+			if (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t) || t.IsAbstract)
+				continue;
+			Array items = f.FieldType.IsArray ? (Array)f.GetValue(c) ?? Array.CreateInstance(t, 0) : Array.CreateInstance(t, 1);
+			for (int i = 0; i < items.Length; ++i)
+			{
+				GameObject holder = new GameObject(f.Name), child = new GameObject(f.Name);
+				holder.transform.parent = go.transform;
+				child.transform.parent = holder.transform;
+				Component part = t == typeof(GameObject) ? null : t == typeof(Transform) ? child.transform : child.AddComponent(t);
+				if (part != null && depth > 0 && t.Assembly == typeof(MianFaceUI).Assembly)
+					Wire(part, child, depth - 1);
+				items.SetValue(part == null ? child : (object)part, i);
+			}
+			f.SetValue(c, f.FieldType.IsArray ? items : items.GetValue(0));
 		}
 	}
 
