@@ -56,6 +56,7 @@ partial class MainPlayer : ClientRole
 			Occupation = Proto.PlayerInfo.get_occupation(playerInfo);
 			SetProperty(PropertyType.APPRID, Proto.PlayerInfo.get_apprid(playerInfo));
 			SetProperty(PropertyType.LEVEL, Proto.PlayerInfo.get_level(playerInfo));
+			SetProperty(PropertyType.EXP, Proto.PlayerInfo.get_exp(playerInfo));
 			SetProperty(PropertyType.CAMP, Proto.PlayerInfo.get_camp(playerInfo));
 			SetProperty(PropertyType.MAX_HP, Proto.PlayerInfo.get_maxhp(playerInfo));
 			SetProperty(PropertyType.HP, Proto.PlayerInfo.get_hp(playerInfo));

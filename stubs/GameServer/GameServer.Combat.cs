@@ -4,8 +4,11 @@
 //   BuyHpBottle (index)   index is the count of one offer of the misc table's hp_bottle row (as the
 //                         client's bloodBottle sends it): that offer's price is taken from the role's
 //                         amount (the store's currency, GameServer.Store.cs) and its count of bottles
-//                         added: SYNC_AMOUNT. The bottles come with ExtData (hp_bottle) at entering.
-//   UseHpBottle           one bottle less (refused without one).
+//                         added: SYNC_AMOUNT. The bottles come with ExtData (hp_bottle) at entering,
+//                         and as a property sync (HP_BOTTLE) when they change.
+//   UseHpBottle           one bottle less (refused without one), and the bottle's cooldown: MISC
+//                         SetCD (CDTYPE_RECHARGE, kind 0, HpBottleCD ms: no table holds it, the
+//                         stand-in's choice; the client counts it down and drinks no bottle in it).
 //   Relive (item_index)   -1: in town, free: the role is back at the start of the main city; any
 //                         other: on the spot, for the ReliveCost of the role's map (the map table's,
 //                         as the client's ReliveDialog reads it) from the role's amount: SYNC_AMOUNT.
@@ -36,10 +39,21 @@ namespace GameServerStandIn
             PayAmount(session, sn, suit.price, role => role.HpBottles += suit.count, "bought " + suit.count + " hp bottles");
         }
 
-        void MiscUseHpBottle(int sn)
+        /// <summary>The cooldown after a bottle drunk, in ms (the stand-in's choice).</summary>
+        const int HpBottleCD = 10000;
+
+        void MiscUseHpBottle(Session session, int sn)
         {
             int left = state_.ChangeRole(sn, role => role.HpBottles > 0 ? --role.HpBottles : -1);
             Log(left < 0 ? "dropped hp bottle use of " + sn + ": no bottle" : sn + " drank an hp bottle: " + left + " left");
+            if (left >= 0)
+                SendMisc(session, Proto.Misc.Action.SetCD, m =>
+                {
+                    IntPtr cd = Proto.Misc.get_set_cd(m);
+                    Proto.Misc.SetCD.set_type(cd, (int)Proto.C2SMisc.ClearCD.CDType.CDTYPE_RECHARGE);
+                    Proto.Misc.SetCD.set_kind(cd, 0);
+                    Proto.Misc.SetCD.set_cd(cd, HpBottleCD);
+                });
         }
 
         void DungeonRelive(Session session, int sn, int itemIndex)

@@ -6,7 +6,7 @@
 //                                          here, so the dungeon ends at once: DUNGEON
 //                                          DungeonFinished {type the result window, result 1 (won),
 //                                          exp and money the map's ExpAward and MoneyAward, the
-//                                          awards its DropItem gives}; the money goes to the role.
+//                                          awards its DropItem gives}; the money and exp go to the role.
 //                                          The result window is 1 for a dungeon of the config
 //                                          elite_dungeon, 3 for the ares tower and 2 for riding
 //                                          alone (GameServer.Ranks.cs), else 4 (the cards).
@@ -179,6 +179,7 @@ namespace GameServerStandIn
             state_.ChangeRole(sn, role =>
             {
                 role.Money += map.MoneyAward;
+                AddExpLocked(role, map.ExpAward);
                 role.CardDungeon = type == CardResult ? map.ID : 0;
                 return 0;
             });

@@ -308,8 +308,6 @@ namespace GameServerStandIn
             Log("group contribution of " + sn + ": " + groupMoney + " group money, contribution " + contribution);
             if (type == Proto.Group.GroupContribution.Type.Amount)
                 SendAmount(session, sn);
-            else
-                SendProperty(session, sn, PropertyType.MONEY, after.Money);
             SendGroup(session, SubID_Group.GROUP_CONTRIBUTION, m => Proto.Group.GroupContribution.set_count(Proto.Group.get_contribution_value(m), after.GroupContributions));
             NoticeGroupContribution(session, groupMoney * groupConfig_.MoneyContributionRate / 10000);
             SendGroupSync(members, m =>

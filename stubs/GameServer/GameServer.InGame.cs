@@ -9,7 +9,9 @@
 //   PAY       [Proto.Pay]       GameServer.Pay.cs
 //   RELATE    [Proto.Relation]  GameServer.Relation.cs
 //   PVP       [Proto.PVP]       GameServer.Pvp.cs
-// Each answer is computed from the request and the role's state (ServerState.InGame.cs). Any other
+// Each answer is computed from the request and the role's state (ServerState.InGame.cs); a change of
+// the role's money, level, experience, skill points or HP bottles is told at once as a property sync
+// (SendChangedProperties), and entering the game tells the amount (STORE_2 SYNC_AMOUNT). Any other
 // type, and a request before the connection's role is in the game, is left unhandled (logged and
 // dropped by Handle).
 using System;
@@ -105,9 +107,51 @@ namespace GameServerStandIn
                     inGame_.Add(session);
             }
             SendBag(session, role.Sn);
+            SendAmount(session, role.Sn);
             EnteredWelfare(session, role);
             SendSkills(session, role.Sn);
             NoticeKingEntered(role);
+        }
+
+        // The role's values that the client shows from property syncs (SYNC_EVENT Property), each
+        // told at once to the role's connection when a change of the state (ServerState.RoleChanged)
+        // makes it differ.
+        static readonly Dictionary<int, Func<RoleRecord, int>> syncedProperties_ = new Dictionary<int, Func<RoleRecord, int>>
+        {
+            { PropertyType.MONEY, r => r.Money }, { PropertyType.LEVEL, r => r.Level }, { PropertyType.EXP, r => r.Exp },
+            { PropertyType.SKILLPOINT, SkillPoints }, { PropertyType.HP_BOTTLE, r => r.HpBottles },
+        };
+
+        void SendChangedProperties(RoleRecord before, RoleRecord after)
+        {
+            foreach (KeyValuePair<int, Func<RoleRecord, int>> p in syncedProperties_)
+                if (p.Value(before) != p.Value(after))
+                    foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Sn == after.Sn))
+                        SendProperty(one.Key, after.Sn, p.Key, p.Value(after));
+        }
+
+        readonly RoleReferenceManager roleRefs_ = ConfigRows.Table<RoleReferenceManager, RoleReference>();
+
+        /// <summary>
+        /// Gives the role experience, under the state's lock: it rises a level each time it holds
+        /// what its level needs (nextlevelexp of its row of the role table, by occupation and
+        /// level); past the last row it rises no more.
+        /// </summary>
+        void AddExpLocked(RoleRecord role, int exp)
+        {
+            role.Exp += exp;
+            for (int need = NextLevelExp(role); need > 0 && role.Exp >= need; need = NextLevelExp(role))
+            {
+                role.Exp -= need;
+                role.Level++;
+            }
+        }
+
+        int NextLevelExp(RoleRecord role)
+        {
+            int need = 0;
+            roleRefs_.ForEach(r => { if (r.Occupation == role.Occupation + 1 && r.Level == role.Level) need = r.nextlevelexp; });
+            return need;
         }
 
         /// <summary>The connections in the game now, with their roles, that match (null: all).</summary>

@@ -12,8 +12,8 @@
 //                                   level then fight value: QueryRankInfoResult, the first RankSize.
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
-// SetCD is sent for the online gift's wait (GameServer.Welfare.cs), TurnSoul and when the palace
-// treasure starts (GameServer.Palace.cs); no request of the client asks for a cooldown to be
+// SetCD is sent for the online gift's wait (GameServer.Welfare.cs), TurnSoul, a drunk HP bottle
+// (GameServer.Combat.cs) and when the palace treasure starts (GameServer.Palace.cs); no request of the client asks for a cooldown to be
 // cleared, so ClearCD is not sent. The soul and deploy requests are GameServer.Soul.cs's,
 // SpiritDeploy GameServer.SoulDeploy.cs's, the level gift, VIP card, money tree and offline
 // experience GameServer.Welfare.cs's, the hp bottles GameServer.Combat.cs's, choosing a camp
@@ -94,7 +94,7 @@ namespace GameServerStandIn
                 MiscSoul(session, sn, request, msg);
                 break;
             case Proto.Misc.Request.BuyHpBottle: MiscBuyHpBottle(session, sn, Proto.Misc.get_index(msg)); break;
-            case Proto.Misc.Request.UseHpBottle: MiscUseHpBottle(sn); break;
+            case Proto.Misc.Request.UseHpBottle: MiscUseHpBottle(session, sn); break;
             case Proto.Misc.Request.SpiritDeploy: MiscSpiritDeploy(session, sn, msg); break;
             case Proto.Misc.Request.TurnSoul: MiscTurnSoul(session, sn); break;
             case Proto.Misc.Request.ChooseCamp: ChooseCamp(session, sn, Proto.Misc.get_camp(msg)); break;

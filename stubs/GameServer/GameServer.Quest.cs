@@ -11,7 +11,8 @@
 //           quest (in progress, with its award money and exp; its conditions are the table's).
 //   Cancel  error CancelQuestResult: QuestNotAccept when not held, else NoError (the slot freed).
 //   Submit  error SubmitQuestResult: QuestNotAccept when not held, else Ok (the slot freed, the
-//           quest counted as handed in and its AwardMoney given: the money property follows).
+//           quest counted as handed in and its AwardMoney and AwardExp given, the level rising
+//           as the role table says: the money, experience and level properties follow).
 //   QuestQuestion  the answer (question_id, answer) to a question of the quiz table
 //           (QuestionReference.txt): ask_state 2 when it is the row's Answer, else 64 with error 1.
 // The emperor tasks (emperor_config misc row; the role's offered quest, its star level, the tasks
@@ -104,7 +105,10 @@ namespace GameServerStandIn
                     role.CompletedQuests.TryGetValue(questId, out done);
                     role.CompletedQuests[questId] = done + 1;
                     if (qr != null)
+                    {
                         role.Money += AwardOf(qr, qr.AwardMoney, role);
+                        AddExpLocked(role, AwardOf(qr, qr.AwardExp, role));
+                    }
                     if (emperor)
                     {
                         role.EmperorQuest = NextEmperorQuest(questId);
@@ -259,10 +263,9 @@ namespace GameServerStandIn
             });
         }
 
-        /// <summary>The money and the emperor task's properties of the role, as property syncs.</summary>
+        /// <summary>The emperor task's properties of the role, as property syncs.</summary>
         void SendEmperorProperties(Session session, RoleRecord role)
         {
-            SendProperty(session, role.Sn, PropertyType.MONEY, role.Money);
             SendProperty(session, role.Sn, PropertyType.CUR_EMPEROR_QUEST_ID, EmperorQuestOf(role));
             SendProperty(session, role.Sn, PropertyType.CUR_EMPEROR_LEVEL_, role.EmperorLevel);
             SendProperty(session, role.Sn, PropertyType.CUR_EMPEROR_TIMES, role.EmperorTimes);

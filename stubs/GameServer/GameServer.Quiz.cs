@@ -89,8 +89,6 @@ namespace GameServerStandIn
             Log("quiz " + request + " of " + sn + ": question " + (row == null ? 0 : row.ID) + (request == Proto.C2SActivity.Request.QuestionRequest ? "" : right ? " right" : " wrong"));
             if (paid)
                 SendAmount(session, sn);
-            if (right)
-                SendProperty(session, sn, PropertyType.MONEY, after.Money);
             SendInGame(session, Proto.PROTOCAL_TYPE.ACTIVITY, Proto.C2SActivity.Create, Proto.C2SActivity.Free, Proto.C2SActivity.Serialize, m =>
             {
                 if (request == Proto.C2SActivity.Request.QuestionRequest)

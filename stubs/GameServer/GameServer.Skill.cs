@@ -3,9 +3,9 @@
 // shows and its cost in skill points come from the misc table's learn_skill row (the list of the
 // role's occupation: warrior, mage, warlock), the levels a skill has and the role level each needs
 // from the skill table (SkillReference.txt, level_effect study_level): the same rows the client's
-// RoleSkillwindow reads. The stand-in gives no level-ups: a role has a skill point for each level
-// it has, less those spent. Its answers are the SKILL messages the client's MainPlayer.OnSkill
-// reads (subid a Proto.C2SSkill.Type):
+// RoleSkillwindow reads. A role has a skill point for each level it has, less those spent (told as
+// a property sync, SKILLPOINT, when they change). Its answers are the SKILL messages the client's
+// MainPlayer.OnSkill reads (subid a Proto.C2SSkill.Type):
 //   entering the game   an Info (success false) per skill the role has;
 //   Learn (skill_id)    a skill of the list not yet learned, at the study level of its first level
 //                       and for its NeedPoint: it takes the first free slot from 1 (slot 0 is the

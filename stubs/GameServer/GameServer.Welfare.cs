@@ -37,8 +37,10 @@
 //                                Consumes in amount: STORE_2 SYNC_AMOUNT, then MISC
 //                                OfflineExpExchanged (success, offline_data with the hours left);
 //                                refused (success false) without hours, such a row or the amount.
-//                                The hours go out at entering, in ExtData offline_data. The
-//                                experience is not kept (the client reads none from the server).
+//                                The experience given is levelList's ExpPerHour of the role's level
+//                                times the hours times the DoubleRate (ten-thousandths), as the
+//                                client's offline window shows it. The hours go out at entering,
+//                                in ExtData offline_data.
 //   (a store buy, GameServer.Store.cs) the amount spent counts to the role's spend total and to
 //                                today's USE_CHARGE_MONEY activity option (up to its activeGetMax
 //                                in active's activeOption): MISC ActiveDataUpdate with the count.
@@ -46,7 +48,7 @@
 //                                and within the points earned today (each option's activeValueGet
 //                                per count, or once at activeGetMax when rewardActiveUtilMax, as
 //                                MainPlayer counts them) gives the rewards of that tier (money,
-//                                items; experience is not kept): MISC ActiveValueUpdate with the
+//                                experience, items): MISC ActiveValueUpdate with the
 //                                points used (unchanged when refused). At entering: ExtData
 //                                active_data.
 //   ConsumeAward (index)         the tier of cost_amount's config that the spend total reaches,
@@ -377,6 +379,9 @@ namespace GameServerStandIn
                 if (has < cost)
                     return "the rate costs " + cost + ", the role has " + has;
                 role.Amount = amount = has - cost;
+                List<JsonElement> levels = MiscTable.Array(misc_.Json("offlineExp_config"), "levelList");
+                if (role.Level <= levels.Count)
+                    AddExpLocked(role, MiscTable.Int(levels[role.Level - 1], "ExpPerHour") * hours * doubleRate / 10000);
                 role.OfflineHours = hours = 0;
                 return null;
             });
@@ -459,16 +464,18 @@ namespace GameServerStandIn
                 if (tier == int.MaxValue || tier > points)
                     return Refuse(tier == int.MaxValue ? "every tier is taken" : "tier " + tier + " is above the " + points + " points earned");
                 List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
-                int money = 0;
+                int money = 0, exp = 0;
                 foreach (JsonElement r in rewards.FindAll(one => MiscTable.Int(one, "needActiveValue") == tier))
                 {
                     items.Add(new KeyValuePair<int, int>(MiscTable.Int(r, "rewardItemID"), MiscTable.Int(r, "rewardItemCount")));
                     money += MiscTable.Int(r, "rewardMoney");
+                    exp += MiscTable.Int(r, "rewardExp");
                 }
                 Award given = GiveLocked(role, items, 0);
                 if (given.Refused == null)
                 {
                     role.Money += money;
+                    AddExpLocked(role, exp);
                     role.ActiveUsed = used = tier;
                 }
                 return given;

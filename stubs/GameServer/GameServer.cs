@@ -67,6 +67,7 @@ namespace GameServerStandIn
         public GameServer(ServerSettings settings)
         {
             state_ = new ServerState(settings.DataFolder);
+            state_.RoleChanged = SendChangedProperties;
             listener_ = new TcpListener(IPAddress.Loopback, settings.Port);
         }
 
@@ -313,7 +314,7 @@ namespace GameServerStandIn
             Proto.PlayerInfo.set_camp(m, role.Camp);
             Proto.PlayerInfo.set_maxhp(m, MaxHp(role));
             Proto.PlayerInfo.set_hp(m, MaxHp(role));
-            Proto.PlayerInfo.set_exp(m, 0);
+            Proto.PlayerInfo.set_exp(m, role.Exp);
             Proto.PlayerInfo.set_fightvalue(m, FightValue(role));
             FillWorn(m, role);
         }

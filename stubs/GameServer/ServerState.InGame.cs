@@ -72,6 +72,9 @@ namespace GameServerStandIn
             }
         }
 
+        /// <summary>Told after each ChangeRole, outside the lock: copies of the role before and after.</summary>
+        public Action<RoleRecord, RoleRecord> RoleChanged;
+
         /// <summary>
         /// Runs change on the role with that sn under the state's lock and keeps the result; what
         /// change returns (default when there is no such role). change must not hand out the
@@ -79,15 +82,21 @@ namespace GameServerStandIn
         /// </summary>
         public T ChangeRole<T>(int sn, Func<RoleRecord, T> change)
         {
+            RoleRecord before, after;
+            T result;
             lock (lock_)
             {
                 RoleRecord role = FindRoleLocked(r => r.Sn == sn);
                 if (role == null)
                     return default(T);
-                T result = change(role);
+                before = role.Copy();
+                result = change(role);
                 Save();
-                return result;
+                after = role.Copy();
             }
+            if (RoleChanged != null)
+                RoleChanged(before, after);
+            return result;
         }
 
         RoleRecord FindRoleLocked(Predicate<RoleRecord> match)

@@ -18,6 +18,7 @@ namespace GameServerStandIn
         public int Level { get; set; }
         public int Camp { get; set; }
         public int Money { get; set; }
+        public int Exp { get; set; }
         public int MapId { get; set; }
         public float X { get; set; }
         public float Y { get; set; }

@@ -106,6 +106,7 @@ public class CharacterJobsTests
 				mp.LearnSkill(list[0].SkillRef, Global.sr_mgr.GetReference(list[0].SkillRef));
 				Assert.True(LoginTests.PumpUntil(() => learned.Count == 1), "no new skill");
 				Assert.Equal(list[0].SkillRef, learned[0].ID);
+				Assert.Equal(0, mp.SkillPoint);
 				ClientSkill skill = mp.GetSkillArray()[1];
 				Assert.Equal(list[0].SkillRef, skill.refid);
 				Assert.Equal(1, skill.level);
@@ -137,19 +138,23 @@ public class CharacterJobsTests
 			using (ServerJobsTests.EnterGame("bottle-tester", "Dianwei"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
+				// The amount comes at entering, as the HUD and bloodBottle read it.
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100), "no amount at entering");
 				// As bloodBottle's two buttons ask: the offer of ten, then again (its price is more than is left).
 				HpBottleSuit ten = Global.config.hp_bottle.suits[1];
 				mp.BuyHpBottle(ten.count);
-				Assert.True(LoginTests.PumpUntil(() => mp.amount > 0), "no amount after the buy");
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100 - ten.price), "no amount after the buy");
+				Assert.Equal(ten.count, mp.HpBottle);
 				int left = mp.amount;
-				Assert.True(left < ten.price);
 				mp.BuyHpBottle(ten.count);
 				mp.ReliveSitu();
 				Assert.True(LoginTests.PumpUntil(() => mp.amount == left - 10), "the revive did not pay the city's cost");
+				Assert.Equal(ten.count, mp.HpBottle);
 
-				ServerJobsTests.EnterAgain();
-				Assert.Equal(ten.count, MainPlayer.Instance.HpBottle);
-				MainPlayer.Instance.UseHpBottle();
+				// A bottle drunk counts down and starts its cooldown, in which the client drinks none.
+				mp.UseHpBottle();
+				Assert.True(LoginTests.PumpUntil(() => mp.HpBottle == ten.count - 1 && mp.CDGetHpBottle(0).remain > 0), "the bottle was not drunk");
+				mp.UseHpBottle();
 				ServerJobsTests.EnterAgain();
 				Assert.Equal(ten.count - 1, MainPlayer.Instance.HpBottle);
 			}

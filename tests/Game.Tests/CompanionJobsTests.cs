@@ -275,6 +275,7 @@ public class CompanionJobsTests
 				Assert.True(LoginTests.PumpUntil(() => results.Count == 2), "the star did not rise all the way");
 				Assert.Equal(3, mp.stars_[0].level);
 				Assert.Equal(2, mp.BagGetAvailableCount(1001));
+				Assert.Equal(100 - 20 - 30 - 40, mp.Money);
 
 				mp.SendStarSoulMsg(1, new[] { 0 });
 				ServerJobsTests.EnterAgain();

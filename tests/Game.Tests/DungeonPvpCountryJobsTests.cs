@@ -116,6 +116,8 @@ public class DungeonPvpCountryJobsTests
 				Assert.Equal(80, a.mDungeonExp);
 				Assert.Equal(40, a.mDungeonMoney);
 				Assert.Equal(new[] { 1001, 2001 }, a.mItemAward.ConvertAll(i => i.itemId));
+				Assert.Equal(40, mp.Money);
+				Assert.Equal(80, mp.Exp);
 
 				for (int i = 0; i < 2; i++)
 				{
@@ -132,6 +134,10 @@ public class DungeonPvpCountryJobsTests
 				mp.EnterDungeon(StoryMap, -1);
 				Assert.True(LoginTests.PumpUntil(() => a.mDungeonExp == 80), "the second dungeon did not end");
 				Assert.Single(cards);
+				// 160 experience: level 1's 100 is reached.
+				Assert.Equal(80, mp.Money);
+				Assert.Equal(2, mp.Level);
+				Assert.Equal(60, mp.Exp);
 			}
 		}
 		finally

@@ -156,6 +156,8 @@ public class QuestSocialJobsTests
 				mp.RequestQuestSubmit(2001, 5001);
 				mp.RequestQuestSubmit(2001, 5002);
 				Assert.True(LoginTests.PumpUntil(() => mp.Money == 300), "the quests' award money did not come");
+				// 50 and 80 experience: level 1's 100 is reached, 30 left.
+				Assert.True(LoginTests.PumpUntil(() => mp.Level == 2 && mp.Exp == 30), "the quests' award experience did not come");
 				Assert.Equal(1, mp.GetCompleteCount(5002));
 
 				// 5003 needs level 30: the client does not ask, and the server refuses it too.

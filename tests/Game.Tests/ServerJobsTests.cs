@@ -12,7 +12,7 @@ using Xunit;
 [Collection("PlayerLoop")]
 public class ServerJobsTests
 {
-	/// <summary>Logs a new account in, makes a role and enters the game with it.</summary>
+	/// <summary>Logs a new account in, makes a role and enters the game with it (its amount, told at entering, read).</summary>
 	internal static GameServer EnterGame(string account, string roleName)
 	{
 		List<LoginRole[]> lists = new List<LoginRole[]>();
@@ -24,7 +24,7 @@ public class ServerJobsTests
 			Assert.True(GameLogin.CreateRole(roleName, 0));
 			Assert.True(LoginTests.PumpUntil(() => lists.Count == 2), "no role list after create");
 			Assert.True(GameLogin.StartGame(0));
-			Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null), "no main player after StartGame");
+			Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null && MainPlayer.Instance.amount > 0), "no main player after StartGame");
 			return server;
 		}
 		finally
@@ -128,6 +128,7 @@ public class ServerJobsTests
 				mp.BagQuickSellItems(new[] { sword });
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[sword] == null), "the sold sword is still in the bag");
 				Assert.Equal(1, mp.curBagSize);
+				Assert.Equal(Global.item_mgr.GetReference(2001).SellPrice, mp.Money);
 				Assert.Same(potions, mp.BagGetByRefid(1001));
 			}
 		}

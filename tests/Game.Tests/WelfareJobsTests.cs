@@ -283,6 +283,7 @@ public class WelfareJobsTests
 				mp.ReqShakeTree();
 				Assert.True(LoginTests.PumpUntil(() => shaken == 3 && mp.amount == 70), "the third shake did not take its cost");
 				Assert.False(mp.hasTreeTimes);
+				Assert.Equal(3 * 100, mp.Money);
 
 				ServerJobsTests.EnterAgain();
 				Assert.Equal(3 * 100, MainPlayer.Instance.Money);
@@ -332,6 +333,9 @@ public class WelfareJobsTests
 				mp.OnOfflineExpExchange(Global.config.offlineExp_config.consume[1].DoubleRate);
 				Assert.True(LoginTests.PumpUntil(() => exchanged == true && mp.amount == 100 - 20), "not exchanged");
 				Assert.Equal(0, mp.offline_data.AvailHours);
+				// 5 hours of level 1's 60 at 1.5: 450 experience, levels 1 and 2 need 100 and 250; level 3 has no row.
+				Assert.Equal(3, mp.Level);
+				Assert.Equal(100, mp.Exp);
 			}
 		}
 		finally
@@ -380,6 +384,8 @@ public class WelfareJobsTests
 				mp.RequestActiveReward();
 				Assert.True(LoginTests.PumpUntil(() => results == 1), "no answer to the reward");
 				Assert.Equal(30, mp.used_active_value);
+				Assert.Equal(100, mp.Money);
+				Assert.Equal(50, mp.Exp);
 				Assert.False(mp.hasReward());
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3600) == 4), "no reward item");
 				mp.RequestActiveReward();
