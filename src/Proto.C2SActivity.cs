@@ -79,6 +79,8 @@ public partial class Proto
 			BorrowArrowStart = 40,
 			// The group territory's ranking, in contest_rank (group_name, rank, score).
 			TerritoryRank = 41,
+			// A compensation taken (Request.Compensate): its id, in compensate.
+			Compensate = 42,
 		}
 
 		/// <summary>
@@ -123,6 +125,9 @@ public partial class Proto
 
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_tl_vip_lv_up_award", CallingConvention = CallingConvention.Cdecl)]
 		public static extern IntPtr get_tl_vip_lv_up_award(IntPtr obj);
+
+		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_get_compensate", CallingConvention = CallingConvention.Cdecl)]
+		public static extern IntPtr get_compensate(IntPtr obj);
 
 		[DllImport("libproto", EntryPoint = "Proto_C2SActivity_set_score_type", CallingConvention = CallingConvention.Cdecl)]
 		public static extern void set_score_type(IntPtr obj, int val);

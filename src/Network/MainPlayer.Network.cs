@@ -158,6 +158,9 @@ partial class MainPlayer
 		case Proto.C2SActivity.Action.TLVipLvUpAward:
 			OnRcvVipTLAwardFlag(Proto.C2SActivity.get_tl_vip_lv_up_award(ptr));
 			break;
+		case Proto.C2SActivity.Action.Compensate:
+			OnResponseCompensate(Proto.C2SActivity.get_compensate(ptr));
+			break;
 		default:
 			OnActivityData(ptr);
 			break;

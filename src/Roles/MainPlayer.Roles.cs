@@ -66,6 +66,9 @@ partial class MainPlayer : ClientRole
 				EquipReadAll(Proto.PlayerInfo.get_equip(playerInfo));
 			if (Proto.PlayerInfo.has_soul(playerInfo))
 				SoulReadAll(Proto.PlayerInfo.get_soul(playerInfo));
+			horse = new ClientHorse();
+			if (Proto.PlayerInfo.has_horse(playerInfo))
+				horse.ReadFromProto(Proto.PlayerInfo.get_horse(playerInfo));
 		}
 		if (playerBase != IntPtr.Zero)
 		{
@@ -80,6 +83,8 @@ partial class MainPlayer : ClientRole
 			SetProperty(PropertyType.ACCUMULATE_COST, Proto.PlayerBase.get_accumulate_cost(playerBase));
 			SetProperty(PropertyType.LEVEL_FUND, Proto.PlayerBase.get_level_fund_type(playerBase));
 			SetProperty(PropertyType.MILITARY_ORDERS, Proto.PlayerBase.get_military_orders(playerBase));
+			SetProperty(PropertyType.OFFICIALPOSITION, Proto.PlayerBase.get_official_position(playerBase));
+			SetProperty(PropertyType.REPUTATION, Proto.PlayerBase.get_reputation(playerBase));
 			X = Proto.PlayerBase.get_x(playerBase);
 			Z = Proto.PlayerBase.get_y(playerBase);
 			dest_x = X;
@@ -122,6 +127,8 @@ partial class MainPlayer : ClientRole
 		SkyBooksStoreReadAll(ext);
 		SkyBookStoreHouseReadAll(ext);
 		StarsReadAll(Proto.ExtData.get_stars(ext));
+		OnGodWeapon(Proto.ExtData.get_god_weapon(ext));
+		OnNotifyCompensate(Proto.ExtData.get_compensate_data(ext));
 		ReadGiftsAndOffline(ext);
 		SetProperty(PropertyType.HP_BOTTLE, Proto.ExtData.get_hp_bottle(ext));
 		SetProperty(PropertyType.DEATH_COUNT, Proto.ExtData.get_death_count(ext));
@@ -514,9 +521,9 @@ partial class MainPlayer : ClientRole
 	}
 
 	/// <summary>
-	/// God weapon (a Proto.GodWeapon message): a new refid raises IDChanged, a new step
-	/// StepChanged, a lucky value that grew with the step unchanged IncreaseFailed; every message
-	/// raises DataChanged.
+	/// God weapon (a Proto.GodWeapon message, an answer or ExtData god_weapon at entering): a new
+	/// refid raises IDChanged, a new step StepChanged, a lucky value that grew with the step
+	/// unchanged IncreaseFailed; soul stones fill MagicWeaponStone; every message raises DataChanged.
 	/// </summary>
 	void OnGodWeapon(IntPtr ptr)
 	{
@@ -549,6 +556,8 @@ partial class MainPlayer : ClientRole
 			MagicWeaponCD = Proto.GodWeapon.get_cd(ptr);
 			MagicCDStartTime = GameTimer.mtime;
 		}
+		if (Proto.GodWeapon.has_soul_stone(ptr))
+			ClientItem.ReadItemArray(Proto.GodWeapon.get_soul_stone(ptr), MagicWeaponStone, null);
 		if (OnMagicWeaponDataChanged != null) OnMagicWeaponDataChanged();
 	}
 

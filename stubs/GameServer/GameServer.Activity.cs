@@ -8,6 +8,11 @@
 //                        gets the flags as they are). The flags also go out at entering, in
 //                        ExtData tl_vip_lvup_falg.
 //   SoulTempleExtract (index)   a draw at the soul temple: GameServer.SoulTemple.cs.
+//   Compensate (compensate_id)  the role's compensation of that id, not past its expire_time (0:
+//                        none), is taken once: its items, amount and money, then Compensate with
+//                        its id. The role's compensations go out at entering in ExtData
+//                        compensate_data. The operator's compensations are not rebuilt: a role
+//                        has none unless a test gives one (AddCompensation).
 // The gift card, the online gift, the activity reward, the consume awards, the level fund and the
 // fight value, soul level and equipment value awards are GameServer.Welfare.cs's; first pay, the
 // charge and the ingot awards GameServer.Pay.cs's. The soul temple's counts reach the client at
@@ -25,6 +30,20 @@ namespace GameServerStandIn
         public List<int> VipAwards { get; set; } = new List<int>();
         /// <summary>The role's VIP level; 0, as nothing is paid here.</summary>
         public int VipLevel { get; set; }
+        /// <summary>The compensations the role has not taken yet.</summary>
+        public List<CompensateRecord> Compensations { get; set; } = new List<CompensateRecord>();
+    }
+
+    /// <summary>A compensation (Proto.Compensate): items by parallel ref and count lists, amount and money.</summary>
+    public class CompensateRecord
+    {
+        public string Id { get; set; }
+        public string Comment { get; set; }
+        public long ExpireTime { get; set; }
+        public int Money { get; set; }
+        public int Amount { get; set; }
+        public List<int> ItemRefs { get; set; } = new List<int>();
+        public List<int> ItemCounts { get; set; } = new List<int>();
     }
 
     public partial class GameServer
@@ -51,6 +70,7 @@ namespace GameServerStandIn
             case Proto.C2SActivity.Request.OnlineGift: ActivityOnlineGift(session, sn, Proto.C2SActivity.get_index(msg)); break;
             case Proto.C2SActivity.Request.CardChangeGift: ActivityCard(session, sn, Proto.C2SActivity.get_code(msg)); break;
             case Proto.C2SActivity.Request.SoulTempleExtract: SoulTempleExtract(session, sn, Proto.C2SActivity.get_index(msg)); break;
+            case Proto.C2SActivity.Request.Compensate: ActivityCompensate(session, sn, Proto.C2SActivity.get_compensate_id(msg)); break;
             case Proto.C2SActivity.Request.QuestionRequest: case Proto.C2SActivity.Request.QuestionAnswer: case Proto.C2SActivity.Request.QuestionAnswerByAmount: OnQuiz(session, request, msg); break;
             default:
                 if (!BorrowArrow(session, sn, request, msg))
@@ -89,6 +109,52 @@ namespace GameServerStandIn
                 Proto.C2SActivity.CostAmount.FlagInfo.add_index(flagInfo, index);
                 Proto.C2SActivity.CostAmount.FlagInfo.add_flag(flagInfo, true);
             }
+        }
+
+        /// <summary>Gives the role a compensation to take, read at its next entering (the operator's are not rebuilt; only a test calls this).</summary>
+        public void AddCompensation(int sn, CompensateRecord compensation)
+        {
+            state_.ChangeRole(sn, role => { role.Compensations.Add(compensation); return true; });
+        }
+
+        static void FillCompensateExtData(IntPtr ext, RoleRecord role)
+        {
+            IntPtr list = Proto.ExtData.get_compensate_data(ext);
+            foreach (CompensateRecord c in role.Compensations)
+            {
+                IntPtr one = Proto.CompensateList.add_compensates(list);
+                Proto.Compensate.set_id(one, c.Id);
+                Proto.Compensate.set_comment(one, c.Comment ?? string.Empty);
+                Proto.Compensate.set_expire_time(one, c.ExpireTime);
+                Proto.Compensate.set_money(one, c.Money);
+                Proto.Compensate.set_amount(one, c.Amount);
+                for (int i = 0; i < c.ItemRefs.Count && i < c.ItemCounts.Count; i++)
+                {
+                    Proto.Compensate.add_item_ref(one, c.ItemRefs[i]);
+                    Proto.Compensate.add_item_cnt(one, c.ItemCounts[i]);
+                }
+            }
+        }
+
+        void ActivityCompensate(Session session, int sn, string id)
+        {
+            Award award = state_.ChangeRole(sn, role =>
+            {
+                CompensateRecord c = role.Compensations.Find(x => x.Id == id);
+                if (c == null || (c.ExpireTime > 0 && c.ExpireTime < ServerState.Now()))
+                    return Refuse("no compensation " + id + " to take");
+                List<KeyValuePair<int, int>> items = new List<KeyValuePair<int, int>>();
+                for (int i = 0; i < c.ItemRefs.Count && i < c.ItemCounts.Count; i++)
+                    items.Add(new KeyValuePair<int, int>(c.ItemRefs[i], c.ItemCounts[i]));
+                Award given = GiveLocked(role, items, c.Amount, c.Money);
+                if (given.Refused == null)
+                    role.Compensations.Remove(c);
+                return given;
+            });
+            SendAward(session, award);
+            if (award != null && award.Refused == null)
+                SendActivity(session, Proto.C2SActivity.Action.Compensate, m => Proto.Compensate.set_id(Proto.C2SActivity.get_compensate(m), id));
+            Log("compensation " + id + " of " + sn + (award == null || award.Refused != null ? " refused: " + (award == null ? "no role" : award.Refused) : " taken"));
         }
     }
 }

@@ -121,18 +121,7 @@ namespace GameServerStandIn
                 Proto.Chat.set_subid(m, (int)Proto.Chat.Action.EquipInfo);
                 Proto.Chat.set_sender_sn(m, owner);
                 Proto.Chat.set_button_type(m, buttonType);
-                IntPtr one = Proto.Chat.get_item(m);
-                Proto.Item.set_refid(one, item.RefId);
-                Proto.Item.set_count(one, item.Count);
-                Proto.Item.set_sn(one, item.Sn);
-                if (done != null)
-                {
-                    Proto.Item.set_stars(one, done.Stars);
-                    if (done.Quality > 0)
-                        Proto.Item.set_quality(one, done.Quality);
-                    foreach (int p in done.Random)
-                        Proto.Item.add_random_property(one, p);
-                }
+                FillItem(Proto.Chat.get_item(m), item, done);
             });
             Log("item " + item.RefId + " (" + itemSn + ") of " + owner + " shown to " + session.InGameSn);
         }

@@ -13,6 +13,9 @@
 //                   place (1 the king), reputation their votes; at most OfficialCount.
 //   PrestigeRank    PrestigeRank: the camp's roles by votes held, then level and fight value, with
 //                   the op_id of their office (0 none).
+// A role's office (its op_id) and prestige (the votes it holds) are in PlayerBase official_position
+// and reputation at entering, and after each vote every role of the camp in the game is sent its
+// own (SYNC_EVENT Property OFFICIALPOSITION, REPUTATION).
 // The offices are the config country's Officials. The king's privileges and the daily award are
 // answered in GameServer.CountryHub.cs, the war in GameServer.CountryWar.cs.
 using System;
@@ -167,6 +170,26 @@ namespace GameServerStandIn
                     FillCandidate(Proto.C2SCountry.get_update_candidate(m), candidate, score));
             Log("vote of " + voter.Sn + " for " + sn + ": " + score + " votes");
             NoticeKingElected(voter.Camp, sn);
+            SyncOffices(voter.Camp);
+        }
+
+        /// <summary>The role's office and prestige (the votes it holds), in PlayerBase at entering.</summary>
+        void FillOffice(IntPtr playerBase, RoleRecord role)
+        {
+            Proto.PlayerBase.set_official_position(playerBase, OfficeOf(role));
+            Proto.PlayerBase.set_reputation(playerBase, ScoreOf(Scores(), role.Sn));
+        }
+
+        /// <summary>After a vote each role of the camp in the game is told its office and prestige (SYNC_EVENT Property).</summary>
+        void SyncOffices(int camp)
+        {
+            Dictionary<int, int> scores = Scores();
+            List<RoleRecord> officials = Officials(camp, scores);
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Camp == camp))
+            {
+                SendProperty(one.Key, one.Value.Sn, PropertyType.OFFICIALPOSITION, officials.FindIndex(r => r.Sn == one.Value.Sn) + 1);
+                SendProperty(one.Key, one.Value.Sn, PropertyType.REPUTATION, ScoreOf(scores, one.Value.Sn));
+            }
         }
 
         void CountryOfficials(Session session, RoleRecord role, Proto.C2SCountry.Action action)

@@ -242,7 +242,7 @@ namespace GameServerStandIn
             Log(sn + " turned a card: " + drawn.count + " x item " + drawn.item_ref);
         }
 
-        /// <summary>The role's entries of today, its VIP award flags, its misc state (GameServer.Misc.cs), its group day (GameServer.Guild.cs) and quiz (GameServer.Quiz.cs), in the enter-game ExtData.</summary>
+        /// <summary>The role's entries of today, its VIP award flags, its misc state (GameServer.Misc.cs), its group day (GameServer.Guild.cs) and quiz (GameServer.Quiz.cs), its horse's trainings, magic weapon and compensations, in the enter-game ExtData.</summary>
         partial void FillExtData(IntPtr ext, int sn)
         {
             int today = Today();
@@ -264,6 +264,9 @@ namespace GameServerStandIn
             FillMiscExtData(ext, role);
             FillWelfareExtData(ext, role);
             Proto.ExtData.set_hp_bottle(ext, role.HpBottles);
+            FillHorseExtData(ext, role);
+            FillGodWeapon(Proto.ExtData.get_god_weapon(ext), role.GodWeapon);
+            FillCompensateExtData(ext, role);
             FillCompanionExtData(ext, role);
             FillTitleExtData(ext, role);
             FillGroupExtData(ext, role);

@@ -24,7 +24,8 @@
 //                               none: a SYNC_EVENT Property HORSE_APPRID for the role (the client's
 //                               IsHorseRiding reads it).
 // A request the role cannot pay is answered with success false (nothing taken) where the client
-// reads one.
+// reads one. At entering: the horse in PlayerInfo's horse, today's trainings in ExtData
+// horse_train_times and free_horse_train_times.
 using System;
 using System.Collections.Generic;
 
@@ -147,25 +148,48 @@ namespace GameServerStandIn
             SendHorse(session, SubID_Horse.TrainInfoUpdate, m =>
             {
                 IntPtr update = Proto.C2SHorse.get_train_info_update(m);
-                IntPtr t = Proto.C2SHorse.TrainInfoUpdate.get_horse_train(update);
-                int[] v = horse.Train;
-                Proto.DBHorse.HorseTrain.set_max_hp(t, v[0]);
-                Proto.DBHorse.HorseTrain.set_atk(t, v[1]);
-                Proto.DBHorse.HorseTrain.set_def(t, v[2]);
-                Proto.DBHorse.HorseTrain.set_hit(t, v[3]);
-                Proto.DBHorse.HorseTrain.set_dodge(t, v[4]);
-                Proto.DBHorse.HorseTrain.set_crit(t, v[5]);
-                Proto.DBHorse.HorseTrain.set_crit_avoid(t, v[6]);
-                Proto.DBHorse.HorseTrain.set_wind_atk(t, v[7]);
-                Proto.DBHorse.HorseTrain.set_thunder_atk(t, v[8]);
-                Proto.DBHorse.HorseTrain.set_fire_atk(t, v[9]);
-                Proto.DBHorse.HorseTrain.set_wind_def(t, v[10]);
-                Proto.DBHorse.HorseTrain.set_thunder_def(t, v[11]);
-                Proto.DBHorse.HorseTrain.set_fire_def(t, v[12]);
+                FillHorseTrain(Proto.C2SHorse.TrainInfoUpdate.get_horse_train(update), horse.Train);
                 Proto.C2SHorse.TrainInfoUpdate.set_train_times(update, horse.TrainTimes);
                 Proto.C2SHorse.TrainInfoUpdate.set_free_train_times(update, horse.FreeTrainTimes);
             });
             Log("horse of " + sn + " trained " + done + " of " + count + (useAmount ? " (paid)" : " (free)"));
+        }
+
+        /// <summary>The thirteen trained stats into a Proto.DBHorse.HorseTrain.</summary>
+        static void FillHorseTrain(IntPtr t, int[] v)
+        {
+            Proto.DBHorse.HorseTrain.set_max_hp(t, v[0]);
+            Proto.DBHorse.HorseTrain.set_atk(t, v[1]);
+            Proto.DBHorse.HorseTrain.set_def(t, v[2]);
+            Proto.DBHorse.HorseTrain.set_hit(t, v[3]);
+            Proto.DBHorse.HorseTrain.set_dodge(t, v[4]);
+            Proto.DBHorse.HorseTrain.set_crit(t, v[5]);
+            Proto.DBHorse.HorseTrain.set_crit_avoid(t, v[6]);
+            Proto.DBHorse.HorseTrain.set_wind_atk(t, v[7]);
+            Proto.DBHorse.HorseTrain.set_thunder_atk(t, v[8]);
+            Proto.DBHorse.HorseTrain.set_fire_atk(t, v[9]);
+            Proto.DBHorse.HorseTrain.set_wind_def(t, v[10]);
+            Proto.DBHorse.HorseTrain.set_thunder_def(t, v[11]);
+            Proto.DBHorse.HorseTrain.set_fire_def(t, v[12]);
+        }
+
+        /// <summary>The horse at entering: PlayerInfo's horse (step, equipment levels, luck, trained stats).</summary>
+        static void FillHorse(IntPtr info, RoleRecord role)
+        {
+            IntPtr horse = Proto.PlayerInfo.get_horse(info);
+            Proto.DBHorse.set_advance_level(horse, role.Horse.AdvanceLevel);
+            Proto.DBHorse.set_equip_level(horse, role.Horse.EquipLevel);
+            Proto.DBHorse.set_horse_train_lucky(horse, role.Horse.Lucky);
+            FillHorseTrain(Proto.DBHorse.get_horse_train(horse), role.Horse.Train);
+        }
+
+        /// <summary>The day's trainings at entering: ExtData horse_train_times and free_horse_train_times (none on another day).</summary>
+        static void FillHorseExtData(IntPtr ext, RoleRecord role)
+        {
+            if (role.Horse.TrainDay != Today())
+                return;
+            Proto.ExtData.set_horse_train_times(ext, role.Horse.TrainTimes);
+            Proto.ExtData.set_free_horse_train_times(ext, role.Horse.FreeTrainTimes);
         }
 
         /// <summary>Takes count items refId from the bag, fullest slot last; false (nothing taken) when there are fewer.</summary>

@@ -107,6 +107,7 @@ namespace GameServerStandIn
             SendBag(session, role.Sn);
             EnteredWelfare(session, role);
             SendSkills(session, role.Sn);
+            SendMailbox(session, role.Sn, Proto.Mail.Action.HasUnread);
             NoticeKingEntered(role);
         }
 

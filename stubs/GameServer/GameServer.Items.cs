@@ -1,7 +1,8 @@
 // Stands in for the game server: the bag (ITEM_MAIN, Proto.C2SItem), kept per role. Its answers
 // are the messages the client's ProcessOnItemMain reads, for bag_type BAG:
-//   entering the game  an AddItem (subid 5) per item of the bag; a role entering for the first
-//                      time gets the starter items first;
+//   entering the game  an AddItem (subid 5) per item of the bag, with a piece's stars, quality and
+//                      random properties; a role entering for the first time gets the starter
+//                      items first;
 //   UseItem            the slot's count one less: an ItemData Count (subid 4; 0 empties the slot)
 //                      (a costume goes to the wardrobe instead: GameServer.Character.cs);
 //   QuickSellItems     each slot sold for its table sell price times its count (the money is kept
@@ -28,6 +29,7 @@ namespace GameServerStandIn
 
         void SendBag(Session session, int sn)
         {
+            Dictionary<long, EquipStateRecord> states = null;
             List<ItemRecord> bag = state_.ChangeRole(sn, role =>
             {
                 if (role.Bag == null)
@@ -36,23 +38,28 @@ namespace GameServerStandIn
                     for (int i = 0; i < StarterItems.GetLength(0); i++)
                         role.AddItem(i, StarterItems[i, 0], StarterItems[i, 1]);
                 }
+                states = new Dictionary<long, EquipStateRecord>(role.EquipStates);
                 return role.Bag.ConvertAll(CopyItem);
             });
             if (bag == null)
                 return;
-            foreach (ItemRecord item in bag)
-            {
-                SendItemMain(session, AddItemReply, m =>
-                {
-                    IntPtr add = Proto.C2SItem.get_add_item(m);
-                    Proto.C2SItem.AddItem.set_index(add, item.Index);
-                    IntPtr one = Proto.C2SItem.AddItem.get_item(add);
-                    Proto.Item.set_refid(one, item.RefId);
-                    Proto.Item.set_count(one, item.Count);
-                    Proto.Item.set_sn(one, item.Sn);
-                });
-            }
+            SendAddedItems(session, bag, states);
             Log("bag of " + sn + ": " + bag.Count + " items");
+        }
+
+        /// <summary>An item as Proto.Item: refid, count and serial, and the stars, quality and random properties done to it (GameServer.Equip.cs) when any.</summary>
+        static void FillItem(IntPtr one, ItemRecord item, EquipStateRecord done)
+        {
+            Proto.Item.set_refid(one, item.RefId);
+            Proto.Item.set_count(one, item.Count);
+            Proto.Item.set_sn(one, item.Sn);
+            if (done == null)
+                return;
+            Proto.Item.set_stars(one, done.Stars);
+            if (done.Quality > 0)
+                Proto.Item.set_quality(one, done.Quality);
+            foreach (int p in done.Random)
+                Proto.Item.add_random_property(one, p);
         }
 
         void OnItemMain(Session session, IntPtr msg)

@@ -1,7 +1,7 @@
 // Stands in for the game server: the mailbox (MAIL, Proto.Mail, action a Proto.Mail.Action), kept
-// per role. A role's mailbox is made when it is first asked for, with the system's welcome mail
-// carrying WelcomeItems (the client has no request to send a mail, so the system is the only
-// sender). Requests and answers, as the client's ProtoProcessor_Mail reads them (error a
+// per role. A role's mailbox is made when it is first asked for (at its first entering, when its
+// unread count is sent), with the system's welcome mail carrying WelcomeItems (the client has no
+// request to send a mail, so the system is the only sender). Requests and answers, as the client's ProtoProcessor_Mail reads them (error a
 // Mail.ErrorCode):
 //   Count            mail_count (all mails), readed_count (those read).
 //   DigestList       mail_count and a digest per mail (sn, sender, title, send time, read, has
@@ -13,7 +13,7 @@
 //                    the items of each mail go into the bag (ITEM_MAIN AddItem per slot filled, as
 //                    GameServer.Items.cs sends them) and the mail is read: mail_sn of those mails;
 //                    kNoAttachment when none had items, kBagFull when the bag had no room.
-//   HasUnread        mail_count = the unread mails.
+//   HasUnread        mail_count = the unread mails; also sent at entering (the HUD's mail badge).
 using System;
 using System.Collections.Generic;
 
@@ -82,6 +82,35 @@ namespace GameServerStandIn
             };
         }
 
+        /// <summary>Count, DigestList or HasUnread of the role's mailbox (HasUnread is also sent at entering).</summary>
+        void SendMailbox(Session session, int sn, Proto.Mail.Action action)
+        {
+            List<MailRecord> mails = state_.ChangeRole(sn, role => MailboxOf(role).ConvertAll(CopyMail));
+            if (mails == null)
+                return;
+            mails.Reverse();
+            SendMail(session, action, Mail.ErrorCode.kSuccess, m =>
+            {
+                int read = mails.FindAll(x => x.Readed).Count;
+                Proto.Mail.set_mail_count(m, action == Proto.Mail.Action.HasUnread ? mails.Count - read : mails.Count);
+                if (action == Proto.Mail.Action.Count)
+                    Proto.Mail.set_readed_count(m, read);
+                if (action != Proto.Mail.Action.DigestList)
+                    return;
+                foreach (MailRecord mail in mails)
+                {
+                    IntPtr d = Proto.Mail.add_digest(m);
+                    Proto.MailDigest.set_sn(d, mail.Sn);
+                    Proto.MailDigest.set_sender_name(d, mail.Sender);
+                    Proto.MailDigest.set_title(d, mail.Title);
+                    Proto.MailDigest.set_send_time(d, mail.SendTime);
+                    Proto.MailDigest.set_readed(d, mail.Readed);
+                    Proto.MailDigest.set_has_attach(d, mail.Items.Count > 0);
+                }
+            });
+            Log("mail " + action + " of " + sn + ": " + mails.Count + " mails");
+        }
+
         void OnMail(Session session, IntPtr msg)
         {
             Proto.Mail.Action action = Proto.Mail.get_action(msg);
@@ -95,32 +124,7 @@ namespace GameServerStandIn
             case Proto.Mail.Action.Count:
             case Proto.Mail.Action.DigestList:
             case Proto.Mail.Action.HasUnread:
-                {
-                    List<MailRecord> mails = state_.ChangeRole(sn, role => MailboxOf(role).ConvertAll(CopyMail));
-                    if (mails == null)
-                        return;
-                    mails.Reverse();
-                    SendMail(session, action, Mail.ErrorCode.kSuccess, m =>
-                    {
-                        int read = mails.FindAll(x => x.Readed).Count;
-                        Proto.Mail.set_mail_count(m, action == Proto.Mail.Action.HasUnread ? mails.Count - read : mails.Count);
-                        if (action == Proto.Mail.Action.Count)
-                            Proto.Mail.set_readed_count(m, read);
-                        if (action != Proto.Mail.Action.DigestList)
-                            return;
-                        foreach (MailRecord mail in mails)
-                        {
-                            IntPtr d = Proto.Mail.add_digest(m);
-                            Proto.MailDigest.set_sn(d, mail.Sn);
-                            Proto.MailDigest.set_sender_name(d, mail.Sender);
-                            Proto.MailDigest.set_title(d, mail.Title);
-                            Proto.MailDigest.set_send_time(d, mail.SendTime);
-                            Proto.MailDigest.set_readed(d, mail.Readed);
-                            Proto.MailDigest.set_has_attach(d, mail.Items.Count > 0);
-                        }
-                    });
-                    Log("mail " + action + " of " + sn + ": " + mails.Count + " mails");
-                }
+                SendMailbox(session, sn, action);
                 break;
             case Proto.Mail.Action.Content:
                 {

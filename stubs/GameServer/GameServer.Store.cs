@@ -216,19 +216,19 @@ namespace GameServerStandIn
             return added;
         }
 
-        /// <summary>The items put into the bag, as ITEM_MAIN AddItem (the client's bag handler reads them).</summary>
-        void SendAddedItems(Session session, List<ItemRecord> added)
+        /// <summary>The items put into the bag, as ITEM_MAIN AddItem (the client's bag handler reads them), with what was done to a piece (states by serial) when given.</summary>
+        void SendAddedItems(Session session, List<ItemRecord> added, Dictionary<long, EquipStateRecord> states = null)
         {
             foreach (ItemRecord item in added)
             {
+                EquipStateRecord done = null;
+                if (states != null)
+                    states.TryGetValue(item.Sn, out done);
                 SendItemMain(session, AddItemReply, m =>
                 {
                     IntPtr add = Proto.C2SItem.get_add_item(m);
                     Proto.C2SItem.AddItem.set_index(add, item.Index);
-                    IntPtr one = Proto.C2SItem.AddItem.get_item(add);
-                    Proto.Item.set_refid(one, item.RefId);
-                    Proto.Item.set_count(one, item.Count);
-                    Proto.Item.set_sn(one, item.Sn);
+                    FillItem(Proto.C2SItem.AddItem.get_item(add), item, done);
                 });
             }
         }

@@ -91,17 +91,16 @@ namespace GameServerStandIn
             });
         }
 
-        /// <summary>The worn pieces, as PlayerInfo's equip (the client's EquipReadAll reads it).</summary>
+        /// <summary>The worn pieces with their stars, quality and random properties, as PlayerInfo's equip (the client's EquipReadAll reads it).</summary>
         static void FillWorn(IntPtr info, RoleRecord role)
         {
             IntPtr equip = Proto.PlayerInfo.get_equip(info);
             foreach (ItemRecord item in role.Worn)
             {
                 Proto.ItemArray.add_index(equip, item.Index);
-                IntPtr one = Proto.ItemArray.add_items(equip);
-                Proto.Item.set_refid(one, item.RefId);
-                Proto.Item.set_count(one, item.Count);
-                Proto.Item.set_sn(one, item.Sn);
+                EquipStateRecord done;
+                role.EquipStates.TryGetValue(item.Sn, out done);
+                FillItem(Proto.ItemArray.add_items(equip), item, done);
             }
         }
     }

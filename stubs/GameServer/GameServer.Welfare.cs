@@ -241,22 +241,25 @@ namespace GameServerStandIn
             });
         }
 
-        /// <summary>What a role was given (or why not): the items put into the bag, the amount it has now (-1: unchanged).</summary>
+        /// <summary>What a role was given (or why not): the items put into the bag, the amount and money it has now (-1: unchanged).</summary>
         class Award
         {
             public string Refused;
             public List<ItemRecord> Added = new List<ItemRecord>();
             public int Amount = -1;
+            public int Money = -1;
         }
 
-        /// <summary>Gives the role the items and the amount under the state's lock; refused (and nothing given) without room.</summary>
-        Award GiveLocked(RoleRecord role, List<KeyValuePair<int, int>> items, int amount)
+        /// <summary>Gives the role the items, the amount and the money under the state's lock; refused (and nothing given) without room.</summary>
+        Award GiveLocked(RoleRecord role, List<KeyValuePair<int, int>> items, int amount, int money = 0)
         {
             Award award = new Award { Added = GiveItemsLocked(role, items) };
             if (award.Added == null)
                 return new Award { Refused = "no room in the bag" };
             if (amount != 0)
                 role.Amount = award.Amount = (role.Amount ?? StarterAmount) + amount;
+            if (money != 0)
+                role.Money = award.Money = role.Money + money;
             return award;
         }
 
@@ -266,7 +269,7 @@ namespace GameServerStandIn
             return new Award { Refused = why };
         }
 
-        /// <summary>The items (ITEM_MAIN AddItem) and the amount (STORE_2 SYNC_AMOUNT) given.</summary>
+        /// <summary>The items (ITEM_MAIN AddItem), the amount (STORE_2 SYNC_AMOUNT) and the money (SYNC_EVENT Property) given.</summary>
         void SendAward(Session session, Award award)
         {
             if (award == null || award.Refused != null)
@@ -274,6 +277,8 @@ namespace GameServerStandIn
             SendAddedItems(session, award.Added);
             if (award.Amount >= 0)
                 SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), award.Amount));
+            if (award.Money >= 0)
+                SendProperty(session, session.InGameSn, PropertyType.MONEY, award.Money);
         }
 
         void MiscVipCard(Session session, int sn, int cardType)

@@ -307,6 +307,7 @@ namespace GameServerStandIn
             Proto.PlayerInfo.set_sn(m, role.Sn);
             Proto.PlayerInfo.set_name(m, role.Name);
             FillSouls(m, role);
+            FillHorse(m, role);
             Proto.PlayerInfo.set_apprid(m, Apprid(role.Occupation));
             Proto.PlayerInfo.set_occupation(m, role.Occupation);
             Proto.PlayerInfo.set_level(m, role.Level);
@@ -322,7 +323,7 @@ namespace GameServerStandIn
         const int BagSize = 30;
         const int StorehouseSize = 30;
 
-        static void FillPlayerBase(IntPtr m, RoleRecord role)
+        void FillPlayerBase(IntPtr m, RoleRecord role)
         {
             Proto.PlayerBase.set_occupation(m, role.Occupation);
             Proto.PlayerBase.set_level(m, role.Level);
@@ -340,6 +341,7 @@ namespace GameServerStandIn
             Proto.PlayerBase.set_military_orders(m, MilitaryOrdersOf(role));
             FillEmperor(m, role);
             FillWelfareBase(m, role);
+            FillOffice(m, role);
         }
 
         // The emperor task's part of PlayerBase (GameServer.Quest.cs).

@@ -75,11 +75,61 @@ public class CompanionJobsTests
 				Assert.True(LoginTests.PumpUntil(() => mp.MagicWeaponID == 2), "the weapon was not recast");
 				Assert.Equal(1, mp.GetMagicWeaponLevel());
 				Assert.Equal(3, mp.BagGetAvailableCount(1001));
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(2, MainPlayer.Instance.MagicWeaponID);
+				Assert.Equal(1, MainPlayer.Instance.GetMagicWeaponLevel());
 			}
 		}
 		finally
 		{
 			MainPlayer.OnMagicWeaponIncreaseFailed -= onFailed;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void ASoulStoneIsCastAndRisesForItsCost_ReplacedItGivesBackItsLevelsShare_APotionIsNoStone()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("stone-tester", "Pangde"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.storeData.Count > 0 && mp.Bag[2] != null), "no store list or bag");
+				mp.BuyStoreItem(3410, 1);
+				mp.BuyStoreItem(3411, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetByRefid(3410) != null && mp.BagGetByRefid(3411) != null), "the stones were not bought");
+
+				// The potions of slot 0 are no soul stone: refused, nothing taken.
+				mp.MagicWeaponSoulInsert(0, 0);
+				mp.MagicWeaponSoulInsert(0, mp.BagGetIndexByRefid(3410));
+				Assert.True(LoginTests.PumpUntil(() => mp.MagicWeaponStone[0] != null), "the stone was not cast");
+				Assert.Equal(3410, mp.MagicWeaponStone[0].refid);
+				Assert.Null(mp.BagGetByRefid(3410));
+				Assert.Equal(8, mp.BagGetAvailableCount(1001));
+
+				int costItem, cost;
+				Assert.True(ItemReference.GetMiscReferenceForSoulLeveUpCost(mp.MagicWeaponStone[0], out costItem, out cost));
+				mp.MagicWeaponSoulLevelUp(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.MagicWeaponStone[0].stars == 1), "the stone did not rise");
+				Assert.Equal(8 - cost, mp.BagGetAvailableCount(costItem));
+
+				// Level 1's row gives back 10 money and a potion for the stone replaced.
+				int money = mp.Money;
+				mp.MagicWeaponSoulInsert(0, mp.BagGetIndexByRefid(3411));
+				Assert.True(LoginTests.PumpUntil(() => mp.MagicWeaponStone[0].refid == 3411 && mp.Money == money + 10), "the stone was not replaced");
+				Assert.Equal(0, mp.MagicWeaponStone[0].stars);
+				Assert.Equal(9 - cost, mp.BagGetAvailableCount(1001));
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(3411, MainPlayer.Instance.MagicWeaponStone[0].refid);
+			}
+		}
+		finally
+		{
 			ServerJobsTests.Leave();
 		}
 	}

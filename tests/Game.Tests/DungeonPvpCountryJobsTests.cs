@@ -183,6 +183,7 @@ public class DungeonPvpCountryJobsTests
 				other.Receive(Proto.PROTOCAL_TYPE.SYNC_EVENT, Proto.SyncEvent.Create, Proto.SyncEvent.Free, Proto.SyncEvent.Parse, m => 0);
 				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "the camp was not synced");
 				mp.RequestVote(0, mp.Sn);
+				Assert.True(LoginTests.PumpUntil(() => mp.IsKing), "the elected king is not the king");
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag");
 				int potions = mp.BagGetAvailableCount(1001);
 
@@ -223,6 +224,8 @@ public class DungeonPvpCountryJobsTests
 				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(5));
 				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(6));
 				Assert.True(MainPlayer.Instance.IsKingAttired);
+				Assert.True(MainPlayer.Instance.IsKing);
+				Assert.True(MainPlayer.Instance.reputation > 0);
 			}
 		}
 		finally

@@ -32,6 +32,10 @@ public class ItemJobsTests
 				mp.SendQualityLevelUp(2, 0, new[] { 1 });
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[1].count == 2), "no material was taken");
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2].quality == 3), "the sword's quality did not rise one from its table's");
+
+				ServerJobsTests.EnterAgain();
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Bag[2] != null), "no bag after entering again");
+				Assert.Equal(3, MainPlayer.Instance.Bag[2].quality);
 			}
 		}
 		finally
@@ -129,6 +133,8 @@ public class ItemJobsTests
 				BuyHelmAndArmour(mp);
 
 				Assert.Equal(ErrorCodes.COMMON_INVALID_ROLE_LEVEL, mp.EquipItem(2));
+				mp.SendEnchanceLevelUp(mp.BagGetIndexByRefid(3202), 0, new[] { 1 }, false);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetByRefid(3202).stars == 1), "the helm got no star");
 				Assert.Equal(ErrorCodes.NONE, mp.EquipItem(mp.BagGetIndexByRefid(3202)));
 				Assert.Equal(ErrorCodes.NONE, mp.EquipItem(mp.BagGetIndexByRefid(3203)));
 				Assert.True(LoginTests.PumpUntil(() => mp.Equip[ItemKind3.EQUIP_PROTECTION_HEAD] != null && mp.Equip[ItemKind3.EQUIP_PROTECTION_BODY] != null), "the pieces were not worn");
@@ -139,6 +145,9 @@ public class ItemJobsTests
 				Assert.Equal(ErrorCodes.NONE, mp.UnEquip(ItemKind3.EQUIP_PROTECTION_BODY));
 				Assert.True(LoginTests.PumpUntil(() => mp.Equip[ItemKind3.EQUIP_PROTECTION_BODY] == null && mp.BagGetByRefid(3203) != null), "the armour did not come back to the bag");
 				Assert.StartsWith("  [7D7D7D]", mp.GetSuitPropertyDisplay(mp.Equip, helm)[2]);
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(1, MainPlayer.Instance.Equip[ItemKind3.EQUIP_PROTECTION_HEAD].stars);
 			}
 		}
 		finally
@@ -167,6 +176,14 @@ public class ItemJobsTests
 				}
 				Assert.True(mp.horse.train_atk > 0);
 				Assert.Equal(potions - mp.free_horse_train_times * cost.horse_train_cost_itemcount, mp.BagGetItemCountsByRef(cost.horse_train_cost_itemid));
+				Assert.Equal(ErrorCodes.HORSE_FREE_TRAIN_OUT, mp.SendHorseTrain(out donate));
+
+				int atk = mp.horse.train_atk, free = mp.free_horse_train_times;
+				ServerJobsTests.EnterAgain();
+				mp = MainPlayer.Instance;
+				Assert.Equal(atk, mp.horse.train_atk);
+				Assert.Equal(free, mp.free_horse_train_times);
+				Assert.Equal(free, mp.horse_train_times);
 				Assert.Equal(ErrorCodes.HORSE_FREE_TRAIN_OUT, mp.SendHorseTrain(out donate));
 
 				mp.LaunchHorse();

@@ -245,6 +245,7 @@ public class ServerJobsTests
 		{
 			using (EnterGame("mail-tester", "Zhugeliang"))
 			{
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.mail_unreadcount == 1), "no unread count at entering");
 				// The client has no mail request of its own (its mail window is not in the tree):
 				// the requests go as the Proto.Mail its handler reads back.
 				foreach (Proto.Mail.Action action in new[] { Proto.Mail.Action.HasUnread, Proto.Mail.Action.DigestList })
@@ -389,6 +390,11 @@ public class ServerJobsTests
 				Assert.True(LoginTests.PumpUntil(() => mp.horse.AdvanceLevel_ == 2), "the horse did not advance");
 				Assert.Equal(0, mp.horse.horseAdvanceLucky);
 				Assert.Equal(5, mp.BagGetAvailableCount(1001));
+
+				EnterAgain();
+				Assert.Equal(2, MainPlayer.Instance.horse.AdvanceLevel_);
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Bag[2] != null), "no bag after entering again");
+				Assert.Equal(1, MainPlayer.Instance.Bag[2].stars);
 			}
 		}
 		finally

@@ -401,6 +401,51 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
+	public void ACompensationGivenIsReadAtEntering_TakenOnceIntoTheBagAndTheMoney()
+	{
+		LoadTables();
+		string taken = null;
+		MainPlayer.ResponseCompensateResultEventHandler onTaken = id => taken = id;
+		MainPlayer.ResponseCompensateResultEvent += onTaken;
+		try
+		{
+			using (GameServerStandIn.GameServer server = ServerJobsTests.EnterGame("compensate-tester", "Sunce"))
+			{
+				Assert.Equal(0, MainPlayer.Instance.CompensateCache.Count);
+				server.AddCompensation(MainPlayer.Instance.Sn, new GameServerStandIn.CompensateRecord { Id = "c1", Comment = "维护补偿", Money = 50, ItemRefs = { 1001 }, ItemCounts = { 2 } });
+				ServerJobsTests.EnterAgain();
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal(50, mp.CompensateCache.Get("c1").money);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag");
+				int money = mp.Money;
+
+				// As GameCompensationUI's get button sends it; the second claim is refused.
+				for (int i = 0; i < 2; i++)
+				{
+					using (MsgPacket.RequestCompensateBase packet = new MsgPacket.RequestCompensateBase())
+					{
+						packet.setID("c1");
+						packet.Send();
+					}
+				}
+				Assert.True(LoginTests.PumpUntil(() => taken == "c1" && mp.Money == money + 50), "the compensation was not taken");
+				Assert.Equal(0, mp.CompensateCache.Count);
+				Assert.Equal(10, mp.BagGetAvailableCount(1001));
+
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(0, MainPlayer.Instance.CompensateCache.Count);
+				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.Bag[2] != null), "no bag after entering again");
+				Assert.Equal(10, MainPlayer.Instance.BagGetAvailableCount(1001));
+			}
+		}
+		finally
+		{
+			MainPlayer.ResponseCompensateResultEvent -= onTaken;
+			Leave();
+		}
+	}
+
+	[Fact]
 	public void TheShopsTakingsCountToTheRebate_ATierReachedIsTakenOnce()
 	{
 		LoadTables();
