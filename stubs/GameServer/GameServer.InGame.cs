@@ -109,6 +109,7 @@ namespace GameServerStandIn
             SendAmount(session, role.Sn);
             EnteredWelfare(session, role);
             SendSkills(session, role.Sn);
+            SendMailbox(session, role.Sn, Proto.Mail.Action.HasUnread);
             NoticeKingEntered(role);
         }
 
