@@ -499,6 +499,11 @@ partial class MainPlayer
                         break;
                     }
             }
+            // The answer to a VIP card's use: the main window tells of the card.
+            if (itemLogType == (int)Proto.Log.ItemLog.Type.Use && oldItem.reference.HasItemFunc(FunItemConf.Vip) && vipCardUseEvent != null)
+            {
+                vipCardUseEvent(oldItem.reference.Name);
+            }
         }
         else
         {

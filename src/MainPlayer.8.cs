@@ -130,6 +130,11 @@ partial class MainPlayer : ClientRole
             case 38:
                 VipGiftCount = value;
                 break;
+            // A one-time package paid (its amount): recorded before the recharge window hears of it.
+            case PropertyType.LIMITED_PAY:
+                AddRechargeOnlyonePay(value);
+                base.OnPropertySync(type, value);
+                break;
 
             default: base.OnPropertySync(type, value); break;
         }

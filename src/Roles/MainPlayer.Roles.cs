@@ -79,6 +79,7 @@ partial class MainPlayer : ClientRole
 			SetProperty(PropertyType.TL_ACCUMULATE_PAY, Proto.PlayerBase.get_tl_accumulate_pay(playerBase));
 			SetProperty(PropertyType.ACCUMULATE_COST, Proto.PlayerBase.get_accumulate_cost(playerBase));
 			SetProperty(PropertyType.LEVEL_FUND, Proto.PlayerBase.get_level_fund_type(playerBase));
+			SetProperty(PropertyType.VIP_VALUE, Proto.PlayerBase.get_vip_value(playerBase));
 			SetProperty(PropertyType.MILITARY_ORDERS, Proto.PlayerBase.get_military_orders(playerBase));
 			X = Proto.PlayerBase.get_x(playerBase);
 			Z = Proto.PlayerBase.get_y(playerBase);
@@ -148,12 +149,18 @@ partial class MainPlayer : ClientRole
 		}
 	}
 
-	/// <summary>A count that changed in the game; an activity's is told to OnEvent_ActiveEnterCount.</summary>
+	/// <summary>A count that changed in the game, told to the event of its type (a dungeon's to OnEvent_RidingEnterCount).</summary>
 	void OnEnterCount(IntPtr ec)
 	{
 		SetEnterCount(ec);
-		if (Proto.EnterCount.get_type(ec) == 1 && OnEvent_ActiveEnterCount != null)
-			OnEvent_ActiveEnterCount(Proto.EnterCount.get_id(ec), Proto.EnterCount.get_count(ec));
+		int id = Proto.EnterCount.get_id(ec), count = Proto.EnterCount.get_count(ec);
+		switch (Proto.EnterCount.get_type(ec))
+		{
+		case 0: if (OnEvent_RidingEnterCount != null) OnEvent_RidingEnterCount(); break;
+		case 1: if (OnEvent_ActiveEnterCount != null) OnEvent_ActiveEnterCount(id, count); break;
+		case 2: if (OnEvent_SoulTempleEnterCount != null) OnEvent_SoulTempleEnterCount(id, count); break;
+		case 4: if (OnEvent_CountryCount != null) OnEvent_CountryCount(id, count); break;
+		}
 	}
 	#endregion
 

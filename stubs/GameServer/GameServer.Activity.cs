@@ -2,17 +2,20 @@
 // Proto.C2SActivity.Request), kept per role with the role's record. Its answers are the ACTIVITY
 // messages the client's MainPlayer.OnActivity reads (subid a Proto.C2SActivity.Action):
 //   VipTLAward (level)   the VIP level award (the tl_vip_lvup config row of that value) is taken
-//                        once, when the role's VIP level is at least level (no role here pays,
-//                        so its VIP level is 0): its amount and items (GameServer.Welfare.cs),
-//                        then TLVipLvUpAward with the flags of every award taken (a refused one
-//                        gets the flags as they are). The flags also go out at entering, in
-//                        ExtData tl_vip_lvup_falg.
+//                        once, when the role's VIP level is at least level: its amount and items
+//                        (GameServer.Welfare.cs), then TLVipLvUpAward with the flags of every
+//                        award taken (a refused one gets the flags as they are). The flags also
+//                        go out at entering, in ExtData tl_vip_lvup_falg.
+// The role's VIP value grows by the gold of a paid order (GameServer.Pay.cs) and by a VIP card's
+// growth (its item row's ItemFunParam Vip p1, GameServer.Items.cs); its VIP level is the highest
+// p1 of misc row 6 (MiscConfType.VIP) whose p2 the value reaches: SYNC_EVENT Property VIP_VALUE
+// and VIP_LEVEL at once, and at entering PlayerInfo vip_level and PlayerBase vip_value.
 //   SoulTempleExtract (index)   a draw at the soul temple: GameServer.SoulTemple.cs.
 // The gift card, the online gift, the activity reward, the consume awards, the level fund and the
 // fight value, soul level and equipment value awards are GameServer.Welfare.cs's; first pay, the
-// charge and the ingot awards GameServer.Pay.cs's. The soul temple's counts reach the client at
-// entering (ExtData), so SoulTempleInfo, whose answer nothing reads, is logged and dropped, as are
-// the other activity requests. The quiz (QuestionRequest, QuestionAnswer, QuestionAnswerByAmount) is answered in
+// charge and the ingot awards GameServer.Pay.cs's. The soul temple's counts reach the client after
+// a draw and at entering (ExtData), so SoulTempleInfo, whose answer nothing reads, is logged and
+// dropped, as are the other activity requests. The quiz (QuestionRequest, QuestionAnswer, QuestionAnswerByAmount) is answered in
 // GameServer.Quiz.cs, borrowing arrows in GameServer.BorrowArrow.cs.
 using System;
 using System.Collections.Generic;
@@ -23,8 +26,10 @@ namespace GameServerStandIn
     {
         /// <summary>The VIP levels whose award the role has taken.</summary>
         public List<int> VipAwards { get; set; } = new List<int>();
-        /// <summary>The role's VIP level; 0, as nothing is paid here.</summary>
+        /// <summary>The role's VIP level, from VipValue.</summary>
         public int VipLevel { get; set; }
+        /// <summary>The role's VIP growth value.</summary>
+        public int VipValue { get; set; }
     }
 
     public partial class GameServer
@@ -79,6 +84,21 @@ namespace GameServerStandIn
                 FillFlags(Proto.C2SActivity.TLVipLvUpAward.get_flag_info(Proto.C2SActivity.get_tl_vip_lv_up_award(m)), taken);
             });
             Log("VIP award " + level + " of " + sn + (refused == null ? " taken" : " refused: " + refused));
+        }
+
+        /// <summary>Adds growth to the role's VIP value and raises its level to the rows of misc row 6 it reaches, under the state's lock.</summary>
+        static void AddVipValueLocked(RoleRecord role, int growth)
+        {
+            role.VipValue += growth;
+            foreach (MiscConfig row in ConfigRows.MiscConf(MiscConfType.VIP))
+                if (row.p2 <= role.VipValue && row.p1 > role.VipLevel)
+                    role.VipLevel = row.p1;
+        }
+
+        void SendVip(Session session, RoleRecord role)
+        {
+            SendProperty(session, role.Sn, PropertyType.VIP_VALUE, role.VipValue);
+            SendProperty(session, role.Sn, PropertyType.VIP_LEVEL, role.VipLevel);
         }
 
         /// <summary>A flag list (as the client's BitMask reads it): each index given, set.</summary>

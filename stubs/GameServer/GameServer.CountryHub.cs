@@ -2,8 +2,9 @@
 // award, COUNTRY) and choosing a camp (MISC ChooseCamp), from the config country of the misc table
 // (MiscReference.txt) and the offices of GameServer.Country.cs (the king the first). What a role
 // did today is counted per role (country count types: 2 chat ban, 3 gift, 5 daily award, 6 task)
-// and read by the client at its next entering, in ExtData (EnterCount {type 4, id, count}); a
-// count stops at the config's SendGiftMaxCount, PublishTaskMaxCount and ForbidMaxCount.
+// and sent at once (MISC EnterCount {type 4, id the count type, count}) and at entering, in ExtData
+// (EnterCount); a count stops at the config's SendGiftMaxCount, PublishTaskMaxCount and
+// ForbidMaxCount.
 //   SendGift (the king)      GAME_MESSAGE Event king_giftbag {player_a, player_a_camp} to the
 //                            roles of the king's camp in the game.
 //   PublishQuest (the king)  GAME_MESSAGE Event king_publish_quest {player_a, player_a_camp, param
@@ -53,8 +54,8 @@ namespace GameServerStandIn
         /// </summary>
         bool CountryCount(int sn, int type, int max)
         {
-            int today = Today();
-            return state_.ChangeRole(sn, role =>
+            int today = Today(), count = 0;
+            bool counted = state_.ChangeRole(sn, role =>
             {
                 if (role.CountryDay != today)
                 {
@@ -64,9 +65,13 @@ namespace GameServerStandIn
                 role.CountryCounts.TryGetValue(type, out int n);
                 if (n >= max)
                     return false;
-                role.CountryCounts[type] = n + 1;
+                role.CountryCounts[type] = count = n + 1;
                 return true;
             });
+            if (counted)
+                foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Sn == sn))
+                    SendEnterCount(one.Key, CountryEnterType, type, count);
+            return counted;
         }
 
         /// <summary>The role's office (0: none): its place among the camp's officials.</summary>

@@ -27,7 +27,9 @@
 //                                          the bag: DungeonCardResult {owner_sn, id, count, is_vip}.
 // The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt); its
 // FreeEnterCount there is the entries of a day (as the client counts them). Entries are kept per
-// role and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}.
+// role and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}; the ares
+// tower's (the map of the config mars_tower) as its activity's, which AresTowerUI reads: {type 1,
+// id ACTIVE_DUNGEON.ARENS_TOWER, count}.
 // Relive and EchoOtherReliveInvite are GameServer.Combat.cs's. ImmediateWipeDungeon ends a wipe's
 // wait at once; here a wipe has no wait (no table holds one, no wipe CD is set), nothing in the
 // client sends it (MainPlayer.ImmediateWipeDungeon has no caller) and the wipe CD it would clear
@@ -113,6 +115,7 @@ namespace GameServerStandIn
                 return;
             }
             int today = Today();
+            bool tower = MiscTable.Int(misc_.Json("mars_tower"), "MapId") == dungeonId;
             string refused = null;
             bool paid = false;
             int ordersLeft = -1;
@@ -123,8 +126,9 @@ namespace GameServerStandIn
                     role.DungeonEnters.Clear();
                     role.EnterDay = today;
                 }
-                int n;
-                role.DungeonEnters.TryGetValue(dungeonId, out n);
+                int n = tower ? ActivityEntersLocked(role, (int)ACTIVE_DUNGEON.ARENS_TOWER) : 0;
+                if (!tower)
+                    role.DungeonEnters.TryGetValue(dungeonId, out n);
                 if (n + times > map.FreeEnterCount)
                 {
                     refused = n + " of " + map.FreeEnterCount + " entries used";
@@ -147,7 +151,10 @@ namespace GameServerStandIn
                     role.MilitaryOrders = MilitaryOrdersOf(role) - orders * times;
                     ordersLeft = role.MilitaryOrders.Value;
                 }
-                role.DungeonEnters[dungeonId] = n + times;
+                if (tower)
+                    role.ActivityEnters[(int)ACTIVE_DUNGEON.ARENS_TOWER] = n + times;
+                else
+                    role.DungeonEnters[dungeonId] = n + times;
                 return n + times;
             });
             Log("dungeon " + dungeonId + " " + what + " x" + times + " by " + sn + (refused == null ? "" : " refused: " + refused) + ": " + count + " entries today");
@@ -156,13 +163,7 @@ namespace GameServerStandIn
             if (ordersLeft >= 0)
                 SendProperty(session, sn, PropertyType.MILITARY_ORDERS, ordersLeft);
             if (refused == null)
-                SendMisc(session, Proto.Misc.Action.EnterCount, m =>
-                {
-                    IntPtr ec = Proto.Misc.get_enter_count(m);
-                    Proto.EnterCount.set_type(ec, DungeonEnterType);
-                    Proto.EnterCount.set_id(ec, dungeonId);
-                    Proto.EnterCount.set_count(ec, count);
-                });
+                SendEnterCount(session, tower ? ActivityEnterType : DungeonEnterType, tower ? (int)ACTIVE_DUNGEON.ARENS_TOWER : dungeonId, count);
             if (refused == null && what == "entered")
                 DungeonFinish(session, sn, map);
         }

@@ -2,8 +2,10 @@
 // are the messages the client's ProcessOnItemMain reads, for bag_type BAG:
 //   entering the game  an AddItem (subid 5) per item of the bag; a role entering for the first
 //                      time gets the starter items first;
-//   UseItem            the slot's count one less: an ItemData Count (subid 4; 0 empties the slot)
-//                      (a costume goes to the wardrobe instead: GameServer.Character.cs);
+//   UseItem            the slot's count one less: an ItemData Count (subid 4; 0 empties the slot,
+//                      log_type ItemLog Use) (a costume goes to the wardrobe instead:
+//                      GameServer.Character.cs); a VIP card (ItemFunParam Vip) adds its p1 to the
+//                      role's VIP value (GameServer.Activity.cs): SYNC_EVENT VIP_VALUE, VIP_LEVEL;
 //   QuickSellItems     each slot sold for its table sell price times its count (the money is kept
 //                      with the role): an ItemData Count 0 per slot;
 //   ArrangeBag         the stacks merged into their slots (up to the table's stack size): an
@@ -97,6 +99,7 @@ namespace GameServerStandIn
             if (UseCostume(session, sn, index))
                 return;
             string refused = null;
+            RoleRecord vip = null;
             int count = state_.ChangeRole(sn, role =>
             {
                 ItemRecord item = role.ItemAt(index);
@@ -109,6 +112,9 @@ namespace GameServerStandIn
                 item.Count--;
                 if (item.Count <= 0)
                     role.Bag.Remove(item);
+                foreach (FunItemConf fun in row.ItemFunParam ?? new FunItemConf[0])
+                    if (fun.FuncID == FunItemConf.Vip)
+                        AddVipValueLocked(vip = role, fun.p1);
                 return item.Count;
             });
             if (refused != null)
@@ -116,7 +122,9 @@ namespace GameServerStandIn
                 Log("dropped a use of " + sn + ": " + refused);
                 return;
             }
-            SendItemCount(session, index, count);
+            SendItemCount(session, index, count, (int)Proto.Log.ItemLog.Type.Use);
+            if (vip != null)
+                SendVip(session, vip);
             Log("item in slot " + index + " of " + sn + " used: " + count + " left");
         }
 
@@ -211,10 +219,12 @@ namespace GameServerStandIn
             Log("bag of " + sn + " arranged: " + changed.Count + " slots merged");
         }
 
-        void SendItemCount(Session session, int index, int count)
+        void SendItemCount(Session session, int index, int count, int logType = -1)
         {
             SendItemMain(session, ItemDataReply, m =>
             {
+                if (logType >= 0)
+                    Proto.C2SItem.set_log_type(m, logType);
                 IntPtr data = Proto.C2SItem.get_item_data(m);
                 Proto.C2SItem.ItemData.set_index(data, index);
                 Proto.C2SItem.ItemData.set_type(data, Proto.C2SItem.DataType.Count);

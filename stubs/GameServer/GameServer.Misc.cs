@@ -113,6 +113,18 @@ namespace GameServerStandIn
             });
         }
 
+        /// <summary>MISC EnterCount: today's count of an entry of that type (0 dungeon, 1 activity, 2 temple, 4 country) and id.</summary>
+        void SendEnterCount(Session session, int type, int id, int count)
+        {
+            SendMisc(session, Proto.Misc.Action.EnterCount, m =>
+            {
+                IntPtr ec = Proto.Misc.get_enter_count(m);
+                Proto.EnterCount.set_type(ec, type);
+                Proto.EnterCount.set_id(ec, id);
+                Proto.EnterCount.set_count(ec, count);
+            });
+        }
+
         void MiscShortcut(Session session, int sn, int index, int type, int id)
         {
             if (index < 0 || index >= Proto.PropertyType.SK_COUNT)

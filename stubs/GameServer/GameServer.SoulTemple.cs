@@ -5,8 +5,8 @@
 // souls the button shows (ShowSoulID), the next in turn. The answer is what
 // MainPlayer.OnHandleSoulTemple reads: the items into the bag (ITEM_MAIN AddItem), the amount
 // (SYNC_AMOUNT) when paid, then SoulTemple (index, the items drawn); a draw the bag has no room for
-// gets SoulTemple with no items. The day's draws of each button go out at entering, in ExtData
-// enter_count (type 2). A draw the amount cannot pay is logged and dropped (the client checks it
+// gets SoulTemple with no items. A draw made counts to the button's draws of the day: MISC
+// EnterCount {type 2, id the button, count}; they go out at entering too, in ExtData enter_count. A draw the amount cannot pay is logged and dropped (the client checks it
 // first).
 using System;
 using System.Collections.Generic;
@@ -45,6 +45,7 @@ namespace GameServerStandIn
             int today = Today();
             string refused = null;
             int? amountLeft = null;
+            int draws = 0;
             List<int> drawn = new List<int>();
             List<ItemRecord> added = new List<ItemRecord>();
             bool answered = state_.ChangeRole(sn, role =>
@@ -79,7 +80,7 @@ namespace GameServerStandIn
                     return true;
                 }
                 added.AddRange(put);
-                role.SoulTempleDraws[index] = done + 1;
+                role.SoulTempleDraws[index] = draws = done + 1;
                 role.SoulTempleTurn[index] = turn + drawn.Count;
                 if (cost > 0)
                 {
@@ -107,6 +108,8 @@ namespace GameServerStandIn
                 foreach (int item in drawn)
                     Proto.IntArray.add_value(items, item);
             });
+            if (draws > 0)
+                SendEnterCount(session, SoulTempleEnterType, index, draws);
             Log("soul temple " + index + " of " + sn + (refused == null ? " drew " + string.Join(",", drawn) : ": " + refused));
         }
 

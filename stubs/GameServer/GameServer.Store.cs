@@ -18,6 +18,10 @@
 //                         the same for the item at its QuickBuyPrice in the item table (as the
 //                         client's quick buy window counts it); an item without one is refused.
 // A refused buy is logged and dropped (the client checks amount and room before it asks).
+// After entering: MYSTERY_SHOP_OPEN while the table holds mystery goods, and VIP_DISCOUNT_OPEN while
+// a level of misc row 6 (MiscConfType.VIP, the client's VipIbSacle) has a gold price rate p10 below
+// the full 10000; no table holds their times, so each is open for the day (UTC). The counts of
+// mystery goods bought go out at entering in ExtData mysteryshop_personal_limit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -165,6 +169,36 @@ namespace GameServerStandIn
                 return role.Amount.Value;
             });
             SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
+        }
+
+        /// <summary>The shops open after entering: the mystery shop and the VIP discount, for the day.</summary>
+        void SendShopsOpen(Session session)
+        {
+            long begin = Today() * 86400L, end = begin + 86400L;
+            if (store_.All.Exists(g => g.Mystery))
+                SendStore(session, Proto.Store.Action.MYSTERY_SHOP_OPEN, m =>
+                {
+                    Proto.Store.MysteryShopEvent.set_begin_time(Proto.Store.get_mystery_shop_open(m), begin);
+                    Proto.Store.MysteryShopEvent.set_end_time(Proto.Store.get_mystery_shop_open(m), end);
+                });
+            if (Array.Exists(ConfigRows.MiscConf(MiscConfType.VIP), row => row.p10 > 0 && row.p10 < FullRate))
+                SendStore(session, Proto.Store.Action.VIP_DISCOUNT_OPEN, m =>
+                {
+                    Proto.Store.VipDiscountEvent.set_begin_time(Proto.Store.get_vip_discount_open(m), (uint)begin);
+                    Proto.Store.VipDiscountEvent.set_end_time(Proto.Store.get_vip_discount_open(m), (uint)end);
+                });
+        }
+
+        /// <summary>The mystery goods the role bought, in the enter-game ExtData.</summary>
+        static void FillStoreExtData(IntPtr ext, RoleRecord role)
+        {
+            IntPtr limits = Proto.ExtData.get_mysteryshop_personal_limit(ext);
+            foreach (KeyValuePair<int, int> bought in role.MysteryBought)
+            {
+                IntPtr one = Proto.MysteryshopPersonalLimitData.add_one_data(limits);
+                Proto.MysteryShopPersonalLimitOneData.set_store_id(one, bought.Key);
+                Proto.MysteryShopPersonalLimitOneData.set_buy_count(one, bought.Value);
+            }
         }
 
         /// <summary>

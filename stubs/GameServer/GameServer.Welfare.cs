@@ -14,8 +14,10 @@
 //                                (ITEM_MAIN AddItem). A code of no card, or used, is refused.
 //   OnlineGift (index)           the next gift of online_gift's info (1-based), once its wait is
 //                                over: its amount (STORE_2 SYNC_AMOUNT) and award items, then
-//                                OnlineGiftAwarded (index) and the wait of the next one (MISC
-//                                SetCD, activity kind ACT_ONLINE_GIFT, in ms). The first gift
+//                                OnlineGiftAwarded (index), MISC EnterCount {type 1, id
+//                                Activity_OnlineGift, the gifts taken} (the open window's answer)
+//                                and the wait of the next one (MISC SetCD, activity kind
+//                                ACT_ONLINE_GIFT, in ms). The first gift
 //                                waits nothing, each later one OnlineGiftWait after the last taken
 //                                (the table names no wait). A refused one gets OnlineGiftCount.
 //                                At entering: OnlineGiftCount and the wait, as the cd of ExtData.
@@ -41,7 +43,8 @@
 //                                experience is not kept (the client reads none from the server).
 //   (a store buy, GameServer.Store.cs) the amount spent counts to the role's spend total and to
 //                                today's USE_CHARGE_MONEY activity option (up to its activeGetMax
-//                                in active's activeOption): MISC ActiveDataUpdate with the count.
+//                                in active's activeOption): SYNC_EVENT Property ACCUMULATE_COST
+//                                with the total, MISC ActiveDataUpdate with the count.
 //   ActiveRequest                the lowest tier of active's activeReward above the points used
 //                                and within the points earned today (each option's activeValueGet
 //                                per count, or once at activeGetMax when rewardActiveUtilMax, as
@@ -54,8 +57,9 @@
 //                                The spend total goes out at entering in PlayerBase
 //                                accumulate_cost, the flags in ExtData cost_amount_data.
 //   LevelFundBuy (type)          the fund of levelfund_config's Funds of that type, once, for its
-//                                amount: STORE_2 SYNC_AMOUNT; the fund bought goes out at entering
-//                                in PlayerBase level_fund_type.
+//                                amount: STORE_2 SYNC_AMOUNT, SYNC_EVENT Property LEVEL_FUND (the
+//                                type); the fund bought goes out at entering in PlayerBase
+//                                level_fund_type.
 //   LevelFundAward               every step of the bought fund that the role's level reaches and
 //                                not yet taken pays its value in amount: SYNC_AMOUNT, then
 //                                LevelFundFlag (bit n-1 for step n; unchanged when refused). The
@@ -202,6 +206,7 @@ namespace GameServerStandIn
             SendAddedItems(session, added);
             SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
             SendActivity(session, Proto.C2SActivity.Action.OnlineGiftAwarded, m => Proto.C2SActivity.set_index(m, index));
+            SendEnterCount(session, ActivityEnterType, ActivityDefine.Activity_OnlineGift, taken);
             SendOnlineGiftWait(session, wait);
             Log("online gift " + index + " of " + sn + " taken; amount now " + amount);
         }
@@ -407,14 +412,16 @@ namespace GameServerStandIn
         void Spent(Session session, int sn, int cost)
         {
             JsonElement option = MiscTable.Array(misc_.Json("active"), "activeOption").Find(o => MiscTable.Int(o, "id") == SpendOption);
+            int spent = 0;
             int count = state_.ChangeRole(sn, role =>
             {
-                role.Spent += cost;
+                spent = role.Spent += cost;
                 ActiveDayLocked(role);
                 int n;
                 role.ActiveCounts.TryGetValue(SpendOption, out n);
                 return role.ActiveCounts[SpendOption] = Math.Min(n + cost, MiscTable.Int(option, "activeGetMax"));
             });
+            SendProperty(session, sn, PropertyType.ACCUMULATE_COST, spent);
             SendMisc(session, Proto.Misc.Action.ActiveDataUpdate, m =>
             {
                 IntPtr one = Proto.Misc.ActiveDataUpdate.add_active_options(Proto.Misc.get_active_data_update(m));
@@ -548,6 +555,8 @@ namespace GameServerStandIn
                 return pay > 0 ? GiveLocked(role, new List<KeyValuePair<int, int>>(), pay) : Refuse("no step of fund " + role.LevelFund + " to take");
             });
             SendAward(session, given);
+            if (!award && given != null && given.Refused == null)
+                SendProperty(session, sn, PropertyType.LEVEL_FUND, type);
             if (award)
                 SendActivity(session, Proto.C2SActivity.Action.LevelFundFlag, m => Proto.C2SActivity.set_flags(m, flags));
             Log("level fund " + (award ? "award" : "buy " + type) + " of " + sn + (given == null || given.Refused != null ? " refused: " + (given == null ? "no role" : given.Refused) : " done"));
@@ -640,7 +649,7 @@ namespace GameServerStandIn
             return GiveLocked(role, AwardItems(row, "award"), MiscTable.Int(row, "amount"));
         }
 
-        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, the opening day, today's activity, the consume tiers taken, the hours away, today's activity entries, the online gift's wait.</summary>
+        /// <summary>The role's welfare state in the enter-game ExtData: the level gifts taken, the opening day, today's activity, the consume tiers taken, the hours away, today's activity entries, the online gift's wait, the mystery goods bought.</summary>
         void FillWelfareExtData(IntPtr ext, RoleRecord role)
         {
             FillPayEntering(IntPtr.Zero, ext, role);
@@ -675,9 +684,10 @@ namespace GameServerStandIn
             Proto.Cooldown.set_type(cd, (int)Proto.C2SMisc.ClearCD.CDType.CDTYPE_ACTIVITY);
             Proto.Cooldown.set_kind(cd, (int)Proto.C2SMisc.ClearCD.CDKind.ACT_ONLINE_GIFT);
             Proto.Cooldown.set_remain(cd, OnlineGiftRemainMs(role));
+            FillStoreExtData(ext, role);
         }
 
-        /// <summary>After entering: the online gifts taken, the level fund's steps, the hot tiers and the ingot tiers taken.</summary>
+        /// <summary>After entering: the online gifts taken, the level fund's steps, the hot tiers, the ingot tiers taken and the shops open.</summary>
         void EnteredWelfare(Session session, RoleRecord role)
         {
             SendActivity(session, Proto.C2SActivity.Action.OnlineGiftCount, m => Proto.C2SActivity.set_count(m, role.OnlineGifts));
@@ -685,6 +695,7 @@ namespace GameServerStandIn
             foreach (string kind in new[] { "fightval", "soullevelup", "equipval" })
                 SendActivity(session, HotFlagAction(kind), m => Proto.C2SActivity.set_flags(m, HotFlags(role, kind)));
             SendActivity(session, Proto.C2SActivity.Action.ConsumeIngotFlag, m => Proto.C2SActivity.set_flags(m, role.ConsumeIngotFlags));
+            SendShopsOpen(session);
         }
 
         /// <summary>The items of sign_manager's setting for count days, into the bag.</summary>

@@ -316,6 +316,7 @@ namespace GameServerStandIn
             Proto.PlayerInfo.set_exp(m, 0);
             Proto.PlayerInfo.set_fightvalue(m, FightValue(role));
             FillWorn(m, role);
+            Proto.PlayerInfo.set_vip_level(m, role.VipLevel);
         }
 
         // Bag and storehouse sizes of a new role (bought slots: GameServer.Bag.cs).

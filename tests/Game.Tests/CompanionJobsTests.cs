@@ -90,7 +90,10 @@ public class CompanionJobsTests
 		LoadTables();
 		List<List<int>> results = new List<List<int>>();
 		Action<int, List<int>> onResult = (index, items) => results.Add(items);
+		int told = -1;
+		Action<int, int> onCount = (index, count) => told = index == 0 ? count : told;
 		MainPlayer.OnSoulTempleResult += onResult;
+		MainPlayer.OnEvent_SoulTempleEnterCount += onCount;
 		try
 		{
 			using (ServerJobsTests.EnterGame("temple-tester", "Zhangfei"))
@@ -101,6 +104,8 @@ public class CompanionJobsTests
 				Assert.True(LoginTests.PumpUntil(() => results.Count == 1), "no free draw");
 				Assert.Equal(new List<int> { 4001 }, results[0]);
 				Assert.NotNull(mp.BagGetByRefid(4001));
+				// The temple's button (SoulFactoryUIItem) hears the free draw used at once.
+				Assert.True(LoginTests.PumpUntil(() => told == 1 && mp.GetSoulTempleCount(0) == 1), "the draw was not counted");
 				mp.ExtractSoul(0);
 				Assert.True(LoginTests.PumpUntil(() => results.Count == 2 && mp.amount == 90), "the second draw was not paid");
 				Assert.Equal(new List<int> { 3401 }, results[1]);
@@ -118,6 +123,7 @@ public class CompanionJobsTests
 		finally
 		{
 			MainPlayer.OnSoulTempleResult -= onResult;
+			MainPlayer.OnEvent_SoulTempleEnterCount -= onCount;
 			ServerJobsTests.Leave();
 		}
 	}

@@ -168,6 +168,9 @@ public class DungeonPvpCountryJobsTests
 	public void TheKingsGiftAndTaskReachTheCamp_TheDailyAwardAndTheGiftAreCountedOnce()
 	{
 		LoadTables();
+		Dictionary<int, int> counted = new Dictionary<int, int>();
+		Action<int, int> onCount = (type, count) => counted[type] = count;
+		MainPlayer.OnEvent_CountryCount += onCount;
 		try
 		{
 			using (GameServer server = ServerJobsTests.EnterGame("king-tester", "Caocao"))
@@ -217,6 +220,10 @@ public class DungeonPvpCountryJobsTests
 				mp.RequestOfficialDaliyAward();
 				mp.RequestOfficialDaliyAward();
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == potions + 5), "no daily award");
+				// OfficerUI and the king's dialog hear the counts at once: the award button goes off.
+				Assert.True(LoginTests.PumpUntil(() => counted.ContainsKey(5) && mp.GetCountryEnterCount(5) == 1), "the award was not counted");
+				Assert.Equal(1, counted[3]);
+				Assert.Equal(1, counted[6]);
 				ServerJobsTests.EnterAgain();
 				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.BagGetAvailableCount(1001) == potions + 5), "the award is not kept");
 				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(3));
@@ -227,6 +234,7 @@ public class DungeonPvpCountryJobsTests
 		}
 		finally
 		{
+			MainPlayer.OnEvent_CountryCount -= onCount;
 			ServerJobsTests.Leave();
 			Chat.Reset();
 		}
@@ -282,6 +290,10 @@ public class DungeonPvpCountryJobsTests
 	public void TheTowerAndRidingAloneRankTheRolesBestRuns()
 	{
 		LoadTables();
+		Global.activity_mgr.Load(ConfigTests.TableFolder());
+		int ridingTold = 0;
+		Action onRiding = () => ridingTold++;
+		MainPlayer.OnEvent_RidingEnterCount += onRiding;
 		try
 		{
 			using (GameServer server = ServerJobsTests.EnterGame("tower-tester", "Ganning"))
@@ -302,6 +314,9 @@ public class DungeonPvpCountryJobsTests
 				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetAresTowerChanllengeData().rank == 2), "no tower result");
 				Assert.Equal(1, ActivityData.Instance.GetAresTowerChanllengeData().finish_level);
 				Assert.Equal(3, World.DungeonResultUIOpener.ResultType);
+				// AresTowerUI's label: 2 of activity 12's 3 entries left.
+				int all;
+				Assert.True(LoginTests.PumpUntil(() => Global.activity_mgr.GetCanEnterCount(Global.activity_mgr.GetReference((int)ACTIVE_DUNGEON.ARENS_TOWER), out all) == 2), "the tower entry was not counted");
 				mp.RequestAresTowerRankList();
 				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetAresTowerRankList().Count == 2), "no tower ranking");
 				Assert.Equal("Taishici", ActivityData.Instance.GetAresTowerRankList()[0].name);
@@ -320,6 +335,8 @@ public class DungeonPvpCountryJobsTests
 				mp.EnterDungeon(MiscRidingProxy.GetFirstLevelDungeon(0), -1);
 				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetRidingAloneChallengeData(0).rank == 1), "no riding result");
 				Assert.Equal(MiscRidingProxy.GetMaxLevel(0), ActivityData.Instance.GetRidingAloneChallengeData(0).finish_level);
+				// RidingAlone's count label hears the entry.
+				Assert.True(LoginTests.PumpUntil(() => ridingTold > 0), "the riding entry was not told");
 				Assert.True(ActivityData.Instance.CanEnterDungeon(1));
 				int told = -1;
 				Action<int> onRank = mode => told = mode;
@@ -333,6 +350,7 @@ public class DungeonPvpCountryJobsTests
 		}
 		finally
 		{
+			MainPlayer.OnEvent_RidingEnterCount -= onRiding;
 			ServerJobsTests.Leave();
 			ActivityData.Reset();
 		}

@@ -102,9 +102,11 @@ public class WelfareJobsTests
 	public void TheFirstOnlineGiftIsTakenAtOnce_TheNextWaitsItsTime()
 	{
 		LoadTables();
-		int changes = 0;
+		int changes = 0, windowCount = 0;
 		Action onCount = () => changes++;
+		Action<int, int> onWindow = (type, count) => { if (type == (int)ActiveLeftType.ALT_ONLINE_GIFT) windowCount = count; };
 		ActivityData.OnEventOlineGiftCountChanged += onCount;
+		MainPlayer.OnEvent_ActiveEnterCount += onWindow;
 		try
 		{
 			using (ServerJobsTests.EnterGame("online-tester", "Ganning"))
@@ -114,7 +116,8 @@ public class WelfareJobsTests
 				Assert.Equal(1, ActivityData.Instance.GetOnlineGiftIndex());
 				Assert.Equal(0, mp.CDGetOnlineGift().remain);
 				ActivityData.Instance.ReqOnlineGiftAward(1);
-				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetOnlineGiftIndex() == 2 && mp.CDGetOnlineGift().remain > 0), "the first gift was not taken");
+				// The open window (OnlineGiftUI) moves on by the activity count.
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetOnlineGiftIndex() == 2 && windowCount == 1 && mp.CDGetOnlineGift().remain > 0), "the first gift was not taken");
 				Assert.Equal(110, mp.amount);
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == 9), "no award items");
 
@@ -129,6 +132,7 @@ public class WelfareJobsTests
 		finally
 		{
 			ActivityData.OnEventOlineGiftCountChanged -= onCount;
+			MainPlayer.OnEvent_ActiveEnterCount -= onWindow;
 			Leave();
 		}
 	}
@@ -190,6 +194,8 @@ public class WelfareJobsTests
 			using (ServerJobsTests.EnterGame("mystery-tester", "Lumeng"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
+				// The table holds mystery goods and misc row 6 VIP discounts: the HUD's buttons show.
+				Assert.True(LoginTests.PumpUntil(() => mp.CheckMysteryOpen() && mp.CheckVipDiscountOpen()), "the shops did not open");
 				mp.GetStoreData();
 				mp.GetMysteryShopData();
 				Assert.True(LoginTests.PumpUntil(() => listed == 1 && mp.amount == 100), "no mystery shop list");
@@ -213,6 +219,11 @@ public class WelfareJobsTests
 				Assert.True(LoginTests.PumpUntil(() => listed == 2), "no second mystery shop list");
 				Assert.Equal(100 - iron.Price, mp.amount);
 				Assert.Equal(5, mp.BagGetAvailableCount(3600));
+
+				ServerJobsTests.EnterAgain();
+				MainPlayer.Instance.GetMysteryShopData();
+				Assert.True(LoginTests.PumpUntil(() => listed == 3), "no mystery shop list after entering again");
+				Assert.EndsWith(":0", MainPlayer.Instance.GetMysteryshopPersonalLimitTip(iron.ID));
 			}
 		}
 		finally
@@ -223,12 +234,15 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
-	public void AVipCardTakesItsAmountUnlessTooLow_TheVipLevelAwardGivesItsTableAward()
+	public void AVipCardTakesItsAmountUnlessTooLow_TheVipLevelAwardGivesItsTableAward_UsingTheCardRaisesTheVipLevel()
 	{
 		LoadTables();
 		int awards = 0;
+		string used = null;
 		Action onAward = () => awards++;
+		Action<string> onCard = name => used = name;
 		MainPlayer.actionRcvVipUpTLAward += onAward;
+		MainPlayer.vipCardUseEvent += onCard;
 		try
 		{
 			using (ServerJobsTests.EnterGame("vipcard-tester", "Taishici"))
@@ -248,11 +262,20 @@ public class WelfareJobsTests
 				Assert.Equal(60, mp.amount);
 				Assert.Equal(9, mp.BagGetAvailableCount(1001));
 				Assert.Equal(1, mp.BagGetAvailableCount(3603));
+
+				// The week card's growth (its ItemFunParam Vip) reaches VIP level 1 of misc row 6: its award is taken now.
+				Assert.Equal(ErrorCodes.NONE, mp.BagUseItemByRefid(3603));
+				Assert.True(LoginTests.PumpUntil(() => used == "VIP周卡" && mp.vipLevel == 1), "the card did not raise the VIP level");
+				Assert.Equal(50, mp.vipValue);
+				Assert.Equal(300, mp.GetVipMaxValue());
+				mp.RcvVipTLAward(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.IsRcvdVipTLAward(1) && mp.amount == 110), "the VIP level 1 award was not taken");
 			}
 		}
 		finally
 		{
 			MainPlayer.actionRcvVipUpTLAward -= onAward;
+			MainPlayer.vipCardUseEvent -= onCard;
 			Leave();
 		}
 	}
@@ -411,9 +434,8 @@ public class WelfareJobsTests
 		{
 			using (EnterAndBuy("rebate-tester", "Dianwei", 3600, 3))
 			{
-				ServerJobsTests.EnterAgain();
 				MainPlayer mp = MainPlayer.Instance;
-				Assert.Equal(24, mp.AccumulateConsume);
+				Assert.True(LoginTests.PumpUntil(() => mp.AccumulateConsume == 24), "the spending was not told");
 				Assert.Equal(ChargeAwardStatus.NOT_CHARGE_ENOUGH, mp.GetConsumeAwardStatus(1, Global.config.cost_amount.config[1].value));
 				// Asked twice before the answer: the server gives it once.
 				mp.RcvConsumeAward(0, Global.config.cost_amount.config[0].value);
@@ -422,6 +444,7 @@ public class WelfareJobsTests
 				Assert.True(mp.IsRcvdConsumeAward(0));
 
 				ServerJobsTests.EnterAgain();
+				Assert.Equal(24, MainPlayer.Instance.AccumulateConsume);
 				Assert.Equal(ChargeAwardStatus.RECEIVED, MainPlayer.Instance.GetConsumeAwardStatus(0, Global.config.cost_amount.config[0].value));
 				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.BagGetAvailableCount(1001) == 10), "the bag after entering again");
 			}
@@ -433,10 +456,12 @@ public class WelfareJobsTests
 		}
 	}
 
+	static readonly System.Reflection.FieldInfo CurrentOrder = typeof(GamePL).GetField("SCurrentPayOrderId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
 	/// <summary>The order GamePL.OnStartOrder last started (it keeps it for the billing's callbacks).</summary>
 	static long StartedOrder()
 	{
-		return (long)typeof(GamePL).GetField("SCurrentPayOrderId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		return (long)CurrentOrder.GetValue(null);
 	}
 
 	[Fact]
@@ -453,6 +478,8 @@ public class WelfareJobsTests
 				MainPlayer mp = MainPlayer.Instance;
 				mp.GetStoreData();
 				Assert.True(LoginTests.PumpUntil(() => mp.amount == 100), "no amount");
+				// (An earlier test's server gave the same order ids.)
+				CurrentOrder.SetValue(null, 0L);
 				long before = StartedOrder();
 				GamePL.RequestOrderId(MiscPayConfig.config.charges[0].RMB * 100, MiscPayConfig.config.charges[0].product_id);
 				Assert.True(LoginTests.PumpUntil(() => StartedOrder() != before), "the order did not reach the billing");
@@ -467,7 +494,11 @@ public class WelfareJobsTests
 
 				Assert.True(server.MarkOrderPaid(order));
 				Assert.False(server.MarkOrderPaid(order));
-				Assert.True(LoginTests.PumpUntil(() => mp.amount == 160), "the paid gold did not come");
+				// The gold paid, the totals (FirstPayUI's button now takes the award) and VIP level 1 of misc row 6, at once.
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 160 && mp.vipLevel == 1), "the paid gold did not come");
+				Assert.Equal(60, mp.AccumulatePay);
+				Assert.Equal(60, mp.TLAccumulatePay);
+				Assert.Equal(60, mp.vipValue);
 				using (MsgPacket.FirstPayMsg msg = new MsgPacket.FirstPayMsg())
 					msg.Send();
 				Assert.True(LoginTests.PumpUntil(() => firstPay == 1 && mp.BagGetAvailableCount(3601) == 1), "no first-pay award");
@@ -499,6 +530,53 @@ public class WelfareJobsTests
 		}
 	}
 
+	/// <summary>Asks an order of amount (fen), then the store list; the order started meanwhile (the last one when none).</summary>
+	static long Order(int amount)
+	{
+		int lists = 0;
+		Action onList = () => lists++;
+		MainPlayer.OnUpdateStoreEvent += onList;
+		GamePL.RequestOrderId(amount, "gold");
+		MainPlayer.Instance.GetStoreData();
+		bool answered = LoginTests.PumpUntil(() => lists == 1);
+		MainPlayer.OnUpdateStoreEvent -= onList;
+		Assert.True(answered, "no store answer");
+		return StartedOrder();
+	}
+
+	[Fact]
+	public void AnOrderIsTakenOnlyForACharge_AOneTimeChargePaidIsNotOfferedOrTakenAgain()
+	{
+		LoadTables();
+		try
+		{
+			using (GameServerStandIn.GameServer server = ServerJobsTests.EnterGame("onlyone-tester", "Lingtong"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// (An earlier test's server gave the same order ids.)
+				CurrentOrder.SetValue(null, 0L);
+				long before = StartedOrder();
+				// The 0 that RechargeView.OpenRechargeView sends and an amount of no charge: refused.
+				Assert.Equal(before, Order(0));
+				Assert.Equal(before, Order(700));
+				PayAmountConfig once = MiscPayConfig.config.charges[1];
+				Assert.True(once.onlyone);
+				long order = Order(once.RMB * 100);
+				Assert.NotEqual(before, order);
+				Assert.True(server.MarkOrderPaid(order));
+				Assert.True(LoginTests.PumpUntil(() => mp.RechargeOnlyOnePayed(once.RMB)), "the one-time charge was not told");
+				Assert.Equal(order, Order(once.RMB * 100));
+
+				ServerJobsTests.EnterAgain();
+				Assert.True(MainPlayer.Instance.RechargeOnlyOnePayed(once.RMB));
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
 	[Fact]
 	public void ALevelFundIsBoughtOnce_ItsReachedStepsPayOnce()
 	{
@@ -516,7 +594,9 @@ public class WelfareJobsTests
 				mp.GetStoreData();
 				Assert.True(LoginTests.PumpUntil(() => lists == 1 && mp.amount == 100), "no amount");
 				ActivityData.Instance.ReqBuyLevelFund(1);
-				Assert.True(LoginTests.PumpUntil(() => mp.amount == 50), "the fund was not bought");
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == 50 && mp.levelFundType == 1), "the fund was not bought");
+				// LevelFundUI shows the award button now.
+				Assert.True(ActivityData.Instance.HasLevelFundAward());
 				// A second fund: refused.
 				ActivityData.Instance.ReqBuyLevelFund(2);
 				mp.GetStoreData();
