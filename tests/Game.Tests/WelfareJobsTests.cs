@@ -530,13 +530,13 @@ public class WelfareJobsTests
 		}
 	}
 
-	/// <summary>Asks an order of amount (fen), then the store list; the order started meanwhile (the last one when none).</summary>
-	static long Order(int amount)
+	/// <summary>Asks an order, then the store list; the order started meanwhile (the last one when none).</summary>
+	static long Order(Action ask)
 	{
 		int lists = 0;
 		Action onList = () => lists++;
 		MainPlayer.OnUpdateStoreEvent += onList;
-		GamePL.RequestOrderId(amount, "gold");
+		ask();
 		MainPlayer.Instance.GetStoreData();
 		bool answered = LoginTests.PumpUntil(() => lists == 1);
 		MainPlayer.OnUpdateStoreEvent -= onList;
@@ -555,17 +555,16 @@ public class WelfareJobsTests
 				MainPlayer mp = MainPlayer.Instance;
 				// (An earlier test's server gave the same order ids.)
 				CurrentOrder.SetValue(null, 0L);
-				long before = StartedOrder();
 				// The 0 that RechargeView.OpenRechargeView sends and an amount of no charge: refused.
-				Assert.Equal(before, Order(0));
-				Assert.Equal(before, Order(700));
+				Assert.Equal(0L, Order(RechargeView.OpenRechargeView));
+				Assert.Equal(0L, Order(() => GamePL.RequestOrderId(700, "gold")));
 				PayAmountConfig once = MiscPayConfig.config.charges[1];
 				Assert.True(once.onlyone);
-				long order = Order(once.RMB * 100);
-				Assert.NotEqual(before, order);
+				long order = Order(() => GamePL.RequestOrderId(once.RMB * 100, once.product_id));
+				Assert.NotEqual(0L, order);
 				Assert.True(server.MarkOrderPaid(order));
 				Assert.True(LoginTests.PumpUntil(() => mp.RechargeOnlyOnePayed(once.RMB)), "the one-time charge was not told");
-				Assert.Equal(order, Order(once.RMB * 100));
+				Assert.Equal(order, Order(() => GamePL.RequestOrderId(once.RMB * 100, once.product_id)));
 
 				ServerJobsTests.EnterAgain();
 				Assert.True(MainPlayer.Instance.RechargeOnlyOnePayed(once.RMB));
