@@ -17,9 +17,10 @@
 //                      is not full the player joins: GROUP_INFO and GROUP_JOIN_RESULT to it,
 //                      GROUP_SYNC add_member to the others.
 //   Exit / KickMember (player_sn, leader or vice leader; not the leader)
-//                      GROUP_SYNC member_event Exit / Kicked to the members and the one gone; a
-//                      leaving leader hands the group to the first member (UpdateInfo, post);
-//                      an empty group is gone.
+//                      GROUP_SYNC member_event Exit / Kicked to the members and the one gone,
+//                      then GROUP_INFO with no group (sn -1) to the one gone; a leaving leader
+//                      hands the group to the first member (UpdateInfo, post); an empty group is
+//                      gone.
 //   ChangeNotice (req_notice, leader or vice leader)
 //                      GROUP_SYNC group_notice to the members.
 // Members whose role is not in the game are listed as offline. Levelup, Weal, Appointment, the
@@ -355,6 +356,12 @@ namespace GameServerStandIn
                     Proto.GroupSync.MemberEvent.set_member_type(up, GroupMemberType.LEADER);
                 }
             });
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Sn == gone))
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.GROUP, Proto.Group.Create, Proto.Group.Free, Proto.Group.Serialize, m =>
+                {
+                    Proto.Group.set_subid(m, (int)SubID_Group.GROUP_INFO);
+                    Proto.GroupInfo.set_sn(Proto.Group.get_group_info(m), -1);
+                });
         }
 
         void GroupChangeNotice(int sn, string notice)

@@ -107,7 +107,18 @@ namespace GameServerStandIn
             SendBag(session, role.Sn);
             EnteredWelfare(session, role);
             SendSkills(session, role.Sn);
-            NoticeKingEntered(role);
+            NoticeIfKing(Proto.GameMessage.SubType.king_login, role);
+            TellFriendsOnline(role, true);
+            TellTeamOnline(role, true);
+        }
+
+        partial void LeftGame(Session session, RoleRecord role)
+        {
+            lock (inGame_)
+                inGame_.Remove(session);
+            TellFriendsOnline(role, false);
+            TellTeamOnline(role, false);
+            NoticeIfKing(Proto.GameMessage.SubType.king_logout, role);
         }
 
         /// <summary>The connections in the game now, with their roles, that match (null: all).</summary>

@@ -3,6 +3,8 @@
 // the events that the stand-in keeps:
 //   Event king_login        a camp's king (its first official, GameServer.Country.cs) enters the
 //                           game: player_a its name, player_a_sn, player_a_camp.
+//   Event king_logout       a camp's king leaves the game (the role list, a new login or its
+//                           connection closed): the same details.
 //   Event country_vote_end  a vote makes another role its camp's king: player_a, player_a_sn,
 //                           player_a_camp of the new king.
 //   Frequence item_obtained a role gets an item of NoticeQuality or better from the store, a mail
@@ -65,11 +67,12 @@ namespace GameServerStandIn
             return officials.Count > 0 ? officials[0] : null;
         }
 
-        void NoticeKingEntered(RoleRecord role)
+        /// <summary>A role entering (king_login) or leaving (king_logout) the game: told when it is its camp's king.</summary>
+        void NoticeIfKing(Proto.GameMessage.SubType subType, RoleRecord role)
         {
             RoleRecord king = KingOf(role.Camp, Scores());
             if (king != null && king.Sn == role.Sn)
-                NoticeKing(Proto.GameMessage.SubType.king_login, role);
+                NoticeKing(subType, role);
         }
 
         /// <summary>After a vote for sn was counted: told when that vote made sn the king.</summary>

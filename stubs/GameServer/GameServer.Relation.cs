@@ -10,6 +10,9 @@
 //   Delete      (sn, rs) the bits of rs are taken off: OK with the other's sn and name; NoPlayer
 //               when it was on no such list.
 //   Info        (name, the search) OK with mem the role of that name; NoPlayer when there is none.
+// A role added as a friend, when in the game, gets BacameFriend with mem the adder; a role entering
+// or leaving the game is told to the roles in the game that hold it as a friend: PeerOnlineChange
+// (sn, online).
 using System;
 using System.Collections.Generic;
 
@@ -62,6 +65,8 @@ namespace GameServerStandIn
                     role.Relations[other.Sn] = rs;
                     return Proto.Relation.ErrorCode.OK;
                 });
+                if (error == Proto.Relation.ErrorCode.OK && rs == Relation.RS_FRIEND)
+                    TellBecameFriend(sn, other.Sn);
                 break;
             case Proto.Relation.Action.Delete:
                 error = state_.ChangeRole(sn, role =>
@@ -89,17 +94,43 @@ namespace GameServerStandIn
                 Proto.Relation.set_sn(m, other == null ? otherSn : other.Sn);
                 Proto.Relation.set_name(m, other == null ? name ?? string.Empty : other.Name);
                 if (other != null && error == Proto.Relation.ErrorCode.OK)
-                {
-                    IntPtr mem = Proto.Relation.get_mem(m);
-                    Proto.RelationMem.set_sn(mem, other.Sn);
-                    Proto.RelationMem.set_name(mem, other.Name);
-                    Proto.RelationMem.set_bits(mem, action == Proto.Relation.Action.Add ? rs : 0);
-                    Proto.RelationMem.set_your_level(mem, other.Level);
-                    Proto.RelationMem.set_your_occupation(mem, other.Occupation);
-                    Proto.RelationMem.set_your_camp(mem, other.Camp);
-                    Proto.RelationMem.set_your_fightvalue(mem, FightValue(other));
-                }
+                    FillRelationMem(Proto.Relation.get_mem(m), other, action == Proto.Relation.Action.Add ? rs : 0);
             });
+        }
+
+        static void FillRelationMem(IntPtr mem, RoleRecord other, int bits)
+        {
+            Proto.RelationMem.set_sn(mem, other.Sn);
+            Proto.RelationMem.set_name(mem, other.Name);
+            Proto.RelationMem.set_bits(mem, bits);
+            Proto.RelationMem.set_your_level(mem, other.Level);
+            Proto.RelationMem.set_your_occupation(mem, other.Occupation);
+            Proto.RelationMem.set_your_camp(mem, other.Camp);
+            Proto.RelationMem.set_your_fightvalue(mem, FightValue(other));
+        }
+
+        /// <summary>The role other, when in the game, is told that the role sn has added it as a friend.</summary>
+        void TellBecameFriend(int sn, int other)
+        {
+            RoleRecord adder = state_.FindRole(sn);
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Sn == other))
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.RELATE, Proto.Relation.Create, Proto.Relation.Free, Proto.Relation.Serialize, m =>
+                {
+                    Proto.Relation.set_action(m, Proto.Relation.Action.BacameFriend);
+                    FillRelationMem(Proto.Relation.get_mem(m), adder, Relation.RS_FRIEND);
+                });
+        }
+
+        /// <summary>The roles in the game that hold role as a friend are told it entered or left the game.</summary>
+        void TellFriendsOnline(RoleRecord role, bool online)
+        {
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => state_.ChangeRole(r.Sn, x => { int bits; return x.Relations.TryGetValue(role.Sn, out bits) && (bits & Relation.RS_FRIEND) != 0; })))
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.RELATE, Proto.Relation.Create, Proto.Relation.Free, Proto.Relation.Serialize, m =>
+                {
+                    Proto.Relation.set_action(m, Proto.Relation.Action.PeerOnlineChange);
+                    Proto.Relation.set_sn(m, role.Sn);
+                    Proto.Relation.set_online(m, online);
+                });
         }
 
         void SendDigests(Session session, int sn)

@@ -18,7 +18,8 @@
 //                                      (GameServer.Dungeon.cs).
 // After a create or a join every member in the game gets the room's TEAM_DUNGEON MemberList, and
 // after a leave MemberExit {target_sn}. Members whose role is not in the game go in TEAM_INFO as
-// offline members. Invite and Ready are dropped: the client reads no answer to them. Team chat
+// offline members; a member entering or leaving the game is told to the others in the game
+// (MEMBER_ONLINE with its sn, hp, level and place; MEMBER_OFFLINE {sn}). Invite and Ready are dropped: the client reads no answer to them. Team chat
 // lines go to the sender's team (GameServer.Chat.cs).
 using System;
 using System.Collections.Generic;
@@ -278,6 +279,30 @@ namespace GameServerStandIn
                     });
                 }
             }
+        }
+
+        /// <summary>The role's team mates in the game are told it entered (MEMBER_ONLINE) or left (MEMBER_OFFLINE) the game.</summary>
+        void TellTeamOnline(RoleRecord role, bool online)
+        {
+            List<int> mates = TeamMatesOf(role.Sn);
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Sn != role.Sn && mates.Contains(r.Sn)))
+                SendInGame(one.Key, Proto.PROTOCAL_TYPE.TEAM, Proto.Team.Create, Proto.Team.Free, Proto.Team.Serialize, m =>
+                {
+                    if (!online)
+                    {
+                        Proto.Team.set_subid(m, (int)Proto.Team.Action.MEMBER_OFFLINE);
+                        Proto.SN.set_sn(Proto.Team.get_member_offline(m), role.Sn);
+                        return;
+                    }
+                    Proto.Team.set_subid(m, (int)Proto.Team.Action.MEMBER_ONLINE);
+                    IntPtr info = Proto.Team.get_member_online(m);
+                    Proto.Team.MemberCurrentInfo.set_sn(info, role.Sn);
+                    Proto.Team.MemberCurrentInfo.set_hp(info, MaxHp(role));
+                    Proto.Team.MemberCurrentInfo.set_maxhp(info, MaxHp(role));
+                    Proto.Team.MemberCurrentInfo.set_level(info, role.Level);
+                    Proto.Team.MemberCurrentInfo.set_x(info, role.X);
+                    Proto.Team.MemberCurrentInfo.set_y(info, role.Y);
+                });
         }
 
         /// <summary>

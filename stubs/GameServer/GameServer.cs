@@ -17,6 +17,8 @@
 //                                                           MAIN_PLAYER_EXT [ExtData]
 // Each role list carries the server's time (time); at midnight the roles in the game are told of
 // the new day (GameServer.Time.cs).
+// A role leaves the game at ROLE_LIST, at a new LOGIN and when its connection closes; its friends,
+// its team and, for a king, everyone in the game are told (GameServer.InGame.cs).
 // The in-game requests (CHAT, QUEST, ITEM_MAIN) are answered in GameServer.InGame.cs and its parts.
 // Any other type is logged and dropped; the connection stays open.
 using System;
@@ -154,6 +156,7 @@ namespace GameServerStandIn
                     Log("connection failed: " + e.Message);
             }
             Log("connection of " + (session.Account ?? "(no account)") + " closed");
+            LeaveGame(session);
             lock (clients_)
                 clients_.Remove(client);
             client.Close();
@@ -203,7 +206,7 @@ namespace GameServerStandIn
             }
             Log("login of '" + account + "'");
             session.Account = account;
-            session.InGameSn = 0;
+            LeaveGame(session);
             SendRoleList(session);
         }
 
@@ -211,7 +214,7 @@ namespace GameServerStandIn
         {
             if (!LoggedIn(session, "ROLE_LIST"))
                 return;
-            session.InGameSn = 0;
+            LeaveGame(session);
             SendRoleList(session);
         }
 
@@ -270,6 +273,17 @@ namespace GameServerStandIn
 
         // The in-game part (GameServer.InGame.cs): the role is in the game on this connection.
         partial void EnteredGame(Session session, RoleRecord role);
+        // The in-game part: the connection's role has left the game.
+        partial void LeftGame(Session session, RoleRecord role);
+
+        /// <summary>The connection's role, if any, leaves the game (the role list, a new login, a closed connection).</summary>
+        void LeaveGame(Session session)
+        {
+            RoleRecord role = session.InGameSn == 0 ? null : state_.FindRole(session.InGameSn);
+            session.InGameSn = 0;
+            if (role != null)
+                LeftGame(session, role);
+        }
         // The parts of ExtData the in-game requests change (GameServer.Dungeon.cs).
         partial void FillExtData(IntPtr ext, int sn);
 

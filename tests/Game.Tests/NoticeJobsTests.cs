@@ -5,8 +5,8 @@ using Xunit;
 
 /// <summary>
 /// The game messages of the server stand-in, shown through the game's own processors: a second
-/// role, on a connection of its own, is elected king, enters the game and buys a purple item, and
-/// the game's player sees the notices; a contribution to the group prompts the contributor; an item
+/// role, on a connection of its own, is elected king, enters the game, buys a purple item and
+/// leaves, and the game's player sees the notices; a contribution to the group prompts the contributor; an item
 /// id with no row in the shipped item table is told under the unknown item's name.
 /// </summary>
 [Collection("PlayerLoop")]
@@ -29,7 +29,7 @@ public class NoticeJobsTests
 	}
 
 	[Fact]
-	public void TheKingElectedAndEnteringAndAPurpleItemBoughtAreToldToTheOtherRole_APotionIsNot()
+	public void TheKingElectedEnteringAndLeavingAndAPurpleItemBoughtAreToldToTheOtherRole_APotionIsNot()
 	{
 		LoadTables();
 		GameMessgeUI.systemMsgs_.Clear();
@@ -75,6 +75,10 @@ public class NoticeJobsTests
 				string obtained = string.Format(strings.ObtainSpecialItem, "Caocao", string.Empty, ItemReference.GetColorByQulityEn(gem.Quality, gem.Name));
 				Assert.True(LoginTests.PumpUntil(() => GameMessgeUI.rolls_.Count > 0), "no notice of the purple item");
 				Assert.Equal(obtained, Assert.Single(GameMessgeUI.rolls_).text);
+
+				king.Send(Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Serialize, m => { });
+				string offline = string.Format(strings.KingOfflineHint, GlobalFun.GetSpecielCampName(CampType.CT_HELL), "Caocao");
+				Assert.True(LoginTests.PumpUntil(() => Shown(GameMessgeUI.systemMsgs_, offline)), "no line of the king leaving");
 			}
 		}
 		finally

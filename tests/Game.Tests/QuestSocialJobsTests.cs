@@ -128,6 +128,60 @@ public class QuestSocialJobsTests
 	}
 
 	[Fact]
+	public void AnAddedRoleIsTold_AFriendAndTeamMateLeavingIsShownOffline_EnteringAgainOnline()
+	{
+		LoadTables();
+		int changes = 0;
+		Action onChanged = () => changes++;
+		MainPlayer.RelationShipChanged += onChanged;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("peer-tester", "Caocao"))
+			using (OtherRole dianwei = new OtherRole(server, "peer-other", "Dianwei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Chat.Reset();
+				dianwei.Send(Proto.PROTOCAL_TYPE.RELATE, Proto.Relation.Create, Proto.Relation.Free, Proto.Relation.Serialize, m =>
+				{
+					Proto.Relation.set_action(m, Proto.Relation.Action.Add);
+					Proto.Relation.set_sn(m, mp.Sn);
+					Proto.Relation.set_rs(m, Relation.RS_FRIEND);
+				});
+				string told = string.Format(ErrorCodes.GetText(ErrorCodes.RELATION_WHO_ADD_YOU), "Dianwei");
+				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Exists(l => l.content.Contains(told))), "the added role was not told");
+
+				mp.SendAddRelationMsg(dianwei.Sn, "Dianwei", Relation.RS_FRIEND);
+				Assert.True(LoginTests.PumpUntil(() => mp.Friends.ContainsKey(dianwei.Sn)), "the friend was not added");
+				changes = 0;
+				Assert.False(mp.RequestRelationships());
+				Assert.True(LoginTests.PumpUntil(() => changes == 1), "no relation list");
+				Assert.True(mp.Friends[dianwei.Sn].OnLine);
+				mp.CreateDungeon(-1, (short)7, null);
+				Assert.True(LoginTests.PumpUntil(() => mp.teamID > 0), "no team made");
+				dianwei.Send(Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Serialize, m =>
+				{
+					Proto.TeamDungeon.set_subid(m, Proto.TeamDungeon.ClientMessageType.Join);
+					Proto.TeamDungeon.set_index(m, mp.teamID);
+				});
+				Assert.True(LoginTests.PumpUntil(() => mp.GetTeamMember(dianwei.Sn) != null), "the mate did not join");
+
+				// Back to the role list: shown offline; entering again: online.
+				dianwei.Send(Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Serialize, m => { });
+				Assert.True(LoginTests.PumpUntil(() => !mp.Friends[dianwei.Sn].OnLine && !mp.GetTeamMember(dianwei.Sn).online), "still shown online");
+				dianwei.Send(Proto.PROTOCAL_TYPE.ENTER_GAME, Proto.SN.Create, Proto.SN.Free, Proto.SN.Serialize, m => Proto.SN.set_sn(m, dianwei.Sn));
+				Assert.True(LoginTests.PumpUntil(() => mp.Friends[dianwei.Sn].OnLine && mp.GetTeamMember(dianwei.Sn).online), "not shown online again");
+			}
+		}
+		finally
+		{
+			MainPlayer.RelationShipChanged -= onChanged;
+			ServerJobsTests.Leave();
+			Chat.Reset();
+			EliteDungeonData.s_memberList.Clear();
+		}
+	}
+
+	[Fact]
 	public void TwoShippedQuestsAreAcceptedAndHandedInForTheirMoney_OneAboveTheLevelIsRefused_AQuestQuestionIsJudged()
 	{
 		LoadTables();

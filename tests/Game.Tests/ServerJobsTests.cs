@@ -225,6 +225,7 @@ public class ServerJobsTests
 
 				mp.ExitGroup();
 				Assert.True(LoginTests.PumpUntil(() => mp.GetGroupMemberCount() == 0), "still a member after leaving");
+				Assert.True(LoginTests.PumpUntil(() => !mp.IsInGroup()), "still in the group after leaving");
 			}
 		}
 		finally
