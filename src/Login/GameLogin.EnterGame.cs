@@ -3,7 +3,8 @@ using System;
 /// <summary>
 /// GameLogin: entering the game. The main player is made from the enter-game messages
 /// (PlayerInfo, PlayerBase, ExtData), the world is put on the map of PlayerBase.cur_map_sn (the
-/// map's reference id) and the game scene is loaded; leaving the game drops the main player.
+/// map's reference id) and the game scene is loaded; leaving the game drops the main player, the
+/// activity data and the chat lines, so that the next role keeps none of them.
 /// </summary>
 public static partial class GameLogin
 {
@@ -18,5 +19,7 @@ public static partial class GameLogin
     static partial void LeaveGame()
     {
         MainPlayer.Release();
+        ActivityData.Reset();
+        Chat.Reset();
     }
 }

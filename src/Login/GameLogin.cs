@@ -189,11 +189,12 @@ public static partial class GameLogin
     }
 
     /// <summary>
-    /// From the game back to the role list: the main player is dropped and the list asked for
-    /// again; the RoleSelection scene opens when it comes.
+    /// From the game back to the role list: the windows are destroyed, then the main player is
+    /// dropped and the list asked for again; the RoleSelection scene opens when it comes.
     /// </summary>
     public static void ReturnToRoleSelect()
     {
+        UIManager.DestroyAllWnd();
         LeaveGame();
         if (!NetworkManager.IsConnected)
         {

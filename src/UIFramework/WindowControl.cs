@@ -373,13 +373,13 @@ public static class WindowControl
         }
     }
 
-    /// <summary>Destroys every window instance; the next open loads the window again.</summary>
+    /// <summary>Destroys every window instance now (their OnDestroy runs here); the next open loads the window again.</summary>
     public static void DestroyAllWindow()
     {
-        foreach (OpenWindow ow in open_.Values)
+        foreach (OpenWindow ow in new List<OpenWindow>(open_.Values))
         {
             if (ow.gameObject)
-                UnityEngine.Object.Destroy(ow.gameObject);
+                UnityEngine.Object.DestroyImmediate(ow.gameObject);
         }
         open_.Clear();
         defineIds_.Clear();

@@ -99,14 +99,7 @@ public class StartupJobsTests
 
 				// The loading scene's part: the level's loaders, then the map scene comes up.
 				LogManager.Clear();
-				AsyncDataLoader loader = AsyncLevelLoader.DataLoader;
-				Run(loader);
-				foreach (string name in new[] { "MianFaceUI", "HotTLFeedback", "HotTLDiscuss", "HotSoulLevelUp" })
-				{
-					UIManager.prefabs_[name] = new GameObject(name);
-					UnityEngine.Object.DontDestroyOnLoad(UIManager.prefabs_[name]);
-				}
-				Run(loader.Next);
+				LoadMap();
 				Assert.Equal(GameLogin.GameLevel, Application.loadedLevelName);
 				Assert.Same(MainPlayer.Instance, RoleObject.mainPlayer.cr);
 				Assert.True(WindowControl.CheckWindowShow(GUIDefine.UI_GAME_MIANFACEUI));
@@ -133,6 +126,84 @@ public class StartupJobsTests
 		{
 			ServerJobsTests.Leave();
 		}
+	}
+
+	[Fact]
+	public void LeavingToTheRoleListAndToLoginLogsNoException_TheNextRoleKeepsNoChatLineOrActivityData()
+	{
+		RunInOwnContext(nameof(LeaveTheGame));
+	}
+
+	static void LeaveTheGame()
+	{
+		Boot();
+		List<LoginRole[]> lists = new List<LoginRole[]>();
+		GameLogin.RoleList += roles => lists.Add(roles);
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("leave-tester", "Xiahouyuan"))
+			{
+				foreach (bool toLogin in new[] { false, true })
+				{
+					// In the map with a window that reads the main player when it is destroyed, a chat line and warlords data.
+					LoadMap();
+					GameObject fund = new GameObject("LevelFundUI");
+					fund.SetActive(false);
+					UnityEngine.Object.DontDestroyOnLoad(fund);
+					LevelFundUI ui = fund.AddComponent<LevelFundUI>();
+					ui.prompt1Label = new GameObject("prompt").AddComponent<UILabel>();
+					ui.fundUIGrid = new GameObject("grid").AddComponent<UIGrid>();
+					ui.prompt1Label.transform.parent = ui.fundUIGrid.transform.parent = fund.transform;
+					UIManager.prefabs_[fund.name] = fund;
+					LevelFundUI.OpenUI();
+					Chat.Instance.SendChat(Chat.WORLD, "farewell", Chat.WORLD);
+					MainPlayer.Instance.RequestWarlordData();
+					Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count == 1 && ActivityData.Instance.WarlordCamp != 0), "no line or warlords data");
+					PlayerLoop.RunFrame();
+					LogManager.Clear();
+
+					lists.Clear();
+					if (toLogin)
+						GameManager.Instance.ReturnToLogin();
+					else
+						GameLogin.ReturnToRoleSelect();
+					Assert.True(toLogin || LoginTests.PumpUntil(() => lists.Count == 1), "no role list");
+					Run(AsyncLevelLoader.DataLoader);
+					Run(AsyncLevelLoader.DataLoader.Next);
+					Assert.Equal(toLogin ? GameManager.LoginLevel : GameLogin.RoleSelectionLevel, Application.loadedLevelName);
+					if (toLogin)
+						Assert.True(GameLogin.LoginToServer("127.0.0.1", ServerSettings.DefaultPort, "leave-tester", "secret"));
+					Assert.True(LoginTests.PumpUntil(() => lists.Count == 1), "no role list");
+					Assert.DoesNotContain(LogManager.GetEnumerator(), r => r.type == LogType.Exception);
+					Assert.Empty(ServerJobsTests.ChatLines());
+					Assert.Equal(0, ActivityData.Instance.WarlordCamp);
+
+					// The next role enters.
+					string next = toLogin ? "Caohong" : "Caoren";
+					Assert.True(GameLogin.CreateRole(next, 0));
+					Assert.True(LoginTests.PumpUntil(() => lists.Count == 2), "no role list after create");
+					Assert.True(GameLogin.StartGame(Array.FindIndex(lists[1], r => r.Name == next)));
+					Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null), "the next role did not enter");
+				}
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>The loading scene's part after entering: the level's loaders, with blank prefabs of the HUD's windows, then the map scene.</summary>
+	static void LoadMap()
+	{
+		AsyncDataLoader loader = AsyncLevelLoader.DataLoader;
+		Run(loader);
+		foreach (string name in new[] { "MianFaceUI", "HotTLFeedback", "HotTLDiscuss", "HotSoulLevelUp" })
+		{
+			UIManager.prefabs_[name] = new GameObject(name);
+			UnityEngine.Object.DontDestroyOnLoad(UIManager.prefabs_[name]);
+		}
+		Run(loader.Next);
 	}
 
 	[Fact]
