@@ -284,6 +284,7 @@ namespace GameServerStandIn
             if (role != null)
                 LeftGame(session, role);
         }
+
         // The parts of ExtData the in-game requests change (GameServer.Dungeon.cs).
         partial void FillExtData(IntPtr ext, int sn);
 
