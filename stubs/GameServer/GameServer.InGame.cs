@@ -110,7 +110,18 @@ namespace GameServerStandIn
             EnteredWelfare(session, role);
             SendSkills(session, role.Sn);
             SendMailbox(session, role.Sn, Proto.Mail.Action.HasUnread);
-            NoticeKingEntered(role);
+            NoticeIfKing(Proto.GameMessage.SubType.king_login, role);
+            TellFriendsOnline(role, true);
+            TellTeamOnline(role, true);
+        }
+
+        partial void LeftGame(Session session, RoleRecord role)
+        {
+            lock (inGame_)
+                inGame_.Remove(session);
+            TellFriendsOnline(role, false);
+            TellTeamOnline(role, false);
+            NoticeIfKing(Proto.GameMessage.SubType.king_logout, role);
         }
 
         // The role's values that the client shows from property syncs (SYNC_EVENT Property), each
