@@ -63,7 +63,7 @@ namespace GameServerStandIn
 
         static int Today()
         {
-            return (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
+            return (int)(ServerState.Now() / 86400);
         }
 
         void OnDungeon(Session session, IntPtr msg)

@@ -46,7 +46,7 @@ namespace GameServerStandIn
             int index = Proto.Farm.get_land_index(msg);
             int crop = Proto.Farm.get_crop_id(msg);
             FarmConfig rows = FarmRows;
-            uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            uint now = ServerState.Now();
             string refused = null;
             int? amountLeft = null;
             List<ItemRecord> harvested = null;

@@ -221,7 +221,7 @@ namespace GameServerStandIn
                     return;
                 }
                 if (!group.Requests.Exists(r => r.Key == sn))
-                    group.Requests.Add(new KeyValuePair<int, uint>(sn, (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
+                    group.Requests.Add(new KeyValuePair<int, uint>(sn, ServerState.Now()));
                 count = group.Requests.Count;
                 competent = group.Members.FindAll(m => group.Competent(m.Sn)).ConvertAll(m => m.Sn);
             }

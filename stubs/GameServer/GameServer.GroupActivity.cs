@@ -96,7 +96,7 @@ namespace GameServerStandIn
                         group.IkonExp += act.IkonExp;
                         while (group.IkonLevel < groupFete_.Ikon.Length && group.IkonExp >= groupFete_.Ikon[group.IkonLevel - 1].NextLvExp)
                             group.IkonExp -= groupFete_.Ikon[group.IkonLevel++ - 1].NextLvExp;
-                        group.Fetes.Insert(0, new FeteRecord { Time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), Name = role.Name, Act = param });
+                        group.Fetes.Insert(0, new FeteRecord { Time = ServerState.Now(), Name = role.Name, Act = param });
                         if (group.Fetes.Count > FeteHistoryMax)
                             group.Fetes.RemoveAt(FeteHistoryMax);
                     }
@@ -138,7 +138,7 @@ namespace GameServerStandIn
         {
             SendActivityData(session, Proto.C2SActivity.Action.GroupFete, m =>
             {
-                uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                uint now = ServerState.Now();
                 lock (groupLock_)
                 {
                     GroupRecord group = GroupOfLocked(sn);

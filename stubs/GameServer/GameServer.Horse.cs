@@ -99,7 +99,7 @@ namespace GameServerStandIn
         void HorseTrain(Session session, int sn, int count, bool useAmount)
         {
             HorseCostConfig cost = horseCost_;
-            int today = (int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays;
+            int today = Today();
             int done = 0;
             int price = count > 1 ? cost.many_horse_train_amount : cost.horse_train_amount;
             int[] max = { horseTrainMax_.max_hp, horseTrainMax_.atk, horseTrainMax_.def, horseTrainMax_.hit, horseTrainMax_.dodge, horseTrainMax_.crit, horseTrainMax_.crit_avoid,

@@ -64,7 +64,7 @@ namespace GameServerStandIn
                     Sender = SystemSender,
                     Title = "欢迎",
                     Content = "欢迎来到游戏，" + role.Name + "！",
-                    SendTime = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                    SendTime = ServerState.Now(),
                 };
                 for (int i = 0; i < WelcomeItems.GetLength(0); i++)
                     welcome.Items.Add(new MailItemRecord { RefId = WelcomeItems[i, 0], Count = WelcomeItems[i, 1] });

@@ -157,8 +157,8 @@ namespace GameServerStandIn
 
         void MiscSignIn(Session session, int sn)
         {
-            DateTime now = DateTime.UtcNow;
-            int today = (int)(now.Date - DateTime.UnixEpoch).TotalDays;
+            int today = Today();
+            DateTime now = DateTime.UnixEpoch.AddDays(today);
             int monthStart = today - (now.Day - 1);
             bool signedBefore = false;
             int count = state_.ChangeRole(sn, role =>
@@ -200,8 +200,8 @@ namespace GameServerStandIn
                 flags[gat >> 3] |= (byte)(1 << (gat & 7));
             foreach (byte b in flags)
                 Proto.ExtData.add_guide_flag(ext, b);
-            DateTime now = DateTime.UtcNow;
-            int today = (int)(now.Date - DateTime.UnixEpoch).TotalDays;
+            int today = Today();
+            DateTime now = DateTime.UnixEpoch.AddDays(today);
             List<int> days = role.SignDays.FindAll(d => d >= today - (now.Day - 1));
             if (days.Count == 0)
                 return;

@@ -1,4 +1,4 @@
-// Stands in for the game server: the day change. At each midnight of this machine's clock every
+// Stands in for the game server: the day change. At each midnight (UTC, the day Today() counts) every
 // role in the game is told of the new day with the server's time (MISC [Proto.Misc: subid
 // DayChanged, server_tick]), which the client's MainPlayer.OnDayChanged reads. The server's time
 // also goes out with each role list (DBPlayerList.time, GameServer.cs).
@@ -15,14 +15,13 @@ namespace GameServerStandIn
         /// <summary>Starts the midnight timer (called by Start).</summary>
         void StartDayTimer()
         {
-            DateTime now = DateTime.Now;
-            dayTimer_ = new Timer(state => DayChanged(), null, now.Date.AddDays(1) - now, TimeSpan.FromDays(1));
+            dayTimer_ = new Timer(state => DayChanged(), null, TimeSpan.FromSeconds(86400 - ServerState.Now() % 86400), TimeSpan.FromDays(1));
         }
 
         /// <summary>A new day has begun: each role in the game is told, with the server's time.</summary>
         public void DayChanged()
         {
-            uint tick = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            uint tick = ServerState.Now();
             foreach (KeyValuePair<Session, RoleRecord> r in InGame(null))
             {
                 SendInGame(r.Key, Proto.PROTOCAL_TYPE.MISC, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Serialize, m =>

@@ -351,7 +351,7 @@ namespace GameServerStandIn
             Send(session, Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Serialize, m =>
             {
                 Proto.DBPlayerList.set_account(m, session.Account);
-                Proto.DBPlayerList.set_time(m, (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                Proto.DBPlayerList.set_time(m, ServerState.Now());
                 foreach (RoleRecord role in roles)
                 {
                     Proto.DBPlayerList.add_sn(m, role.Sn);
@@ -373,7 +373,7 @@ namespace GameServerStandIn
         void SendRefusal(Session session)
         {
             Send(session, Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Serialize,
-                m => Proto.DBPlayerList.set_time(m, (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds()));
+                m => Proto.DBPlayerList.set_time(m, ServerState.Now()));
         }
 
         static void Read(byte[] payload, Func<IntPtr> create, Action<IntPtr> free, BufferFunc parse, Action<IntPtr> use)
