@@ -109,12 +109,20 @@ public class MiscBorrowArrow : MiscProxyT<BoatArrowConfig>
     /// </summary>
     public static void GetAward(int level, int score, out int amount)
     {
-        amount = 0;
         MiscReference mr = Global.misc_mgr.GetMiscReference(MiscConfType.BOAT_ARROW);
-        if (mr == null || mr.misc_conf == null)
-            return;
+        amount = mr == null ? 0 : Award(mr.misc_conf, level, score);
+    }
+
+    /// <summary>
+    /// Money for the score at the level by these BOAT_ARROW rows (the server stand-in reads the same rows).
+    /// </summary>
+    public static int Award(MiscConfig[] rows, int level, int score)
+    {
+        int amount = 0;
+        if (rows == null)
+            return amount;
         int best = -1;
-        foreach (MiscConfig c in mr.misc_conf)
+        foreach (MiscConfig c in rows)
         {
             if (c.p1 <= level && c.p1 > best)
             {
@@ -122,6 +130,7 @@ public class MiscBorrowArrow : MiscProxyT<BoatArrowConfig>
                 amount = c.p2 * score;
             }
         }
+        return amount;
     }
 }
 

@@ -45,7 +45,7 @@ namespace MsgPacket.Country
 		}
 	}
 
-	/// <summary>A vote for the candidate sn, in the candidate list's slot index.</summary>
+	/// <summary>A vote for the candidate sn; index its entry of the country config's VoteConfig (0 the free vote).</summary>
 	public class Vote : CountryPacket
 	{
 		public Vote() : base(Proto.C2SCountry.Request.Vote) { }

@@ -4,11 +4,15 @@
 // start past the free ones costs the config boat_arrow's Amount of the role's amount (the store's
 // currency, GameServer.Store.cs). The starts go out at entering in ExtData (EnterCount {type 1, id
 // 18, count}).
-//   BorrowArrowStart                  ACTIVITY BorrowArrowStart, which starts the client's game.
+//   BorrowArrowStart                  ACTIVITY BorrowArrowStart, which starts the client's game; a
+//                                     paid one STORE SYNC_AMOUNT.
 //   BorrowArrowExchange (score_type, integral)
-//                                     once after a start: the score becomes money (normal: one a
-//                                     point; amount: twice, for the config's DoubleMoney of the
-//                                     role's amount): SYNC_EVENT Property {sn, MONEY, money}.
+//                                     once after a start: the score becomes money by the misc
+//                                     table's BOAT_ARROW rows (misc_conf row 10, the money a point
+//                                     at the role's level, as the client's MiscBorrowArrow.GetAward
+//                                     shows it; amount: twice, for the config's DoubleMoney of the
+//                                     role's amount, STORE SYNC_AMOUNT): SYNC_EVENT Property {sn,
+//                                     MONEY, money}.
 using System;
 using System.Collections.Generic;
 
@@ -38,6 +42,7 @@ namespace GameServerStandIn
             {
                 ActivityReference entries = activities_.GetReference(BorrowArrowActivity) ?? new ActivityReference();
                 int cost = MiscTable.Int(misc_.Json("boat_arrow"), "Amount"), today = Today();
+                bool paid = false;
                 string refused = state_.ChangeRole(sn, r =>
                 {
                     if (r.ActDay != today)
@@ -50,7 +55,7 @@ namespace GameServerStandIn
                         return n + " starts today";
                     if (n >= entries.FreeEnterCount && (r.Amount ?? StarterAmount) < cost)
                         return "the amount is below " + cost;
-                    if (n >= entries.FreeEnterCount)
+                    if (paid = n >= entries.FreeEnterCount)
                         r.Amount = (r.Amount ?? StarterAmount) - cost;
                     r.ActEnters[BorrowArrowActivity] = n + 1;
                     r.ArrowStarted = true;
@@ -61,6 +66,8 @@ namespace GameServerStandIn
                     Log("dropped a borrow arrow start of " + sn + ": " + refused);
                     return true;
                 }
+                if (paid)
+                    SendAmount(session, sn);
                 SendActivity(session, Proto.C2SActivity.Action.BorrowArrowStart, m => { });
                 return true;
             }
@@ -68,6 +75,7 @@ namespace GameServerStandIn
                 return false;
             bool doubled = Proto.C2SActivity.get_score_type(msg) == (int)Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.amount;
             int score = Proto.C2SActivity.get_integral(msg), price = MiscTable.Int(misc_.Json("boat_arrow"), "DoubleMoney");
+            MiscConfig[] award = ConfigRows.MiscConf(MiscConfType.BOAT_ARROW);
             int money = -1;
             state_.ChangeRole(sn, r =>
             {
@@ -76,7 +84,7 @@ namespace GameServerStandIn
                 if (doubled)
                     r.Amount = (r.Amount ?? StarterAmount) - price;
                 r.ArrowStarted = false;
-                r.Money += doubled ? 2 * score : score;
+                r.Money += (doubled ? 2 : 1) * MiscBorrowArrow.Award(award, r.Level, score);
                 return money = r.Money;
             });
             if (money < 0)
@@ -85,6 +93,8 @@ namespace GameServerStandIn
                 return true;
             }
             SendProperty(session, sn, MoneyProperty, money);
+            if (doubled)
+                SendAmount(session, sn);
             Log(sn + " exchanges " + score + " arrows: money " + money);
             return true;
         }

@@ -2,13 +2,17 @@
 // Proto.C2SCountry.Request), computed from the roles of every account and the votes kept here in
 // memory. Each camp holds its own election, in weeks (Monday 00:00 UTC to the next Monday); its
 // candidates are the camp's CandidateCount roles of the highest level (then fight value, then the
-// older role), and each role of the camp has one vote a week. Answers are the COUNTRY messages the
-// client's MainPlayer.OnCountry reads (subid a Proto.C2SCountry.Action):
+// older role). A role of the config country's VoterLimitLevel votes by its VoteConfig: vote index
+// i costs its CostAmount of the role's amount (index 0 the free vote) and is given LimitCount times
+// a day, counted as country count type 1 for the free vote (which the client's ElectionUI reads)
+// and -i for a gold vote. Answers are the COUNTRY messages the client's MainPlayer.OnCountry reads
+// (subid a Proto.C2SCountry.Action):
 //   CandidateList   CandidateList: the camp's candidates with the votes they hold (score) and the
 //                   week's vote_begin_time / vote_end_time (unix seconds).
 //   Vote (index, sn)
-//                   a vote of a role not yet voting this week for a candidate of its camp is kept:
-//                   UpdateCandidate (player_sn, score) to every role of the camp in the game.
+//                   a vote for a candidate of the voter's camp is kept: a gold vote's STORE
+//                   SYNC_AMOUNT, and UpdateCandidate (player_sn, score) to every role of the camp
+//                   in the game.
 //   OfficialList    OfficialList: the camp's candidates holding votes, most votes first, op_id their
 //                   place (1 the king), reputation their votes; at most OfficialCount.
 //   PrestigeRank    PrestigeRank: the camp's roles by votes held, then level and fight value, with
@@ -17,6 +21,7 @@
 // answered in GameServer.CountryHub.cs, the war in GameServer.CountryWar.cs.
 using System;
 using System.Collections.Generic;
+using System.Text.Json;
 
 namespace GameServerStandIn
 {
@@ -27,13 +32,13 @@ namespace GameServerStandIn
         const int WeekSeconds = 7 * 24 * 3600;
 
         readonly object countryLock_ = new object();
-        /// <summary>The votes of the week that begins at voteWeek_: voter sn to candidate sn.</summary>
+        /// <summary>The votes of the week that begins at voteWeek_: candidate sn to the votes it holds.</summary>
         readonly Dictionary<int, int> votes_ = new Dictionary<int, int>();
         long voteWeek_;
 
         static long WeekBegin()
         {
-            DateTime today = DateTime.UtcNow.Date;
+            DateTime today = DateTime.UnixEpoch.AddDays(Today());
             DateTime monday = today.AddDays(-(((int)today.DayOfWeek + 6) % 7));
             return new DateTimeOffset(monday, TimeSpan.Zero).ToUnixTimeSeconds();
         }
@@ -49,10 +54,7 @@ namespace GameServerStandIn
                     voteWeek_ = week;
                     votes_.Clear();
                 }
-                Dictionary<int, int> scores = new Dictionary<int, int>();
-                foreach (int candidate in votes_.Values)
-                    scores[candidate] = (scores.TryGetValue(candidate, out int n) ? n : 0) + 1;
-                return scores;
+                return new Dictionary<int, int>(votes_);
             }
         }
 
@@ -93,7 +95,7 @@ namespace GameServerStandIn
                 CountryCandidates(session, role);
                 break;
             case Proto.C2SCountry.Request.Vote:
-                CountryVote(role, Proto.C2SCountry.get_sn(msg));
+                CountryVote(session, role, Proto.C2SCountry.get_index(msg), Proto.C2SCountry.get_sn(msg));
                 break;
             case Proto.C2SCountry.Request.OfficialList:
                 CountryOfficials(session, role, Proto.C2SCountry.Action.OfficialList);
@@ -143,24 +145,27 @@ namespace GameServerStandIn
             Log("candidates of camp " + role.Camp + " for " + role.Sn + ": " + candidates.Count);
         }
 
-        void CountryVote(RoleRecord voter, int sn)
+        void CountryVote(Session session, RoleRecord voter, int index, int sn)
         {
             Scores();
+            JsonElement country = misc_.Json("country");
+            List<JsonElement> config = MiscTable.Array(country, "VoteConfig");
             RoleRecord candidate = Candidates(voter.Camp).Find(r => r.Sn == sn);
-            if (candidate == null)
+            int cost = index >= 0 && index < config.Count ? MiscTable.Int(config[index], "CostAmount") : 0;
+            if (candidate == null || index < 0 || index >= config.Count || voter.Level < MiscTable.Int(country, "VoterLimitLevel")
+                || !state_.ChangeRole(voter.Sn, r => (r.Amount ?? StarterAmount) >= cost)
+                || !CountryCount(voter.Sn, index == 0 ? CountVote : -index, MiscTable.Int(config[index], "LimitCount")))
             {
-                Log("dropped a vote of " + voter.Sn + " for " + sn + ": not a candidate of camp " + voter.Camp);
+                Log("dropped vote " + index + " of " + voter.Sn + " for " + sn + ": no candidate of camp " + voter.Camp + ", no such vote, below its level or amount, or its count reached today");
                 return;
             }
-            lock (countryLock_)
+            if (cost > 0)
             {
-                if (votes_.ContainsKey(voter.Sn))
-                {
-                    Log("dropped a vote of " + voter.Sn + " for " + sn + ": already voted this week");
-                    return;
-                }
-                votes_[voter.Sn] = sn;
+                state_.ChangeRole(voter.Sn, r => r.Amount = (r.Amount ?? StarterAmount) - cost);
+                SendAmount(session, voter.Sn);
             }
+            lock (countryLock_)
+                votes_[sn] = ScoreOf(votes_, sn) + 1;
             int score = ScoreOf(Scores(), sn);
             foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => r.Camp == voter.Camp))
                 SendCountry(one.Key, Proto.C2SCountry.Action.UpdateCandidate, m =>

@@ -1,16 +1,17 @@
 // Stands in for the game server: the country hub (the king's privileges and the offices' daily
 // award, COUNTRY) and choosing a camp (MISC ChooseCamp), from the config country of the misc table
 // (MiscReference.txt) and the offices of GameServer.Country.cs (the king the first). What a role
-// did today is counted per role (country count types: 2 chat ban, 3 gift, 5 daily award, 6 task)
-// and read by the client at its next entering, in ExtData (EnterCount {type 4, id, count}); a
-// count stops at the config's SendGiftMaxCount, PublishTaskMaxCount and ForbidMaxCount.
+// did today is counted per role (country count types: 1 vote, 2 chat ban, 3 gift, 4 border alert,
+// 5 daily award, 6 task) and read by the client at its next entering, in ExtData (EnterCount {type
+// 4, id, count}); a count stops at the config's SendGiftMaxCount, PublishTaskMaxCount,
+// BorderAlertMaxCount and ForbidMaxCount.
 //   SendGift (the king)      GAME_MESSAGE Event king_giftbag {player_a, player_a_camp} to the
 //                            roles of the king's camp in the game.
 //   PublishQuest (the king)  GAME_MESSAGE Event king_publish_quest {player_a, player_a_camp, param
 //                            the quest} to the roles of the camp in the game; the quest is the
 //                            first of group camp (25) of the quest table (QuestReference.txt).
-//   DisableChat (the king, sn)
-//                            the role sn, of the king's camp, says nothing in chat today.
+//   DisableChat (the king, sn, or sn -1 and name)
+//                            the role, of the king's camp, says nothing in chat today.
 //   DailyAward (an official) once a day: the DailyAward items of the role's office go into the
 //                            bag (ITEM_MAIN AddItem).
 //   ChooseCamp (camp)        a role of no camp (CT_NO_CAMP, 100) joins camp 0, 1 or 2 (100: the
@@ -39,7 +40,7 @@ namespace GameServerStandIn
     public partial class GameServer
     {
         // The country count types (the client's PanelKingSpecialDialog and OfficerUI read them).
-        const int CountForbid = 2, CountGift = 3, CountAward = 5, CountTask = 6;
+        const int CountVote = 1, CountForbid = 2, CountGift = 3, CountBorder = 4, CountAward = 5, CountTask = 6;
         const int CountryEnterType = 4;
         const int NoCamp = ServerState.NoCamp, CampCount = 3;
         /// <summary>QuestGroup.CAMP: the quests a king publishes.</summary>
@@ -93,7 +94,8 @@ namespace GameServerStandIn
                     CountryEvent(role, Proto.GameMessage.SubType.king_publish_quest, quest);
                 return true;
             case Proto.C2SCountry.Request.DisableChat:
-                RoleRecord target = state_.FindRole(Proto.C2SCountry.get_sn(msg));
+                // The king's dialog sends sn -1 and the name typed.
+                RoleRecord target = Proto.C2SCountry.get_sn(msg) > 0 ? state_.FindRole(Proto.C2SCountry.get_sn(msg)) : state_.FindRoleByName(Proto.C2SCountry.get_name(msg));
                 if (target == null || target.Camp != role.Camp)
                     Log("dropped a chat ban of " + role.Sn + ": no role of the camp");
                 else if (KingAct(role, CountForbid, "ForbidMaxCount"))

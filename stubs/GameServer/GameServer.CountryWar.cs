@@ -5,7 +5,9 @@
 // runs; no fight is run here, so every score stays 0 and a war ends with no result.
 //   DeclareWar (camp, message)     GAME_MESSAGE Event king_delcarewar {player_a the king,
 //                                  player_a_camp, player_b the message, player_b_camp} to every
-//                                  role in the game.
+//                                  role in the game. On the king's own camp it is the border
+//                                  alert: no war, counted as country count 4 against the config
+//                                  country's BorderAlertMaxCount, the notice to the camp's roles.
 //   CountryWar Summary             SummaryResp: the last war of the role's camp (camp1 the one that
 //                                  declared, begin_time, end_time, record the roles entered).
 //   CountryWar Enter               the role joins its camp's war that runs: MyRankInfo {rank, score}.
@@ -119,19 +121,22 @@ namespace GameServerStandIn
 
         void DeclareWar(RoleRecord king, int camp, string message)
         {
+            // A declaration on the king's own camp is the border alert (PanelKingSpecialDialog).
+            bool alert = camp == king.Camp;
             lock (countryLock_)
             {
                 WarRecord last = LastWarLocked(king.Camp), theirs = LastWarLocked(camp);
-                if (OfficeOf(king) != 1 || camp == king.Camp || camp < 0 || camp >= CampCount
+                if (alert ? !KingAct(king, CountBorder, "BorderAlertMaxCount") : OfficeOf(king) != 1 || camp < 0 || camp >= CampCount
                     || (last != null && ServerState.Now() < last.End) || (theirs != null && ServerState.Now() < theirs.End))
                 {
-                    Log("dropped a war declared by " + king.Sn + " on camp " + camp + ": not the king, or a camp at war");
+                    Log("dropped a war declared by " + king.Sn + " on camp " + camp + ": not the king, a camp at war, or the day's border alerts given");
                     return;
                 }
                 uint now = ServerState.Now();
-                wars_.Add(new WarRecord { Attacker = king.Camp, Defender = camp, Begin = now, End = now + WarSeconds });
+                if (!alert)
+                    wars_.Add(new WarRecord { Attacker = king.Camp, Defender = camp, Begin = now, End = now + WarSeconds });
             }
-            foreach (KeyValuePair<Session, RoleRecord> one in InGame(null))
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => !alert || r.Camp == king.Camp))
             {
                 SendInGame(one.Key, Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Serialize, m =>
                 {
@@ -144,7 +149,7 @@ namespace GameServerStandIn
                     Proto.GameMessage.Details.set_player_b_camp(details, camp);
                 });
             }
-            Log("camp " + king.Camp + " declares war on camp " + camp);
+            Log("camp " + king.Camp + (alert ? " is alerted at its border" : " declares war on camp " + camp));
         }
 
         void FillWar(IntPtr info, WarRecord war)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GameServerStandIn;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -165,6 +166,45 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
+	public void AGoldVoteIsChargedItsCostAndShownAtOnce_VotesPastTheDaysLimitAreRefused()
+	{
+		LoadTables();
+		int lists = 0;
+		Action onList = () => lists++;
+		MainPlayer.OnEventKingCandList += onList;
+		try
+		{
+			using (ServerJobsTests.EnterGame("vote-tester", "Yuanshao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ChooseCamp(CampType.CT_HELL);
+				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "the camp was not synced");
+				mp.RequestCandidateList();
+				Assert.True(LoginTests.PumpUntil(() => lists == 1), "no candidate list");
+				// The gold vote (VoteConfig 1: 10 of the stand-in's starting 100 amount) is charged and shown at once.
+				CountryVoteConfig gold = MiscCountryConfig.config.VoteConfig[1];
+				mp.RequestVote(1, mp.Sn);
+				Assert.True(LoginTests.PumpUntil(() => Assert.Single(mp.GetCandidateEnumerator()).score == 1), "the gold vote was not counted");
+				Assert.Equal(100 - gold.CostAmount, mp.amount);
+				// Past its LimitCount a day a vote is refused, the free one (1 a day) too.
+				for (int i = 1; i <= gold.LimitCount; i++)
+					mp.RequestVote(1, mp.Sn);
+				mp.RequestVote(0, mp.Sn);
+				mp.RequestVote(0, mp.Sn);
+				mp.RequestCandidateList();
+				Assert.True(LoginTests.PumpUntil(() => lists == 2), "no second candidate list");
+				Assert.Equal(gold.LimitCount + 1, Assert.Single(mp.GetCandidateEnumerator()).score);
+				Assert.Equal(100 - gold.LimitCount * gold.CostAmount, mp.amount);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEventKingCandList -= onList;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void TheKingsGiftAndTaskReachTheCamp_TheDailyAwardAndTheGiftAreCountedOnce()
 	{
 		LoadTables();
@@ -195,10 +235,18 @@ public class DungeonPvpCountryJobsTests
 				Assert.Equal((int)Proto.GameMessage.SubType.king_publish_quest, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse, subType));
 				Assert.True(LoginTests.PumpUntil(() => mp.PublishedQuestID == 5002), "the published task did not come");
 
-				// A chatter banned by the king says nothing today.
+				// The border alert, a declaration on the king's own camp, tells the camp; one a day (BorderAlertMaxCount).
+				GameMessgeUI.systemMsgs_.Clear();
+				mp.CountryDeclareWar(mp.Camp, "to the border");
+				mp.CountryDeclareWar(mp.Camp, "to the border again");
+				Assert.Equal(1, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse,
+					m => Proto.GameMessage.get_sub_type(m) != Proto.GameMessage.SubType.king_delcarewar ? -1
+						: Proto.GameMessage.Details.get_player_b(Proto.GameMessage.get_details(m)) == "to the border" ? 1 : 0));
+
+				// A chatter banned by the king says nothing today; the king's dialog names the role (sn -1).
 				// (The king's own line back shows the ban handled; Sync, the banned role's line.)
 				Chat.Reset();
-				mp.CountryDisableChat(other.Sn, "Xuchu");
+				mp.CountryDisableChat(-1, "Xuchu");
 				Chat.Instance.SendChat(Chat.WORLD, "hear me", Chat.WORLD);
 				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count > 0), "no world line back");
 				other.Send(Proto.PROTOCAL_TYPE.CHAT, Proto.Chat.Create, Proto.Chat.Free, Proto.Chat.Serialize, m =>
@@ -214,12 +262,14 @@ public class DungeonPvpCountryJobsTests
 
 				mp.RequestKingChangeAttired();
 				Assert.True(LoginTests.PumpUntil(() => mp.IsKingAttired), "the king is not attired");
+				Assert.Equal(new[] { "to the border" }, Array.ConvertAll(GameMessgeUI.systemMsgs_.ToArray(), m => m.text));
 				mp.RequestOfficialDaliyAward();
 				mp.RequestOfficialDaliyAward();
 				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == potions + 5), "no daily award");
 				ServerJobsTests.EnterAgain();
 				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance.BagGetAvailableCount(1001) == potions + 5), "the award is not kept");
 				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(3));
+				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(4));
 				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(5));
 				Assert.Equal(1, MainPlayer.Instance.GetCountryEnterCount(6));
 				Assert.True(MainPlayer.Instance.IsKingAttired);
@@ -557,28 +607,57 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
-	public void BorrowedArrowsStartTheGameAndBecomeMoneyOnce_TheStartsStopAtTheActivitysEntries()
+	public void BorrowedArrowsCaughtScoreByTheirRowAndPayByTheAwardRowOnce_APaidStartIsShown_TheStartsStopAtTheActivitysEntries()
 	{
 		LoadTables();
 		int started = 0;
 		Action onStart = () => started++;
 		ActivityData.OnStartBorrowArrowEvent += onStart;
+		GameObject boat = null;
 		try
 		{
 			using (ServerJobsTests.EnterGame("arrow-tester", "Zhugejin"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
+				// The scene entered is up, the game's time past 0 (a round's start time 0 means none).
+				PlayerLoop.RunFrame();
+				// The boat (its window's object) starts the round when the game starts.
+				boat = new GameObject("boat");
+				boat.AddComponent<BorrowArrows>();
 				int money = mp.Money;
 				mp.StartBorrowArrow();
 				Assert.True(LoginTests.PumpUntil(() => started == 1), "the game did not start");
-				mp.ExchangeArrow(30, Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.normal);
-				mp.ExchangeArrow(30, Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.normal);
-				Assert.True(LoginTests.PumpUntil(() => mp.Money == money + 30), "the arrows were not exchanged");
+				// The transmitters of the boat_arrow row fly arrows; 8 scoring ones fall into the boat.
+				IntegralArrow[] arrows = new IntegralArrow[0];
+				for (int frame = 0; frame < 1200 && arrows.Length < 8; frame++)
+				{
+					PlayerLoop.RunFrame();
+					arrows = BorrowArrowManager.Instance.ArrowContainter.GetComponentsInChildren<IntegralArrow>(true);
+				}
+				Assert.Equal(8, arrows.Length);
+				foreach (IntegralArrow arrow in arrows)
+				{
+					// The placeholder prefab is inactive: the arrow is shown as the game's prefab would be, in the boat.
+					arrow.transform.localPosition = boat.transform.localPosition + new Vector3(0, 10, 0);
+					arrow.gameObject.SetActive(true);
+				}
+				PlayerLoop.RunFrame();
+				Assert.Equal(8 * MiscBorrowArrow.config.Arrow[0].Score, BorrowArrowManager.Instance.Integration);
+				BorrowArrowManager.Instance.Stop();
+
+				int award;
+				MiscBorrowArrow.GetAward(mp.Level, BorrowArrowManager.Instance.Integration, out award);
+				// Misc_conf row 10 at level 1: 2 money a point.
+				Assert.Equal(16, award);
+				mp.ExchangeArrow(BorrowArrowManager.Instance.Integration, Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.normal);
+				mp.ExchangeArrow(BorrowArrowManager.Instance.Integration, Proto.C2SActivity.BoatArrow.ScoreToMoney.Type.normal);
+				Assert.True(LoginTests.PumpUntil(() => mp.Money == money + award), "the arrows were not exchanged");
+				// The free start is used: the next costs the row's Amount of the stand-in's starting 100, shown at once.
 				mp.StartBorrowArrow();
 				mp.StartBorrowArrow();
-				Assert.True(LoginTests.PumpUntil(() => started == 2), "the paid start did not come");
+				Assert.True(LoginTests.PumpUntil(() => started == 2 && mp.amount == 100 - MiscBorrowArrow.config.Amount), "the paid start did not come");
 				ServerJobsTests.EnterAgain();
-				Assert.Equal(money + 30, MainPlayer.Instance.Money);
+				Assert.Equal(money + award, MainPlayer.Instance.Money);
 				Assert.Equal(2, MainPlayer.Instance.GetActEnterCount(ActivityDefine.Activity_BorrowArrow));
 				Assert.Equal(2, started);
 			}
@@ -586,6 +665,10 @@ public class DungeonPvpCountryJobsTests
 		finally
 		{
 			ActivityData.OnStartBorrowArrowEvent -= onStart;
+			BorrowArrowManager.Instance.Stop();
+			BorrowArrowManager.Instance.ReleaseArrowResource();
+			if (boat != null)
+				UnityEngine.Object.DestroyImmediate(boat);
 			ServerJobsTests.Leave();
 		}
 	}
