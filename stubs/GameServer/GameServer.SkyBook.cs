@@ -12,12 +12,17 @@
 //   Fusion (from, to)     the unlocked book from is eaten: its experience (the book's Exp, the
 //                         needexp of each level below its own, its exp) goes to to, which rises
 //                         while its exp reaches its level's needexp, up to MaxLevel: update.
+//   FusionAll             (no pick) as Fusion, by the client's own rule (GetAutoSwallowExpOut):
+//                         the bag's book of the highest Quality below its MaxLevel (then the
+//                         higher level, then the later slot) eats every other unlocked bag book
+//                         of level 1 and Quality 1 to 3.
 //   SellOne (type, index) the unlocked book is sold for its Price in money: update.
 //   Lock, UnLock (index, type)   the book's lock: update.
 //   Store, Fetch (index)  the bag's book into the first free storehouse slot, and back: exchange.
 // The lists go out at entering, in ExtData sky_book, sky_book_store and sky_book_storehouse. A
 // request the role cannot pay, on an empty or closed slot, or with no free slot is logged and
-// dropped; so are SellAll and FusionAll, which the client's book window sends after its own pick.
+// dropped; so is SellAll, which the client sends only for bag books of Quality 0 (IsAutoSell),
+// none of which SkyBookReference.txt ships.
 using System;
 using System.Collections.Generic;
 
@@ -138,27 +143,42 @@ namespace GameServerStandIn
                         return true;
                     }
                 case Proto.SkyBook.Request.Fusion:
+                case Proto.SkyBook.Request.FusionAll:
                     {
-                        book = at(fromType, from);
-                        SkyBookRecord target = at(toType, to);
-                        SkyBookReference eaten = book == null ? null : skyBooks_.GetReference(book.RefId);
-                        SkyBookReference grows = target == null ? null : skyBooks_.GetReference(target.RefId);
-                        if (eaten == null || grows == null || book == target || book.Locked || target.Level >= grows.MaxLevel)
+                        // FusionAll carries no pick: the client's own rule (MainPlayer.GetAutoSwallowExpOut) picks.
+                        Func<SkyBookRecord, int> quality = b => skyBooks_.GetReference(b.RefId) == null ? 0 : skyBooks_.GetReference(b.RefId).Quality;
+                        SkyBookRecord target = request == Proto.SkyBook.Request.Fusion ? at(toType, to) : null;
+                        for (int i = 0; request == Proto.SkyBook.Request.FusionAll && i < SkyBookSlots(SkyBookBag); i++)
                         {
-                            refused = "book " + fromType + "/" + from + " cannot be eaten by " + toType + "/" + to;
+                            book = at(SkyBookBag, i);
+                            if (book != null && quality(book) > 0 && book.Level < skyBooks_.GetReference(book.RefId).MaxLevel
+                                && (target == null || quality(target) < quality(book) || (quality(target) == quality(book) && target.Level <= book.Level)))
+                                target = book;
+                        }
+                        List<SkyBookRecord> eatenBooks = request == Proto.SkyBook.Request.Fusion ? new List<SkyBookRecord> { at(fromType, from) }
+                            : role.SkyBooks.FindAll(b => b.Type == SkyBookBag && target != null && b != target && !b.Locked && b.Level <= 1 && quality(b) > 0 && quality(b) <= 3);
+                        SkyBookReference grows = target == null ? null : skyBooks_.GetReference(target.RefId);
+                        if (grows == null || target.Level >= grows.MaxLevel || eatenBooks.Count == 0
+                            || eatenBooks.Exists(b => b == null || b == target || b.Locked || skyBooks_.GetReference(b.RefId) == null))
+                        {
+                            refused = "book " + fromType + "/" + from + " cannot be eaten by " + toType + "/" + to + ", or nothing to swallow";
                             return false;
                         }
-                        int exp = eaten.Exp + book.Exp;
-                        for (int l = 1; l < book.Level; l++)
-                            exp += eaten.EffectDictConfig.ContainsKey(l) ? eaten.EffectDictConfig[l].needexp : 0;
-                        target.Exp += exp;
+                        foreach (SkyBookRecord one in eatenBooks)
+                        {
+                            SkyBookReference eaten = skyBooks_.GetReference(one.RefId);
+                            int exp = eaten.Exp + one.Exp;
+                            for (int l = 1; l < one.Level; l++)
+                                exp += eaten.EffectDictConfig.ContainsKey(l) ? eaten.EffectDictConfig[l].needexp : 0;
+                            target.Exp += exp;
+                            role.SkyBooks.Remove(one);
+                            updated.Add(new SkyBookRecord { Type = one.Type, Index = one.Index, RefId = -1 });
+                        }
                         while (target.Level < grows.MaxLevel && grows.EffectDictConfig.ContainsKey(target.Level) && target.Exp >= grows.EffectDictConfig[target.Level].needexp)
                         {
                             target.Exp -= grows.EffectDictConfig[target.Level].needexp;
                             target.Level++;
                         }
-                        role.SkyBooks.Remove(book);
-                        updated.Add(new SkyBookRecord { Type = book.Type, Index = book.Index, RefId = -1 });
                         updated.Add(copy(target));
                         return true;
                     }

@@ -159,6 +159,42 @@ public class CompanionJobsTests
 	}
 
 	[Fact]
+	public void AutoSwallowFusesWhatTheClientsRulePicks_ALockedBookIsNotEaten()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("swallow-tester", "Weiyan"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.GraspSkyBook();
+				mp.GraspSkyBook();
+				mp.LockSkyBook(1, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.skybooks_store_[1] != null && mp.skybooks_store_[1].locked), "no locked second book");
+				// Locked, book 2 is not eaten: nothing to swallow (the unlock's answer follows the refusal).
+				mp.FusionAllSkyBook();
+				mp.UnLockSkyBook(1, 1);
+				Assert.True(LoginTests.PumpUntil(() => !mp.skybooks_store_[1].locked), "the book was not unlocked");
+
+				// The window's rule: book 1 (quality 2) eats book 2's 150 experience and reaches level 2.
+				ClientSkyBook target;
+				Assert.Equal(150, mp.GetAutoSwallowExpOut(out target));
+				Assert.Same(mp.skybooks_store_[0], target);
+				mp.FusionAllSkyBook();
+				Assert.True(LoginTests.PumpUntil(() => mp.skybooks_store_[1] == null), "the book was not swallowed");
+				Assert.Equal(2, mp.skybooks_store_[0].level);
+				Assert.Equal(50, mp.skybooks_store_[0].exp);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void SpiritRaisesAnOpenDeployOnceAndAllTheMoneyPays_AClosedOneAndNoMoneyAreRefused()
 	{
 		LoadTables();
