@@ -305,6 +305,8 @@ public class GroupConfig
     public int GroupContributionCount;
     public int MoneyContributionRate;
     public int AmountGroupMoneyRate;
+    /// <summary>The group money to raise a group from level i+1 to i+2; the last level has no entry.</summary>
+    public int[] LevelUpMoney;
 }
 
 public class GroupDungeonConfig

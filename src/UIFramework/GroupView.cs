@@ -6,8 +6,8 @@ public static class GroupView
     /// <summary>Sn of the member picked in the member list (the member popup acts on it).</summary>
     public static int SelectMemberSn;
 
-    /// <summary>Money to raise a group from level i+1 to i+2; the last level has no entry.</summary>
-    public static int[] LevelUpMoney = new int[0];
+    /// <summary>Money to raise a group from level i+1 to i+2 (misc row groupConfig); the last level has no entry.</summary>
+    public static int[] LevelUpMoney { get { return Global.config.groupConfig.LevelUpMoney ?? new int[0]; } }
 
     public static void OpenGroupWindow()
     {

@@ -11,8 +11,9 @@
 //                   UpdateCandidate (player_sn, score) to every role of the camp in the game.
 //   OfficialList    OfficialList: the camp's candidates holding votes, most votes first, op_id their
 //                   place (1 the king), reputation their votes; at most OfficialCount.
-//   PrestigeRank    PrestigeRank: the camp's roles by votes held, then level and fight value, with
-//                   the op_id of their office (0 none).
+//   PrestigeRank    PrestigeRank: the camp's first 50 roles (the stand-in's choice: no table holds a
+//                   count) by votes held, then level and fight value, with the op_id of their
+//                   office (0 none).
 // The offices are the config country's Officials. The king's privileges and the daily award are
 // answered in GameServer.CountryHub.cs, the war in GameServer.CountryWar.cs.
 using System;

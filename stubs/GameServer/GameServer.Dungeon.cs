@@ -21,6 +21,10 @@
 //   OfflineArena*, BattleField*            GameServer.Arena.cs
 //   PalaceTreasureDungeon                  GameServer.Palace.cs
 //   EnterGroupTerritory, GroupTerritory*   GameServer.Territory.cs
+//   GroupDungeon                           a member of a group enters the guild dungeon; no fight is
+//                                          run here, so its goals are met at once: ACTIVITY
+//                                          GroupDungeon {gathered each GatItems count, count the
+//                                          killcount of the config group_dungeon_config}.
 //   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
@@ -60,6 +64,7 @@ namespace GameServerStandIn
         const int DungeonWon = 1;
 
         readonly Random random_ = new Random();
+        readonly GroupDungeonConfig groupDungeon_ = ConfigRows.Misc<GroupDungeonConfig>("group_dungeon_config");
 
         static int Today()
         {
@@ -93,6 +98,7 @@ namespace GameServerStandIn
             case Proto.C2SDungeon.Request.RidingAloneRankList:
                 SendRankList(session, Proto.C2SDungeon.get_type(msg));
                 break;
+            case Proto.C2SDungeon.Request.GroupDungeon: GroupDungeon(session, sn); break;
             case Proto.C2SDungeon.Request.Relive: DungeonRelive(session, sn, Proto.C2SDungeon.get_item_index(msg)); break;
             case Proto.C2SDungeon.Request.EchoOtherReliveInvite: Log("dropped rescue answer of " + sn + ": no rescue is offered here"); break;
             default:
@@ -165,6 +171,24 @@ namespace GameServerStandIn
                 });
             if (refused == null && what == "entered")
                 DungeonFinish(session, sn, map);
+        }
+
+        /// <summary>The guild dungeon of a group's member: no fight is run here, so every goal of group_dungeon_config is met at once.</summary>
+        void GroupDungeon(Session session, int sn)
+        {
+            GroupDungeonConfig config = groupDungeon_;
+            if (config == null || GroupNameOf(sn).Length == 0)
+            {
+                Log("dropped group dungeon of " + sn + ": in no group");
+                return;
+            }
+            SendActivity(session, Proto.C2SActivity.Action.GroupDungeon, m =>
+            {
+                foreach (GatherConfig goal in config.GatItems ?? new GatherConfig[0])
+                    Proto.C2SActivity.add_gathered(m, goal.count);
+                Proto.C2SActivity.set_count(m, config.killcount);
+            });
+            Log("group dungeon of " + sn + ": its goals met");
         }
 
         void DungeonFinish(Session session, int sn, MapReference map)

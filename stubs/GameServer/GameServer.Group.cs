@@ -14,7 +14,8 @@
 //   RequestList        to a leader or vice leader: GROUP_REQUEST_INFO, the requests kept.
 //   RequestProcess (player_sn, flag)
 //                      by a leader or vice leader: the request goes; when flag is set and the group
-//                      is not full the player joins: GROUP_INFO and GROUP_JOIN_RESULT to it,
+//                      is not full (30 members, the stand-in's choice: no table holds a count) the
+//                      player joins: GROUP_INFO and GROUP_JOIN_RESULT to it,
 //                      GROUP_SYNC add_member to the others.
 //   Exit / KickMember (player_sn, leader or vice leader; not the leader)
 //                      GROUP_SYNC member_event Exit / Kicked to the members and the one gone; a

@@ -1,8 +1,9 @@
 // Stands in for the game server: the rest of a group's life (GROUP, Proto.Group.Request), over the
 // groups GameServer.Group.cs keeps; a contribution follows the misc row groupConfig. Answers, as
 // the client's MainPlayer.OnGroup / OnGroupSync read them:
-//   Levelup       by the leader, for GroupLevelupMoney times the group's level, of the group's
-//                 money: GROUP_SYNC group_level and group_money to the members.
+//   Levelup       by the leader, for groupConfig's LevelUpMoney of the group's level (as the
+//                 client's GroupView reads it; none past the last), of the group's money:
+//                 GROUP_SYNC group_level and group_money to the members.
 //   Weal          a member takes the day's welfare once: GROUP_WEAL is_weal.
 //                 (The day's welfare and contribution count also go out at entering, in ExtData
 //                 group_extdata, with the activities' counts of GameServer.GroupActivity.cs.)
@@ -39,8 +40,6 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        /// <summary>The group money a level-up costs per level (no table of the game's holds one).</summary>
-        const int GroupLevelupMoney = 1000;
         /// <summary>The create result the role selection reads as "a group leader cannot be removed".</summary>
         const int RemoveGroupLeader = 5;
 
@@ -97,12 +96,13 @@ namespace GameServerStandIn
             lock (groupLock_)
             {
                 GroupRecord group = GroupOfLocked(sn);
-                if (group == null || group.Member(sn).Post != GroupMemberType.LEADER || group.Money < GroupLevelupMoney * group.Level)
+                int[] costs = groupConfig_.LevelUpMoney ?? new int[0];
+                if (group == null || group.Member(sn).Post != GroupMemberType.LEADER || group.Level > costs.Length || group.Money < costs[group.Level - 1])
                 {
-                    Log("dropped group levelup of " + sn + ": not a leader, or the group's money is short");
+                    Log("dropped group levelup of " + sn + ": not a leader, the top level, or the group's money is short");
                     return;
                 }
-                group.Money -= GroupLevelupMoney * group.Level;
+                group.Money -= costs[group.Level - 1];
                 level = ++group.Level;
                 money = group.Money;
                 members = group.Members.ConvertAll(m => m.Sn);

@@ -8,8 +8,11 @@
 //                                   are counted: Sign (count, is_today); the first of a day gives
 //                                   its award (GameServer.Welfare.cs).
 //   QueryRankInfo (rank_type)       Group: the groups (GameServer.Group.cs) by level, members and
-//                                   fight value; any other type: the roles of every account by
-//                                   level then fight value: QueryRankInfoResult, the first RankSize.
+//                                   fight value; the roles of every account by the type's own value
+//                                   (the stand-in's choice, as the client names no type but Group:
+//                                   2 level, 3 fight value, 4 money), then level, then fight value:
+//                                   QueryRankInfoResult, the first RankSize (50). Other types are
+//                                   logged and dropped.
 //   QueryRankDigest (rank_type, rank_count)
 //                                   the first rank_count names of that ranking: RankDigestList.
 // SetCD is sent for the online gift's wait (GameServer.Welfare.cs), TurnSoul and when the palace
@@ -58,6 +61,7 @@ namespace GameServerStandIn
     public partial class GameServer
     {
         const int RankSize = 50;
+        const Proto.RankInfo.Type LevelRank = (Proto.RankInfo.Type)2, FightRank = (Proto.RankInfo.Type)3, MoneyRank = (Proto.RankInfo.Type)4;
         /// <summary>The bytes of guide flags the client keeps (its Global.GuideFlagCount).</summary>
         const int GuideFlagBytes = 64;
 
@@ -210,11 +214,18 @@ namespace GameServerStandIn
             Proto.ExtData.set_sign_time(ext, (long)days[days.Count - 1] * 86400);
         }
 
-        /// <summary>The ranking of the roles: level, then fight value, then the older role first.</summary>
-        List<RoleRecord> RankedRoles()
+        /// <summary>The value a player ranking of type ranks by.</summary>
+        static long RankValue(RoleRecord role, Proto.RankInfo.Type type)
+        {
+            return type == FightRank ? FightValue(role) : type == MoneyRank ? role.Money : role.Level;
+        }
+
+        /// <summary>The ranking of the roles: the type's value, then level, then fight value, then the older role first.</summary>
+        List<RoleRecord> RankedRoles(Proto.RankInfo.Type type = LevelRank)
         {
             List<RoleRecord> roles = state_.AllRoles(null);
-            roles.Sort((a, b) => a.Level != b.Level ? b.Level.CompareTo(a.Level)
+            roles.Sort((a, b) => RankValue(a, type) != RankValue(b, type) ? RankValue(b, type).CompareTo(RankValue(a, type))
+                : a.Level != b.Level ? b.Level.CompareTo(a.Level)
                 : FightValue(a) != FightValue(b) ? FightValue(b).CompareTo(FightValue(a))
                 : a.Sn.CompareTo(b.Sn));
             return roles;
@@ -273,6 +284,8 @@ namespace GameServerStandIn
 
         void MiscRankInfo(Session session, Proto.RankInfo.Type type)
         {
+            if (!RankKept(type))
+                return;
             int count;
             if (type == Proto.RankInfo.Type.Group)
             {
@@ -297,7 +310,7 @@ namespace GameServerStandIn
             }
             else
             {
-                List<RoleRecord> roles = RankedRoles();
+                List<RoleRecord> roles = RankedRoles(type);
                 count = Math.Min(RankSize, roles.Count);
                 SendMisc(session, Proto.Misc.Action.QueryRankInfoResult, m =>
                 {
@@ -320,14 +333,25 @@ namespace GameServerStandIn
             Log("ranking " + (int)type + ": " + count + " rows");
         }
 
+        /// <summary>Group or a player ranking of a value kept here; else logged.</summary>
+        bool RankKept(Proto.RankInfo.Type type)
+        {
+            if (type == Proto.RankInfo.Type.Group || (type >= LevelRank && type <= MoneyRank))
+                return true;
+            Log("dropped ranking " + (int)type + ": no such ranking");
+            return false;
+        }
+
         void MiscRankDigest(Session session, Proto.RankInfo.Type type, int wanted)
         {
+            if (!RankKept(type))
+                return;
             List<KeyValuePair<int, string>> rows = new List<KeyValuePair<int, string>>();
             if (type == Proto.RankInfo.Type.Group)
                 foreach (GroupRank g in RankedGroups())
                     rows.Add(new KeyValuePair<int, string>(g.Sn, g.Name));
             else
-                foreach (RoleRecord role in RankedRoles())
+                foreach (RoleRecord role in RankedRoles(type))
                     rows.Add(new KeyValuePair<int, string>(role.Sn, role.Name));
             int count = Math.Max(0, Math.Min(wanted, rows.Count));
             SendMisc(session, Proto.Misc.Action.RankDigestList, m =>

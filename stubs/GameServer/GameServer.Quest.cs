@@ -7,7 +7,8 @@
 //           was handed in as often as it may be (once, or RepeatCount times) or, for an emperor
 //           quest (TaskType 1), when it is not the one offered or EmperorCanAccpet were taken
 //           today; NoLevel below its MinPlayerLevel; QuestAlreadyAccepted when held;
-//           QuestListFull when every slot is taken; else Ok with param1 = the slot and pcq = the
+//           QuestListFull when every slot is taken (20 slots, the stand-in's choice: no table holds a
+//           count); else Ok with param1 = the slot and pcq = the
 //           quest (in progress, with its award money and exp; its conditions are the table's).
 //   Cancel  error CancelQuestResult: QuestNotAccept when not held, else NoError (the slot freed).
 //   Submit  error SubmitQuestResult: QuestNotAccept when not held, else Ok (the slot freed, the

@@ -157,6 +157,7 @@ namespace GameServerStandIn
                 Log("dropped " + request + " of " + sn + ": " + (refused ?? "no such role"));
                 return;
             }
+            SendFightValue(session, sn);
             if (request == Proto.Misc.Request.RiseSoul)
             {
                 SendMisc(session, Proto.Misc.Action.ExchangeSoul, m =>

@@ -114,6 +114,7 @@ namespace GameServerStandIn
                 Proto.Misc.SetDeploy.set_level(set, changed.Level);
                 Proto.Misc.SetDeploy.set_spirit(set, changed.Spirit);
             });
+            SendFightValue(session, sn);
             Log("SpiritDeploy of " + sn + ": position " + changed.Pos + " level " + changed.Level + " spirit " + changed.Spirit);
         }
 

@@ -94,6 +94,7 @@ namespace GameServerStandIn
                     Proto.C2SStars.StarsSoulUpResult.set_level(result, level);
                 }
             });
+            SendFightValue(session, sn);
             Log("star soul " + pos + " of " + sn + ": level " + level);
         }
 

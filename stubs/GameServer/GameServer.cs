@@ -17,6 +17,12 @@
 //                                                           MAIN_PLAYER_EXT [ExtData]
 // Each role list carries the server's time (time); at midnight the roles in the game are told of
 // the new day (GameServer.Time.cs).
+// A role's fight value (PlayerInfo and every list that shows it) is its star souls' and souls'
+// parts by the misc row fight_value_config, as the client's ClientStars and MainPlayer's
+// GetTotalSoulFightValue compute them (a subsoul at its deploy's PropAddRate percent, else 5), and
+// the stand-in's choices where no table holds a rule: 100 a level for the role itself; the horse
+// (whose part every role would get alike from its first horse) and the worn equipment add none.
+// Its maximum HP is the stand-in's choice too: 200 and 50 a level.
 // The in-game requests (CHAT, QUEST, ITEM_MAIN) are answered in GameServer.InGame.cs and its parts.
 // Any other type is logged and dropped; the connection stays open.
 using System;
@@ -297,9 +303,43 @@ namespace GameServerStandIn
             return 200 + 50 * role.Level;
         }
 
+        static readonly FightValueParamConfig fightValues_ = ConfigRows.Misc<FightValueParamConfig>("fight_value_config") ?? new FightValueParamConfig();
+        static readonly SoulManager fightSouls_ = ConfigRows.Table<SoulManager, SoulReference>();
+        static readonly SoulDeployManager fightDeploys_ = ConfigRows.Table<SoulDeployManager, SoulDeployReference>();
+
+        /// <summary>The factor of a fight_value_config list at index (0 past its end, as the client reads it).</summary>
+        static int FightFactor(int[] list, int index)
+        {
+            return list != null && index >= 0 && index < list.Length ? list[index] : 0;
+        }
+
+        /// <summary>The role's fight value after its parts changed (SYNC_EVENT Property FIGHT_VALUE).</summary>
+        void SendFightValue(Session session, int sn)
+        {
+            SendProperty(session, sn, PropertyType.FIGHT_VALUE, state_.ChangeRole(sn, role => FightValue(role)));
+        }
+
         static int FightValue(RoleRecord role)
         {
-            return 100 * role.Level;
+            int value = 100 * role.Level;
+            int[][] stars = { fightValues_.star_tanlang, fightValues_.star_pojun, fightValues_.star_jidu, fightValues_.star_qisha, fightValues_.star_luohou };
+            foreach (KeyValuePair<int, int> star in role.Stars)
+                value += 200 * FightFactor(star.Key >= 0 && star.Key < stars.Length ? stars[star.Key] : null, star.Value);
+            foreach (SoulRecord soul in role.Souls)
+            {
+                SoulReference row = fightSouls_.GetReference(soul.RefId);
+                int rate = 100;
+                if (soul.Index != 0)
+                {
+                    rate = 5;
+                    DeployRecord deploy = role.Deploys.Find(d => d.Pos == soul.BindDeploy);
+                    if (deploy != null)
+                        fightDeploys_.ForEach(r => { if (r.DeployPos == deploy.Pos && r.Level == deploy.Level) rate = r.PropAddRate; });
+                }
+                if (row != null)
+                    value += (int)(48L * FightFactor(fightValues_.soul_level, (soul.Level - 1) * 5 + soul.Step + 1) * FightFactor(fightValues_.soul_quality, row.Star) / 10000 * rate / 100);
+            }
+            return value;
         }
 
         static void FillPlayerInfo(IntPtr m, RoleRecord role)

@@ -306,9 +306,14 @@ public class QuestSocialJobsTests
 				Assert.Equal(1, mp.GroupContributionCount);
 				Assert.Equal(500, mp.MyGroupContribution);
 				Assert.Equal(90, mp.amount);
+				// The level-up costs what the group list shows (misc groupConfig's LevelUpMoney).
+				int need;
+				bool hasNext;
+				GroupView.NextLevelNeedMoney(1, out need, out hasNext);
+				Assert.True(hasNext && need > 0);
 				mp.UpgradeGroup();
 				Assert.True(LoginTests.PumpUntil(() => mp.GroupLevel == 2), "the group did not rise");
-				Assert.Equal(0, mp.GroupMoney);
+				Assert.Equal(1000 - need, mp.GroupMoney);
 
 				mp.ReceiveGroupWalfare();
 				Assert.True(LoginTests.PumpUntil(() => weal == 1), "no welfare answer");
@@ -332,6 +337,36 @@ public class QuestSocialJobsTests
 		{
 			MainPlayer.GroupEnterSucces -= onEnter;
 			GameLogin.CreateResult -= onResult;
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TheGuildDungeonAnswersAMemberWithItsConfigsGoals_ARoleInNoGroupIsNotLetIn()
+	{
+		LoadTables();
+		int entered = 0;
+		Action onEnter = () => entered++;
+		MainPlayer.GroupEnterSucces += onEnter;
+		try
+		{
+			using (ServerJobsTests.EnterGame("guild-dungeon-tester", "Dongzhuo"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ActivityData.Instance.SetGroupDungeon(null, 0);
+				mp.EnterGroupDungeon();
+				mp.CreateGroup("Xiliang", "the pass");
+				Assert.True(LoginTests.PumpUntil(() => entered == 1), "no group made");
+				Assert.Equal(0, ActivityData.Instance.mGroupDungeonMonsterCount);
+				mp.EnterGroupDungeon();
+				GroupDungeonConfig config = MiscGroupDungeonPorxy.config;
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.mGroupDungeonMonsterCount == config.killcount), "no guild dungeon answer");
+				Assert.Equal(config.GatItems[1].count, ActivityData.Instance.mGroupDungeonData[1]);
+			}
+		}
+		finally
+		{
+			MainPlayer.GroupEnterSucces -= onEnter;
 			ServerJobsTests.Leave();
 		}
 	}

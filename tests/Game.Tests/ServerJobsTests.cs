@@ -330,6 +330,49 @@ public class ServerJobsTests
 	}
 
 	[Fact]
+	public void ARankingAnswersByItsTypesValue_ASoulLeadsByFightValueTheSellerByMoney_AnUnknownTypeIsNotAnswered()
+	{
+		List<KeyValuePair<int, PlayerRankInfo[]>> answers = new List<KeyValuePair<int, PlayerRankInfo[]>>();
+		Action<Proto.RankInfo.Type, PlayerRankInfo[], int> onRank = (type, rows, self) => answers.Add(new KeyValuePair<int, PlayerRankInfo[]>((int)type, rows));
+		MainPlayer.OnUpdateRankEvent += onRank;
+		try
+		{
+			using (GameServer server = EnterGame("rank-tester", "Liubiao"))
+			using (OtherRole other = new OtherRole(server, "rank-other", "Liuzhang"))
+			{
+				// The younger role's soul adds its fight_value_config part.
+				other.Send(Proto.PROTOCAL_TYPE.MISC, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Serialize, m =>
+				{
+					Proto.Misc.set_subid(m, (int)Proto.Misc.Request.ObtainSoul);
+					Proto.Misc.set_soul_ref(m, 1);
+				});
+				other.Sync();
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag");
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.QueryRankInfo((Proto.RankInfo.Type)9);
+				mp.QueryRankInfo((Proto.RankInfo.Type)3);
+				mp.QueryRankInfo((Proto.RankInfo.Type)4);
+				Assert.True(LoginTests.PumpUntil(() => answers.Count == 2), "no rankings");
+				Assert.Equal(3, answers[0].Key);
+				Assert.Equal(other.Sn, answers[0].Value[0].sn);
+				Assert.True(answers[0].Value[0].fightvalue > answers[0].Value[1].fightvalue);
+				Assert.Equal(4, answers[1].Key);
+				Assert.Equal(mp.Sn, answers[1].Value[0].sn);
+				Assert.True(answers[1].Value[0].money > 0);
+				// The same soul gives the role the same fight value, told at once.
+				mp.ObtainSoul(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.FightValue == answers[0].Value[0].fightvalue), "the fight value was not told");
+			}
+		}
+		finally
+		{
+			MainPlayer.OnUpdateRankEvent -= onRank;
+			Leave();
+		}
+	}
+
+	[Fact]
 	public void AVoteForACandidateCountsAndMakesTheKing()
 	{
 		int updated = -1;
