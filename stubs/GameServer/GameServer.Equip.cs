@@ -1,18 +1,25 @@
 // Stands in for the game server: working on equipment (EQUIP, Proto.Equip, subid a
 // Proto.Equip.Request), for a piece in the role's bag (bag_type 0) or worn (bag_type 1, the slot
 // its part; GameServer.Wear.cs). A piece is an item that does not stack; its stars, quality and random properties are kept
-// with the role by the item's serial. The materials are the bag slots named in item_index (not the
-// piece itself): one item is taken from each, sent as the bag's item counts (GameServer.Items.cs).
-// Its answers are the EQUIP messages the client's MainPlayer.ProcessEquip reads:
-//   EnchanceLevelUp     with a material (or must_success) the stars rise one, up to MaxStars:
+// with the role by the item's serial. An enhance costs the row of misc_conf 7 EQUIP_ENCHANCE_COST
+// for the piece's stars (p1): p2 money and p5 of item p4 from the bag, and with must_success (the
+// client's "success is sure") its p3 amount too; the materials of the others are the bag slots
+// named in item_index (not the piece itself): one item is taken from each. What is taken is sent
+// as the bag's item counts (GameServer.Items.cs), the money (SYNC_EVENT Property) and the amount
+// (STORE_2 SYNC_AMOUNT). Its answers are the EQUIP messages the client's MainPlayer.ProcessEquip
+// reads:
+//   EnchanceLevelUp     paid, the stars rise two at the row's p7 in 10000, else one at its p6
+//                       (one for sure with must_success), up to MaxStars; a rise or not, the
+//                       day's EQUIP_ENCHANCE activity option counts one (GameServer.Welfare.cs):
 //                       StarsResult (success, slot, stars).
 //   QualityLevelUp      with a material the quality rises one, from the item table's quality up
 //                       to MaxQuality: QualityResult.
-//   RandomProperty      with a material new random properties are drawn and held until confirmed:
-//                       RandomResult (slot, the drawn properties).
+//   RandomProperty      with a material new random properties are drawn and held until confirmed
+//                       (each 1 .. 99 from the piece's serial and its draws, the stand-in's
+//                       choice: no table holds them): RandomResult (slot, the drawn properties).
 //   RandomConfirmProperty  the held properties become the piece's: RandomConfirmResult.
-// Without a material nothing is taken and the answer says success false (RandomProperty is then
-// dropped, as its answer has no success). Wearing and taking off: GameServer.Wear.cs; the
+// Unpaid, nothing is taken and the answer says success false (RandomProperty is then dropped, as
+// its answer has no success). Wearing and taking off: GameServer.Wear.cs; the
 // costumes' wear/take-off: GameServer.Character.cs; Convert, Compose and Recast: GameServer.Reforge.cs.
 using System;
 using System.Collections.Generic;
@@ -82,7 +89,8 @@ namespace GameServerStandIn
 
             SortedDictionary<int, int> changed = new SortedDictionary<int, int>();
             string refused = null;
-            bool success = false;
+            bool success = false, paid = false;
+            int money = 0;
             EquipStateRecord after = state_.ChangeRole(sn, role =>
             {
                 ItemRecord piece = bagType == 0 ? role.ItemAt(index) : role.Worn.Find(i => i.Index == index);
@@ -109,12 +117,24 @@ namespace GameServerStandIn
                     st.Drawn = null;
                     success = true;
                 }
-                else if (room && (TakeMaterials(role, bagType == 0 ? index : -1, materials, changed) || (mustSuccess && request == Proto.Equip.Request.EnchanceLevelUp)))
+                else if (request == Proto.Equip.Request.EnchanceLevelUp)
+                {
+                    MiscConfig[] costs = Array.FindAll(ConfigRows.MiscConf(MiscConfType.EQUIP_ENCHANCE_COST), c => c.p1 == st.Stars);
+                    int amount = role.Amount ?? StarterAmount, price = costs.Length > 0 && mustSuccess ? costs[0].p3 : 0;
+                    if (room && costs.Length > 0 && role.Money >= costs[0].p2 && amount >= price && TakeItems(role, costs[0].p4, costs[0].p5, changed))
+                    {
+                        paid = true;
+                        money = role.Money -= costs[0].p2;
+                        role.Amount = amount - price;
+                        int roll = random_.Next(10000), rise = mustSuccess ? 1 : roll < costs[0].p7 ? 2 : roll < costs[0].p7 + costs[0].p6 ? 1 : 0;
+                        st.Stars = Math.Min(MaxStars, st.Stars + rise);
+                        success = rise > 0;
+                    }
+                }
+                else if (room && TakeMaterials(role, bagType == 0 ? index : -1, materials, changed))
                 {
                     success = true;
-                    if (request == Proto.Equip.Request.EnchanceLevelUp)
-                        st.Stars++;
-                    else if (request == Proto.Equip.Request.QualityLevelUp)
+                    if (request == Proto.Equip.Request.QualityLevelUp)
                         st.Quality++;
                     else
                     {
@@ -139,6 +159,12 @@ namespace GameServerStandIn
             }
             foreach (KeyValuePair<int, int> one in changed)
                 SendItemCount(session, one.Key, one.Value);
+            if (paid)
+            {
+                SendProperty(session, sn, PropertyType.MONEY, money);
+                SendAmount(session, sn);
+                CountActive(session, sn, ActiveOptionType.EQUIP_ENCHANCE, 1);
+            }
             SendInGame(session, Proto.PROTOCAL_TYPE.EQUIP, Proto.Equip.Create, Proto.Equip.Free, Proto.Equip.Serialize, m =>
             {
                 switch (request)

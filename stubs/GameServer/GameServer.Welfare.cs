@@ -42,6 +42,8 @@
 //   (a store buy, GameServer.Store.cs) the amount spent counts to the role's spend total and to
 //                                today's USE_CHARGE_MONEY activity option (up to its activeGetMax
 //                                in active's activeOption): MISC ActiveDataUpdate with the count.
+//                                (An equipment enhance paid, GameServer.Equip.cs, counts one to
+//                                EQUIP_ENCHANCE the same way.)
 //   ActiveRequest                the lowest tier of active's activeReward above the points used
 //                                and within the points earned today (each option's activeValueGet
 //                                per count, or once at activeGetMax when rewardActiveUtilMax, as
@@ -406,19 +408,25 @@ namespace GameServerStandIn
         /// <summary>The amount a store buy took: to the spend total and today's spending option.</summary>
         void Spent(Session session, int sn, int cost)
         {
-            JsonElement option = MiscTable.Array(misc_.Json("active"), "activeOption").Find(o => MiscTable.Int(o, "id") == SpendOption);
+            state_.ChangeRole(sn, role => role.Spent += cost);
+            CountActive(session, sn, SpendOption, cost);
+        }
+
+        /// <summary>Adds to today's count of an activity option (up to its activeGetMax): MISC ActiveDataUpdate with it.</summary>
+        void CountActive(Session session, int sn, int type, int add)
+        {
+            JsonElement option = MiscTable.Array(misc_.Json("active"), "activeOption").Find(o => MiscTable.Int(o, "id") == type);
             int count = state_.ChangeRole(sn, role =>
             {
-                role.Spent += cost;
                 ActiveDayLocked(role);
                 int n;
-                role.ActiveCounts.TryGetValue(SpendOption, out n);
-                return role.ActiveCounts[SpendOption] = Math.Min(n + cost, MiscTable.Int(option, "activeGetMax"));
+                role.ActiveCounts.TryGetValue(type, out n);
+                return role.ActiveCounts[type] = Math.Min(n + add, MiscTable.Int(option, "activeGetMax"));
             });
             SendMisc(session, Proto.Misc.Action.ActiveDataUpdate, m =>
             {
                 IntPtr one = Proto.Misc.ActiveDataUpdate.add_active_options(Proto.Misc.get_active_data_update(m));
-                Proto.Misc.ActiveOption.set_type_id(one, SpendOption);
+                Proto.Misc.ActiveOption.set_type_id(one, type);
                 Proto.Misc.ActiveOption.set_value(one, count);
             });
         }

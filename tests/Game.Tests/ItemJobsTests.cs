@@ -221,6 +221,43 @@ public class ItemJobsTests
 		}
 	}
 
+	[Fact]
+	public void AnEnhanceTakesItsRowsPotions_AMustSuccessOnePaysItsAmountToo_PastTheRowsNoneIsPaid_TheDaysActivityCounts()
+	{
+		int failed = 0;
+		Action<int> onEffect = code => { if (code == ErrorCodes.ENCH_ENCH_EQUIP_FAILED) failed++; };
+		MainPlayer.ItemEffectEvent += onEffect;
+		try
+		{
+			using (Enter("enhance-tester", "Lubu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				BuyHelmAndArmour(mp);
+				int helm = mp.BagGetIndexByRefid(3202), potions = mp.BagGetItemCountsByRef(1001), amount = mp.amount;
+				// misc_conf 7 (equip_enchance_cost): 2 potions a level; a sure star costs 10 amount more.
+				mp.SendEnchanceLevelUp(helm, 0, new int[0], false);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[helm].stars == 1 && mp.active_data[ActiveOptionType.EQUIP_ENCHANCE] == 1), "the helm got no star");
+				Assert.Equal(potions - 2, mp.BagGetItemCountsByRef(1001));
+				Assert.Equal(amount, mp.amount);
+				mp.SendEnchanceLevelUp(helm, 0, new int[0], true);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[helm].stars == 2 && mp.amount == amount - 10), "the sure star was not paid");
+				Assert.Equal(potions - 4, mp.BagGetItemCountsByRef(1001));
+
+				// No row holds a third level's cost: nothing is taken, the star fails.
+				mp.SendEnchanceLevelUp(helm, 0, new int[0], true);
+				Assert.True(LoginTests.PumpUntil(() => failed == 1), "no refusal");
+				Assert.Equal(2, mp.Bag[helm].stars);
+				Assert.Equal(potions - 4, mp.BagGetItemCountsByRef(1001));
+				Assert.Equal(2, mp.active_data[ActiveOptionType.EQUIP_ENCHANCE]);
+			}
+		}
+		finally
+		{
+			MainPlayer.ItemEffectEvent -= onEffect;
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>Buys the helm (3202) and the armour (3203) in the store, as its window does.</summary>
 	static void BuyHelmAndArmour(MainPlayer mp)
 	{
