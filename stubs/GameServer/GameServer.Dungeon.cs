@@ -29,8 +29,10 @@
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
 //                                          the bag: DungeonCardResult {owner_sn, id, count, is_vip}.
-// The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt); its
-// FreeEnterCount there is the entries of a day (as the client counts them). Entries are kept per
+// The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt), and the
+// role's level at least its NeedLevelMin there (as the client's DungeonItem checks it); its
+// FreeEnterCount is the entries of a day (as the client counts them). A refused entry is logged
+// and counts nothing: no message of the client's carries a refusal, so none is sent. Entries are kept per
 // role and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}.
 // Relive and EchoOtherReliveInvite are GameServer.Combat.cs's. ImmediateWipeDungeon ends a wipe's
 // wait at once; here a wipe has no wait (no table holds one, no wipe CD is set), nothing in the
@@ -109,6 +111,27 @@ namespace GameServerStandIn
             }
         }
 
+        /// <summary>The role's entries of the dungeon today (counted from 0 again on a new day).</summary>
+        static int EntersToday(RoleRecord role, int dungeonId)
+        {
+            if (role.EnterDay != Today())
+            {
+                role.DungeonEnters.Clear();
+                role.EnterDay = Today();
+            }
+            int n;
+            role.DungeonEnters.TryGetValue(dungeonId, out n);
+            return n;
+        }
+
+        /// <summary>Why the role may not enter the map times more today (below its NeedLevelMin, or past its FreeEnterCount); null when it may.</summary>
+        static string DungeonRefusal(RoleRecord role, MapReference map, int times)
+        {
+            int n = EntersToday(role, map.ID);
+            return role.Level < map.NeedLevelMin ? "level " + role.Level + " is below " + map.NeedLevelMin
+                : n + times > map.FreeEnterCount ? n + " of " + map.FreeEnterCount + " entries used" : null;
+        }
+
         /// <summary>Counts the entries (times 1: entered, and the dungeon ends).</summary>
         void DungeonEnter(Session session, int sn, int dungeonId, int times, string what)
         {
@@ -118,24 +141,14 @@ namespace GameServerStandIn
                 Log("dropped dungeon " + dungeonId + " x" + times + " of " + sn + ": not a dungeon of the map table");
                 return;
             }
-            int today = Today();
             string refused = null;
             bool paid = false;
             int ordersLeft = -1;
             int count = state_.ChangeRole(sn, role =>
             {
-                if (role.EnterDay != today)
-                {
-                    role.DungeonEnters.Clear();
-                    role.EnterDay = today;
-                }
-                int n;
-                role.DungeonEnters.TryGetValue(dungeonId, out n);
-                if (n + times > map.FreeEnterCount)
-                {
-                    refused = n + " of " + map.FreeEnterCount + " entries used";
+                int n = EntersToday(role, dungeonId);
+                if ((refused = DungeonRefusal(role, map, times)) != null)
                     return n;
-                }
                 int cost = what == "wiped" ? WipeCost(role, dungeonId) : 0;
                 int orders = what == "wiped" ? StoryWipeCost(role, dungeonId) : 0;
                 if (cost < 0 || cost * times > (role.Amount ?? StarterAmount) || orders * times > MilitaryOrdersOf(role))

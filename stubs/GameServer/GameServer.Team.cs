@@ -5,6 +5,8 @@
 //   List    (dungeon_ref)              TEAM_DUNGEON RoomList of the rooms of that dungeon (index the
 //                                      team id, its captain, its member count) to the sender.
 //   Create  (not in a team)            a new team, the sender its captain: TEAM_INFO to the sender.
+//           Create and Join need the role's level and an entry left for the room's dungeon, as an
+//           entry does (GameServer.Dungeon.cs); else they are logged and dropped.
 //   Join    (index = team id, or target_sn = its captain; both -1: the first room of dungeon_ref
 //            that is not full and has no password; password as set at Create)
 //                                      the sender joins when the team is not full (4): TEAM_INFO of
@@ -91,6 +93,8 @@ namespace GameServerStandIn
 
         void TeamCreate(Session session, int sn, int dungeonRef, string password)
         {
+            if (!MayEnterRoom(sn, dungeonRef, "create"))
+                return;
             TeamRecord team;
             lock (teamLock_)
             {
@@ -191,6 +195,16 @@ namespace GameServerStandIn
                 DungeonEnter(one.Key, one.Value.Sn, dungeonRef, 1, "entered");
         }
 
+        /// <summary>A room's dungeon (when the map table has it) lets the role in: its level and entries (GameServer.Dungeon.cs); else logged.</summary>
+        bool MayEnterRoom(int sn, int dungeonRef, string what)
+        {
+            MapReference map = mapRefs_.GetReference(dungeonRef);
+            string refused = map == null ? null : state_.ChangeRole(sn, role => DungeonRefusal(role, map, 1));
+            if (refused != null)
+                Log("refused team " + what + " of " + sn + " (dungeon " + dungeonRef + "): " + refused);
+            return refused == null;
+        }
+
         void TeamJoin(int sn, int dungeonRef, int teamId, int captainSn, string password)
         {
             TeamRecord team;
@@ -210,6 +224,8 @@ namespace GameServerStandIn
                     Log("refused team join of " + sn + " to team " + teamId + " (captain " + captainSn + "): none, full or wrong password");
                     return;
                 }
+                if (!MayEnterRoom(sn, team.DungeonRef, "join"))
+                    return;
                 others = new List<int>(team.Members);
                 team.Members.Add(sn);
             }

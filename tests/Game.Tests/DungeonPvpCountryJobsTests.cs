@@ -51,7 +51,7 @@ public class DungeonPvpCountryJobsTests
 		LoadTables();
 		try
 		{
-			using (GameServer server = ServerJobsTests.EnterGame("room-tester", "Sunce"))
+			using (GameServer server = ServerJobsTests.EnterGame("room-tester", "Sunce", RolesFor(EliteMap, "room-tester", "Sunce", "room-other", "Zhouyu")))
 			using (OtherRole other = new OtherRole(server, "room-other", "Zhouyu"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
@@ -95,6 +95,38 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
+	public void ALevelOneRoleIsRefusedTheEliteDungeonAndItsRooms_NothingIsCounted()
+	{
+		LoadTables();
+		int listed = 0;
+		Action<int> onList = map => listed++;
+		EliteDungeonData.OnRoomList += onList;
+		try
+		{
+			using (ServerJobsTests.EnterGame("elite-low-tester", "Liaohua"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(mp.Level < Global.mapr_mgr.GetReference(EliteMap).NeedLevelMin);
+				ActivityData.Reset();
+				mp.EnterDungeon(EliteMap, -1);
+				mp.CreateDungeon(-1, EliteMap, string.Empty);
+				mp.RefreshDungeonRoomList(EliteMap);
+				Assert.True(LoginTests.PumpUntil(() => listed == 1), "no room list");
+				Assert.Empty(EliteDungeonData.s_teamList);
+				int enter, canEnter;
+				Assert.Equal(0, mp.GetDungeonEnterCount(EliteMap, out enter, out canEnter));
+				Assert.Equal(0, ActivityData.Instance.mDungeonExp);
+			}
+		}
+		finally
+		{
+			EliteDungeonData.OnRoomList -= onList;
+			ServerJobsTests.Leave();
+			ActivityData.Reset();
+		}
+	}
+
+	[Fact]
 	public void ADungeonEndsWithItsResult_ACardTurnedOnceGivesADrop()
 	{
 		LoadTables();
@@ -103,7 +135,7 @@ public class DungeonPvpCountryJobsTests
 		World.DungeonCardResult += onCard;
 		try
 		{
-			using (ServerJobsTests.EnterGame("card-tester", "Lusu"))
+			using (ServerJobsTests.EnterGame("card-tester", "Lusu", RolesFor(StoryMap, "card-tester", "Lusu")))
 			{
 				MainPlayer mp = MainPlayer.Instance;
 				ActivityData.Reset();
@@ -238,7 +270,7 @@ public class DungeonPvpCountryJobsTests
 		LoadTables();
 		try
 		{
-			using (ServerJobsTests.EnterGame("story-wipe-tester", "Huanggai"))
+			using (ServerJobsTests.EnterGame("story-wipe-tester", "Huanggai", RolesFor(StoryMap, "story-wipe-tester", "Huanggai")))
 			{
 				MainPlayer mp = MainPlayer.Instance;
 				int orders = mp.military_orders, cost = MiscStoryProxy.GetWipeCost(StoryMap), enter, canEnter;
@@ -264,7 +296,7 @@ public class DungeonPvpCountryJobsTests
 		LoadTables();
 		try
 		{
-			using (ServerJobsTests.EnterGame("king-defence-tester", "Xusheng"))
+			using (ServerJobsTests.EnterGame("king-defence-tester", "Xusheng", RolesFor(MiscKingDefenceProxy.MapId, "king-defence-tester", "Xusheng")))
 			{
 				ActivityData.Reset();
 				MainPlayer.Instance.EnterDungeon(MiscKingDefenceProxy.MapId, -1);
@@ -284,7 +316,7 @@ public class DungeonPvpCountryJobsTests
 		LoadTables();
 		try
 		{
-			using (GameServer server = ServerJobsTests.EnterGame("tower-tester", "Ganning"))
+			using (GameServer server = ServerJobsTests.EnterGame("tower-tester", "Ganning", RolesFor(MiscAresTowerProxy.MapID(), "tower-tester", "Ganning", "tower-other", "Taishici")))
 			using (OtherRole other = new OtherRole(server, "tower-other", "Taishici"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
@@ -299,9 +331,8 @@ public class DungeonPvpCountryJobsTests
 				}
 				ActivityData.Reset();
 				mp.EnterDungeon(MiscAresTowerProxy.MapID(), -1);
-				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetAresTowerChanllengeData().rank == 2), "no tower result");
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetAresTowerChanllengeData().rank == 2 && World.DungeonResultUIOpener.ResultType == 3), "no tower result");
 				Assert.Equal(1, ActivityData.Instance.GetAresTowerChanllengeData().finish_level);
-				Assert.Equal(3, World.DungeonResultUIOpener.ResultType);
 				mp.RequestAresTowerRankList();
 				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.GetAresTowerRankList().Count == 2), "no tower ranking");
 				Assert.Equal("Taishici", ActivityData.Instance.GetAresTowerRankList()[0].name);
@@ -602,6 +633,12 @@ public class DungeonPvpCountryJobsTests
 
 	// Maps of res/table/MapReference.txt: the elite dungeon (misc elite_dungeon) and a story dungeon.
 	const int EliteMap = 4001, StoryMap = 4003;
+
+	/// <summary>A data folder whose roles (account and name in turn) have the map's NeedLevelMin (ServerJobsTests.RolesAt).</summary>
+	static string RolesFor(int map, params string[] accountsAndNames)
+	{
+		return ServerJobsTests.RolesAt(Global.mapr_mgr.GetReference(map).NeedLevelMin, accountsAndNames);
+	}
 
 	/// <summary>The shipped map, item and misc tables (res/table).</summary>
 	static void LoadTables()

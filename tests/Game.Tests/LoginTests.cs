@@ -31,9 +31,9 @@ public class LoginTests
 	}
 
 	/// <summary>Starts the server and logs the account in; the first role list has come.</summary>
-	internal static GameServer LoginToNewServer(string account, List<LoginRole[]> lists)
+	internal static GameServer LoginToNewServer(string account, List<LoginRole[]> lists, string folder = null)
 	{
-		GameServer server = new GameServer(new ServerSettings { Port = 0 });
+		GameServer server = new GameServer(new ServerSettings { Port = 0, DataFolder = folder });
 		server.Start();
 		Environment.SetEnvironmentVariable(GameLogin.ServerPortSetting, server.Port.ToString());
 		Assert.True(GameLogin.LoginToServer("127.0.0.1", ServerSettings.DefaultPort, account, "secret"));

@@ -27,14 +27,18 @@ sealed class OtherRole : IDisposable
 			Proto.DBPlayerList.set_account(m, account);
 			Proto.DBPlayerList.add_tokens(m, "secret");
 		});
-		Receive(Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Parse, m => 0);
-		Send(Proto.PROTOCAL_TYPE.CREATE_ROLE, Proto.DBCreatePlayer.Create, Proto.DBCreatePlayer.Free, Proto.DBCreatePlayer.Serialize, m =>
+		// An account kept in the server's data folder (ServerJobsTests.RolesAt) enters with its role.
+		Func<IntPtr, int> firstSn = m => Proto.DBPlayerList.sn_size(m) > 0 ? Proto.DBPlayerList.get_sn(m, 0) : -1;
+		Sn = Receive(Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Parse, m => Math.Max(firstSn(m), 0));
+		if (Sn == 0)
 		{
-			Proto.DBCreatePlayer.set_name(m, name);
-			Proto.PlayerBase.set_occupation(Proto.DBCreatePlayer.get_base_data(m), occupation);
-		});
-		Sn = Receive(Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Parse,
-			m => Proto.DBPlayerList.sn_size(m) > 0 ? Proto.DBPlayerList.get_sn(m, 0) : -1);
+			Send(Proto.PROTOCAL_TYPE.CREATE_ROLE, Proto.DBCreatePlayer.Create, Proto.DBCreatePlayer.Free, Proto.DBCreatePlayer.Serialize, m =>
+			{
+				Proto.DBCreatePlayer.set_name(m, name);
+				Proto.PlayerBase.set_occupation(Proto.DBCreatePlayer.get_base_data(m), occupation);
+			});
+			Sn = Receive(Proto.PROTOCAL_TYPE.ROLE_LIST, Proto.DBPlayerList.Create, Proto.DBPlayerList.Free, Proto.DBPlayerList.Parse, firstSn);
+		}
 		Send(Proto.PROTOCAL_TYPE.ENTER_GAME, Proto.SN.Create, Proto.SN.Free, Proto.SN.Serialize, m => Proto.SN.set_sn(m, Sn));
 		Receive(Proto.PROTOCAL_TYPE.MAIN_PLAYER_EXT, Proto.ExtData.Create, Proto.ExtData.Free, Proto.ExtData.Parse, m => 0);
 	}

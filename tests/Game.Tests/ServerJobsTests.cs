@@ -12,17 +12,20 @@ using Xunit;
 [Collection("PlayerLoop")]
 public class ServerJobsTests
 {
-	/// <summary>Logs a new account in, makes a role and enters the game with it.</summary>
-	internal static GameServer EnterGame(string account, string roleName)
+	/// <summary>Logs a new account in, makes a role and enters the game with it (with a data folder: enters with the account's role kept there).</summary>
+	internal static GameServer EnterGame(string account, string roleName, string folder = null)
 	{
 		List<LoginRole[]> lists = new List<LoginRole[]>();
 		Action<LoginRole[]> onList = roles => lists.Add(roles);
 		GameLogin.RoleList += onList;
 		try
 		{
-			GameServer server = LoginTests.LoginToNewServer(account, lists);
-			Assert.True(GameLogin.CreateRole(roleName, 0));
-			Assert.True(LoginTests.PumpUntil(() => lists.Count == 2), "no role list after create");
+			GameServer server = LoginTests.LoginToNewServer(account, lists, folder);
+			if (folder == null)
+			{
+				Assert.True(GameLogin.CreateRole(roleName, 0));
+				Assert.True(LoginTests.PumpUntil(() => lists.Count == 2), "no role list after create");
+			}
 			Assert.True(GameLogin.StartGame(0));
 			Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null), "no main player after StartGame");
 			return server;
@@ -31,6 +34,22 @@ public class ServerJobsTests
 		{
 			GameLogin.RoleList -= onList;
 		}
+	}
+
+	/// <summary>
+	/// A server's data folder holding, for each account and role name given in turn, a role of that
+	/// level (levels are not earned here; OtherRole enters with such a role).
+	/// </summary>
+	internal static string RolesAt(int level, params string[] accountsAndNames)
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "ServerJobsTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		List<string> accounts = new List<string>();
+		for (int i = 0; i + 1 < accountsAndNames.Length; i += 2)
+			accounts.Add("{\"Account\":\"" + accountsAndNames[i] + "\",\"Password\":\"secret\",\"Roles\":[{\"Sn\":" + (1001 + i / 2) + ",\"Name\":\"" + accountsAndNames[i + 1]
+				+ "\",\"Level\":" + level + ",\"Camp\":100,\"MapId\":1,\"X\":100,\"Y\":120,\"SaveTime\":" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "}]}");
+		File.WriteAllText(Path.Combine(folder, "accounts.json"), "{\"NextSn\":" + (1001 + accounts.Count) + ",\"Accounts\":[" + string.Join(",", accounts) + "]}");
+		return folder;
 	}
 
 	internal static void Leave()
@@ -332,6 +351,7 @@ public class ServerJobsTests
 	[Fact]
 	public void ARankingAnswersByItsTypesValue_ASoulLeadsByFightValueTheSellerByMoney_AnUnknownTypeIsNotAnswered()
 	{
+		LoadItems();
 		List<KeyValuePair<int, PlayerRankInfo[]>> answers = new List<KeyValuePair<int, PlayerRankInfo[]>>();
 		Action<Proto.RankInfo.Type, PlayerRankInfo[], int> onRank = (type, rows, self) => answers.Add(new KeyValuePair<int, PlayerRankInfo[]>((int)type, rows));
 		MainPlayer.OnUpdateRankEvent += onRank;
@@ -423,15 +443,16 @@ public class ServerJobsTests
 			{
 				MainPlayer mp = MainPlayer.Instance;
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				// A star costs 2 potions (misc_conf 7), from the smaller stack first.
 				mp.SendEnchanceLevelUp(2, 0, new[] { 1 }, false);
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2].stars == 1), "the sword got no star");
-				Assert.Equal(2, mp.Bag[1].count);
+				Assert.Equal(1, mp.Bag[1].count);
 
 				mp.SendHorseAdvance();
 				mp.SendHorseAdvance();
 				Assert.True(LoginTests.PumpUntil(() => mp.horse.AdvanceLevel_ == 2), "the horse did not advance");
 				Assert.Equal(0, mp.horse.horseAdvanceLucky);
-				Assert.Equal(5, mp.BagGetAvailableCount(1001));
+				Assert.Equal(4, mp.BagGetAvailableCount(1001));
 			}
 		}
 		finally
@@ -473,7 +494,9 @@ public class ServerJobsTests
 	{
 		try
 		{
-			using (EnterGame("dungeon-tester", "Machao"))
+			// Dungeon 101 needs level 10 (its NeedLevelMin).
+			Global.mapr_mgr.Load(ConfigTests.TableFolder());
+			using (EnterGame("dungeon-tester", "Machao", RolesAt(Global.mapr_mgr.GetReference(101).NeedLevelMin, "dungeon-tester", "Machao")))
 			{
 				MainPlayer.Instance.EnterDungeon(101, -1);
 				MainPlayer.Instance.WipeDungeon(101, 2);
