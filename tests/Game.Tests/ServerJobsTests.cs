@@ -49,11 +49,17 @@ public class ServerJobsTests
 			accounts.Add("{\"Account\":\"" + accountsAndNames[i] + "\",\"Password\":\"secret\",\"Roles\":[{\"Sn\":" + (1001 + i / 2) + ",\"Name\":\"" + accountsAndNames[i + 1]
 				+ "\",\"Level\":" + level + ",\"Camp\":100,\"MapId\":1,\"X\":100,\"Y\":120,\"SaveTime\":" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "}]}");
 		File.WriteAllText(Path.Combine(folder, "accounts.json"), "{\"NextSn\":" + (1001 + accounts.Count) + ",\"Accounts\":[" + string.Join(",", accounts) + "]}");
+		keptFolders_.Add(folder);
 		return folder;
 	}
 
+	static readonly List<string> keptFolders_ = new List<string>();
+
 	internal static void Leave()
 	{
+		foreach (string folder in keptFolders_)
+			Directory.Delete(folder, true);
+		keptFolders_.Clear();
 		NetworkManager.Disconnect();
 		Environment.SetEnvironmentVariable(GameLogin.ServerPortSetting, null);
 		MainPlayer.Release();
