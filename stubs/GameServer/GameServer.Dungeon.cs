@@ -32,8 +32,8 @@
 // The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt), and the
 // role's level at least its NeedLevelMin there (as the client's DungeonItem checks it); its
 // FreeEnterCount is the entries of a day (as the client counts them). A refused entry is logged
-// and counts nothing: no message of the client's carries a refusal, so none is sent. Entries are kept per
-// role and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}.
+// and counts nothing: no message of the client's carries a refusal, so none is sent. Entries are
+// kept per role and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}.
 // Relive and EchoOtherReliveInvite are GameServer.Combat.cs's. ImmediateWipeDungeon ends a wipe's
 // wait at once; here a wipe has no wait (no table holds one, no wipe CD is set), nothing in the
 // client sends it (MainPlayer.ImmediateWipeDungeon has no caller) and the wipe CD it would clear
