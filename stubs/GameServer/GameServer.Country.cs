@@ -15,8 +15,9 @@
 //                   in the game.
 //   OfficialList    OfficialList: the camp's candidates holding votes, most votes first, op_id their
 //                   place (1 the king), reputation their votes; at most OfficialCount.
-//   PrestigeRank    PrestigeRank: the camp's roles by votes held, then level and fight value, with
-//                   the op_id of their office (0 none).
+//   PrestigeRank    PrestigeRank: the camp's first 50 roles (the stand-in's choice: no table holds a
+//                   count) by votes held, then level and fight value, with the op_id of their
+//                   office (0 none).
 // A role's office (its op_id) and prestige (the votes it holds) are in PlayerBase official_position
 // and reputation at entering, and after each vote every role of the camp in the game is sent its
 // own (SYNC_EVENT Property OFFICIALPOSITION, REPUTATION).

@@ -21,15 +21,21 @@
 //   OfflineArena*, BattleField*            GameServer.Arena.cs
 //   PalaceTreasureDungeon                  GameServer.Palace.cs
 //   EnterGroupTerritory, GroupTerritory*   GameServer.Territory.cs
+//   GroupDungeon                           a member of a group enters the guild dungeon; no fight is
+//                                          run here, so its goals are met at once: ACTIVITY
+//                                          GroupDungeon {gathered each GatItems count, count the
+//                                          killcount of the config group_dungeon_config}.
 //   DungeonTurnCard (is_vip)               once after a dungeon that ended with the cards (a VIP
 //                                          card only for a role of VIP level above 0): one item
 //                                          of the map's DropItem, drawn by their rates, goes into
 //                                          the bag: DungeonCardResult {owner_sn, id, count, is_vip}.
-// The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt); its
-// FreeEnterCount there is the entries of a day (as the client counts them). Entries are kept per
-// role and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count}; the ares
-// tower's (the map of the config mars_tower) as its activity's, which AresTowerUI reads: {type 1,
-// id ACTIVE_DUNGEON.ARENS_TOWER, count}.
+// The dungeon must be a map of type dungeon (2) in the game's map table (MapReference.txt), and the
+// role's level at least its NeedLevelMin there (as the client's DungeonItem checks it); its
+// FreeEnterCount is the entries of a day (as the client counts them). A refused entry is logged
+// and counts nothing: no message of the client's carries a refusal, so none is sent. Entries are
+// kept per role and counted from 0 again on a new day: EnterCount {type 0, id the dungeon, count};
+// the ares tower's (the map of the config mars_tower) as its activity's, which AresTowerUI reads:
+// {type 1, id ACTIVE_DUNGEON.ARENS_TOWER, count}.
 // Relive and EchoOtherReliveInvite are GameServer.Combat.cs's. ImmediateWipeDungeon ends a wipe's
 // wait at once; here a wipe has no wait (no table holds one, no wipe CD is set), nothing in the
 // client sends it (MainPlayer.ImmediateWipeDungeon has no caller) and the wipe CD it would clear
@@ -62,6 +68,7 @@ namespace GameServerStandIn
         const int DungeonWon = 1;
 
         readonly Random random_ = new Random();
+        readonly GroupDungeonConfig groupDungeon_ = ConfigRows.Misc<GroupDungeonConfig>("group_dungeon_config");
 
         static int Today()
         {
@@ -95,6 +102,7 @@ namespace GameServerStandIn
             case Proto.C2SDungeon.Request.RidingAloneRankList:
                 SendRankList(session, Proto.C2SDungeon.get_type(msg));
                 break;
+            case Proto.C2SDungeon.Request.GroupDungeon: GroupDungeon(session, sn); break;
             case Proto.C2SDungeon.Request.Relive: DungeonRelive(session, sn, Proto.C2SDungeon.get_item_index(msg)); break;
             case Proto.C2SDungeon.Request.EchoOtherReliveInvite: Log("dropped rescue answer of " + sn + ": no rescue is offered here"); break;
             default:
@@ -103,6 +111,35 @@ namespace GameServerStandIn
                     Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
             }
+        }
+
+        /// <summary>Is the map the ares tower's (the config mars_tower's), whose entries are its activity's?</summary>
+        bool IsTower(int dungeonId)
+        {
+            return MiscTable.Int(misc_.Json("mars_tower"), "MapId") == dungeonId;
+        }
+
+        /// <summary>The role's entries of the dungeon today (counted from 0 again on a new day).</summary>
+        int EntersToday(RoleRecord role, int dungeonId)
+        {
+            if (role.EnterDay != Today())
+            {
+                role.DungeonEnters.Clear();
+                role.EnterDay = Today();
+            }
+            if (IsTower(dungeonId))
+                return ActivityEntersLocked(role, (int)ACTIVE_DUNGEON.ARENS_TOWER);
+            int n;
+            role.DungeonEnters.TryGetValue(dungeonId, out n);
+            return n;
+        }
+
+        /// <summary>Why the role may not enter the map times more today (below its NeedLevelMin, or past its FreeEnterCount); null when it may.</summary>
+        string DungeonRefusal(RoleRecord role, MapReference map, int times)
+        {
+            int n = EntersToday(role, map.ID);
+            return role.Level < map.NeedLevelMin ? "level " + role.Level + " is below " + map.NeedLevelMin
+                : n + times > map.FreeEnterCount ? n + " of " + map.FreeEnterCount + " entries used" : null;
         }
 
         /// <summary>Counts the entries (times 1: entered, and the dungeon ends).</summary>
@@ -114,26 +151,15 @@ namespace GameServerStandIn
                 Log("dropped dungeon " + dungeonId + " x" + times + " of " + sn + ": not a dungeon of the map table");
                 return;
             }
-            int today = Today();
-            bool tower = MiscTable.Int(misc_.Json("mars_tower"), "MapId") == dungeonId;
+            bool tower = IsTower(dungeonId);
             string refused = null;
             bool paid = false;
             int ordersLeft = -1;
             int count = state_.ChangeRole(sn, role =>
             {
-                if (role.EnterDay != today)
-                {
-                    role.DungeonEnters.Clear();
-                    role.EnterDay = today;
-                }
-                int n = tower ? ActivityEntersLocked(role, (int)ACTIVE_DUNGEON.ARENS_TOWER) : 0;
-                if (!tower)
-                    role.DungeonEnters.TryGetValue(dungeonId, out n);
-                if (n + times > map.FreeEnterCount)
-                {
-                    refused = n + " of " + map.FreeEnterCount + " entries used";
+                int n = EntersToday(role, dungeonId);
+                if ((refused = DungeonRefusal(role, map, times)) != null)
                     return n;
-                }
                 int cost = what == "wiped" ? WipeCost(role, dungeonId) : 0;
                 int orders = what == "wiped" ? StoryWipeCost(role, dungeonId) : 0;
                 if (cost < 0 || cost * times > (role.Amount ?? StarterAmount) || orders * times > MilitaryOrdersOf(role))
@@ -166,6 +192,24 @@ namespace GameServerStandIn
                 SendEnterCount(session, tower ? ActivityEnterType : DungeonEnterType, tower ? (int)ACTIVE_DUNGEON.ARENS_TOWER : dungeonId, count);
             if (refused == null && what == "entered")
                 DungeonFinish(session, sn, map);
+        }
+
+        /// <summary>The guild dungeon of a group's member: no fight is run here, so every goal of group_dungeon_config is met at once.</summary>
+        void GroupDungeon(Session session, int sn)
+        {
+            GroupDungeonConfig config = groupDungeon_;
+            if (config == null || GroupNameOf(sn).Length == 0)
+            {
+                Log("dropped group dungeon of " + sn + ": in no group");
+                return;
+            }
+            SendActivity(session, Proto.C2SActivity.Action.GroupDungeon, m =>
+            {
+                foreach (GatherConfig goal in config.GatItems ?? new GatherConfig[0])
+                    Proto.C2SActivity.add_gathered(m, goal.count);
+                Proto.C2SActivity.set_count(m, config.killcount);
+            });
+            Log("group dungeon of " + sn + ": its goals met");
         }
 
         void DungeonFinish(Session session, int sn, MapReference map)

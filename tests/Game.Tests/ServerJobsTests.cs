@@ -12,17 +12,20 @@ using Xunit;
 [Collection("PlayerLoop")]
 public class ServerJobsTests
 {
-	/// <summary>Logs a new account in, makes a role and enters the game with it (its amount, told at entering, read).</summary>
-	internal static GameServer EnterGame(string account, string roleName)
+	/// <summary>Logs a new account in, makes a role and enters the game with it (its amount, told at entering, read; with a data folder: enters with the account's role kept there).</summary>
+	internal static GameServer EnterGame(string account, string roleName, string folder = null)
 	{
 		List<LoginRole[]> lists = new List<LoginRole[]>();
 		Action<LoginRole[]> onList = roles => lists.Add(roles);
 		GameLogin.RoleList += onList;
 		try
 		{
-			GameServer server = LoginTests.LoginToNewServer(account, lists);
-			Assert.True(GameLogin.CreateRole(roleName, 0));
-			Assert.True(LoginTests.PumpUntil(() => lists.Count == 2), "no role list after create");
+			GameServer server = LoginTests.LoginToNewServer(account, lists, folder);
+			if (folder == null)
+			{
+				Assert.True(GameLogin.CreateRole(roleName, 0));
+				Assert.True(LoginTests.PumpUntil(() => lists.Count == 2), "no role list after create");
+			}
 			Assert.True(GameLogin.StartGame(0));
 			Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null && MainPlayer.Instance.amount > 0), "no main player after StartGame");
 			return server;
@@ -33,8 +36,30 @@ public class ServerJobsTests
 		}
 	}
 
+	/// <summary>
+	/// A server's data folder holding, for each account and role name given in turn, a role of that
+	/// level (as if earned before; OtherRole enters with such a role).
+	/// </summary>
+	internal static string RolesAt(int level, params string[] accountsAndNames)
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "ServerJobsTests_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		List<string> accounts = new List<string>();
+		for (int i = 0; i + 1 < accountsAndNames.Length; i += 2)
+			accounts.Add("{\"Account\":\"" + accountsAndNames[i] + "\",\"Password\":\"secret\",\"Roles\":[{\"Sn\":" + (1001 + i / 2) + ",\"Name\":\"" + accountsAndNames[i + 1]
+				+ "\",\"Level\":" + level + ",\"Camp\":100,\"MapId\":1,\"X\":100,\"Y\":120,\"SaveTime\":" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "}]}");
+		File.WriteAllText(Path.Combine(folder, "accounts.json"), "{\"NextSn\":" + (1001 + accounts.Count) + ",\"Accounts\":[" + string.Join(",", accounts) + "]}");
+		keptFolders_.Add(folder);
+		return folder;
+	}
+
+	static readonly List<string> keptFolders_ = new List<string>();
+
 	internal static void Leave()
 	{
+		foreach (string folder in keptFolders_)
+			Directory.Delete(folder, true);
+		keptFolders_.Clear();
 		NetworkManager.Disconnect();
 		Environment.SetEnvironmentVariable(GameLogin.ServerPortSetting, null);
 		MainPlayer.Release();
@@ -333,6 +358,50 @@ public class ServerJobsTests
 	}
 
 	[Fact]
+	public void ARankingAnswersByItsTypesValue_ASoulLeadsByFightValueTheSellerByMoney_AnUnknownTypeIsNotAnswered()
+	{
+		LoadItems();
+		List<KeyValuePair<int, PlayerRankInfo[]>> answers = new List<KeyValuePair<int, PlayerRankInfo[]>>();
+		Action<Proto.RankInfo.Type, PlayerRankInfo[], int> onRank = (type, rows, self) => answers.Add(new KeyValuePair<int, PlayerRankInfo[]>((int)type, rows));
+		MainPlayer.OnUpdateRankEvent += onRank;
+		try
+		{
+			using (GameServer server = EnterGame("rank-tester", "Liubiao"))
+			using (OtherRole other = new OtherRole(server, "rank-other", "Liuzhang"))
+			{
+				// The younger role's soul adds its fight_value_config part.
+				other.Send(Proto.PROTOCAL_TYPE.MISC, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Serialize, m =>
+				{
+					Proto.Misc.set_subid(m, (int)Proto.Misc.Request.ObtainSoul);
+					Proto.Misc.set_soul_ref(m, 1);
+				});
+				other.Sync();
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag");
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.QueryRankInfo((Proto.RankInfo.Type)9);
+				mp.QueryRankInfo((Proto.RankInfo.Type)3);
+				mp.QueryRankInfo((Proto.RankInfo.Type)4);
+				Assert.True(LoginTests.PumpUntil(() => answers.Count == 2), "no rankings");
+				Assert.Equal(3, answers[0].Key);
+				Assert.Equal(other.Sn, answers[0].Value[0].sn);
+				Assert.True(answers[0].Value[0].fightvalue > answers[0].Value[1].fightvalue);
+				Assert.Equal(4, answers[1].Key);
+				Assert.Equal(mp.Sn, answers[1].Value[0].sn);
+				Assert.True(answers[1].Value[0].money > 0);
+				// The same soul gives the role the same fight value, told at once.
+				mp.ObtainSoul(1);
+				Assert.True(LoginTests.PumpUntil(() => mp.FightValue == answers[0].Value[0].fightvalue), "the fight value was not told");
+			}
+		}
+		finally
+		{
+			MainPlayer.OnUpdateRankEvent -= onRank;
+			Leave();
+		}
+	}
+
+	[Fact]
 	public void AVoteForACandidateCountsAndMakesTheKing()
 	{
 		int updated = -1;
@@ -383,15 +452,16 @@ public class ServerJobsTests
 			{
 				MainPlayer mp = MainPlayer.Instance;
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				// A star costs 2 potions (misc_conf 7), from the smaller stack first.
 				mp.SendEnchanceLevelUp(2, 0, new[] { 1 }, false);
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2].stars == 1), "the sword got no star");
-				Assert.Equal(2, mp.Bag[1].count);
+				Assert.Equal(1, mp.Bag[1].count);
 
 				mp.SendHorseAdvance();
 				mp.SendHorseAdvance();
 				Assert.True(LoginTests.PumpUntil(() => mp.horse.AdvanceLevel_ == 2), "the horse did not advance");
 				Assert.Equal(0, mp.horse.horseAdvanceLucky);
-				Assert.Equal(5, mp.BagGetAvailableCount(1001));
+				Assert.Equal(4, mp.BagGetAvailableCount(1001));
 
 				EnterAgain();
 				Assert.Equal(2, MainPlayer.Instance.horse.AdvanceLevel_);
@@ -438,7 +508,9 @@ public class ServerJobsTests
 	{
 		try
 		{
-			using (EnterGame("dungeon-tester", "Machao"))
+			// Dungeon 101 needs level 10 (its NeedLevelMin).
+			Global.mapr_mgr.Load(ConfigTests.TableFolder());
+			using (EnterGame("dungeon-tester", "Machao", RolesAt(Global.mapr_mgr.GetReference(101).NeedLevelMin, "dungeon-tester", "Machao")))
 			{
 				MainPlayer.Instance.EnterDungeon(101, -1);
 				MainPlayer.Instance.WipeDungeon(101, 2);
