@@ -4,7 +4,7 @@
 // with the role by the item's serial. The materials are the bag slots named in item_index (not the
 // piece itself): one item is taken from each, sent as the bag's item counts (GameServer.Items.cs).
 // Its answers are the EQUIP messages the client's MainPlayer.ProcessEquip reads:
-//   EnchanceLevelUp     with a material (or must_success) the stars rise one, up to MaxStars:
+//   EnchanceLevelUp     with a material (or must_success) the stars rise one, up to the item row's MaxStar:
 //                       StarsResult (success, slot, stars).
 //   QualityLevelUp      with a material the quality rises one, from the item table's quality up
 //                       to MaxQuality: QualityResult.
@@ -37,7 +37,6 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        const int MaxStars = 10;
         /// <summary>The top quality (the client's ClientItem.CanQualityUp stops there).</summary>
         const int MaxQuality = ItemQuality.PERFECT_YELLOW;
         /// <summary>As many as the client keeps (ClientItem.RANDOM_ATTRIBUTE_COUNT).</summary>
@@ -95,7 +94,7 @@ namespace GameServerStandIn
                 EquipStateRecord st;
                 if (!role.EquipStates.TryGetValue(piece.Sn, out st))
                     role.EquipStates[piece.Sn] = st = new EquipStateRecord { Quality = row.Quality };
-                bool room = request == Proto.Equip.Request.EnchanceLevelUp ? st.Stars < MaxStars
+                bool room = request == Proto.Equip.Request.EnchanceLevelUp ? st.Stars < row.MaxStar
                     : request == Proto.Equip.Request.QualityLevelUp ? st.Quality < MaxQuality
                     : true;
                 if (request == Proto.Equip.Request.RandomConfirmProperty)

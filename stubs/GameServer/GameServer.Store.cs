@@ -14,6 +14,9 @@
 //                         GameServer.Items.cs sends them), then SYNC_AMOUNT with what is left (and
 //                         for a mystery good PERSONAL_LIMIT_UPDATE with the role's count bought);
 //                         the amount spent counts to the role's spend and activity (GameServer.Welfare.cs).
+//                         A rush good (a row with an EndTime) is sold at its DiscountPrice only from
+//                         BeginTime to EndTime and while its LimitedCount is not sold out; what is
+//                         left of it goes to every role in the game as SYNC_COUNT.
 //   QuickBuyItem (item_id, count)
 //                         the same for the item at its QuickBuyPrice in the item table (as the
 //                         client's quick buy window counts it); an item without one is refused.
@@ -90,6 +93,11 @@ namespace GameServerStandIn
                     Proto.Store.StoreOne.set_sort(one, goods.Sort);
                     if (goods.PersonalLimitedCount > 0)
                         Proto.Store.StoreOne.set_personal_limit_count(one, goods.PersonalLimitedCount);
+                    Proto.Store.StoreOne.set_discount_price(one, goods.DiscountPrice);
+                    Proto.Store.StoreOne.set_begin_time(one, goods.BeginTime);
+                    Proto.Store.StoreOne.set_end_time(one, goods.EndTime);
+                    Proto.Store.StoreOne.set_limited_count(one, goods.LimitedCount);
+                    Proto.Store.StoreOne.set_current_count(one, goods.LimitedCount - goods.Sold);
                 }
             });
             Log((mystery ? "mystery shop" : "store") + " list to " + session.InGameSn + ": " + (same ? "version " + version + " unchanged" : list.Count + " goods"));
@@ -104,12 +112,12 @@ namespace GameServerStandIn
             }
             string refused = null;
             List<ItemRecord> filled = null;
-            int bought = 0;
+            int bought = 0, price = goods.EndTime > 0 ? goods.DiscountPrice : goods.Price;
             int left = state_.ChangeRole(sn, role =>
             {
                 int amount = role.Amount ?? StarterAmount;
                 role.Amount = amount;
-                int cost = goods.Price * count;
+                int cost = price * count;
                 role.MysteryBought.TryGetValue(goods.Id, out bought);
                 if (goods.CostType != 1)
                     refused = "cost type " + goods.CostType + " is not kept here";
@@ -117,12 +125,16 @@ namespace GameServerStandIn
                     refused = "costs " + cost + ", has " + amount;
                 else if (goods.PersonalLimitedCount > 0 && bought + count > goods.PersonalLimitedCount)
                     refused = bought + " of " + goods.PersonalLimitedCount + " bought";
+                else if (goods.EndTime > 0 && (ServerState.Now() < goods.BeginTime || ServerState.Now() >= goods.EndTime || goods.LimitedCount > 0 && goods.Sold + count > goods.LimitedCount))
+                    refused = "rush buying closed or " + goods.Sold + " of " + goods.LimitedCount + " sold";
                 else if ((filled = PutInBag(role, goods.ItemId, goods.ItemCount * count)) == null)
                     refused = "no room in the bag";
                 if (refused != null)
                     return amount;
                 if (goods.Mystery)
                     role.MysteryBought[goods.Id] = bought += count;
+                if (goods.EndTime > 0)
+                    goods.Sold += count;
                 role.Amount = amount - cost;
                 return role.Amount.Value;
             });
@@ -134,7 +146,14 @@ namespace GameServerStandIn
             SendAddedItems(session, filled);
             NoticeItemsObtained(sn, filled, Proto.Log.ItemLog.Type.IBStore);
             SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), left));
-            Spent(session, sn, goods.Price * count);
+            Spent(session, sn, price * count);
+            if (goods.LimitedCount > 0)
+                foreach (KeyValuePair<Session, RoleRecord> one in InGame(null))
+                    SendStore(one.Key, Proto.Store.Action.SYNC_COUNT, m =>
+                    {
+                        Proto.Store.SyncCount.set_store_id(Proto.Store.get_sync_count(m), goods.Id);
+                        Proto.Store.SyncCount.set_count(Proto.Store.get_sync_count(m), goods.LimitedCount - goods.Sold);
+                    });
             if (goods.Mystery)
             {
                 SendStore(session, Proto.Store.Action.PERSONAL_LIMIT_UPDATE, m =>
@@ -269,6 +288,11 @@ namespace GameServerStandIn
             public int Sort;
             /// <summary>What one role may buy of it; 0: no limit.</summary>
             public int PersonalLimitedCount;
+            /// <summary>Rush buying (EndTime not 0): sold at DiscountPrice from BeginTime to EndTime (UTC seconds), LimitedCount in all (0: no limit).</summary>
+            public int DiscountPrice, LimitedCount;
+            public uint BeginTime, EndTime;
+            /// <summary>What all roles bought of a rush good while the server runs.</summary>
+            public int Sold;
         }
 
         public readonly List<Goods> All = new List<Goods>();
@@ -308,6 +332,10 @@ namespace GameServerStandIn
                     Price = col("Price"),
                     Sort = col("Sort"),
                     PersonalLimitedCount = col("PersonalLimitedCount"),
+                    DiscountPrice = col("DiscountPrice"),
+                    BeginTime = (uint)col("BeginTime"),
+                    EndTime = (uint)col("EndTime"),
+                    LimitedCount = col("LimitedCount"),
                 });
             }
             return table;

@@ -211,16 +211,10 @@ public class CharacterJobsTests
 	[Fact]
 	public void OpenSystemGivesAFeatureItsOpeningQuest_NotYetHandedInItIsRefused()
 	{
-		string quests = Path.Combine(Path.GetTempPath(), "CharacterJobsTests_" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(quests);
 		try
 		{
-			// The opening quests that open_system names (the quest table is the quests' job).
-			File.WriteAllText(Path.Combine(quests, "QuestReference.txt"),
-				"ID\tName\tQuestId\tQuestGroup\tMinPlayerLevel\tConditionCfg\tCompleteDesc\n" +
-				"5102\t坐骑\t5102\t5\t1\t\t\n" +
-				"5103\t锻造\t5103\t5\t1\t\t\n");
-			Global.quest_mgr.Load(quests);
+			// The shipped opening quests that open_system names.
+			Global.quest_mgr.Load(ConfigTests.TableFolder());
 			ConfigTests.LoadShipped();
 			using (ServerJobsTests.EnterGame("open-tester", "Liaohua"))
 			{
@@ -230,13 +224,15 @@ public class CharacterJobsTests
 				Assert.Equal(5102, FuncOpenDefine.GetOpenQuest(FuncOpenDefine.Func_Pet).ID);
 				// Both set: the quest handed in wins.
 				Assert.Equal(5103, FuncOpenDefine.GetOpenQuest(FuncOpenDefine.Tab_EquipForge).ID);
+				GameMessgeUI.prompts_.Clear();
 				Assert.False(FuncOpenDefine.CheckFuncOpenWithNotice(FuncOpenDefine.Tab_EquipForge, "锻造"));
+				Assert.Equal(string.Format(ErrorCodes.GetText(ErrorCodes.COMPLETE_QUEST_PROMPT), "锻造", "锻造"), GameMessgeUI.prompts_.Dequeue().text);
 			}
 		}
 		finally
 		{
+			GameMessgeUI.prompts_.Clear();
 			ServerJobsTests.Leave();
-			Directory.Delete(quests, true);
 		}
 	}
 }

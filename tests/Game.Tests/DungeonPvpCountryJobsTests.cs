@@ -243,13 +243,15 @@ public class DungeonPvpCountryJobsTests
 				MainPlayer mp = MainPlayer.Instance;
 				int orders = mp.military_orders, cost = MiscStoryProxy.GetWipeCost(StoryMap), enter, canEnter;
 				Assert.Equal(Global.config.military_order_config.MaxOrders, orders);
+				// The map's MilitaryOrderPay and the config's wipe_cost.
+				Assert.Equal(Global.mapr_mgr.GetReference(StoryMap).MilitaryOrderPay + Global.config.story_dungeon.wipe_cost, cost);
 				mp.WipeDungeon(StoryMap, 1);
 				Assert.True(LoginTests.PumpUntil(() => mp.military_orders == orders - cost && mp.GetDungeonEnterCount(StoryMap, out enter, out canEnter) == 1), "the wipe was not paid");
-				// Two more cost more than is left: refused, nothing taken or counted; one more is not.
-				mp.WipeDungeon(StoryMap, 2);
+				// One more costs more than is left: refused, nothing taken or counted.
 				mp.WipeDungeon(StoryMap, 1);
-				Assert.True(LoginTests.PumpUntil(() => mp.military_orders == orders - 2 * cost), "the last wipe was not paid");
-				Assert.True(LoginTests.PumpUntil(() => mp.GetDungeonEnterCount(StoryMap, out enter, out canEnter) == 2), "the wipes were not counted");
+				ServerJobsTests.EnterAgain();
+				Assert.Equal(orders - cost, MainPlayer.Instance.military_orders);
+				Assert.Equal(1, MainPlayer.Instance.GetDungeonEnterCount(StoryMap, out enter, out canEnter));
 			}
 		}
 		finally

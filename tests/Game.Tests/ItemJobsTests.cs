@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using GameServerStandIn;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -119,6 +120,67 @@ public class ItemJobsTests
 	}
 
 	[Fact]
+	public void PotionsAreHpBottlesAndTheSwordAWeapon_TheBottleWindowCountsThePotions()
+	{
+		GameObject go = new GameObject("bloodBottle");
+		try
+		{
+			using (Enter("kind-tester", "Ganning"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal("血瓶道具", ItemKindDisplay.GetItemKind3Name(mp.BagGetByRefid(1001).reference.IK3));
+				Assert.Equal("血瓶道具", ItemKindDisplay.GetItemKind3Name(Global.item_mgr.GetReference(3201).IK3));
+				Assert.Equal("武器", ItemKindDisplay.GetItemKind3Name(mp.BagGetByRefid(2001).reference.IK3));
+
+				go.SetActive(false);
+				bloodBottle window = go.AddComponent<bloodBottle>();
+				window.HpBottleCountone = new GameObject("one").AddComponent<UILabel>();
+				window.HpBottleCountten = new GameObject("ten").AddComponent<UILabel>();
+				window.HpBottlePriceone = new GameObject("price one").AddComponent<UILabel>();
+				window.HpBottlePriceten = new GameObject("price ten").AddComponent<UILabel>();
+				window.blooditemCount = new GameObject("count").AddComponent<UILabel>();
+				window.disButton = new GameObject("use").AddComponent<DisAbleButton>();
+				go.SetActive(true);
+				Assert.Equal(string.Format(ErrorCodes.GetText(ErrorCodes.Bag_count), 8), window.blooditemCount.text);
+			}
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void SoulStonesAreListedForCompounding_TwoMakeASoulOfTheRecipe()
+	{
+		try
+		{
+			using (Enter("stone-tester", "Taishici"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// The temple's free draw, a paid one and ten: six soul stones 3401.
+				mp.ExtractSoul(0);
+				mp.ExtractSoul(0);
+				mp.ExtractSoul(10);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3401) == 6), "no soul stones drawn");
+				ClientItem stone = mp.BagGetByRefid(3401);
+				// The kind the compound window and the bag tip's compound button take.
+				Assert.Equal((int)eItemKind.IK_MMEVIL, stone.reference.IK2);
+				Assert.True(mp.CanCompound(stone));
+				int souls = mp.BagGetAvailableCount(4001);
+				Compound(Proto.Product.ItemCompound.Type.Compound, 3401, 2);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(4001) == souls + 1), "the stones made no soul");
+				Assert.Equal(4, mp.BagGetAvailableCount(3401));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void HelmAndArmourWornMakeTheirSuit_TakenOffTheArmourLeavesIt_TheSwordNeedsALevel()
 	{
 		try
@@ -185,8 +247,8 @@ public class ItemJobsTests
 	[Fact]
 	public void TheHelmConvertsAndTheArmourComposes_TheTopTierFailsToConvert_ARecastGivesBackItsShare()
 	{
-		int failed = 0;
-		Action<int> onEffect = code => { if (code == ErrorCodes.EQUIP_COMPOSE_FAILED) failed++; };
+		int failed = 0, starFailed = 0;
+		Action<int> onEffect = code => { if (code == ErrorCodes.EQUIP_COMPOSE_FAILED) failed++; if (code == ErrorCodes.ENCH_ENCH_EQUIP_FAILED) starFailed++; };
 		MainPlayer.ItemEffectEvent += onEffect;
 		try
 		{
@@ -205,9 +267,16 @@ public class ItemJobsTests
 				Assert.True(mp.EquipPartsComposed(ItemKind3.EQUIP_PROTECTION_BODY));
 				Assert.Equal(potions - 3, mp.BagGetItemCountsByRef(1001));
 
+				Assert.True(mp.Bag[helm].isEnchance);
 				mp.SendEnchanceLevelUp(helm, 0, new int[] { mp.BagGetIndexByRefid(1001) }, false);
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[helm].stars == 1), "the helm got no star");
+				// At its row's MaxStar (1) it is no longer enhanceable: another star fails and takes nothing.
+				Assert.False(mp.Bag[helm].isEnchance);
 				potions = mp.BagGetItemCountsByRef(1001);
+				mp.SendEnchanceLevelUp(helm, 0, new int[] { mp.BagGetIndexByRefid(1001) }, false);
+				Assert.True(LoginTests.PumpUntil(() => starFailed == 1), "a star past MaxStar did not fail");
+				Assert.Equal(1, mp.Bag[helm].stars);
+				Assert.Equal(potions, mp.BagGetItemCountsByRef(1001));
 				System.Collections.Generic.List<ItemCheck> back = ItemReference.GetRecastEquipReward(mp.Bag[helm]);
 				Assert.Single(back);
 				mp.SendRecastEquip(helm, 0);
