@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GameServerStandIn;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -261,6 +262,117 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
+	public void TheWarRulePanelShowsTheRowsRuleAndAwards_TheShopItsGoods()
+	{
+		LoadTables();
+		// A level load that a test before left pending is done first (it drops the objects of the scene).
+		PlayerLoop.RunFrame();
+		GameObject go = new GameObject("PanelWarRule");
+		try
+		{
+			go.SetActive(false);
+			PanelWarRule rule = go.AddComponent<PanelWarRule>();
+			rule.caption1Label = new GameObject("caption1").AddComponent<UILabel>();
+			rule.caption2Label = new GameObject("caption2").AddComponent<UILabel>();
+			rule.desptionLabel = new GameObject("des").AddComponent<UILabel>();
+			for (int i = 0; i < 3; i++)
+			{
+				Module.UICtrl.CountryWarRuleAwardItem award = new GameObject("award").AddComponent<Module.UICtrl.CountryWarRuleAwardItem>();
+				award.iconSprite = award.gameObject.AddComponent<UISprite>();
+				award.nameLabel = new GameObject("name").AddComponent<UILabel>();
+				rule.awardItemList.Add(award);
+			}
+			go.SetActive(true);
+			PlayerLoop.RunFrame();
+			CountryWarConfig war = Global.config.country_war;
+			Assert.Equal(war.RuleDes, rule.desptionLabel.text);
+			Assert.Equal(Global.item_mgr.GetReference(war.RuleAwards[1]).Name, rule.awardItemList[1].nameLabel.text);
+			Assert.False(rule.awardItemList[2].gameObject.activeSelf);
+			Assert.Equal(war.Store.Length, MiscCountryWarConfig.countryWarStoreCount);
+			Assert.Equal(war.Store[1].Price, MiscCountryWarConfig.GetCountryWarStoreConfig(1).Price);
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	[Fact]
+	public void AMapGivesTheDeathDialogItsCountDownAndTheMapsItsSize()
+	{
+		LoadTables();
+		World.EnterMap(101);
+		MainPlayer.Create(IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+		PlayerLoop.RunFrame();
+		GameObject go = new GameObject("ReliveDialog");
+		try
+		{
+			MapReference map = Global.mapr_mgr.GetReference(101);
+			Assert.Equal(map.Width, World.currentMap.Width);
+			Assert.True(map.Width > 0 && map.Height > 0);
+			go.SetActive(false);
+			ReliveDialog dialog = go.AddComponent<ReliveDialog>();
+			dialog.FirstButton = new GameObject("first");
+			dialog.SecondButton = new GameObject("second");
+			foreach (System.Reflection.FieldInfo label in typeof(ReliveDialog).GetFields())
+				if (label.FieldType == typeof(UILabel))
+					label.SetValue(dialog, new GameObject(label.Name).AddComponent<UILabel>());
+			go.SetActive(true);
+			PlayerLoop.RunFrame();
+			dialog.setDisplay();
+			PlayerLoop.RunFrame();
+			// The countdown runs from the map's ReliveCountDown; the dialog stays until it runs out.
+			Assert.Equal(map.ReliveCountDown.ToString(), dialog.TitleTime.text);
+			Assert.True(go.activeSelf);
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+			World.EnterMap(0);
+			MainPlayer.Release();
+		}
+	}
+
+	[Fact]
+	public void TheWarlordsOpenAtTheirHour_TheAssistantGoesThereByItsAssType_ClosedItIsRefused()
+	{
+		LoadTables();
+		Global.activity_mgr.Load(ConfigTests.TableFolder());
+		if (AssistActionContainer.GetAction(15) == null)
+			LittleAssistantUI.Initialize();
+		try
+		{
+			using (ServerJobsTests.EnterGame("hour-tester", "Gongsunzan"))
+			{
+				// At 10:00 the all-day rows (elite dungeon, riding alone, king defence, tower,
+				// palace treasure, borrowing arrows) are open; the world boss, warlords and contest not.
+				DateTime day = XYTime.Now.Date;
+				Global.activity_mgr.UpdateOpen(day.AddHours(10));
+				foreach (int open in new[] { 1, 2, 3, 12, 14, 18 })
+					Assert.True(Global.activity_mgr.GetReference(open).IsOpen, "activity " + open + " is closed");
+				foreach (int closed in new[] { 7, 8, 11 })
+					Assert.False(Global.activity_mgr.GetReference(closed).IsOpen, "activity " + closed + " is open");
+				GameMessgeUI.prompts_.Clear();
+				ActivitysUI.OpenActivityView(ActivityDefine.Activity_Warlords);
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.ACTIVITY_IS_CLOSED), GameMessgeUI.prompts_.Dequeue().text);
+
+				// At 21:10 the warlords have 20 minutes left, and the assistant asks for their data.
+				Global.activity_mgr.UpdateOpen(day.AddHours(21).AddMinutes(10));
+				Assert.Equal(1200, Global.activity_mgr.GetReference(ActivityDefine.Activity_Warlords).TimeLeft);
+				ActivityData.Reset();
+				ActivitysUI.OpenActivityView(ActivityDefine.Activity_Warlords);
+				Assert.True(LoginTests.PumpUntil(() => ActivityData.Instance.WarlordCamp != 0), "the assistant did not go to the warlords");
+				Assert.Empty(GameMessgeUI.prompts_);
+			}
+		}
+		finally
+		{
+			GameMessgeUI.prompts_.Clear();
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void TheKingDefenceEndsAtItsLastWave()
 	{
 		LoadTables();
@@ -472,6 +584,7 @@ public class DungeonPvpCountryJobsTests
 		Action onRank = () => ranked++, onLog = () => logged++;
 		MainPlayer.OnEventCountryWarRank += onRank;
 		MainPlayer.OnEventCountryWarLog += onLog;
+		GameObject panel = null;
 		try
 		{
 			using (GameServer server = ServerJobsTests.EnterGame("war-tester", "Liubiao"))
@@ -482,10 +595,20 @@ public class DungeonPvpCountryJobsTests
 				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "the camp was not synced");
 				mp.RequestEnterWar();
 				mp.RequestVote(0, mp.Sn);
-				mp.CountryDeclareWar(CampType.CT_ANGEL_SAC, "to arms");
+				// The declare panel's second camp, with the shipped CountryDeclareWarHint.
+				PlayerLoop.RunFrame();
+				panel = new GameObject("PanelDeclareWar");
+				panel.SetActive(false);
+				PanelDeclareWar declare = panel.AddComponent<PanelDeclareWar>();
+				declare.camp1Label = new GameObject("camp1").AddComponent<UILabel>();
+				declare.camp2Label = new GameObject("camp2").AddComponent<UILabel>();
+				panel.SetActive(true);
+				PlayerLoop.RunFrame();
+				panel.SendMessage("Camp2Click");
+				string hint = string.Format(Global.config.client_strings.CountryDeclareWarHint, GlobalFun.GetSpecielCampName(CampType.CT_HELL));
 				Assert.Equal(1, other.Receive(Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Parse,
 					m => Proto.GameMessage.get_sub_type(m) != Proto.GameMessage.SubType.king_delcarewar ? -1
-						: Proto.GameMessage.Details.get_player_b(Proto.GameMessage.get_details(m)) == "to arms" ? 1 : 0));
+						: Proto.GameMessage.Details.get_player_b(Proto.GameMessage.get_details(m)) == hint ? 1 : 0));
 				mp.RequestWarSummary();
 				Assert.True(LoginTests.PumpUntil(() => mp.warSummary != null && mp.warSummary.camp2 == CampType.CT_ANGEL_SAC), "no war summary");
 				Assert.Equal(CampType.CT_HELL, mp.warSummary.camp1);
@@ -501,6 +624,7 @@ public class DungeonPvpCountryJobsTests
 		}
 		finally
 		{
+			UnityEngine.Object.DestroyImmediate(panel);
 			MainPlayer.OnEventCountryWarRank -= onRank;
 			MainPlayer.OnEventCountryWarLog -= onLog;
 			ServerJobsTests.Leave();
