@@ -181,6 +181,41 @@ public class ItemJobsTests
 	}
 
 	[Fact]
+	public void AHorseEquipmentLevelAddsItsFactorTimesThePiece_TheWindowNamesItsLook()
+	{
+		try
+		{
+			using (Enter("horse-equip-tester", "Madai"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// The money the piece's next level costs: the quest 5001's award.
+				mp.RequestQuestAccept(2001, 5001);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) != null), "the quest was not accepted");
+				mp.RequestQuestSubmit(2001, 5001);
+				Assert.True(LoginTests.PumpUntil(() => mp.Money == 100), "no quest money");
+				HorseProperty before = mp.horse.GetAllProperty();
+				int level = mp.horse.GetEquipLevel(0);
+				mp.SendEquipEnchance(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.horse.GetEquipLevel(0) == level + 1), "the saddle did not rise");
+				// The properties the horse window shows: misc_conf row 15's factors of the level times horse_equips' first piece.
+				MiscConfig[] factors = Global.misc_mgr.GetMiscReference(15).misc_conf;
+				HorseProperty piece = Global.config.horse_equips.equips[0];
+				HorseProperty after = mp.horse.GetAllProperty();
+				Assert.Equal(before.max_hp + piece.max_hp * (factors[level + 1].p1 - factors[level].p1), after.max_hp);
+				Assert.Equal(before.atk + piece.atk * (factors[level + 1].p2 - factors[level].p2), after.atk);
+				Assert.True(after.max_hp > before.max_hp);
+				string name = null, icon = null, effect = null;
+				Assert.True(MiscHorse.GetHorseEquipShowConfig(0, level + 1, ref name, ref icon, ref effect));
+				Assert.Equal(Global.config.horse_equip_show.equip1[1].equip_name, name);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void HelmAndArmourWornMakeTheirSuit_TakenOffTheArmourLeavesIt_TheSwordNeedsALevel()
 	{
 		try

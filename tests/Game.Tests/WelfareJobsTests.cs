@@ -54,6 +54,29 @@ public class WelfareJobsTests
 		}
 	}
 
+	/// <summary>A row of the level gift window, showing the gift.</summary>
+	static SignOrLevelGiftItem GiftRow(MiscConfig gift)
+	{
+		UnityEngine.GameObject go = new UnityEngine.GameObject("gift");
+		go.SetActive(false);
+		SignOrLevelGiftItem row = go.AddComponent<SignOrLevelGiftItem>();
+		row.lblCondition = new UnityEngine.GameObject("condition").AddComponent<UILabel>();
+		row.lblStatus = new UnityEngine.GameObject("status").AddComponent<UILabel>();
+		row.btnStatus = new UnityEngine.GameObject("take").AddComponent<UIImageButton>();
+		row.spriteRcvd = new UnityEngine.GameObject("taken");
+		row.items = new ThingItem[SignOrLevelGiftItem.MaxGoods];
+		for (int i = 0; i < row.items.Length; i++)
+		{
+			row.items[i] = new UnityEngine.GameObject("thing").AddComponent<ThingItem>();
+			row.items[i].bg_ = row.items[i].gameObject.AddComponent<UISprite>();
+			row.items[i].Icon_ = new UnityEngine.GameObject("icon").AddComponent<UISprite>();
+			row.items[i].countLabel_ = new UnityEngine.GameObject("count").AddComponent<UILabel>();
+		}
+		go.SetActive(true);
+		row.SetItem(gift);
+		return row;
+	}
+
 	[Fact]
 	public void TheOpeningDayComesAtEntering_ALevelGiftIsTakenOnceFromTheAnswer_ACdKeyGivesItsCardsItemOnce()
 	{
@@ -70,8 +93,15 @@ public class WelfareJobsTests
 				// The server opened today: day 1 of the opening gifts, none taken.
 				Assert.Equal(1, mp.OSGPassDay);
 				Assert.True(mp.OpenSrvGiftIsOpen && mp.CanGetOpenServerGift(mp.OSGPassDay));
-				// Asked twice before the answer: the server gives it once.
-				mp.OnReceiveLevelGift(1);
+				// The level gift window's rows: both of misc row 9, each with its items.
+				MiscConfig[] gifts = Global.misc_mgr.GetMiscReference(9).misc_conf;
+				UnityEngine.PlayerLoop.RunFrame();
+				SignOrLevelGiftItem[] rows = Array.ConvertAll(gifts, GiftRow);
+				Assert.Equal(2, rows.Length);
+				Assert.Equal(string.Format(ErrorCodes.GetText(ErrorCodes.ACTIVE_LEVEL_GIFT_LEVEL_LABEL), gifts[1].p1), rows[1].lblCondition.text);
+				Assert.Equal(GlobalFun.CountFormat(gifts[0].p5), rows[0].items[1].countLabel_.text);
+				// Asked twice before the answer (the row's take button, then again): the server gives it once.
+				rows[0].SendMessage("OnReceiveLevelGift");
 				mp.OnReceiveLevelGift(1);
 				Assert.False(mp.HasLevelGift(1));
 				Assert.True(LoginTests.PumpUntil(() => answers == 2), "no answers to the level gift");
@@ -567,6 +597,13 @@ public class WelfareJobsTests
 				Assert.Contains(43, hot);
 				Assert.Contains(49, hot);
 				Assert.Contains(51, hot);
+				// Each of the three panels' tiers ends its time after the row's begin date.
+				foreach (int id in new[] { 43, 49, 51 })
+				{
+					SubGroupAwardConfig tier = new SubGroupAwardConfig { time = 86400 };
+					tier.CalSubEndDateTime(Global.activity_mgr.GetReference(id));
+					Assert.True(tier.subEndDateTime > new DateTime(XYTime.Now.Year, 1, 1));
+				}
 				// Fight value 100 reaches the first tier only.
 				using (MsgPacket.FightValAwardMsg msg = new MsgPacket.FightValAwardMsg())
 					msg.Send();
