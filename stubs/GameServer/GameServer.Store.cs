@@ -14,9 +14,10 @@
 //                         GameServer.Items.cs sends them), then SYNC_AMOUNT with what is left (and
 //                         for a mystery good PERSONAL_LIMIT_UPDATE with the role's count bought);
 //                         the amount spent counts to the role's spend and activity (GameServer.Welfare.cs).
-//                         A rush good (a row with an EndTime) is sold at its DiscountPrice only from
-//                         BeginTime to EndTime and while its LimitedCount is not sold out; what is
-//                         left of it goes to every role in the game as SYNC_COUNT.
+//                         Goods with a DiscountPrice are sold at it (as the client's BuyStoreItem
+//                         counts it). A rush good (a row with an EndTime) is sold only from BeginTime
+//                         to EndTime and while its LimitedCount is not sold out; what is left of it
+//                         goes to every role in the game as SYNC_COUNT.
 //   QuickBuyItem (item_id, count)
 //                         the same for the item at its QuickBuyPrice in the item table (as the
 //                         client's quick buy window counts it); an item without one is refused.
@@ -112,7 +113,7 @@ namespace GameServerStandIn
             }
             string refused = null;
             List<ItemRecord> filled = null;
-            int bought = 0, price = goods.EndTime > 0 ? goods.DiscountPrice : goods.Price;
+            int bought = 0, price = goods.DiscountPrice > 0 ? goods.DiscountPrice : goods.Price;
             int left = state_.ChangeRole(sn, role =>
             {
                 int amount = role.Amount ?? StarterAmount;
@@ -288,7 +289,7 @@ namespace GameServerStandIn
             public int Sort;
             /// <summary>What one role may buy of it; 0: no limit.</summary>
             public int PersonalLimitedCount;
-            /// <summary>Rush buying (EndTime not 0): sold at DiscountPrice from BeginTime to EndTime (UTC seconds), LimitedCount in all (0: no limit).</summary>
+            /// <summary>The price when above 0; rush buying (EndTime not 0): sold from BeginTime to EndTime (UTC seconds), LimitedCount in all (0: no limit).</summary>
             public int DiscountPrice, LimitedCount;
             public uint BeginTime, EndTime;
             /// <summary>What all roles bought of a rush good while the server runs.</summary>

@@ -216,6 +216,36 @@ public class ItemJobsTests
 	}
 
 	[Fact]
+	public void AFullSetOfEquipmentIsAnnouncedWithItsHiddenAttrsTier()
+	{
+		ConfigTests.LoadShipped();
+		MainPlayer mp = MainPlayer.Create(IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+		try
+		{
+			// Every part but the costume worn, of quality 2 (the second tier needs a star more).
+			for (int part = 0; part < mp.Equip.Length; part++)
+			{
+				if (part == Pos.CLOTH)
+					continue;
+				mp.Equip[part] = ClientItem.Create(3202, 1);
+				mp.Equip[part].quality = 2;
+			}
+			HiddenAttr[] tiers = Global.config.hidden_attr_config.attrs;
+			Assert.Equal(0, mp.GetHiddenPropertyIndex());
+			Assert.Equal(ErrorCodes.GetTextFormat(ErrorCodes.EQUIP_ALL_PROPERTY_ADD_PROMPT, ErrorCodes.GetText(ErrorCodes.EQUIP_ALL_PROPERTY_ADD_GREEN), tiers[0].AddPercent),
+				GlobalFun.getHiddenChangedPrompt(mp.GetHiddenPropertyIndex()));
+			foreach (ClientItem piece in mp.Equip)
+				if (piece != null)
+					piece.stars = 1;
+			Assert.Same(tiers[1], mp.GetHiddenProperty());
+		}
+		finally
+		{
+			MainPlayer.Release();
+		}
+	}
+
+	[Fact]
 	public void HelmAndArmourWornMakeTheirSuit_TakenOffTheArmourLeavesIt_TheSwordNeedsALevel()
 	{
 		try

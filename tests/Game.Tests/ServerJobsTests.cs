@@ -398,6 +398,37 @@ public class ServerJobsTests
 	}
 
 	[Fact]
+	public void RushBuyingListsItsTimedGoods_OneIsSoldAtItsDiscountWhileOpen_AnEndedOneIsRefused()
+	{
+		LoadItems();
+		ConfigTests.LoadShipped();
+		try
+		{
+			using (EnterGame("rush-tester", "Sunquan"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.GetStoreData();
+				Assert.True(LoginTests.PumpUntil(() => mp.LootRefCount > 0 && mp.amount > 0), "no rush buying list");
+				List<StoreReference> rush = new List<StoreReference>(mp.GetShopLootRefEnumerator());
+				StoreReference open = rush.Find(r => mp.GetLootEndCD(r.end_tick) > 0 && mp.GetLootBeginCD(r.begin_tick) == 0);
+				StoreReference ended = rush.Find(r => mp.GetLootEndCD(r.end_tick) == 0);
+				Assert.True(open.DiscountPrice > 0 && open.DiscountPrice < open.Price);
+				Assert.True(open.limited_count > 0);
+				Assert.Equal(open.limited_count, open.current_count);
+				int amount = mp.amount;
+				mp.BuyStoreItem(ended.ID, 1);
+				mp.BuyStoreItem(open.ID, 1);
+				Assert.True(LoginTests.PumpUntil(() => mp.amount == amount - open.DiscountPrice && open.current_count == open.limited_count - 1), "the rush good was not sold at its discount");
+				Assert.Equal(0, mp.BagGetAvailableCount(ended.Item));
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	[Fact]
 	public void AVipAwardIsTakenOnce_ItsFlagComesBackAndStaysAfterEnteringAgain()
 	{
 		int answers = 0;
