@@ -96,6 +96,46 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
+	public void TheKingDefenceRoomsWindowShowsTheActivitysFreeEntries()
+	{
+		LoadTables();
+		Global.activity_mgr.Load(ConfigTests.TableFolder());
+		PlayerLoop.RunFrame();
+		GameObject prefab = new GameObject("TeamView");
+		prefab.SetActive(false);
+		TeamView view = prefab.AddComponent<TeamView>();
+		foreach (System.Reflection.FieldInfo field in typeof(TeamView).GetFields())
+		{
+			if (field.FieldType == typeof(GameObject))
+				field.SetValue(view, new GameObject(field.Name));
+			else if (field.FieldType == typeof(UILabel))
+				field.SetValue(view, new GameObject(field.Name).AddComponent<UILabel>());
+		}
+		view.RoomContainer.AddComponent<UIPageScrollPanel>();
+		UIManager.prefabs_["TeamView"] = prefab;
+		EliteDungeonData.OnRoomList += TeamView.OpenRoomListView;
+		try
+		{
+			using (ServerJobsTests.EnterGame("king-rooms-tester", "Sunquan"))
+			{
+				// As the activity's opener asks: the king defence's rooms, then the window shows them.
+				MainPlayer.Instance.RefreshDungeonRoomList(Global.config.king_defence.MapRefId);
+				Assert.True(LoginTests.PumpUntil(() => WindowControl.CheckWindowShow((int)WindowID.WindowID_TeamView)), "no rooms window");
+				ActivityReference king = Global.activity_mgr.GetReference(3);
+				Assert.Equal(string.Format(ErrorCodes.GetText(ErrorCodes.KING_PROTECT_FREE_COUNT) + ": {0}/{1}", king.FreeEnterCount, king.FreeEnterCount), TeamView.Instance.ProtectKingFreeCount.text);
+			}
+		}
+		finally
+		{
+			EliteDungeonData.OnRoomList -= TeamView.OpenRoomListView;
+			UIManager.DestroyAllWnd();
+			UIManager.prefabs_.Remove("TeamView");
+			UnityEngine.Object.DestroyImmediate(prefab);
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void ADungeonEndsWithItsResult_ACardTurnedOnceGivesADrop()
 	{
 		LoadTables();
