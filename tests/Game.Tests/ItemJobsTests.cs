@@ -246,6 +246,44 @@ public class ItemJobsTests
 	}
 
 	[Fact]
+	public void ASoulStoneGotIsPushedByItemPush_ASoulIsNot()
+	{
+		GameObject hud = new GameObject("MianFaceUI"), push = new GameObject("push");
+		bool inGame = GameManager.isInGame;
+		try
+		{
+			using (Enter("push-tester", "Lingtong"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// The HUD's item push, as the game has it while in the game.
+				hud.SetActive(false);
+				push.SetActive(false);
+				MianFaceUI.instance_ = hud.AddComponent<MianFaceUI>();
+				MianFaceUI.instance_.pushClientItemUI = push.AddComponent<PushClientItemUI>();
+				MianFaceUI.instance_.pushClientItemUI.NameLabel = new GameObject("name").AddComponent<UILabel>();
+				GameManager.isInGame = true;
+				InfoPushSystem.Init();
+				// The temple's free draw gives a soul (not in item_push), the next a soul stone (in it).
+				mp.ExtractSoul(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(4001) == 1), "no soul drawn");
+				Assert.False(push.activeSelf);
+				mp.ExtractSoul(0);
+				Assert.True(LoginTests.PumpUntil(() => push.activeSelf), "the soul stone was not pushed");
+				Assert.Equal(Global.item_mgr.GetReference(3401).Name, MianFaceUI.instance_.pushClientItemUI.NameLabel.text);
+			}
+		}
+		finally
+		{
+			InfoPushSystem.Remove();
+			GameManager.isInGame = inGame;
+			MianFaceUI.instance_ = null;
+			UnityEngine.Object.DestroyImmediate(hud);
+			UnityEngine.Object.DestroyImmediate(push);
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void HelmAndArmourWornMakeTheirSuit_TakenOffTheArmourLeavesIt_TheSwordNeedsALevel()
 	{
 		try
