@@ -9,8 +9,9 @@
 // (STORE_2 SYNC_AMOUNT). Its answers are the EQUIP messages the client's MainPlayer.ProcessEquip
 // reads:
 //   EnchanceLevelUp     paid, the stars rise two at the row's p7 in 10000, else one at its p6
-//                       (one for sure with must_success), up to MaxStars; a rise or not, the
-//                       day's EQUIP_ENCHANCE activity option counts one (GameServer.Welfare.cs):
+//                       (one for sure with must_success), up to the item row's MaxStar; a rise
+//                       or not, the day's EQUIP_ENCHANCE activity option counts one
+//                       (GameServer.Welfare.cs):
 //                       StarsResult (success, slot, stars).
 //   QualityLevelUp      with a material the quality rises one, from the item table's quality up
 //                       to MaxQuality: QualityResult.
@@ -44,7 +45,6 @@ namespace GameServerStandIn
 
     public partial class GameServer
     {
-        const int MaxStars = 10;
         /// <summary>The top quality (the client's ClientItem.CanQualityUp stops there).</summary>
         const int MaxQuality = ItemQuality.PERFECT_YELLOW;
         /// <summary>As many as the client keeps (ClientItem.RANDOM_ATTRIBUTE_COUNT).</summary>
@@ -103,7 +103,7 @@ namespace GameServerStandIn
                 EquipStateRecord st;
                 if (!role.EquipStates.TryGetValue(piece.Sn, out st))
                     role.EquipStates[piece.Sn] = st = new EquipStateRecord { Quality = row.Quality };
-                bool room = request == Proto.Equip.Request.EnchanceLevelUp ? st.Stars < MaxStars
+                bool room = request == Proto.Equip.Request.EnchanceLevelUp ? st.Stars < row.MaxStar
                     : request == Proto.Equip.Request.QualityLevelUp ? st.Quality < MaxQuality
                     : true;
                 if (request == Proto.Equip.Request.RandomConfirmProperty)
@@ -127,7 +127,7 @@ namespace GameServerStandIn
                         money = role.Money -= costs[0].p2;
                         role.Amount = amount - price;
                         int roll = random_.Next(10000), rise = mustSuccess ? 1 : roll < costs[0].p7 ? 2 : roll < costs[0].p7 + costs[0].p6 ? 1 : 0;
-                        st.Stars = Math.Min(MaxStars, st.Stars + rise);
+                        st.Stars = Math.Min(row.MaxStar, st.Stars + rise);
                         success = rise > 0;
                     }
                 }

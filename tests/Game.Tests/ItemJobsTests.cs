@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using GameServerStandIn;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -123,6 +124,170 @@ public class ItemJobsTests
 	}
 
 	[Fact]
+	public void PotionsAreHpBottlesAndTheSwordAWeapon_TheBottleWindowCountsThePotions()
+	{
+		GameObject go = new GameObject("bloodBottle");
+		try
+		{
+			using (Enter("kind-tester", "Ganning"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.Equal("血瓶道具", ItemKindDisplay.GetItemKind3Name(mp.BagGetByRefid(1001).reference.IK3));
+				Assert.Equal("血瓶道具", ItemKindDisplay.GetItemKind3Name(Global.item_mgr.GetReference(3201).IK3));
+				Assert.Equal("武器", ItemKindDisplay.GetItemKind3Name(mp.BagGetByRefid(2001).reference.IK3));
+
+				go.SetActive(false);
+				bloodBottle window = go.AddComponent<bloodBottle>();
+				window.HpBottleCountone = new GameObject("one").AddComponent<UILabel>();
+				window.HpBottleCountten = new GameObject("ten").AddComponent<UILabel>();
+				window.HpBottlePriceone = new GameObject("price one").AddComponent<UILabel>();
+				window.HpBottlePriceten = new GameObject("price ten").AddComponent<UILabel>();
+				window.blooditemCount = new GameObject("count").AddComponent<UILabel>();
+				window.disButton = new GameObject("use").AddComponent<DisAbleButton>();
+				go.SetActive(true);
+				Assert.Equal(string.Format(ErrorCodes.GetText(ErrorCodes.Bag_count), 8), window.blooditemCount.text);
+			}
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void SoulStonesAreListedForCompounding_TwoMakeASoulOfTheRecipe()
+	{
+		try
+		{
+			using (Enter("stone-tester", "Taishici"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// The temple's free draw, a paid one and ten: six soul stones 3401.
+				mp.ExtractSoul(0);
+				mp.ExtractSoul(0);
+				mp.ExtractSoul(10);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(3401) == 6), "no soul stones drawn");
+				ClientItem stone = mp.BagGetByRefid(3401);
+				// The kind the compound window and the bag tip's compound button take.
+				Assert.Equal((int)eItemKind.IK_MMEVIL, stone.reference.IK2);
+				Assert.True(mp.CanCompound(stone));
+				int souls = mp.BagGetAvailableCount(4001);
+				Compound(Proto.Product.ItemCompound.Type.Compound, 3401, 2);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(4001) == souls + 1), "the stones made no soul");
+				Assert.Equal(4, mp.BagGetAvailableCount(3401));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void AHorseEquipmentLevelAddsItsFactorTimesThePiece_TheWindowNamesItsLook()
+	{
+		try
+		{
+			using (Enter("horse-equip-tester", "Madai"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// The money the piece's next level costs: the quest 5001's award.
+				mp.RequestQuestAccept(2001, 5001);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) != null), "the quest was not accepted");
+				mp.RequestQuestSubmit(2001, 5001);
+				Assert.True(LoginTests.PumpUntil(() => mp.Money == 100), "no quest money");
+				HorseProperty before = mp.horse.GetAllProperty();
+				int level = mp.horse.GetEquipLevel(0);
+				mp.SendEquipEnchance(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.horse.GetEquipLevel(0) == level + 1), "the saddle did not rise");
+				// The properties the horse window shows: misc_conf row 15's factors of the level times horse_equips' first piece.
+				MiscConfig[] factors = Global.misc_mgr.GetMiscReference(15).misc_conf;
+				HorseProperty piece = Global.config.horse_equips.equips[0];
+				HorseProperty after = mp.horse.GetAllProperty();
+				Assert.Equal(before.max_hp + piece.max_hp * (factors[level + 1].p1 - factors[level].p1), after.max_hp);
+				Assert.Equal(before.atk + piece.atk * (factors[level + 1].p2 - factors[level].p2), after.atk);
+				Assert.True(after.max_hp > before.max_hp);
+				string name = null, icon = null, effect = null;
+				Assert.True(MiscHorse.GetHorseEquipShowConfig(0, level + 1, ref name, ref icon, ref effect));
+				Assert.Equal(Global.config.horse_equip_show.equip1[1].equip_name, name);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void AFullSetOfEquipmentIsAnnouncedWithItsHiddenAttrsTier()
+	{
+		ConfigTests.LoadShipped();
+		MainPlayer mp = MainPlayer.Create(IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+		try
+		{
+			// Every part but the costume worn, of quality 2 (the second tier needs a star more).
+			for (int part = 0; part < mp.Equip.Length; part++)
+			{
+				if (part == Pos.CLOTH)
+					continue;
+				mp.Equip[part] = ClientItem.Create(3202, 1);
+				mp.Equip[part].quality = 2;
+			}
+			HiddenAttr[] tiers = Global.config.hidden_attr_config.attrs;
+			Assert.Equal(0, mp.GetHiddenPropertyIndex());
+			Assert.Equal(ErrorCodes.GetTextFormat(ErrorCodes.EQUIP_ALL_PROPERTY_ADD_PROMPT, ErrorCodes.GetText(ErrorCodes.EQUIP_ALL_PROPERTY_ADD_GREEN), tiers[0].AddPercent),
+				GlobalFun.getHiddenChangedPrompt(mp.GetHiddenPropertyIndex()));
+			foreach (ClientItem piece in mp.Equip)
+				if (piece != null)
+					piece.stars = 1;
+			Assert.Same(tiers[1], mp.GetHiddenProperty());
+		}
+		finally
+		{
+			MainPlayer.Release();
+		}
+	}
+
+	[Fact]
+	public void ASoulStoneGotIsPushedByItemPush_ASoulIsNot()
+	{
+		GameObject hud = new GameObject("MianFaceUI"), push = new GameObject("push");
+		bool inGame = GameManager.isInGame;
+		try
+		{
+			using (Enter("push-tester", "Lingtong"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// The HUD's item push, as the game has it while in the game.
+				hud.SetActive(false);
+				push.SetActive(false);
+				MianFaceUI.instance_ = hud.AddComponent<MianFaceUI>();
+				MianFaceUI.instance_.pushClientItemUI = push.AddComponent<PushClientItemUI>();
+				MianFaceUI.instance_.pushClientItemUI.NameLabel = new GameObject("name").AddComponent<UILabel>();
+				GameManager.isInGame = true;
+				InfoPushSystem.Init();
+				// The temple's free draw gives a soul (not in item_push), the next a soul stone (in it).
+				mp.ExtractSoul(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(4001) == 1), "no soul drawn");
+				Assert.False(push.activeSelf);
+				mp.ExtractSoul(0);
+				Assert.True(LoginTests.PumpUntil(() => push.activeSelf), "the soul stone was not pushed");
+				Assert.Equal(Global.item_mgr.GetReference(3401).Name, MianFaceUI.instance_.pushClientItemUI.NameLabel.text);
+			}
+		}
+		finally
+		{
+			InfoPushSystem.Remove();
+			GameManager.isInGame = inGame;
+			MianFaceUI.instance_ = null;
+			UnityEngine.Object.DestroyImmediate(hud);
+			UnityEngine.Object.DestroyImmediate(push);
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void HelmAndArmourWornMakeTheirSuit_TakenOffTheArmourLeavesIt_TheSwordNeedsALevel()
 	{
 		try
@@ -202,8 +367,8 @@ public class ItemJobsTests
 	[Fact]
 	public void TheHelmConvertsAndTheArmourComposes_TheTopTierFailsToConvert_ARecastGivesBackItsShare()
 	{
-		int failed = 0;
-		Action<int> onEffect = code => { if (code == ErrorCodes.EQUIP_COMPOSE_FAILED) failed++; };
+		int failed = 0, starFailed = 0;
+		Action<int> onEffect = code => { if (code == ErrorCodes.EQUIP_COMPOSE_FAILED) failed++; if (code == ErrorCodes.ENCH_ENCH_EQUIP_FAILED) starFailed++; };
 		MainPlayer.ItemEffectEvent += onEffect;
 		try
 		{
@@ -222,9 +387,16 @@ public class ItemJobsTests
 				Assert.True(mp.EquipPartsComposed(ItemKind3.EQUIP_PROTECTION_BODY));
 				Assert.Equal(potions - 3, mp.BagGetItemCountsByRef(1001));
 
+				Assert.True(mp.Bag[helm].isEnchance);
 				mp.SendEnchanceLevelUp(helm, 0, new int[] { mp.BagGetIndexByRefid(1001) }, false);
 				Assert.True(LoginTests.PumpUntil(() => mp.Bag[helm].stars == 1), "the helm got no star");
+				// At its row's MaxStar (1) it is no longer enhanceable: another star fails and takes nothing.
+				Assert.False(mp.Bag[helm].isEnchance);
 				potions = mp.BagGetItemCountsByRef(1001);
+				mp.SendEnchanceLevelUp(helm, 0, new int[] { mp.BagGetIndexByRefid(1001) }, false);
+				Assert.True(LoginTests.PumpUntil(() => starFailed == 1), "a star past MaxStar did not fail");
+				Assert.Equal(1, mp.Bag[helm].stars);
+				Assert.Equal(potions, mp.BagGetItemCountsByRef(1001));
 				System.Collections.Generic.List<ItemCheck> back = ItemReference.GetRecastEquipReward(mp.Bag[helm]);
 				Assert.Single(back);
 				mp.SendRecastEquip(helm, 0);
