@@ -287,7 +287,7 @@ public class TaskMianFaceUI : MonoBehaviour
         ItemList items = new ItemList();
         int money = 0;
         int exp = 0;
-        if (quest_ == null) { awarditem_list.ForEach(a => a.gameObject.SetActive(false)); return; }
+        if (quest_ == null) { awarditem_list.ForEach(a => a.gameObject.SetActive(false)); Exp.text = Money.text = string.Empty; return; }
         int j = 0;
         PlayerCurrentQuest.GetAwardFromQuestReference(quest_, items, out money, out exp);
         Exp.text = string.Empty;

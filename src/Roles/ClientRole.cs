@@ -250,7 +250,10 @@ public class ClientRole
 			SetStateMask((uint)value);
 			return;
 		}
-		SetProperty(type, value);
+		if (type == PropertyType.CAMP)
+			Camp = value;
+		else
+			SetProperty(type, value);
 		switch (type)
 		{
 		case PropertyType.HORSE_APPRID:

@@ -184,6 +184,65 @@ public class QuestSocialJobsTests
 	}
 
 	[Fact]
+	public void ChoosingACampFinishesTheNationTaskHeld()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("camp-quest-tester", "Chengpu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.RequestQuestAccept(2001, 5002);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5002) != null), "the nation task was not accepted");
+				Assert.False(mp.IsQuestCompleted(5002));
+				// As SelectCampUI sends it: the server's CAMP sync goes through MainPlayer.Camp.
+				using (MsgPacket.ChooseCamp packet = new MsgPacket.ChooseCamp())
+				{
+					packet.SetCamp(CampType.CT_HELL);
+					packet.Send();
+				}
+				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "no camp chosen");
+				Assert.True(mp.IsQuestCompleted(5002));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TheQuestJournalShowsTheQuestsAward_WithNoQuestChosenItsExpAndMoneyAreCleared()
+	{
+		LoadTables();
+		TaskMianFaceUI window = UIFrameworkTests.GiveWindow<TaskMianFaceUI>("TaskMianFaceUI");
+		window.playquestitem.gameObject.AddComponent<UICheckbox>();
+		UnityEngine.GameObject accepted = new UnityEngine.GameObject("accepted"), missed = new UnityEngine.GameObject("missed");
+		accepted.transform.parent = missed.transform.parent = window.transform;
+		window.QuestTypeCheck = new[] { accepted.AddComponent<UICheckbox>(), missed.AddComponent<UICheckbox>() };
+		try
+		{
+			using (ServerJobsTests.EnterGame("journal-tester", "Handang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.RequestQuestAccept(2001, 5001);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) != null), "the quest was not accepted");
+				TaskMianFaceUI.OpenTaskMianFace();
+				TaskMianFaceUI shown = UnityEngine.Object.FindObjectOfType<TaskMianFaceUI>();
+				Assert.Equal(string.Format(ErrorCodes.GetText(ErrorCodes.Task_Money), 100), shown.Money.text);
+				shown.setQuest(-1);
+				Assert.Equal(string.Empty, shown.Exp.text);
+				Assert.Equal(string.Empty, shown.Money.text);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
+
+	[Fact]
 	public void TheOfferedEmperorTaskGetsAStar_IsTakenCompletedForAmountAndHandedInForTheStarsMoney()
 	{
 		LoadTables();

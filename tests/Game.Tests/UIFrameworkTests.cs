@@ -1,8 +1,53 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class UIFrameworkTests
 {
+    /// <summary>
+    /// A window's prefab (inactive, as an asset is) with its script T, filled as Fill does.
+    /// </summary>
+    internal static T GiveWindow<T>(string name) where T : MonoBehaviour
+    {
+        GameObject prefab = new GameObject(name);
+        prefab.SetActive(false);
+        UIManager.prefabs_[name] = prefab;
+        return Fill(prefab.AddComponent<T>());
+    }
+
+    /// <summary>
+    /// Each unset GameObject, Transform or component field of a script gets a child object of its
+    /// own (with that component); a list field four of them.
+    /// </summary>
+    internal static T Fill<T>(T script) where T : MonoBehaviour
+    {
+        foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            bool list = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
+            System.Type type = list ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
+            if (f.GetValue(script) != null || type.IsAbstract || (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)))
+                continue;
+            System.Func<object> part = () =>
+            {
+                GameObject child = new GameObject(f.Name);
+                child.transform.parent = script.transform;
+                return type == typeof(GameObject) ? child : type == typeof(Transform) ? child.transform : (object)child.AddComponent(type);
+            };
+            if (!list)
+            {
+                f.SetValue(script, part());
+                continue;
+            }
+            IList parts = (IList)System.Activator.CreateInstance(f.FieldType);
+            for (int i = 0; i < 4; i++)
+                parts.Add(part());
+            f.SetValue(script, parts);
+        }
+        return script;
+    }
+
     // The engine's packed prefabs are not here: a window's prefab is given as if UIManager had
     // already loaded it.
     static void GivePrefabs(params string[] names)
