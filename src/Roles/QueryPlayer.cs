@@ -41,7 +41,8 @@ public class QueryPlayer
 	public int thuderattack_;
 	public int thuderdef_;
 	public ClientItem[] Equip = new ClientItem[ItemKind3.MAX_EQUIP + 1];
-	public ClientHorse horse = new ClientHorse();
+	/// <summary>Null when the answer has no horse (LookPlayerUI then hides the mount tab).</summary>
+	public ClientHorse horse;
 	readonly Soul[] souls_ = new Soul[SOUL_COUNT];
 	/// <summary>Deploy rate (percent) by deploy position.</summary>
 	readonly Dictionary<int, int> deployRate_ = new Dictionary<int, int>();
@@ -99,8 +100,8 @@ public class QueryPlayer
 
 		ClientItem.ReadItemArray(Proto.PlayerInfo.has_equip(p) ? Proto.PlayerInfo.get_equip(p) : IntPtr.Zero, Equip, null);
 
-		horse = new ClientHorse();
-		if (Proto.PlayerInfo.has_horse(p))
+		horse = Proto.PlayerInfo.has_horse(p) ? new ClientHorse() : null;
+		if (horse != null)
 			horse.ReadFromProto(Proto.PlayerInfo.get_horse(p));
 
 		for (int i = 0; i < souls_.Length; ++i)

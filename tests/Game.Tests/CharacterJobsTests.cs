@@ -53,6 +53,11 @@ public class CharacterJobsTests
 		Action<LoginRole[]> onList = roles => lists.Add(roles);
 		QueryPlayer.QueryResult += onAnswer;
 		GameLogin.RoleList += onList;
+		LookPlayerUI window = UIFrameworkTests.GiveWindow<LookPlayerUI>("LookPlayerUI");
+		UIFrameworkTests.Fill(window.playerProperty);
+		UIFrameworkTests.Fill(window.playerEquip);
+		window.playerPet.gameObject.SetActive(false);
+		window.soul.gameObject.SetActive(false);
 		try
 		{
 			using (ServerJobsTests.EnterGame("inspect-tester", "Xuhuang"))
@@ -77,6 +82,10 @@ public class CharacterJobsTests
 				Assert.Equal(1, qp.occupation_);
 				Assert.Equal(1, qp.level_);
 				Assert.True(qp.maxHp_ > 0);
+				// Its window (as LookPlayerUI.Initialize hooks the answer): a role with no horse has no mount tab.
+				Assert.Null(qp.horse);
+				LookPlayerUI.ShowUI(qp);
+				Assert.False(UnityEngine.Object.FindObjectOfType<LookPlayerUI>().petButton.activeSelf);
 			}
 		}
 		finally
@@ -84,6 +93,7 @@ public class CharacterJobsTests
 			QueryPlayer.QueryResult -= onAnswer;
 			GameLogin.RoleList -= onList;
 			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
 		}
 	}
 
