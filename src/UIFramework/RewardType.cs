@@ -15,10 +15,10 @@ public class RewardType : MonoBehaviour
         return Target != null && Target.activeSelf;
     }
 
-    /// <summary>How many entries the icon stands for in the total.</summary>
+    /// <summary>How many entries the icon stands for in the total: 1 while it is shown and asks for the mark.</summary>
     public virtual int GetCount()
     {
-        return 1;
+        return IsTargetActive() && ShowMark() ? 1 : 0;
     }
 
     /// <summary>Does the icon want the red mark lit?</summary>

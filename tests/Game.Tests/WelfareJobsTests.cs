@@ -55,6 +55,40 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
+	public void TheFoldedBadgeCountsTheShownIconsThatAskForTheMark_SigningInTakesOneOff()
+	{
+		LoadTables();
+		// The main screen's folded icon with two: sign-in (marked until today's sign-in) and
+		// compensation (hidden: nothing to make up).
+		UnityEngine.GameObject folded = new UnityEngine.GameObject("TotalClientActivityIcon"), badge = new UnityEngine.GameObject("Badge");
+		folded.SetActive(false);
+		UnityEngine.Object.DontDestroyOnLoad(folded);
+		TotalClientActivityIcon total = UIFrameworkTests.Fill(folded.AddComponent<TotalClientActivityIcon>());
+		badge.transform.parent = folded.transform;
+		total.Countlabel.transform.parent = badge.transform;
+		total.GridSelf.maxPerLine = 3;
+		total.Rewards = new RewardType[] { total.grid.gameObject.AddComponent<SignInIcon>(), total.child.AddComponent<CompensateIcon>() };
+		Array.ForEach(total.Rewards, r => UIFrameworkTests.Fill(r));
+		try
+		{
+			using (ServerJobsTests.EnterGame("badge-tester", "Lingtong"))
+			{
+				folded.SetActive(true);
+				UnityEngine.PlayerLoop.RunFrame();
+				UnityEngine.PlayerLoop.RunFrame();
+				Assert.Equal("1", total.Countlabel.text);
+				MainPlayer.Instance.OnSignInSet();
+				Assert.True(LoginTests.PumpUntil(() => { UnityEngine.PlayerLoop.RunFrame(); return !badge.activeSelf; }), "the badge still counts the sign-in");
+			}
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(folded);
+			Leave();
+		}
+	}
+
+	[Fact]
 	public void TheOpeningDayComesAtEntering_ALevelGiftIsTakenOnceFromTheAnswer_ACdKeyGivesItsCardsItemOnce()
 	{
 		LoadTables();
