@@ -267,17 +267,16 @@ partial class MainPlayer : ClientRole
 	}
 
 	/// <summary>
-	/// Entries of a dungeon today, and whether one more is allowed: free entries of the map
-	/// plus the VIP extra.
+	/// Entries of a dungeon today; free: the map's free entries of a day, extra: the VIP extra
+	/// on top of them (as TeamView and RidingAlone read them).
 	/// </summary>
-	public int GetDungeonEnterCount(int dungeonId, out int enter, out int canEnter)
+	public int GetDungeonEnterCount(int dungeonId, out int free, out int extra)
 	{
 		int n;
-		enter = dungeonEnterCount_.TryGetValue(dungeonId, out n) ? n : 0;
 		MapReference map = Global.mapr_mgr.GetReference(dungeonId);
-		int max = (map == null ? 0 : map.EnterCount) + getVipRideAloneExtEnter(vipLevel);
-		canEnter = max > enter ? max - enter : 0;
-		return enter;
+		free = map == null ? 0 : map.EnterCount;
+		extra = getVipRideAloneExtEnter(vipLevel);
+		return dungeonEnterCount_.TryGetValue(dungeonId, out n) ? n : 0;
 	}
 
 	/// <summary>The VIP value needed for the next level (the current cap when at the top).</summary>

@@ -80,9 +80,9 @@ public class DungeonPvpCountryJobsTests
 				mp.EnterDungeon(EliteMap, -1);
 				mp.EnterDungeon(EliteMap, -1);
 				ServerJobsTests.EnterAgain();
-				int enter, canEnter;
-				Assert.Equal(2, MainPlayer.Instance.GetDungeonEnterCount(EliteMap, out enter, out canEnter));
-				Assert.Equal(0, canEnter);
+				int free, extra;
+				Assert.Equal(2, MainPlayer.Instance.GetDungeonEnterCount(EliteMap, out free, out extra));
+				Assert.Equal(2, free + extra);
 			}
 		}
 		finally
@@ -91,6 +91,29 @@ public class DungeonPvpCountryJobsTests
 			EliteDungeonData.s_teamList.Clear();
 			EliteDungeonData.s_memberList.Clear();
 			ActivityData.Reset();
+		}
+	}
+
+	[Fact]
+	public void TheEliteTeamWindowShowsTheDungeonsFreeEntries()
+	{
+		LoadTables();
+		TeamView window = UIFrameworkTests.GiveWindow<TeamView>("TeamView");
+		window.RoomContainer.AddComponent<UIPageScrollPanel>();
+		window.RoomContainer.AddComponent<UIGrid>();
+		try
+		{
+			using (ServerJobsTests.EnterGame("entries-tester", "Xusheng"))
+			{
+				// As the room list's answer opens it (EliteDungeonData.OnRoomList): two free entries a day.
+				TeamView.OpenRoomListView(EliteMap);
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.DUNGEON_TODAY_FREE_TIME) + ": 2/2", TeamView.Instance.FreeCount.text);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
 		}
 	}
 

@@ -34,10 +34,10 @@ public class DungeonItem : MonoBehaviour
                 : ErrorCodes.GetText(ErrorCodes.TEAM_PROMPT_LEVEL_LABEL) + map.NeedLevelMin;
         if (CountLabel != null)
         {
-            int enter;
-            int canEnter;
-            MainPlayer.Instance.GetDungeonEnterCount(mapId_, out enter, out canEnter);
-            CountLabel.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_TODAY_FREE_TIME) + ": {0}/{1}", canEnter, enter + canEnter);
+            int free;
+            int extra;
+            int enter = MainPlayer.Instance.GetDungeonEnterCount(mapId_, out free, out extra);
+            CountLabel.text = string.Format(ErrorCodes.GetText(ErrorCodes.DUNGEON_TODAY_FREE_TIME) + ": {0}/{1}", Mathf.Max(free + extra - enter, 0), free + extra);
         }
         if (LockMark != null)
             LockMark.SetActive(!open);
