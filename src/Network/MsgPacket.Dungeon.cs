@@ -127,6 +127,8 @@ namespace MsgPacket
 	public class PalaceTreasureMsg : DungeonPacket
 	{
 		public void RequestDungeon() { SetRequest(Proto.C2SDungeon.Request.PalaceTreasureDungeon); }
+		/// <summary>An item picked in the game (SlideBottleOper), for the bag.</summary>
+		public void Pick(int itemRefId, int count) { RequestDungeon(); Proto.C2SDungeon.set_id(msg_, itemRefId); Proto.C2SDungeon.set_count(msg_, count); }
 	}
 
 	public class RidngAloneSelfRank : DungeonPacket

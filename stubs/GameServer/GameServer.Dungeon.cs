@@ -97,7 +97,7 @@ namespace GameServerStandIn
             case Proto.C2SDungeon.Request.EchoOtherReliveInvite: Log("dropped rescue answer of " + sn + ": no rescue is offered here"); break;
             default:
                 if (!Contest(session, sn, request) && !WorldBoss(session, sn, request) && !Warlord(session, sn, request, msg) && !Arena(session, sn, request, msg)
-                    && !PalaceTreasure(session, sn, request) && !Territory(session, sn, request, msg))
+                    && !PalaceTreasure(session, sn, request, msg) && !Territory(session, sn, request, msg))
                     Log("dropped dungeon " + request + " of " + sn + ": not kept here");
                 break;
             }

@@ -557,25 +557,65 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
-	public void ThePalaceTreasureStartsWithTheConfigsSlideTime()
+	public void ThePalaceTreasureStartsWithTheConfigsSlideTimeOnceADay_TheItemsPickedGoIntoTheBag()
 	{
 		LoadTables();
-		int slide = -1;
-		Action<int> onCd = cd => slide = cd;
+		List<int> slides = new List<int>();
+		Action<int> onCd = slides.Add;
 		MainPlayer.SlideBottleCDUpdated += onCd;
+		bool answered = false;
+		Action<QueryPlayer> onAnswer = qp => answered = true;
+		QueryPlayer.QueryResult += onAnswer;
+		// The game's frames (at most a minute of game time).
+		Func<Func<bool>, bool> playUntil = done =>
+		{
+			for (int frame = 0; frame < 1800 && !done(); frame++)
+				UnityEngine.PlayerLoop.RunFrame();
+			return done();
+		};
 		try
 		{
 			using (ServerJobsTests.EnterGame("palace-tester", "Diaochan"))
 			{
-				MainPlayer.Instance.RequestPalaceTreasure();
-				Assert.True(LoginTests.PumpUntil(() => slide >= 0), "the palace treasure did not start");
-				Assert.Equal(Global.config.palace_treasure_config.SlideCD, slide);
+				MainPlayer mp = MainPlayer.Instance;
+				mp.RequestPalaceTreasure();
+				Assert.True(LoginTests.PumpUntil(() => slides.Count == 1), "the palace treasure did not start");
+				Assert.Equal(Global.config.palace_treasure_config.SlideCD, slides[0]);
+				Assert.Equal(1, mp.GetActEnterCount(ActivityDefine.Activity_Box));
+
+				// The game's window (once the map's scene is up) with two bottles: a potion and a sword.
+				// Both are broken while sliding, both items taken while selecting.
+				UnityEngine.PlayerLoop.RunFrame();
+				SlideBottleUI window = UIFrameworkTests.GiveWindow<SlideBottleUI>("SlideBottleUI");
+				window.player_.AddComponent<UnityEngine.BoxCollider>();
+				int[] items = { 1001, 2001 }, had = Array.ConvertAll(items, mp.BagGetAvailableCount);
+				foreach (int item in items)
+				{
+					UnityEngine.GameObject bottle = new UnityEngine.GameObject("Bottle");
+					bottle.transform.parent = window.GameObj_.transform;
+					UIFrameworkTests.Fill(bottle.AddComponent<SlideBottleOper>()).itemRefId = item;
+				}
+				SlideBottleUI.OpenSlideBottleUI();
+				Assert.True(playUntil(SlideBottleUI.GetSlideCd), "no slide phase");
+				SlideBottleOper[] shown = UnityEngine.Object.FindObjectsOfType<SlideBottleOper>();
+				Array.ForEach(shown, b => b.SendMessage("OnTriggerEnter", window.player_.GetComponent<UnityEngine.Collider>()));
+				Assert.True(playUntil(SlideBottleUI.GetSelectCd), "no select phase");
+				Array.ForEach(shown, b => b.SendMessage("OnClick"));
+				Assert.True(LoginTests.PumpUntil(() => mp.BagGetAvailableCount(1001) == had[0] + 1 && mp.BagGetAvailableCount(2001) == had[1] + 1), "the items picked are not in the bag");
+
+				// The day's one start is used: no start before the answer that follows.
+				mp.RequestPalaceTreasure();
+				QueryPlayer.SendQuery(mp.Sn);
+				Assert.True(LoginTests.PumpUntil(() => answered), "no answer after the second start");
+				Assert.Single(slides);
 			}
 		}
 		finally
 		{
 			MainPlayer.SlideBottleCDUpdated -= onCd;
+			QueryPlayer.QueryResult -= onAnswer;
 			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
 		}
 	}
 

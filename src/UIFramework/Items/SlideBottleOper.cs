@@ -6,7 +6,8 @@ using UnityEngine;
 /// itemRefId. In the slide phase the player's figure, whose collider is on only then, breaks the
 /// bottles it touches, and each broken bottle drops its item. ChangeBottleState starts the select
 /// phase: the bottles left whole are put away and the hint points at the first dropped item; a
-/// dropped item clicked while the select time runs is taken and joins the game's rewards.
+/// dropped item clicked while the select time runs is taken, joins the game's rewards and is sent to
+/// the server for the bag.
 /// </summary>
 public class SlideBottleOper : MonoBehaviour
 {
@@ -99,6 +100,11 @@ public class SlideBottleOper : MonoBehaviour
         data.Index = bottles_.IndexOf(this);
         data.count = itemCount;
         SlideBottleUI.AddRewardItem(data);
+        using (MsgPacket.PalaceTreasureMsg msg = new MsgPacket.PalaceTreasureMsg())
+        {
+            msg.Pick(itemRefId, itemCount);
+            msg.Send();
+        }
     }
 
     void ShowItem(bool show)
