@@ -31,5 +31,6 @@ public partial class GameManager
         HotTLEquipVal.Initialize();
         HotTLFeedback.Initialize();
         HotTLFightVal.Initialize();
+        LittleAssistantUI.Initialize();
     }
 }

@@ -45,6 +45,39 @@ public class CharacterJobsTests
 	}
 
 	[Fact]
+	public void TheAssistantsGoToOfTheStoryDungeonClosesTheAssistant()
+	{
+		// The go-to actions are registered by the boot (GameManager.InitWindows).
+		StartupJobsTests.RunInOwnContext(nameof(StoryDungeonGoTo), typeof(CharacterJobsTests));
+	}
+
+	static void StoryDungeonGoTo()
+	{
+		StartupJobsTests.Boot();
+		ConfigTests.LoadShipped();
+		try
+		{
+			using (ServerJobsTests.EnterGame("assistant-tester", "Machao"))
+			{
+				UnityEngine.PlayerLoop.RunFrame();
+				LittleAssistantUI window = UIFrameworkTests.GiveWindow<LittleAssistantUI>("LittleAssistantUI");
+				window.itemCateTemplate.AddComponent<UICheckbox>();
+				UIFrameworkTests.Fill(window.itemCateTemplate.AddComponent<FuncTypeButtonUI>());
+				UIFrameworkTests.Fill(window.itemTemplate.AddComponent<LittleAssistantItem>());
+				window.dragObject.AddComponent<UIDraggablePanel>();
+				LittleAssistantUI.OpenUI();
+				LittleAssistantItem story = Array.Find(UnityEngine.Object.FindObjectsOfType<LittleAssistantItem>(), i => i.lblTaskDesc.text == "剧情副本");
+				story.Clicked();
+				Assert.False(WindowControl.CheckWindowShow(47));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void InspectingASecondRoleBySnShowsItsInfo_AnUnknownSnIsNotAnswered()
 	{
 		List<QueryPlayer> answers = new List<QueryPlayer>();

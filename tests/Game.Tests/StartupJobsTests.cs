@@ -45,7 +45,7 @@ public class StartupJobsTests
 	}
 
 	/// <summary>The start's part: the boot object of the first scene; the log of its boot.</summary>
-	static List<LogRecord> Boot()
+	internal static List<LogRecord> Boot()
 	{
 		new GameObject("GameManager").AddComponent<GameManager>();
 		PlayerLoop.RunFrame();
