@@ -111,7 +111,8 @@ public static class World
     }
 
     /// <summary>
-    /// The dungeon is over; resultType picks the result window that InvokeOpen opens.
+    /// The dungeon is over; resultType picks the result window, opened after the wait DialogueUI
+    /// gives it, unless a story dialogue runs (DialogueUI opens it when the dialogue ends).
     /// </summary>
     public static void OnDungeonFinished(int resultType)
     {
@@ -120,6 +121,10 @@ public static class World
         if (DungeonFinished != null)
         {
             DungeonFinished();
+        }
+        if (!DialogueUI.IsDoDialogueUI())
+        {
+            DungeonResultUIOpener.InvokeOpen(0.33f);
         }
     }
 

@@ -118,6 +118,35 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
+	public void TheEliteDungeonsEndOpensItsResultWindowWithItsAward()
+	{
+		// The result windows' openers are registered by the boot (GameManager.InitWindows).
+		StartupJobsTests.RunInOwnContext(nameof(EliteResultOpens), typeof(DungeonPvpCountryJobsTests));
+	}
+
+	static void EliteResultOpens()
+	{
+		StartupJobsTests.Boot();
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("result-tester", "Huangzhong"))
+			{
+				UnityEngine.PlayerLoop.RunFrame();
+				UIFrameworkTests.GiveWindow<EliteDumplicateResult>("EliteDumplicateResult");
+				MainPlayer.Instance.EnterDungeon(EliteMap, -1);
+				Assert.True(LoginTests.PumpUntil(() => { UnityEngine.PlayerLoop.RunFrame(); return WindowControl.CheckWindowShow(25); }), "no result window");
+				Assert.Equal("200", EliteDumplicateResult.Instance.LabelExp.text);
+				Assert.Equal("100", EliteDumplicateResult.Instance.LabelMoney.text);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void ADungeonEndsWithItsResult_ACardTurnedOnceGivesADrop()
 	{
 		LoadTables();
