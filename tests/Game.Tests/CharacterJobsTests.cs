@@ -44,8 +44,42 @@ public class CharacterJobsTests
 	}
 
 	[Fact]
+	public void TheAssistantsGoToOfTheStoryDungeonClosesTheAssistant()
+	{
+		// The go-to actions are registered by the boot (GameManager.InitWindows).
+		StartupJobsTests.RunInOwnContext(nameof(StoryDungeonGoTo), typeof(CharacterJobsTests));
+	}
+
+	static void StoryDungeonGoTo()
+	{
+		StartupJobsTests.Boot();
+		ConfigTests.LoadShipped();
+		try
+		{
+			using (ServerJobsTests.EnterGame("assistant-tester", "Machao"))
+			{
+				UnityEngine.PlayerLoop.RunFrame();
+				LittleAssistantUI window = UIFrameworkTests.GiveWindow<LittleAssistantUI>("LittleAssistantUI");
+				window.itemCateTemplate.AddComponent<UICheckbox>();
+				UIFrameworkTests.Fill(window.itemCateTemplate.AddComponent<FuncTypeButtonUI>());
+				UIFrameworkTests.Fill(window.itemTemplate.AddComponent<LittleAssistantItem>());
+				window.dragObject.AddComponent<UIDraggablePanel>();
+				LittleAssistantUI.OpenUI();
+				LittleAssistantItem story = Array.Find(UnityEngine.Object.FindObjectsOfType<LittleAssistantItem>(), i => i.lblTaskDesc.text == "剧情副本");
+				story.Clicked();
+				Assert.False(WindowControl.CheckWindowShow(47));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void InspectingASecondRoleBySnShowsItsInfo_AnUnknownSnIsNotAnswered()
 	{
+		ConfigTests.LoadShipped();
 		List<QueryPlayer> answers = new List<QueryPlayer>();
 		Action<QueryPlayer> onAnswer = qp => answers.Add(qp);
 		List<LoginRole[]> lists = new List<LoginRole[]>();
@@ -66,6 +100,9 @@ public class CharacterJobsTests
 				int first = roles[0].Name == "Xuhuang" ? 0 : 1;
 				Assert.True(GameLogin.StartGame(first));
 				Assert.True(LoginTests.PumpUntil(() => MainPlayer.Instance != null), "not in the game again");
+				LookPlayerUI window = UIFrameworkTests.GiveWindow<LookPlayerUI>("LookPlayerUI");
+				window.playerPet.gameObject.SetActive(false);
+				window.soul.gameObject.SetActive(false);
 
 				QueryPlayer.SendQuery(999999);
 				QueryPlayer.SendQuery(roles[1 - first].Sn);
@@ -76,6 +113,10 @@ public class CharacterJobsTests
 				Assert.Equal(1, qp.occupation_);
 				Assert.Equal(1, qp.level_);
 				Assert.True(qp.maxHp_ > 0);
+				// Its window (as LookPlayerUI.Initialize hooks the answer): the role's first horse, on the mount tab.
+				Assert.Equal(1, qp.horse.AdvanceLevel_);
+				LookPlayerUI.ShowUI(qp);
+				Assert.True(UnityEngine.Object.FindObjectOfType<LookPlayerUI>().petButton.activeSelf);
 			}
 		}
 		finally
@@ -83,6 +124,7 @@ public class CharacterJobsTests
 			QueryPlayer.QueryResult -= onAnswer;
 			GameLogin.RoleList -= onList;
 			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
 		}
 	}
 

@@ -45,7 +45,7 @@ public class StartupJobsTests
 	}
 
 	/// <summary>The start's part: the boot object of the first scene; the log of its boot.</summary>
-	static List<LogRecord> Boot()
+	internal static List<LogRecord> Boot()
 	{
 		new GameObject("GameManager").AddComponent<GameManager>();
 		PlayerLoop.RunFrame();
@@ -200,16 +200,16 @@ public class StartupJobsTests
 		}
 	}
 
-	/// <summary>The loading scene's part after entering: the level's loaders, with blank prefabs of the HUD's windows, then the map scene.</summary>
+	/// <summary>The loading scene's part after entering: the level's loaders, with the HUD's prefab and blank ones of its windows, then the map scene.</summary>
 	static void LoadMap()
 	{
 		AsyncDataLoader loader = AsyncLevelLoader.DataLoader;
 		Run(loader);
+		UIFrameworkTests.GiveWindow<MianFaceUI>("MianFaceUI");
+		foreach (string name in new[] { "HotTLFeedback", "HotTLDiscuss", "HotSoulLevelUp" })
+			UIManager.prefabs_[name] = new GameObject(name);
 		foreach (string name in new[] { "MianFaceUI", "HotTLFeedback", "HotTLDiscuss", "HotSoulLevelUp" })
-		{
-			UIManager.prefabs_[name] = name == "MianFaceUI" ? Prefab<MianFaceUI>() : new GameObject(name);
 			UnityEngine.Object.DontDestroyOnLoad(UIManager.prefabs_[name]);
-		}
 		Run(loader.Next);
 	}
 
@@ -252,42 +252,6 @@ public class StartupJobsTests
 		{
 			ActivityManager.OnEvent_ActivityOpen -= onOpen;
 			ActivityManager.OnEvent_ActivityClose -= onClose;
-		}
-	}
-
-	/// <summary>
-	/// A window's prefab as the engine's editor makes it: the window's component on an inactive
-	/// object, each of its object and component fields (and arrays of them; an array not set is
-	/// empty) wired to an object of its own in a holder, and the game's own components there wired
-	/// the same way.
-	/// </summary>
-	internal static GameObject Prefab<T>() where T : MonoBehaviour
-	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.SetActive(false);
-		Wire(go.AddComponent<T>(), go, 3);
-		return go;
-	}
-
-	static void Wire(Component c, GameObject go, int depth)
-	{
-		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-		{
-			Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-			if (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t) || t.IsAbstract)
-				continue;
-			Array items = f.FieldType.IsArray ? (Array)f.GetValue(c) ?? Array.CreateInstance(t, 0) : Array.CreateInstance(t, 1);
-			for (int i = 0; i < items.Length; ++i)
-			{
-				GameObject holder = new GameObject(f.Name), child = new GameObject(f.Name);
-				holder.transform.parent = go.transform;
-				child.transform.parent = holder.transform;
-				Component part = t == typeof(GameObject) ? null : t == typeof(Transform) ? child.transform : child.AddComponent(t);
-				if (part != null && depth > 0 && t.Assembly == typeof(MianFaceUI).Assembly)
-					Wire(part, child, depth - 1);
-				items.SetValue(part == null ? child : (object)part, i);
-			}
-			f.SetValue(c, f.FieldType.IsArray ? items : items.GetValue(0));
 		}
 	}
 

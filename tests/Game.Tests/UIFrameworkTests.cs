@@ -1,8 +1,61 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class UIFrameworkTests
 {
+    /// <summary>A window's prefab as the editor makes it (Fill, three levels down), given as if UIManager had loaded it.</summary>
+    internal static T GiveWindow<T>(string name) where T : MonoBehaviour
+    {
+        GameObject prefab = new GameObject(name);
+        prefab.SetActive(false);
+        UIManager.prefabs_[name] = prefab;
+        return Fill(prefab.AddComponent<T>(), 3);
+    }
+
+    /// <summary>
+    /// Each unset GameObject, Transform or component field of a script gets an object of its own
+    /// (with that component) in a holder of its own under the script's; an array field each of its
+    /// elements (an array not set is empty, as the editor keeps it), a list field four of them. The
+    /// game's own components there are filled the same way, depth levels down.
+    /// </summary>
+    internal static T Fill<T>(T script, int depth = 0) where T : Component
+    {
+        foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            bool list = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>);
+            System.Type type = list ? f.FieldType.GetGenericArguments()[0] : f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+            object value = f.GetValue(script);
+            if ((value != null && !f.FieldType.IsArray) || type.IsAbstract || (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)))
+                continue;
+            System.Func<object> part = () =>
+            {
+                GameObject holder = new GameObject(f.Name), child = new GameObject(f.Name);
+                holder.transform.parent = script.transform;
+                child.transform.parent = holder.transform;
+                Component c = type == typeof(GameObject) ? null : type == typeof(Transform) ? child.transform : child.AddComponent(type);
+                if (c != null && depth > 0 && type.Assembly == typeof(MianFaceUI).Assembly)
+                    Fill(c, depth - 1);
+                return c == null ? child : (object)c;
+            };
+            IList parts = f.FieldType.IsArray ? (IList)value ?? System.Array.CreateInstance(type, 0) : list ? (IList)System.Activator.CreateInstance(f.FieldType) : null;
+            if (parts == null)
+                f.SetValue(script, part());
+            else if (list)
+                for (int i = 0; i < 4; i++)
+                    parts.Add(part());
+            else
+                for (int i = 0; i < parts.Count; i++)
+                    if (parts[i] == null)
+                        parts[i] = part();
+            if (parts != null)
+                f.SetValue(script, parts);
+        }
+        return script;
+    }
+
     // The engine's packed prefabs are not here: a window's prefab is given as if UIManager had
     // already loaded it.
     static void GivePrefabs(params string[] names)
