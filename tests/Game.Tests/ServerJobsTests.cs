@@ -404,6 +404,7 @@ public class ServerJobsTests
 	[Fact]
 	public void AVoteForACandidateCountsAndMakesTheKing()
 	{
+		ConfigTests.LoadShipped();
 		int updated = -1;
 		Action<int, int> onUpdate = (sn, score) => updated = score;
 		bool listed = false, officials = false;
