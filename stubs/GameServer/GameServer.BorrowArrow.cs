@@ -30,8 +30,6 @@ namespace GameServerStandIn
     public partial class GameServer
     {
         const int BorrowArrowActivity = 18;
-        /// <summary>PropertyType.MONEY.</summary>
-        const int MoneyProperty = 4;
 
         readonly ActivityManager activities_ = ConfigRows.Table<ActivityManager, ActivityReference>();
 
@@ -92,7 +90,6 @@ namespace GameServerStandIn
                 Log("dropped a borrow arrow exchange of " + sn + ": no game started, or the amount is short");
                 return true;
             }
-            SendProperty(session, sn, MoneyProperty, money);
             if (doubled)
                 SendAmount(session, sn);
             Log(sn + " exchanges " + score + " arrows: money " + money);

@@ -90,7 +90,6 @@ namespace GameServerStandIn
             SortedDictionary<int, int> changed = new SortedDictionary<int, int>();
             string refused = null;
             bool success = false, paid = false;
-            int money = 0;
             EquipStateRecord after = state_.ChangeRole(sn, role =>
             {
                 ItemRecord piece = bagType == 0 ? role.ItemAt(index) : role.Worn.Find(i => i.Index == index);
@@ -124,7 +123,7 @@ namespace GameServerStandIn
                     if (room && costs.Length > 0 && role.Money >= costs[0].p2 && amount >= price && TakeItems(role, costs[0].p4, costs[0].p5, changed))
                     {
                         paid = true;
-                        money = role.Money -= costs[0].p2;
+                        role.Money -= costs[0].p2;
                         role.Amount = amount - price;
                         int roll = random_.Next(10000), rise = mustSuccess ? 1 : roll < costs[0].p7 ? 2 : roll < costs[0].p7 + costs[0].p6 ? 1 : 0;
                         st.Stars = Math.Min(row.MaxStar, st.Stars + rise);
@@ -161,7 +160,6 @@ namespace GameServerStandIn
                 SendItemCount(session, one.Key, one.Value);
             if (paid)
             {
-                SendProperty(session, sn, PropertyType.MONEY, money);
                 SendAmount(session, sn);
                 CountActive(session, sn, ActiveOptionType.EQUIP_ENCHANCE, 1);
             }

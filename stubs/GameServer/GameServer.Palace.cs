@@ -52,13 +52,7 @@ namespace GameServerStandIn
                 Log("dropped a palace treasure start of " + sn + ": the day's starts are used");
                 return true;
             }
-            SendMisc(session, Proto.Misc.Action.EnterCount, m =>
-            {
-                IntPtr ec = Proto.Misc.get_enter_count(m);
-                Proto.EnterCount.set_type(ec, ActivityEnterType);
-                Proto.EnterCount.set_id(ec, PalaceActivity);
-                Proto.EnterCount.set_count(ec, starts);
-            });
+            SendEnterCount(session, ActivityEnterType, PalaceActivity, starts);
             int cd = MiscTable.Int(misc_.Json("palace_treasure_config"), "SlideCD");
             SendMisc(session, Proto.Misc.Action.SetCD, m =>
             {

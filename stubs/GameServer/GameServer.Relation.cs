@@ -124,7 +124,8 @@ namespace GameServerStandIn
         /// <summary>The roles in the game that hold role as a friend are told it entered or left the game.</summary>
         void TellFriendsOnline(RoleRecord role, bool online)
         {
-            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => state_.ChangeRole(r.Sn, x => { int bits; return x.Relations.TryGetValue(role.Sn, out bits) && (bits & Relation.RS_FRIEND) != 0; })))
+            List<int> friends = state_.AllRoles(r => r.Relations.TryGetValue(role.Sn, out int bits) && (bits & Relation.RS_FRIEND) != 0).ConvertAll(r => r.Sn);
+            foreach (KeyValuePair<Session, RoleRecord> one in InGame(r => friends.Contains(r.Sn)))
                 SendInGame(one.Key, Proto.PROTOCAL_TYPE.RELATE, Proto.Relation.Create, Proto.Relation.Free, Proto.Relation.Serialize, m =>
                 {
                     Proto.Relation.set_action(m, Proto.Relation.Action.PeerOnlineChange);

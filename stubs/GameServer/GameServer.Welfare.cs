@@ -256,7 +256,6 @@ namespace GameServerStandIn
             public string Refused;
             public List<ItemRecord> Added = new List<ItemRecord>();
             public int Amount = -1;
-            public int Money = -1;
         }
 
         /// <summary>Gives the role the items, the amount and the money under the state's lock; refused (and nothing given) without room.</summary>
@@ -268,7 +267,7 @@ namespace GameServerStandIn
             if (amount != 0)
                 role.Amount = award.Amount = (role.Amount ?? StarterAmount) + amount;
             if (money != 0)
-                role.Money = award.Money = role.Money + money;
+                role.Money += money;
             return award;
         }
 
@@ -278,7 +277,7 @@ namespace GameServerStandIn
             return new Award { Refused = why };
         }
 
-        /// <summary>The items (ITEM_MAIN AddItem), the amount (STORE_2 SYNC_AMOUNT) and the money (SYNC_EVENT Property) given.</summary>
+        /// <summary>The items (ITEM_MAIN AddItem) and the amount (STORE_2 SYNC_AMOUNT) given; the money is told as each change of it is (ServerState.RoleChanged).</summary>
         void SendAward(Session session, Award award)
         {
             if (award == null || award.Refused != null)
@@ -286,8 +285,6 @@ namespace GameServerStandIn
             SendAddedItems(session, award.Added);
             if (award.Amount >= 0)
                 SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), award.Amount));
-            if (award.Money >= 0)
-                SendProperty(session, session.InGameSn, PropertyType.MONEY, award.Money);
         }
 
         void MiscVipCard(Session session, int sn, int cardType)
@@ -357,13 +354,7 @@ namespace GameServerStandIn
                 return;
             }
             SendStore(session, Proto.Store.Action.SYNC_AMOUNT, m => Proto.Store.Amount.set_amount(Proto.Store.get_sync_amount(m), amount));
-            SendMisc(session, Proto.Misc.Action.EnterCount, m =>
-            {
-                IntPtr ec = Proto.Misc.get_enter_count(m);
-                Proto.EnterCount.set_type(ec, ActivityEnterType);
-                Proto.EnterCount.set_id(ec, MoneyTreeActivity);
-                Proto.EnterCount.set_count(ec, used);
-            });
+            SendEnterCount(session, ActivityEnterType, MoneyTreeActivity, used);
             foreach (KeyValuePair<Session, RoleRecord> one in InGame(null))
             {
                 SendInGame(one.Key, Proto.PROTOCAL_TYPE.GAME_MESSAGE, Proto.GameMessage.Create, Proto.GameMessage.Free, Proto.GameMessage.Serialize, m =>
