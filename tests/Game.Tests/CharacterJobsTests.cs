@@ -44,7 +44,7 @@ public class CharacterJobsTests
 	}
 
 	[Fact]
-	public void TheAssistantsGoToOfTheStoryDungeonClosesTheAssistant()
+	public void TheAssistantsStoryDungeonGoesToTheNpcOfChatTypeOne_TheAssistantCloses()
 	{
 		// The go-to actions are registered by the boot (GameManager.InitWindows).
 		StartupJobsTests.RunInOwnContext(nameof(StoryDungeonGoTo), typeof(CharacterJobsTests));
@@ -68,10 +68,12 @@ public class CharacterJobsTests
 				LittleAssistantItem story = Array.Find(UnityEngine.Object.FindObjectsOfType<LittleAssistantItem>(), i => i.lblTaskDesc.text == "剧情副本");
 				story.Clicked();
 				Assert.False(WindowControl.CheckWindowShow(47));
+				Assert.Equal(ChatNpcPosTable.mgr.GetReference(1).NpcId, AutoMove.Current.npcId);
 			}
 		}
 		finally
 		{
+			AutoMove.Stop();
 			ServerJobsTests.Leave();
 		}
 	}

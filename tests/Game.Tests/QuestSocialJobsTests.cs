@@ -660,23 +660,4 @@ public class QuestSocialJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
-
-	[Fact]
-	public void TheAssistantsStoryDungeonGoesToTheNpcOfChatTypeOne()
-	{
-		ConfigTests.LoadShipped();
-		try
-		{
-			ChatNpcPosTable.mgr.Load(ConfigTests.TableFolder());
-			AutoMove.Stop();
-			if (AssistActionContainer.GetAction(1) == null)
-				LittleAssistantUI.Initialize();
-			AssistActionContainer.Excute(1);
-			Assert.Equal(ChatNpcPosTable.mgr.GetReference(1).NpcId, AutoMove.Current.npcId);
-		}
-		finally
-		{
-			AutoMove.Stop();
-		}
-	}
 }
