@@ -114,8 +114,8 @@ public class DungeonPvpCountryJobsTests
 				mp.RefreshDungeonRoomList(EliteMap);
 				Assert.True(LoginTests.PumpUntil(() => listed == 1), "no room list");
 				Assert.Empty(EliteDungeonData.s_teamList);
-				int enter, canEnter;
-				Assert.Equal(0, mp.GetDungeonEnterCount(EliteMap, out enter, out canEnter));
+				int free, extra;
+				Assert.Equal(0, mp.GetDungeonEnterCount(EliteMap, out free, out extra));
 				Assert.Equal(0, ActivityData.Instance.mDungeonExp);
 			}
 		}
@@ -420,17 +420,17 @@ public class DungeonPvpCountryJobsTests
 			using (ServerJobsTests.EnterGame("story-wipe-tester", "Huanggai", RolesFor(StoryMap, "story-wipe-tester", "Huanggai")))
 			{
 				MainPlayer mp = MainPlayer.Instance;
-				int orders = mp.military_orders, cost = MiscStoryProxy.GetWipeCost(StoryMap), enter, canEnter;
+				int orders = mp.military_orders, cost = MiscStoryProxy.GetWipeCost(StoryMap), free, extra;
 				Assert.Equal(Global.config.military_order_config.MaxOrders, orders);
 				// The map's MilitaryOrderPay and the config's wipe_cost.
 				Assert.Equal(Global.mapr_mgr.GetReference(StoryMap).MilitaryOrderPay + Global.config.story_dungeon.wipe_cost, cost);
 				mp.WipeDungeon(StoryMap, 1);
-				Assert.True(LoginTests.PumpUntil(() => mp.military_orders == orders - cost && mp.GetDungeonEnterCount(StoryMap, out enter, out canEnter) == 1), "the wipe was not paid");
+				Assert.True(LoginTests.PumpUntil(() => mp.military_orders == orders - cost && mp.GetDungeonEnterCount(StoryMap, out free, out extra) == 1), "the wipe was not paid");
 				// One more costs more than is left: refused, nothing taken or counted.
 				mp.WipeDungeon(StoryMap, 1);
 				ServerJobsTests.EnterAgain();
 				Assert.Equal(orders - cost, MainPlayer.Instance.military_orders);
-				Assert.Equal(1, MainPlayer.Instance.GetDungeonEnterCount(StoryMap, out enter, out canEnter));
+				Assert.Equal(1, MainPlayer.Instance.GetDungeonEnterCount(StoryMap, out free, out extra));
 			}
 		}
 		finally
@@ -486,8 +486,13 @@ public class DungeonPvpCountryJobsTests
 		try
 		{
 			MapReference map = Global.mapr_mgr.GetReference(101);
-			Assert.Equal(map.Width, World.currentMap.Width);
-			Assert.True(map.Width > 0 && map.Height > 0);
+			// The radar shows 30 units of the map's row size.
+			MeshRenderer radar = new GameObject("radar").AddComponent<MeshRenderer>();
+			radar.sharedMaterial = new Material((Shader)null);
+			Radar.Instance.Open(go, go, radar);
+			Assert.Equal(new Vector2(30f / map.Width, 30f / map.Height), radar.materials[0].mainTextureScale);
+			Radar.Instance.Close();
+			UnityEngine.Object.DestroyImmediate(radar.gameObject);
 			go.SetActive(false);
 			ReliveDialog dialog = go.AddComponent<ReliveDialog>();
 			dialog.FirstButton = new GameObject("first");
@@ -930,11 +935,15 @@ public class DungeonPvpCountryJobsTests
 				int money = mp.Money;
 				mp.StartBorrowArrow();
 				Assert.True(LoginTests.PumpUntil(() => started == 1), "the game did not start");
-				// The transmitters of the boat_arrow row fly arrows; 8 scoring ones fall into the boat.
+				// The transmitters of the boat_arrow row fly arrows once their prefabs are read; 8 scoring ones
+				// fall into the boat. While the loader reads the files, frames keep the player's pace, so the
+				// round's time does not run out on the reads.
 				IntegralArrow[] arrows = new IntegralArrow[0];
-				for (int frame = 0; frame < 1200 && arrows.Length < 8; frame++)
+				while (BorrowArrowManager.Instance.StartTime != 0 && arrows.Length < 8)
 				{
 					PlayerLoop.RunFrame();
+					if (XYSingleAssetLoader.RunningCount + XYSingleAssetLoader.WaitingCount > 0)
+						System.Threading.Thread.Sleep(1);
 					arrows = BorrowArrowManager.Instance.ArrowContainter.GetComponentsInChildren<IntegralArrow>(true);
 				}
 				Assert.Equal(8, arrows.Length);

@@ -548,9 +548,9 @@ public class ServerJobsTests
 				MainPlayer.Instance.WipeDungeon(101, 2);
 				MainPlayer.Instance.EnterDungeon(1, -1);
 				EnterAgain();
-				int enter, canEnter;
-				Assert.Equal(3, MainPlayer.Instance.GetDungeonEnterCount(101, out enter, out canEnter));
-				Assert.Equal(0, MainPlayer.Instance.GetDungeonEnterCount(1, out enter, out canEnter));
+				int free, extra;
+				Assert.Equal(3, MainPlayer.Instance.GetDungeonEnterCount(101, out free, out extra));
+				Assert.Equal(0, MainPlayer.Instance.GetDungeonEnterCount(1, out free, out extra));
 			}
 		}
 		finally
