@@ -69,6 +69,8 @@ namespace GameServerStandIn
         readonly ServerState state_;
         readonly TcpListener listener_;
         readonly List<TcpClient> clients_ = new List<TcpClient>();
+        /// <summary>The connections' threads, waited for when the server stops (so no save follows it).</summary>
+        readonly List<Thread> serving_ = new List<Thread>();
         Thread acceptThread_;
         volatile bool stopping_;
 
@@ -99,12 +101,18 @@ namespace GameServerStandIn
             listener_.Stop();
             if (dayTimer_ != null)
                 dayTimer_.Dispose();
+            if (acceptThread_ != null)
+                acceptThread_.Join();
+            Thread[] serving;
             lock (clients_)
             {
                 foreach (TcpClient client in clients_)
                     client.Close();
                 clients_.Clear();
+                serving = serving_.ToArray();
             }
+            foreach (Thread thread in serving)
+                thread.Join();
         }
 
         static void Log(string text)
@@ -125,9 +133,12 @@ namespace GameServerStandIn
                 {
                     return;
                 }
-                lock (clients_)
-                    clients_.Add(client);
                 Thread thread = new Thread(() => Serve(client)) { IsBackground = true, Name = "GameServer.Client" };
+                lock (clients_)
+                {
+                    clients_.Add(client);
+                    serving_.Add(thread);
+                }
                 thread.Start();
             }
         }
@@ -166,7 +177,10 @@ namespace GameServerStandIn
             if (!stopping_)
                 LeaveGame(session);
             lock (clients_)
+            {
                 clients_.Remove(client);
+                serving_.Remove(Thread.CurrentThread);
+            }
             client.Close();
         }
 
