@@ -3,11 +3,11 @@
 // order gets an order id and nothing more; only MarkOrderPaid (a test's own call, standing in for
 // the billing's callback) marks one paid.
 //   Order (amount, tokens)   a new order of that amount (fen) for the role: PAY StartOrder with
-//                            its order_id, the amount and the tokens asked with. Only the amount
-//                            of one of pay's charges (RMB x 100) is taken, and a charge of onlyone
-//                            only while the role has not paid it; any other (the 0 that
-//                            RechargeView.OpenRechargeView sends) is logged and dropped: no
-//                            StartOrder, which is all the client reads.
+//                            its order_id, the amount and the tokens asked with. The amount of
+//                            one of pay's charges (RMB x 100) is taken, a charge of onlyone only
+//                            while the role has not paid it, and the 0 of no fixed amount that
+//                            RechargeView.OpenRechargeView sends (the top-up button); any other
+//                            is logged and dropped: no StartOrder, which is all the client reads.
 //   Verify (receipt)         no receipt is checked here: logged and dropped (unpaid).
 //   FirstPay                 once, when the role has paid anything: pay's first_pay_award items,
 //                            then MISC EnterCount (activity type, ActiveType_FirstPayAward, 1).
@@ -72,7 +72,7 @@ namespace GameServerStandIn
             JsonElement charge = Charge(amount);
             long id = state_.ChangeRole(sn, role =>
             {
-                if (charge.ValueKind == JsonValueKind.Undefined || (OnlyOne(charge) && role.OnlyOnePaid.Contains(amount)))
+                if ((amount != 0 && charge.ValueKind == JsonValueKind.Undefined) || (OnlyOne(charge) && role.OnlyOnePaid.Contains(amount)))
                     return 0L;
                 OrderRecord order = new OrderRecord { Id = ((long)sn << 32) | (uint)(role.Orders.Count + 1), Amount = amount };
                 role.Orders.Add(order);

@@ -572,6 +572,7 @@ public class WelfareJobsTests
 	}
 
 	static readonly System.Reflection.FieldInfo CurrentOrder = typeof(GamePL).GetField("SCurrentPayOrderId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+	static readonly System.Reflection.FieldInfo CurrentAmount = typeof(GamePL).GetField("SCurrentPayAmount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
 
 	/// <summary>The order GamePL.OnStartOrder last started (it keeps it for the billing's callbacks).</summary>
 	static long StartedOrder()
@@ -660,7 +661,34 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
-	public void AnOrderIsTakenOnlyForACharge_AOneTimeChargePaidIsNotOfferedOrTakenAgain()
+	public void TheTopUpButtonGetsAnOrderOfNoAmount_ItStaysUnpaid()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("topup-tester", "Lusu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// (An earlier test's server gave the same order ids.)
+				CurrentOrder.SetValue(null, 0L);
+				// The HUD's, the shop's and the first-pay window's top-up button: the billing starts an order of 0.
+				long order = Order(RechargeView.OpenRechargeView);
+				Assert.NotEqual(0L, order);
+				Assert.Equal(0, CurrentAmount.GetValue(null));
+				// Unpaid: no gold, nothing paid, no VIP value.
+				Assert.Equal(100, mp.amount);
+				Assert.Equal(0, mp.AccumulatePay);
+				Assert.Equal(0, mp.vipValue);
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void AnOrderOfNoChargesAmountIsRefused_AOneTimeChargePaidIsNotOfferedOrTakenAgain()
 	{
 		LoadTables();
 		try
@@ -670,8 +698,7 @@ public class WelfareJobsTests
 				MainPlayer mp = MainPlayer.Instance;
 				// (An earlier test's server gave the same order ids.)
 				CurrentOrder.SetValue(null, 0L);
-				// The 0 that RechargeView.OpenRechargeView sends and an amount of no charge: refused.
-				Assert.Equal(0L, Order(RechargeView.OpenRechargeView));
+				// An amount that no charge of pay has: refused.
 				Assert.Equal(0L, Order(() => GamePL.RequestOrderId(700, "gold")));
 				PayAmountConfig once = MiscPayConfig.config.charges[1];
 				Assert.True(once.onlyone);
