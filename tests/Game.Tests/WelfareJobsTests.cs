@@ -835,4 +835,45 @@ public class WelfareJobsTests
 			Leave();
 		}
 	}
+
+	[Fact]
+	public void TheHotFightValuePanelsReachedTierTurnsItsAwardButtonOn()
+	{
+		// The panels' openers are registered by the boot (GameManager.InitWindows).
+		StartupJobsTests.RunInOwnContext(nameof(HotFightValuePanel), typeof(WelfareJobsTests));
+	}
+
+	static void HotFightValuePanel()
+	{
+		StartupJobsTests.Boot();
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("hot-panel-tester", "Xuchu"))
+			{
+				UnityEngine.PlayerLoop.RunFrame();
+				// The open state as each frame on the map sets it, at noon of the server's day (the world boss,
+				// open from 20:00 and first in the list, would be entered when the list opens).
+				Global.activity_mgr.UpdateOpen(XYTime.Now.Date.AddHours(12));
+				UIFrameworkTests.GiveWindow<HotContainer>("HotContainer");
+				UIFrameworkTests.GiveWindow<HotTLFightVal>("HotTLFightVal");
+				HotContainer.ShowUI();
+				UnityEngine.PlayerLoop.RunFrame();
+				// The fight value panel's button in the hot list, clicked: the panel opens and lays out its tiers.
+				ActivityButtonItem button = Array.Find(UnityEngine.Object.FindObjectsOfType<ActivityButtonItem>(), b => b.nameLabel.text == Global.activity_mgr.GetReference(49).Name);
+				button.gameObject.SendMessage("OnClick");
+				UnityEngine.PlayerLoop.RunFrame();
+				HotContainer container = UnityEngine.Object.FindObjectOfType<HotContainer>();
+				HotSubGroupAwardTpl first = Array.Find(UnityEngine.Object.FindObjectsOfType<HotSubGroupAwardTpl>(), t => t.CaptionSubLabel.text == MiscLimitTimeCommonConfig.config.fightval[0].comment);
+				// A new role's fight value reaches the first tier (100), which runs as long as its activity row: it can be taken.
+				Assert.EndsWith(ErrorCodes.GetText(ErrorCodes.HOT_SOUL_LEVELUP_CAN_AWARD), first.CaptionLabel.text);
+				Assert.True(container.awardButton.isEnabled);
+			}
+		}
+		finally
+		{
+			Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
 }
