@@ -16,8 +16,9 @@
 //   QualityLevelUp      with a material the quality rises one, from the item table's quality up
 //                       to MaxQuality: QualityResult.
 //   RandomProperty      with a material new random properties are drawn and held until confirmed
-//                       (each 1 .. 99 from the piece's serial and its draws, the stand-in's
-//                       choice: no table holds them): RandomResult (slot, the drawn properties).
+//                       (each an id that HoldEffectType defines, 1 .. PWrapDefProbability, from
+//                       the piece's serial and its draws, the stand-in's choice: no table holds
+//                       them): RandomResult (slot, the drawn properties).
 //   RandomConfirmProperty  the held properties become the piece's: RandomConfirmResult.
 // Unpaid, nothing is taken and the answer says success false (RandomProperty is then dropped, as
 // its answer has no success). Wearing and taking off: GameServer.Wear.cs; the
@@ -141,7 +142,7 @@ namespace GameServerStandIn
                         Random draw = new Random(unchecked((int)piece.Sn * 31 + ++st.Draws));
                         st.Drawn = new int[RandomCount];
                         for (int i = 0; i < RandomCount; i++)
-                            st.Drawn[i] = draw.Next(1, 100);
+                            st.Drawn[i] = draw.Next(1, HoldEffectType.PWrapDefProbability + 1);
                     }
                 }
                 else if (request == Proto.Equip.Request.RandomProperty)

@@ -447,6 +447,39 @@ public class ItemJobsTests
 		}
 	}
 
+	[Fact]
+	public void TheSwordsRandomPropertiesAreDrawnAndConfirmed_EachLineOfItsTipNamesOne()
+	{
+		try
+		{
+			using (Enter("random-tester", "Guanping"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// A draw for one of slot 1's potions, then confirmed, as the random property window sends them.
+				mp.SendEquipRandomProperty(2, 0, new[] { 1 });
+				mp.SendConfirmEquipRandomProperty(2, 0);
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2].randomAttribute[0] != 0), "no random properties");
+				EquipTipUI prefab = UIFrameworkTests.GiveWindow<EquipTipUI>("EquipTipUI");
+				prefab.qualityEffect.AddComponent<QualityIconEffect>();
+				prefab.DragPanel.AddComponent<UIDraggablePanel>();
+				EquipTipUI tip = WindowControl.ShowWindowWithCheckCoExist(GUIDefine.UI_GAME_EQUIPTIP, false, true, true).GetComponent<EquipTipUI>();
+				tip.UpdateEquipInfo(mp.Bag[2], 2);
+				// The tip's random section: a line for each property drawn, each with its HoldEffectType name.
+				string text = tip.Comment.text, head = ErrorCodes.GetText(ErrorCodes.EQUIP_TIP_CAPTION_RANDOM) + "[-]\n[DB74C4]";
+				int from = text.IndexOf(head) + head.Length;
+				Assert.True(from >= head.Length, "no random section in the tip");
+				string[] lines = text.Substring(from, text.IndexOf("[-]", from) - from).TrimEnd('\n').Split('\n');
+				Assert.Equal(ClientItem.RANDOM_ATTRIBUTE_COUNT, lines.Length);
+				Assert.All(lines, line => Assert.NotEqual("", line.Trim()));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
+
 	/// <summary>Buys the helm (3202) and the armour (3203) in the store, as its window does.</summary>
 	static void BuyHelmAndArmour(MainPlayer mp)
 	{
