@@ -572,6 +572,7 @@ public class WelfareJobsTests
 	}
 
 	static readonly System.Reflection.FieldInfo CurrentOrder = typeof(GamePL).GetField("SCurrentPayOrderId", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+	static readonly System.Reflection.FieldInfo CurrentAmount = typeof(GamePL).GetField("SCurrentPayAmount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
 
 	/// <summary>The order GamePL.OnStartOrder last started (it keeps it for the billing's callbacks).</summary>
 	static long StartedOrder()
@@ -660,7 +661,34 @@ public class WelfareJobsTests
 	}
 
 	[Fact]
-	public void AnOrderIsTakenOnlyForACharge_AOneTimeChargePaidIsNotOfferedOrTakenAgain()
+	public void TheTopUpButtonGetsAnOrderOfNoAmount_ItStaysUnpaid()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("topup-tester", "Lusu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// (An earlier test's server gave the same order ids.)
+				CurrentOrder.SetValue(null, 0L);
+				// The HUD's, the shop's and the first-pay window's top-up button: the billing starts an order of 0.
+				long order = Order(RechargeView.OpenRechargeView);
+				Assert.NotEqual(0L, order);
+				Assert.Equal(0, CurrentAmount.GetValue(null));
+				// Unpaid: no gold, nothing paid, no VIP value.
+				Assert.Equal(100, mp.amount);
+				Assert.Equal(0, mp.AccumulatePay);
+				Assert.Equal(0, mp.vipValue);
+			}
+		}
+		finally
+		{
+			Leave();
+		}
+	}
+
+	[Fact]
+	public void AnOrderOfNoChargesAmountIsRefused_AOneTimeChargePaidIsNotOfferedOrTakenAgain()
 	{
 		LoadTables();
 		try
@@ -670,8 +698,7 @@ public class WelfareJobsTests
 				MainPlayer mp = MainPlayer.Instance;
 				// (An earlier test's server gave the same order ids.)
 				CurrentOrder.SetValue(null, 0L);
-				// The 0 that RechargeView.OpenRechargeView sends and an amount of no charge: refused.
-				Assert.Equal(0L, Order(RechargeView.OpenRechargeView));
+				// An amount that no charge of pay has: refused.
 				Assert.Equal(0L, Order(() => GamePL.RequestOrderId(700, "gold")));
 				PayAmountConfig once = MiscPayConfig.config.charges[1];
 				Assert.True(once.onlyone);
@@ -806,6 +833,47 @@ public class WelfareJobsTests
 			ActivityData.OnEventSoulLevelupAward -= onSoul;
 			ActivityData.OnEventEquipValAward -= onEquip;
 			Leave();
+		}
+	}
+
+	[Fact]
+	public void TheHotFightValuePanelsReachedTierTurnsItsAwardButtonOn()
+	{
+		// The panels' openers are registered by the boot (GameManager.InitWindows).
+		StartupJobsTests.RunInOwnContext(nameof(HotFightValuePanel), typeof(WelfareJobsTests));
+	}
+
+	static void HotFightValuePanel()
+	{
+		StartupJobsTests.Boot();
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("hot-panel-tester", "Xuchu"))
+			{
+				UnityEngine.PlayerLoop.RunFrame();
+				// The open state as each frame on the map sets it, at noon of the server's day (the world boss,
+				// open from 20:00 and first in the list, would be entered when the list opens).
+				Global.activity_mgr.UpdateOpen(XYTime.Now.Date.AddHours(12));
+				UIFrameworkTests.GiveWindow<HotContainer>("HotContainer");
+				UIFrameworkTests.GiveWindow<HotTLFightVal>("HotTLFightVal");
+				HotContainer.ShowUI();
+				UnityEngine.PlayerLoop.RunFrame();
+				// The fight value panel's button in the hot list, clicked: the panel opens and lays out its tiers.
+				ActivityButtonItem button = Array.Find(UnityEngine.Object.FindObjectsOfType<ActivityButtonItem>(), b => b.nameLabel.text == Global.activity_mgr.GetReference(49).Name);
+				button.gameObject.SendMessage("OnClick");
+				UnityEngine.PlayerLoop.RunFrame();
+				HotContainer container = UnityEngine.Object.FindObjectOfType<HotContainer>();
+				HotSubGroupAwardTpl first = Array.Find(UnityEngine.Object.FindObjectsOfType<HotSubGroupAwardTpl>(), t => t.CaptionSubLabel.text == MiscLimitTimeCommonConfig.config.fightval[0].comment);
+				// A new role's fight value reaches the first tier (100), which runs as long as its activity row: it can be taken.
+				Assert.EndsWith(ErrorCodes.GetText(ErrorCodes.HOT_SOUL_LEVELUP_CAN_AWARD), first.CaptionLabel.text);
+				Assert.True(container.awardButton.isEnabled);
+			}
+		}
+		finally
+		{
+			Leave();
+			UIManager.DestroyAllWnd();
 		}
 	}
 }
