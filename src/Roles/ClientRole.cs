@@ -203,7 +203,17 @@ public class ClientRole
 	/// <summary>Monsters with no move speed stay where they stand.</summary>
 	public bool IsNeverMove { get { return !IsPlayer && Speed <= 0f; } }
 
-	public RoleReference RoleRef { get { return Global.role_mgr.GetReference(IsPlayer ? Apprid : RefId); } }
+	/// <summary>A player's row is its occupation's at its level (Global.player_property); other roles', their RefId's.</summary>
+	public RoleReference RoleRef
+	{
+		get
+		{
+			if (!IsPlayer)
+				return Global.role_mgr.GetReference(RefId);
+			bool inRange = occupation_ >= 0 && occupation_ < Global.player_property.GetLength(0) && Level >= 0 && Level < Global.player_property.GetLength(1);
+			return inRange ? Global.player_property[occupation_, Level] : null;
+		}
+	}
 
 	public string GameObjectName { get { return (IsPlayer ? "player_" : "role_") + Sn; } }
 	#endregion

@@ -146,7 +146,8 @@ namespace GameServerStandIn
         /// <summary>
         /// Gives the role experience, under the state's lock: it rises a level each time it holds
         /// what its level needs (nextlevelexp of its row of the role table, by occupation and
-        /// level); past the last row it rises no more.
+        /// level), but only into a level that has its row (as the client's ClientRole.RoleRef
+        /// reads it): at its occupation's last row it rises no more.
         /// </summary>
         void AddExpLocked(RoleRecord role, int exp)
         {
@@ -161,8 +162,14 @@ namespace GameServerStandIn
         int NextLevelExp(RoleRecord role)
         {
             int need = 0;
-            roleRefs_.ForEach(r => { if (r.Occupation == role.Occupation + 1 && r.Level == role.Level) need = r.nextlevelexp; });
-            return need;
+            bool next = false;
+            roleRefs_.ForEach(r =>
+            {
+                if (r.Occupation == role.Occupation + 1 && r.Level == role.Level)
+                    need = r.nextlevelexp;
+                next |= r.Occupation == role.Occupation + 1 && r.Level == role.Level + 1;
+            });
+            return next ? need : 0;
         }
 
         /// <summary>The connections in the game now, with their roles, that match (null: all).</summary>

@@ -250,7 +250,7 @@ public class CharacterJobsTests
 			using (ServerJobsTests.EnterGame("costume-tester", "Sunquan"))
 			{
 				MainPlayer mp = MainPlayer.Instance;
-				// The occupation's player rows: its model's (as FuncUI's exp bar reads it) and level 2's.
+				// The occupation's player rows: its level's (as FuncUI's exp bar reads it) and level 2's.
 				Assert.Equal(100, mp.RoleRef.nextlevelexp);
 				Assert.Equal(250, Global.player_property[mp.Occupation, 2].nextlevelexp);
 				// The level-1 title is the role's, the level-10 one not; their names are the table's.

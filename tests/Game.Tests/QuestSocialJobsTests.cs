@@ -385,6 +385,36 @@ public class QuestSocialJobsTests
 		}
 	}
 
+	[Fact]
+	public void AfterALevelUpThePropertyPanelShowsTheExperienceAgainstTheNewLevelsNeed()
+	{
+		LoadTables();
+		UnityEngine.GameObject holder = new UnityEngine.GameObject("MianPlayerProperty");
+		holder.SetActive(false);
+		try
+		{
+			using (ServerJobsTests.EnterGame("level-tester", "Zhangliao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				MianPlayerProperty panel = UIFrameworkTests.Fill(holder.AddComponent<MianPlayerProperty>());
+				holder.SetActive(true);
+				// 5001, 5102 and 5103 only wait to be handed in: 150 experience, level 1's 100 reached, 50 left.
+				int[] quests = { 5001, 5102, 5103 };
+				Array.ForEach(quests, q => mp.RequestQuestAccept(2001, q));
+				Assert.True(LoginTests.PumpUntil(() => Array.TrueForAll(quests, q => mp.GetCurrentQuest(q) != null)), "the quests were not accepted");
+				Array.ForEach(quests, q => mp.RequestQuestSubmit(2001, q));
+				Assert.True(LoginTests.PumpUntil(() => mp.Level == 2 && mp.Exp == 50), "the quests' experience did not come");
+				// Against level 2's need (the role table's row of the occupation at level 2).
+				Assert.Equal(ErrorCodes.GetTextFormat(ErrorCodes.COMMON_EXP_VALUE, "50/250"), panel.MPexp.text);
+				UnityEngine.Object.DestroyImmediate(holder);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
 	/// <summary>A GROUP request of the other role.</summary>
 	static void Group(OtherRole role, Proto.Group.Request request, Action<IntPtr> fill)
 	{
