@@ -415,6 +415,49 @@ public class QuestSocialJobsTests
 		}
 	}
 
+	/// <summary>The quiz window (QuestionUI) as the game opens it, its four options given.</summary>
+	static QuestionUI OpenQuiz()
+	{
+		QuestionUI prefab = UIFrameworkTests.GiveWindow<QuestionUI>("QuestionUI");
+		prefab.AnswerOption_ = new QuestionItem[4];
+		UIFrameworkTests.Fill(prefab, 2);
+		QuestionUI.OpenQuestionUI();
+		QuestionUI shown = UnityEngine.Object.FindObjectOfType<QuestionUI>();
+		// The "start" button, then the question the server asks.
+		shown.SendMessage("OnStartAnswer");
+		Assert.True(LoginTests.PumpUntil(() => shown.AnswerOption_[0].AnswerId > 0), "no question shown");
+		return shown;
+	}
+
+	[Fact]
+	public void AtLevelThreeTheQuizWindowShowsTheQuestionsOptionsAndTheLevelsReward()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("quiz-level-tester", "Zhouyu", ServerJobsTests.RolesAt(3, "quiz-level-tester", "Zhouyu")))
+			{
+				QuestionUI shown = OpenQuiz();
+				QuestionReference asked = Global.question_mgr.GetReference(MainPlayer.Instance.QuestionCurRefid);
+				string[] options = Array.ConvertAll(shown.AnswerOption_, o => o.AnswerLabel.text);
+				Array.Sort(options);
+				string[] expected = { asked.OptionA, asked.OptionB, asked.OptionC, asked.OptionD };
+				Array.Sort(expected);
+				Assert.Equal(expected, options);
+				// Misc row 8's level-3 entry at the first question's rate and RightRate (both 1): 70 experience, 140 money,
+				// under the labels QuestionUI gives them.
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " 70", shown.rewardExp_.text);
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " 140", shown.rewardMoney_.text);
+				UIManager.DestroyAllWnd();
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
+
 	/// <summary>A GROUP request of the other role.</summary>
 	static void Group(OtherRole role, Proto.Group.Request request, Action<IntPtr> fill)
 	{
