@@ -7,8 +7,8 @@
 //                            row of the table; none past TotalCount answered (dropped).
 //   QuestionAnswer           (question_id, answer_id) for the question asked now: QuestionAnswered
 //                            (question_id, answer_id the right answer, status right); a right one
-//                            gives the money the client shows (base times the question's rate
-//                            times RightRate), sent as a property sync.
+//                            gives the experience and money the client shows (base times the
+//                            question's rate times RightRate), sent as property syncs.
 //   QuestionAnswerByAmount   (question_id) the same, right, for Amount of the store's amount.
 using System;
 
@@ -73,7 +73,8 @@ namespace GameServerStandIn
                 right = paid || answerId == row.Answer;
                 if (right)
                 {
-                    role.Money += QuizMoney(role.Level, role.QuizAnswered);
+                    role.Money += QuizAward(role.Level, role.QuizAnswered, b => b.p3);
+                    AddExpLocked(role, QuizAward(role.Level, role.QuizAnswered, b => b.p2));
                     role.QuizRight++;
                 }
                 role.QuizStreak = right ? role.QuizStreak + 1 : 0;
@@ -114,12 +115,12 @@ namespace GameServerStandIn
             Proto.QuestionData.set_qd_cur_question_refid(data, role.QuizQuestion != 0 ? role.QuizQuestion : -1);
         }
 
-        /// <summary>The money of the index-th question (0 up) answered right at the level.</summary>
-        static int QuizMoney(int level, int index)
+        /// <summary>The experience (p2) or money (p3) of the index-th question (0 up) answered right at the level.</summary>
+        static int QuizAward(int level, int index, Func<MiscConfig, int> basePart)
         {
             if (level < 1 || level > quizBase_.Length || quiz_.IndexReward == null || index >= quiz_.IndexReward.Length)
                 return 0;
-            return (int)(quizBase_[level - 1].p3 * (quiz_.IndexReward[index].Rate / 10000f) * (quiz_.RightRate / 10000f));
+            return (int)(basePart(quizBase_[level - 1]) * (quiz_.IndexReward[index].Rate / 10000f) * (quiz_.RightRate / 10000f));
         }
     }
 }

@@ -458,6 +458,33 @@ public class QuestSocialJobsTests
 		}
 	}
 
+	[Fact]
+	public void ARightAnswerInTheQuizWindowGivesTheExperienceAndMoneyItShows()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("quiz-exp-tester", "Huanggai"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				QuestionUI shown = OpenQuiz();
+				float exp = mp.Exp;
+				int money = mp.Money;
+				int right = Global.question_mgr.GetReference(mp.QuestionCurRefid).Answer;
+				Array.Find(shown.AnswerOption_, o => o.AnswerId == right).SendMessage("OnClick");
+				Assert.True(LoginTests.PumpUntil(() => mp.QuestionRightCount == 1 && mp.Exp > exp), "the right answer gave no experience");
+				Assert.Equal(shown.rewardExp_.text, ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " " + (mp.Exp - exp));
+				Assert.Equal(shown.rewardMoney_.text, ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " " + (mp.Money - money));
+				UIManager.DestroyAllWnd();
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
+
 	/// <summary>A GROUP request of the other role.</summary>
 	static void Group(OtherRole role, Proto.Group.Request request, Action<IntPtr> fill)
 	{
