@@ -385,6 +385,106 @@ public class QuestSocialJobsTests
 		}
 	}
 
+	[Fact]
+	public void AfterALevelUpThePropertyPanelShowsTheExperienceAgainstTheNewLevelsNeed()
+	{
+		LoadTables();
+		UnityEngine.GameObject holder = new UnityEngine.GameObject("MianPlayerProperty");
+		holder.SetActive(false);
+		try
+		{
+			using (ServerJobsTests.EnterGame("level-tester", "Zhangliao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				MianPlayerProperty panel = UIFrameworkTests.Fill(holder.AddComponent<MianPlayerProperty>());
+				holder.SetActive(true);
+				// 5001, 5102 and 5103 only wait to be handed in: 150 experience, level 1's 100 reached, 50 left.
+				int[] quests = { 5001, 5102, 5103 };
+				Array.ForEach(quests, q => mp.RequestQuestAccept(2001, q));
+				Assert.True(LoginTests.PumpUntil(() => Array.TrueForAll(quests, q => mp.GetCurrentQuest(q) != null)), "the quests were not accepted");
+				Array.ForEach(quests, q => mp.RequestQuestSubmit(2001, q));
+				Assert.True(LoginTests.PumpUntil(() => mp.Level == 2 && mp.Exp == 50), "the quests' experience did not come");
+				// Against level 2's need (the role table's row of the occupation at level 2).
+				Assert.Equal(ErrorCodes.GetTextFormat(ErrorCodes.COMMON_EXP_VALUE, "50/250"), panel.MPexp.text);
+				UnityEngine.Object.DestroyImmediate(holder);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
+
+	/// <summary>The quiz window (QuestionUI) as the game opens it, its four options given.</summary>
+	static QuestionUI OpenQuiz()
+	{
+		QuestionUI prefab = UIFrameworkTests.GiveWindow<QuestionUI>("QuestionUI");
+		prefab.AnswerOption_ = new QuestionItem[4];
+		UIFrameworkTests.Fill(prefab, 2);
+		QuestionUI.OpenQuestionUI();
+		QuestionUI shown = UnityEngine.Object.FindObjectOfType<QuestionUI>();
+		// The "start" button, then the question the server asks.
+		shown.SendMessage("OnStartAnswer");
+		Assert.True(LoginTests.PumpUntil(() => shown.AnswerOption_[0].AnswerId > 0), "no question shown");
+		return shown;
+	}
+
+	[Fact]
+	public void AtLevelThreeTheQuizWindowShowsTheQuestionsOptionsAndTheLevelsReward()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("quiz-level-tester", "Zhouyu", ServerJobsTests.RolesAt(3, "quiz-level-tester", "Zhouyu")))
+			{
+				QuestionUI shown = OpenQuiz();
+				QuestionReference asked = Global.question_mgr.GetReference(MainPlayer.Instance.QuestionCurRefid);
+				string[] options = Array.ConvertAll(shown.AnswerOption_, o => o.AnswerLabel.text);
+				Array.Sort(options);
+				string[] expected = { asked.OptionA, asked.OptionB, asked.OptionC, asked.OptionD };
+				Array.Sort(expected);
+				Assert.Equal(expected, options);
+				// Misc row 8's level-3 entry at the first question's rate and RightRate (both 1): 70 experience, 140 money,
+				// under the labels QuestionUI gives them.
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " 70", shown.rewardExp_.text);
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " 140", shown.rewardMoney_.text);
+				UIManager.DestroyAllWnd();
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
+
+	[Fact]
+	public void ARightAnswerInTheQuizWindowGivesTheExperienceAndMoneyItShows()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("quiz-exp-tester", "Huanggai"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				QuestionUI shown = OpenQuiz();
+				float exp = mp.Exp;
+				int money = mp.Money;
+				int right = Global.question_mgr.GetReference(mp.QuestionCurRefid).Answer;
+				Array.Find(shown.AnswerOption_, o => o.AnswerId == right).SendMessage("OnClick");
+				Assert.True(LoginTests.PumpUntil(() => mp.QuestionRightCount == 1 && mp.Exp > exp), "the right answer gave no experience");
+				Assert.Equal(shown.rewardExp_.text, ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " " + (mp.Exp - exp));
+				Assert.Equal(shown.rewardMoney_.text, ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " " + (mp.Money - money));
+				UIManager.DestroyAllWnd();
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
+
 	/// <summary>A GROUP request of the other role.</summary>
 	static void Group(OtherRole role, Proto.Group.Request request, Action<IntPtr> fill)
 	{

@@ -420,7 +420,7 @@ public class WelfareJobsTests
 				mp.OnOfflineExpExchange(Global.config.offlineExp_config.consume[1].DoubleRate);
 				Assert.True(LoginTests.PumpUntil(() => exchanged == true && mp.amount == 100 - 20), "not exchanged");
 				Assert.Equal(0, mp.offline_data.AvailHours);
-				// 5 hours of level 1's 60 at 1.5: 450 experience, levels 1 and 2 need 100 and 250; level 3 has no row.
+				// 5 hours of level 1's 60 at 1.5: 450 experience, levels 1 and 2 need 100 and 250, level 3 (the last row) 500.
 				Assert.Equal(3, mp.Level);
 				Assert.Equal(100, mp.Exp);
 			}
