@@ -277,7 +277,7 @@ public class CountryWarLogInfo
 				break;
 		}
 
-		cdObject = new CDObject((int) cdTime);
+		cdObject = new CDObject((int) cdTime * 1000);
 	}
 
 	public enum WarState
