@@ -52,6 +52,8 @@ public partial class Proto
 			OfflineExpExchanged = 19,
 			/// <summary>A new day has begun: server_tick is the server's time.</summary>
 			DayChanged = 40,
+			/// <summary>The server's time as it passes (server_tick), told while the role is in the game.</summary>
+			ServerTime = 41,
 		}
 
 		/// <summary>

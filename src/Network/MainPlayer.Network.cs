@@ -117,6 +117,9 @@ partial class MainPlayer
 		case Proto.Misc.Action.DayChanged:
 			OnDayChanged(Proto.Misc.get_server_tick(ptr));
 			break;
+		case Proto.Misc.Action.ServerTime:
+			XYTime.OnServerNotifyTime(Proto.Misc.get_server_tick(ptr));
+			break;
 		case Proto.Misc.Action.OfflineExpExchanged:
 			OnOfflineExpExchanged(Proto.Misc.get_success(ptr), Proto.Misc.get_offline_data(ptr));
 			break;

@@ -15,8 +15,8 @@
 //   ENTER_GAME [SN: the role's sn]                       -> MAIN_PLAYER_INFO [PlayerInfo],
 //                                                           MAIN_PLAYER_BASE [PlayerBase],
 //                                                           MAIN_PLAYER_EXT [ExtData]
-// Each role list carries the server's time (time); at midnight the roles in the game are told of
-// the new day (GameServer.Time.cs).
+// Each role list carries the server's time (time); the roles in the game are told it once a second
+// and, at midnight, of the new day (GameServer.Time.cs).
 // A role leaves the game at ROLE_LIST, at a new LOGIN and when its connection closes (not when the server itself stops); its friends,
 // its team and, for a king, everyone in the game are told (GameServer.InGame.cs).
 // A role's fight value (PlayerInfo and every list that shows it) is its star souls' and souls'
@@ -97,8 +97,7 @@ namespace GameServerStandIn
         {
             stopping_ = true;
             listener_.Stop();
-            if (dayTimer_ != null)
-                dayTimer_.Dispose();
+            StopTime();
             lock (clients_)
             {
                 foreach (TcpClient client in clients_)

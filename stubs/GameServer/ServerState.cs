@@ -206,10 +206,14 @@ namespace GameServerStandIn
             return state_.Accounts.Find(a => a.Account == account);
         }
 
+        /// <summary>The time a test holds the clock at (GameServer.PassTime); 0: the clock runs.</summary>
+        internal static volatile uint HeldNow;
+
         /// <summary>The time now in seconds since 1970 (UTC).</summary>
         internal static uint Now()
         {
-            return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            uint held = HeldNow;
+            return held != 0 ? held : (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
         void Save()
