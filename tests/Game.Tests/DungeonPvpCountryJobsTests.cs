@@ -819,6 +819,114 @@ public class DungeonPvpCountryJobsTests
 	}
 
 	[Fact]
+	public void TheWarDeclaredOnTheCamp_ItsRoleSeesItRunningForItsLengthWithTheEnterButtonOn()
+	{
+		LoadTables();
+		GameObject view = null;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("war-defender", "Liuzhang"))
+			using (OtherRole king = new OtherRole(server, "war-king", "Liubiao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ChooseCamp(CampType.CT_ANGEL_SAC);
+				king.Send(Proto.PROTOCAL_TYPE.MISC, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Serialize, m =>
+				{
+					Proto.Misc.set_subid(m, (int)Proto.Misc.Request.ChooseCamp);
+					Proto.Misc.set_camp(m, CampType.CT_HELL);
+				});
+				king.Send(Proto.PROTOCAL_TYPE.COUNTRY, Proto.C2SCountry.Create, Proto.C2SCountry.Free, Proto.C2SCountry.Serialize, m =>
+				{
+					Proto.C2SCountry.set_subid(m, (int)Proto.C2SCountry.Request.Vote);
+					Proto.C2SCountry.set_index(m, 0);
+					Proto.C2SCountry.set_sn(m, king.Sn);
+				});
+				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_ANGEL_SAC), "the camp was not synced");
+				// The server's clock is held from here: the war begins at the time the client is told.
+				uint now = server.PassTime(0);
+				king.Send(Proto.PROTOCAL_TYPE.COUNTRY, Proto.C2SCountry.Create, Proto.C2SCountry.Free, Proto.C2SCountry.Serialize, m =>
+				{
+					Proto.C2SCountry.set_subid(m, (int)Proto.C2SCountry.Request.DeclareWar);
+					Proto.C2SCountry.set_camp(m, CampType.CT_ANGEL_SAC);
+					Proto.C2SCountry.set_message(m, string.Empty);
+				});
+				king.Sync();
+				Assert.True(LoginTests.PumpUntil(() => XYTime.ServerTick == now), "the server's time was not told");
+				// The country war's state view (in the map entered) asks for the war's summary as it opens.
+				PlayerLoop.RunFrame();
+				view = new GameObject("CampBattleStateView");
+				view.SetActive(false);
+				Module.UICtrl.CampBattleStateView state = UIFrameworkTests.Fill(view.AddComponent<Module.UICtrl.CampBattleStateView>(), 1);
+				// Its log, rule and award panels open on their buttons only.
+				state.panelWarLog.gameObject.SetActive(false);
+				state.panelWarRule.gameObject.SetActive(false);
+				state.panelWarAward.gameObject.SetActive(false);
+				view.SetActive(true);
+				Assert.True(LoginTests.PumpUntil(() => mp.warSummary != null), "no war summary");
+				PlayerLoop.RunFrame();
+				Assert.Equal(CountryWarLogInfo.WarState.Waring, mp.warSummary.warState);
+				Assert.True(state.enterBtn.isEnabled);
+				string cd = XYTime.GetCountDownHourStr(mp.warSummary.end_time - mp.warSummary.begin_time);
+				Assert.Equal(ErrorCodes.GetTextFormat(ErrorCodes.COUNTRY_WARING_CD, cd), state.warCDLabel.text);
+			}
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(view);
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void ADuelRequestOnTheHudTimesOutOnceTheServersTimePassesTheRequestTime()
+	{
+		LoadTables();
+		GameObject hud = null;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("pvp-timeout-tester", "Ganning"))
+			using (OtherRole other = new OtherRole(server, "pvp-timeout-other", "Taishici"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				// The HUD of the map entered.
+				PlayerLoop.RunFrame();
+				hud = new GameObject("MianFaceUI");
+				hud.SetActive(false);
+				MianFaceUI face = UIFrameworkTests.Fill(hud.AddComponent<MianFaceUI>(), 1);
+				// Its duel request icon shows while a request waits.
+				face.btnPVPIcon.SetActive(false);
+				hud.SetActive(true);
+				PlayerLoop.RunFrame();
+				// The server's clock is held from here: the request comes at the time the client is told.
+				uint now = server.PassTime(0);
+				Assert.True(LoginTests.PumpUntil(() => XYTime.ServerTick == now), "the server's time was not told");
+				other.Send(Proto.PROTOCAL_TYPE.PVP, Proto.PVP.Create, Proto.PVP.Free, Proto.PVP.Serialize, m =>
+				{
+					Proto.PVP.set_subid(m, (int)Proto.PVP.Request.Ask);
+					Proto.PVP.set_sn(m, mp.Sn);
+				});
+				Assert.True(LoginTests.PumpUntil(() => mp.PVPGetInvitedInfo().ContainsKey(other.Sn)), "no duel request");
+				Assert.True(face.btnPVPIcon.activeSelf);
+				// At the request's time the request stays; a second past it, it is gone.
+				now = server.PassTime(MiscPVP.PVP_REQUEST_TIME);
+				Assert.True(LoginTests.PumpUntil(() => XYTime.ServerTick == now), "the server's time was not told");
+				PlayerLoop.RunFrame();
+				Assert.True(face.btnPVPIcon.activeSelf);
+				now = server.PassTime(1);
+				Assert.True(LoginTests.PumpUntil(() => XYTime.ServerTick == now), "the server's time was not told");
+				PlayerLoop.RunFrame();
+				Assert.False(face.btnPVPIcon.activeSelf);
+				Assert.Empty(mp.PVPGetInvitedInfo());
+			}
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(hud);
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
 	public void AnArenaChallengerOfEqualFightValueTakesTheRankAbove_EveryoneIsTold()
 	{
 		LoadTables();
