@@ -84,9 +84,9 @@ public class ArrowsFactory : PListNode
             return;
         int span = GameTimer.mtime - LastCreateTime;
         // The step shrinks as TimeMultiple grows. For example, 1.5 gives 0.75 times Interval and 3
-        // gives 0.
-        int interval = (int)(Interval * (1 - 0.5 * (TimeMultiple - 1)));
-        int tocreate = span / Interval;
+        // or more gives the minimum step of 1.
+        int interval = Mathf.Max(1, (int)(Interval * (1 - 0.5 * (TimeMultiple - 1))));
+        int tocreate = span / interval;
         LastCreateTime += tocreate * interval;
         // LastCreateTime advances before the cap of 5, so spawns above the cap are dropped, not
         // queued.
