@@ -132,8 +132,10 @@ public partial class BorrowArrowManager
 
         for (int i = 0; i < MiscBorrowArrow.config.Arrow.Length; i++) {
             ArrowsFactory factory = CreateTransmitter(MiscBorrowArrow.config.Arrow[i]);
-            // A null transmitter from an unknown type is still added to the list.
-            ArrowTransmitters.Add(factory);
+            // A null transmitter from an unknown type is not added to the list.
+            if (factory != null) {
+                ArrowTransmitters.Add(factory);
+            }
         }
         
         Integration = 0;
