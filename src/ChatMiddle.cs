@@ -90,8 +90,8 @@ public static class ChatMiddle
         // the item sn, 4 is the quality, and 5 is unused here.
         string dealText = g[0].Value; //需要替换的字符
         int color = 0;
-        // A non-numeric quality field throws a FormatException here.
-        color = int.Parse(g[4].Value);   //品质
+        // A non-numeric or out-of-range quality field leaves the colour at 0.
+        int.TryParse(g[4].Value, out color);   //品质
         string hh = string.Format("[link=name=chatitem&itemsn={0}&playersn={1}]",
         g[3].Value, g[1].Value);
         string displayText = hh + ItemReference.GetColorByQulityEn(color, g[2].Value) + "[/link]";
