@@ -27,7 +27,7 @@ public class ClientFarmLand {
   }
 
   public uint GetMtureTime() {
-    return mture_time - Global.TimeTick;
+    return IsMture() ? 0u : mture_time - Global.TimeTick;
   }
 
   /// <summary>
