@@ -18,8 +18,8 @@ public class ClientReWardIcon : MonoBehaviour
 
     void OnDetailUIAfterLoadLevel()
     {
-        // The icon is active only in normal worlds. Calling this from OnEnable can deactivate the
-        // object as soon as it is enabled.
+        // The icon is active only in normal worlds. OnEnable runs this through Invoke, since the
+        // engine refuses a deactivation while the object is being enabled.
         this.gameObject.SetActive(World.IsNormal());
         grid.Reposition();
 		grid.repositionNow = true;
@@ -35,7 +35,7 @@ public class ClientReWardIcon : MonoBehaviour
         MainPlayer.SignInChangedEvent += SignInChanged;
         MainPlayer.OfflineExpDataEvent += OfflineExpData;
         MainPlayer.ActiveAwardResultEvent += OnActiveAwardResult;
-        OnDetailUIAfterLoadLevel();
+        Invoke("OnDetailUIAfterLoadLevel", 0f);
     }
 
     void OnDisable()
