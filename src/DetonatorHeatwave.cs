@@ -88,13 +88,17 @@ public class DetonatorHeatwave : MonoBehaviour {
             _elapsedTime+=Time.deltaTime;
             // Example: with duration 0.25 and 0.1 s elapsed, t is 0.4 and _BumpAmt is 0.6 * 64 =
             // 38.4. Vector3.Lerp clamps t to 0..1, so the transform stops at its targets.
-            _normalizedTime = _elapsedTime/duration;
+            _normalizedTime = Mathf.Clamp01(_elapsedTime/duration);
 					
             // Adjust Distortion and Parameteres
             _heatwave.renderer.material.SetFloat("_BumpAmt",(1.00f - _normalizedTime) * distortion);
             _heatwave.gameObject.transform.localScale = Vector3.Lerp(startSize,targetSize,_normalizedTime);
             _heatwave.transform.localPosition = Vector3.Lerp(startPos,targetPos,_normalizedTime);
             _heatwave.transform.localEulerAngles = Vector3.Lerp(startEulerAngles,targetEulerAngles,_normalizedTime);
+            if(_normalizedTime >= 1.0f)
+            {
+                UnityEngine.Object.Destroy(_heatwave);
+            }
 
         }
         // This counts down from Awake regardless of the delay. A starTime at or beyond destroyTime
