@@ -70,7 +70,7 @@ public class DialogBoxSkyBook : MonoBehaviour {
 					return ;
 				}
 
-				if(skyBookTarget.skybook.Prop.Quality > 0 && skyBookTarget.skybook.Prop.Quality <= skyBookCurrectTemp.skybook.Prop.Quality && skyBookTarget.skybook.locked)
+				if(skyBookTarget.skybook.Prop.Quality <= skyBookCurrectTemp.skybook.Prop.Quality && skyBookTarget.skybook.locked)
 				{
 					GameMessgeUI.ShowPrompt(ErrorCodes.GetText(ErrorCodes.SKY_BOOK_LOCK_NO_MERGE),false, 0, 40, 1.5f);
 					return ;
