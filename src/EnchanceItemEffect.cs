@@ -90,8 +90,8 @@ public class EnchanceItemEffect : MonoBehaviour
                 case 1110:
                     Debug.Log("合成成功");
                     go.transform.localScale = new Vector3(18, 18, 1);
-                    tempLabel.color = new Color(1.0f, 0.0f, 0.0f);
-                    tempLabel.text = ErrorCodes.GetText(ErrorCodes.ENCH_ENCH_EQUIP_FAILED);
+                    tempLabel.color = new Color(0f, 1, 0f);
+                    tempLabel.text = ErrorCodes.GetText(code);
                     break;
                 default:
                     go.transform.localScale = new Vector3(18, 18, 1);
