@@ -64,6 +64,7 @@ class EquipComposeItem : MonoBehaviour
 		composeEquipRef = Global.item_mgr.GetReference(equipRef.ComposeEquipId);
 		if (composeEquipRef == null)
 			return;
+		composeEquipIcon.atlas = UIManager.GetUIAtlas(UIManager.Getatlaname(composeEquipRef.IconFile));
 		composeEquipIcon.spriteName = UIManager.GetUISprintname(composeEquipRef.IconFile);
 		composeEquipName.text = composeEquipRef.Name;
 		needItemId = costItemId;
@@ -159,7 +160,7 @@ class EquipComposeUI : MonoBehaviour
 			{
 				if (x.IsCanCompose() && !y.IsCanCompose())
 					return -1;
-				if (x.IsCanCompose() && y.IsCanCompose())
+				if (x.IsCanCompose() == y.IsCanCompose())
 					return 0;
 				return 1;
 			}
