@@ -88,10 +88,13 @@ public class EventObjectManager : MonoBehaviour
         foreach (GameObject go in gos)
         {
             int number;
-            if (int.TryParse(go.name, out number))
+            if (int.TryParse(go.name, out number) && number >= 0)
             {
-                // Gate names must be numbers below the count of tagged objects; a larger number
-                // throws.
+                // Gate names must be non-negative numbers; the array grows to hold a larger number.
+                if (number >= gates.Length)
+                {
+                    Array.Resize(ref gates, number + 1);
+                }
                 gates[number] = go;
             }
             else
