@@ -50,7 +50,7 @@ public class FuncTypeButtonUI : MonoBehaviour {
     public void SetIsSelect(bool isSelect)
     { 
         var btn = gameObject.GetComponent<UICheckbox>();
-        btn.isChecked = true;
+        btn.isChecked = isSelect;
     }
 
     public void OnClick() 
