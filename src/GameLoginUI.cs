@@ -268,7 +268,7 @@ public class GameLoginUI : MonoBehaviour
             return;
         }
         LoginItem Logitem = GameLogin.Loginlist_.Items[GameLogin.Loginlist_.lastIndex_];
-        if (Logitem == null ||
+        if (Logitem == null || ServerList_ == null ||
             Logitem.RegionIndex >= ServerList_.parts.Count)
         {
             return;
