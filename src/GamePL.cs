@@ -349,6 +349,8 @@ internal static class GamePL
     public static string GetAndroidMetadata(string metaDataName)
     {
         AndroidJavaClass jc = GetJavaClass("com.gartara.util.Content");
+        if (jc == null)
+            return null;
         return jc.CallStatic<string>("getMetaDataValue", metaDataName);
     }
 
@@ -365,7 +367,8 @@ internal static class GamePL
         if (string.IsNullOrEmpty(androidId))
         {
             AndroidJavaClass jc = GetJavaClass("com.gartara.util.Content");
-            androidId = jc.CallStatic<string>("_getDeviceUUID");
+            if (jc != null)
+                androidId = jc.CallStatic<string>("_getDeviceUUID");
             Debug.Log("imei uuid: " + androidId);
         }
         Debug.Log("imei : " + androidId);

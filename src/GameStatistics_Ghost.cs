@@ -35,13 +35,14 @@ class GameStatistics_Ghost : GameStatisticsPlatform
         }
 
         /// <summary>
-        /// GetJavaClass can return null, in which case this call throws. The "unknown" default is
-        /// always overwritten.
+        /// GetJavaClass can return null, in which case the "unknown" default is kept.
         /// </summary>
         public string GetArea()
         {
             string value = "unknown";
-            value = GamePL.GetJavaClass("com.gartara.util.Content").CallStatic<string>("getCountry");
+            var contentClass = GamePL.GetJavaClass("com.gartara.util.Content");
+            if (contentClass != null)
+                value = contentClass.CallStatic<string>("getCountry");
             return value;
         }
     }
