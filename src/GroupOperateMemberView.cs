@@ -223,27 +223,31 @@ public class GroupOperateMemberView : MonoBehaviour {
 
     /// <summary>
     /// Each check handler clears the other three boxes, so they behave like radio buttons. The
-    /// handlers run without reading the new state.
+    /// handlers act only when their own box becomes checked.
     /// </summary>
     void OnHandleCheckViceLeader(bool ret) {
+        if (!ret) return;
         this.MemberBox.isChecked = false;
         this.RecruitedBox.isChecked = false;
         this.EliteBox.isChecked = false;
     }
 
     void OnHandleCheckRecruited(bool ret) {
+        if (!ret) return;
         this.MemberBox.isChecked = false;
         this.ViceLeaderBox.isChecked = false;
         this.EliteBox.isChecked = false;
     }
 
     void OnHandleCheckElite(bool ret) {
+        if (!ret) return;
         this.MemberBox.isChecked = false;
         this.ViceLeaderBox.isChecked = false;
         this.RecruitedBox.isChecked = false;
     }
 
     void OnHandleCheckMember(bool ret) {
+        if (!ret) return;
         this.ViceLeaderBox.isChecked = false;
         this.RecruitedBox.isChecked = false;
         this.EliteBox.isChecked = false;
