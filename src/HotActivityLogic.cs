@@ -288,6 +288,14 @@ public class HotActivityLogic : MonoBehaviour
         int itemListIndex = 0;
         int layoutX = 0;
         int layoutY = 0;
+        for (int i = 0; i < itemList.Count; ++i)
+        {
+            itemList[i].gameObject.SetActive(false);
+            itemList[i].transform.parent = groupContainer.transform;
+        }
+        for (int i = 0; i < groupSubList.Count; ++i)
+            Destroy(groupSubList[i].gameObject);
+        groupSubList.Clear();
         //子奖励分组
         string subCaption;
         SubGroupAwardConfig config;
@@ -319,7 +327,11 @@ public class HotActivityLogic : MonoBehaviour
                     if (iRef != null)
                     {
                         if (itemListIndex < itemList.Count)
+                        {
                             item = itemList[itemListIndex];
+                            item.transform.parent = awardUIGrid.transform;
+                            item.transform.localScale = new Vector3(1, 1, 1);
+                        }
                         else
                             item = CreatAwardItem();
                         ++itemListIndex;
@@ -373,7 +385,8 @@ public class HotActivityLogic : MonoBehaviour
                 }
                 else
                     strText = config.caption;
-                config.subGroupAwardTpl.SetCaption(strText);
+                if (config.subGroupAwardTpl != null)
+                    config.subGroupAwardTpl.SetCaption(strText);
             }
         }
     }
