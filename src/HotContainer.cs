@@ -252,6 +252,10 @@ public class HotContainer : MonoBehaviour
     /// </summary>
     void OnEventActiveHotCount(int count)
     {
+        if (null == hotActivityLogic || null == ActivityButtonItem.CurrentItem)
+        {
+            return;
+        }
         UpdateBottom();
         ActivityButtonItem.CurrentItem.UpdateAwardIcon();
     }
