@@ -424,7 +424,7 @@ public class LanguageManager
                 {
                     continue;
                 }
-                if (codesTxtDic.ContainsKey(item.Name))
+                if (codesTxtDic.ContainsKey(string.Format("{0}_{1}", type.Name, item.Name)))
                 {
                     continue;
                 }
