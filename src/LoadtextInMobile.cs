@@ -14,9 +14,9 @@ public class LoadtextInMobile
     public LoadtextInMobile() { }
     public static void CreateFile(string filename, string[] text)
     {
-        // The delete uses filename by itself, while writes go under persistentDataPath, so the two
-        // can refer to different files.
-        DeleteFile(filename);
+        // The delete uses the same path under persistentDataPath as the writes below, so the
+        // old content is replaced.
+        DeleteFile(Application.persistentDataPath + "//" + filename);
         for (int i = 0; i < text.Length; i++)
         {
             // Each string is opened, appended as its own line, and closed again.
