@@ -120,10 +120,9 @@ internal partial class MainPlayer : ClientRole
             ClientItem left = item1.Item;
             ClientItem right = item2.Item;
 
-            // When both items are null this returns 1 in either argument order, which breaks
-            // comparer symmetry. The sort result among null entries is therefore not defined.
+            // Two null items compare equal, and a single null item sorts after any real item.
             if (left == null)
-                return 1;
+                return right == null ? 0 : 1;
             if (right == null)
                 return -1;
 
