@@ -1097,9 +1097,9 @@ partial class MainPlayer : ClientRole
 	{
 		get
 		{
-			if (vote_begin_time != 0 && vote_begin_time <= XYTime.ServerTick && vote_end_time < XYTime.ServerTick)
+			if (vote_begin_time != 0 && vote_begin_time <= XYTime.ServerTick && XYTime.ServerTick < vote_end_time)
 				return true;
-			return true;
+			return false;
 		}
 	}
 
