@@ -30,7 +30,7 @@ partial class MainPlayer : ClientRole
 	private bool PVPCheckTimeOut()
 	{
 		bool timeOut = false;
-		int[] keysToRemove = {0, 0, 0};
+		List<int> keysToRemove = new List<int>();
 		int count = 0;
 		// Keys are collected first and removed after the loop because removing from a Dictionary
 		// while enumerating it throws.
@@ -39,7 +39,8 @@ partial class MainPlayer : ClientRole
 			if (pair.Value.IsTimeOut)
 			{
 				timeOut = true;
-				keysToRemove[count++] = pair.Key;
+				keysToRemove.Add(pair.Key);
+				count++;
 			}
 		}
 		for (int i = 0; i < count; i++)
@@ -627,7 +628,8 @@ partial class MainPlayer : ClientRole
 		case (int)Proto.C2SSkill.Type.Set:
 			break;
         case (int)Proto.C2SSkill.Type.Remove:
-            OnSkillClear(Proto.C2SSkill.get_clear_skill(ptr));
+            OnSkillRemoved(Proto.C2SSkill.get_clear_skill(ptr));
+            RaiseUpdateList(true);
             break;
 		}
 	}
