@@ -111,6 +111,7 @@ partial class MainPlayer : ClientRole
 		}
 
 		ClientStars star = stars_[index];
+		if (star == null) return 0;
 		int levelLimit = star.Prop.LevelLimit;
 		return levelLimit;
 	}
