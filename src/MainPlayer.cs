@@ -284,9 +284,9 @@ partial class MainPlayer : ClientRole
     }
 
     /// <summary>
-    /// The first reward for an item ID stays in the list, and later ones with the same ID are added
-    /// into it. Their experience and money are folded in as well, so the totals are unchanged by
-    /// the merge.
+    /// A copy of the first reward for an item ID goes in the list, and later ones with the same ID
+    /// are added into it, so the config's rewards stay unchanged. Their experience and money are
+    /// folded in as well, so the totals are unchanged by the merge.
     /// </summary>
     void pushActiveRewardToList(List<ActiveReward> arList, ActiveReward ar)
     {
@@ -308,7 +308,13 @@ partial class MainPlayer : ClientRole
 
         if (!found)
         {
-            arList.Add(ar);
+            ActiveReward copy = new ActiveReward();
+            copy.needActiveValue = ar.needActiveValue;
+            copy.rewardMoney = ar.rewardMoney;
+            copy.rewardExp = ar.rewardExp;
+            copy.rewardItemID = ar.rewardItemID;
+            copy.rewardItemCount = ar.rewardItemCount;
+            arList.Add(copy);
         }
     }
 	
