@@ -479,6 +479,10 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
         ActivityData.OnKingDefence -= SetKingRefence;
         ActivityData.OnKingRefenceWaveChange -= SetKingRefenceWave;
 
+        // 世界boss
+        ActivityData.OnWorldBoss -= OnWorldBossBlood;
+        ActivityData.OnWorldBossRank -= OnOpenWorldBossRank;
+
         // 邮件
         MainPlayer.MailHavenoReadMailEvent -= OnHaveUnReadMail;
         MainPlayer.AmountChangedEvent -= OnAmountChanged;
@@ -1009,9 +1013,9 @@ public class MianFaceUI : MonoBehaviour, IUIEntry
             if (p2 != null)
                 index2 = p2.TraceIndex;
 
-            // Sorts by TraceIndex descending, so the highest trace slot ends up first in the
+            // Sorts by TraceIndex ascending, so the lowest trace slot ends up first in the
             // stack; entries with TraceIndex 0 were already filtered out above.
-            return index2.CompareTo(index1);
+            return index1.CompareTo(index2);
         });
 
         for (int i = 0; i < list.Count; ++i)
