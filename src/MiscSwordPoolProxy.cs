@@ -35,13 +35,13 @@ public class MiscSwordPoolProxy : MiscProxyT<SwordPoolConfig>
         // Score is the time bracket score plus the potion-use bracket score.
         int score = 0; //响应值
         int index = 0; //数组下标
-        int curMax = 0; //当前比较中大的最小值
+        int curMax = int.MaxValue; //当前比较中大的最小值
         /// <summary>
         /// 获得时间对应的分值
         /// </summary>
         for (int i = 0; i < config.time_score.Length; i++)
         {
-            // curMax starts at 0, so a max_value only qualifies when it is 0 or less. When nothing
+            // curMax starts at int.MaxValue, so the first row whose max_value exceeds time qualifies. When nothing
             // matches, index stays 0 and row 0's score is used.
             if (time < config.time_score[i].max_value && config.time_score[i].max_value <= curMax)
             {
@@ -56,7 +56,7 @@ public class MiscSwordPoolProxy : MiscProxyT<SwordPoolConfig>
         /// 获得使用药水次数对应的分值
         /// </summary>
         index = 0;
-        curMax = 0;
+        curMax = int.MaxValue;
         for (int i = 0; i < config.hp_bottle_score.Length; i++)
         {
             if (hpBottleUseCount < config.hp_bottle_score[i].max_value && config.hp_bottle_score[i].max_value <= curMax)
