@@ -1060,7 +1060,8 @@ public class OfflineExpUI : MonoBehaviour
     }
     void OnOfflineData(bool isflag)
     {
-        UpdateItem();
+        if (clickBtnIndex != -1)
+            UpdateItem();
         clickBtnIndex = -1;
     }
 
