@@ -32,7 +32,7 @@ public class NDragDropItem : MonoBehaviour
         // The drop target is whatever the UI camera last hit. For that reason, this item's
         // collider is turned off while pressed, so it cannot hit itself.
         Collider col = UICamera.lastHit.collider;
-        DragDropContainer container = (col != null) ? col.gameObject.GetComponent<DragDropContainer>() : null;
+        NDragDropContainer container = (col != null) ? col.gameObject.GetComponent<NDragDropContainer>() : null;
 
         if (container != null)
         {
