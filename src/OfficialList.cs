@@ -28,9 +28,12 @@ public class OfficialList : MonoBehaviour
 
     void OnEnable()
     {
-        campNameLabel.text = string.Empty;
-        kingNameLabel.text = string.Empty;
-        kingHeadTex.gameObject.SetActive(false);
+        if (!mStarted || Time.time - lastTime > 10)
+        {
+            campNameLabel.text = string.Empty;
+            kingNameLabel.text = string.Empty;
+            kingHeadTex.gameObject.SetActive(false);
+        }
         // Reopening refreshes from the server at most once every 10 seconds; the header is blanked
         // until the reply arrives.
         if (mStarted && Time.time - lastTime > 10)
