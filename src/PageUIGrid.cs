@@ -101,10 +101,9 @@ public class PageUIGrid : MonoBehaviour
         
         for (int i = 0; i < childCount; ++i)
         {
-            // The page is taken from the raw child index, but cell slots come from index, which
-            // counts only placed children. Skipped children can therefore shift the page offset
-            // relative to the slot.
-            int curPage = i / _countPerPage;
+            // The page and the cell slot both come from index, which counts only placed
+            // children.
+            int curPage = index / _countPerPage;
             int penulftX = (maxPerRow * (int)cellWidth) * curPage;
 
             Transform t;
