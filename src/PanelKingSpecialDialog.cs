@@ -144,7 +144,7 @@ public class PanelKingSpecialDialog : MonoBehaviour
                         string camp = GlobalFun.GetSpecielCampName(MainPlayer.Instance.Camp);
                         // Formats the same hint used for a declaration, with only the player's own
                         // camp.
-                        msg = string.Format(msg, camp);
+                        msg = string.Format(msg, camp, camp);
                         // A border alert is sent as a declaration against the player's own camp.
                         MainPlayer.Instance.CountryDeclareWar(MainPlayer.Instance.Camp, msg);
                         CountryUI.CloseUI();
