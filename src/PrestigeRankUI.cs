@@ -54,15 +54,17 @@ public class PrestigeRankUI : MonoBehaviour {
     }
 
     void OnEnable() {
-        myRankLabel.text = string.Empty;
-        myPageLabel.text = string.Empty;
-
         // Start sends the first request, so OnEnable skips it on the first activation and
         // afterwards asks again at most once per 10000 cooldown units.
         if (_started) {
             if (OperateCD.IsOperate("PrestigeRankUI", 10000.0f)) {
+                myRankLabel.text = string.Empty;
+                myPageLabel.text = string.Empty;
                 MainPlayer.Instance.RequestPrestigeRank();
             }
+        } else {
+            myRankLabel.text = string.Empty;
+            myPageLabel.text = string.Empty;
         }
     }
 
@@ -91,9 +93,14 @@ public class PrestigeRankUI : MonoBehaviour {
     void UpdateInfo() {
         int index = 0;
         int rank = 0;
-        // Counts only non-king rows, so the king does not use up a rank number. The count restarts
-        // on every page, so page 2 begins at 1 again.
+        // Counts only non-king rows, so the king does not use up a rank number. The count carries
+        // on from the rows on earlier pages.
         int display_rank = 0;
+        for (int i = 0; i < currentPage * NUM_PER_PAGE && i < totalCount; ++i) {
+            if (!MiscCountryConfig.IsKing(MainPlayer.Instance.GetPrestigeRankByIndex(i).op_id)) {
+                display_rank++;
+            }
+        }
         for (rank = 0; rank < NUM_PER_PAGE; ++rank) {
             index = currentPage * NUM_PER_PAGE + rank;
             if (index >= totalCount) break;
