@@ -75,7 +75,7 @@ public class PropGrid : MonoBehaviour
 				{
 					// Without a line limit, each child steps one cellHeight further along,
 					// beginning at one cell rather than zero.
-					y = y - cellHeight;
+					y = y + cellHeight;
 				}
 				t.transform.localPosition = new Vector3(startX+x, startY-y, t.localPosition.z);
 				index++;
