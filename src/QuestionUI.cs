@@ -490,10 +490,10 @@ public class QuestionUI : MonoBehaviour, IUIEntry
                 money = (int)((float)money * ((float)rewardRate / 10000) * ((float)rightRate / 10000));
                 exp = (int)((float)exp * ((float)rewardRate / 10000) * ((float)rightRate / 10000));
 
-				// The experience value is shown under the COMMON_MONEY label text and the money
-				// under COMMON_EXP.
-				rewardExp_.text = string.Format(ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " {0}", exp);
-				rewardMoney_.text = string.Format(ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " {0}", money);
+				// The experience value is shown under the COMMON_EXP label text and the money
+				// under COMMON_MONEY.
+				rewardExp_.text = string.Format(ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " {0}", exp);
+				rewardMoney_.text = string.Format(ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " {0}", money);
 
 
 

@@ -446,8 +446,8 @@ public class QuestSocialJobsTests
 				Assert.Equal(expected, options);
 				// Misc row 8's level-3 entry at the first question's rate and RightRate (both 1): 70 experience, 140 money,
 				// under the labels QuestionUI gives them.
-				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " 70", shown.rewardExp_.text);
-				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " 140", shown.rewardMoney_.text);
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " 70", shown.rewardExp_.text);
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " 140", shown.rewardMoney_.text);
 				UIManager.DestroyAllWnd();
 			}
 		}
@@ -473,8 +473,8 @@ public class QuestSocialJobsTests
 				int right = Global.question_mgr.GetReference(mp.QuestionCurRefid).Answer;
 				Array.Find(shown.AnswerOption_, o => o.AnswerId == right).SendMessage("OnClick");
 				Assert.True(LoginTests.PumpUntil(() => mp.QuestionRightCount == 1 && mp.Exp > exp), "the right answer gave no experience");
-				Assert.Equal(shown.rewardExp_.text, ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " " + (mp.Exp - exp));
-				Assert.Equal(shown.rewardMoney_.text, ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " " + (mp.Money - money));
+				Assert.Equal(shown.rewardExp_.text, ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " " + (mp.Exp - exp));
+				Assert.Equal(shown.rewardMoney_.text, ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " " + (mp.Money - money));
 				UIManager.DestroyAllWnd();
 			}
 		}
