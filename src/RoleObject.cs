@@ -489,7 +489,7 @@ public class RoleObject : BaseObject
         }
 
         // Quality above the number of configured effects gives no glow.
-        if(qualityIndex >= weapon.ModelInfo.Effects.Length)
+        if(qualityIndex >= weapon.ModelInfo.Effects.Length || weapon.ModelInfo.Effects[qualityIndex] == null)
         {
             return;
         }
@@ -516,6 +516,10 @@ public class RoleObject : BaseObject
     {
         if (Disposed)
         {
+            if (res)
+            {
+                UnityEngine.Object.Destroy(res);
+            }
             return;
         }
 
