@@ -28,6 +28,10 @@ public class RoleStyleModel : MonoBehaviour {
         ClientRole role = new ClientRole(0);
         role.Occupation = roleStyle.Occupation;
         role.Apprid = role.GetDefaultAppid();
+        if (ro_) {
+            ro_.Dispose();
+            ro_ = null;
+        }
         ro_ = RoleObject.CreateGameObject(role, true);
         if (ro_ != null) {
             ro_.Transform.parent = transform;
@@ -43,8 +47,8 @@ public class RoleStyleModel : MonoBehaviour {
     }
 
     /// <summary>
-    /// Null clears the preview. Setting a style while a model exists creates a second one without
-    /// disposing the first.
+    /// Null clears the preview. Setting a style while a model exists disposes the old model and
+    /// creates a new one.
     /// </summary>
     public void SetRoleStyle(RoleStyle roleStyle) {
         this.roleStyle = roleStyle;
