@@ -71,8 +71,11 @@ public class SealedTip : MonoBehaviour
 	void OnDisable()
 	{
 		// Clears the shared book reference so Show returns early until SetInfo supplies a book
-		// again. This throws if the tooltip is disabled before SetInfo ever ran.
-		_skyBookWith.skybook = null;
+		// again. Nothing is cleared if the tooltip is disabled before SetInfo ever ran.
+		if (_skyBookWith != null)
+		{
+			_skyBookWith.skybook = null;
+		}
 	}
 	void Update()
 	{
