@@ -23,11 +23,16 @@ public class SoulBaseUI: MonoBehaviour {
 
 	protected Vector3[] dragitempos = new Vector3[5];
 	protected Vector3[] dragitemscale = new Vector3[5];
+	private bool layoutRecorded;
+
 	/// <summary>
 	/// Records each model's layout pose once so a refresh can put every model back before
 	/// reassigning spirits.
 	/// </summary>
 	protected virtual void Init(){
+		if( layoutRecorded )
+			return;
+		layoutRecorded = true;
 		for( int i = 0; i < 5; i++ ){
 			dragitempos[i] = Dragmodels[i].transform.localPosition;
 			dragitemscale[i] = Dragmodels[i].transform.localScale;
