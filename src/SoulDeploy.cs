@@ -60,8 +60,8 @@ public class SoulDeploy : IComparable<SoulDeploy> {
     }
 
     /// <summary>
-    /// Simulates spending money one step at a time and returns the level reached, capped at 12;
-    /// cost_money adds up the spend.
+    /// Simulates spending money one step at a time and returns the level reached, capped at 12
+    /// and at the last level with a row; cost_money adds up the spend.
     /// </summary>
     public int MoneyToLevelAndCost(int money, out int cost_money) {
         cost_money = 0;
@@ -70,9 +70,11 @@ public class SoulDeploy : IComparable<SoulDeploy> {
         int result_spirit = this.spirit_value;
 
         for (SoulDeployReference ref_sd = Global.deploy_property[pos, result_lev]; 
-            money >= ref_sd.CostMoney && result_lev < 12;
-            money -= ref_sd.CostMoney) 
+            result_lev < 12 && Global.deploy_property[pos, result_lev + 1] != null && money >= ref_sd.CostMoney;
+            ) 
         {
+            money -= ref_sd.CostMoney;
+            cost_money += ref_sd.CostMoney;
             result_spirit += ref_sd.AddSpirit;
             if (result_spirit >= ref_sd.NextLevelSpirit) {
                 ++result_lev;
@@ -81,7 +83,6 @@ public class SoulDeploy : IComparable<SoulDeploy> {
                 result_spirit = 0;
                 ref_sd = Global.deploy_property[pos, result_lev];
             }
-            cost_money += ref_sd.CostMoney;
         }
         return result_lev;
     }
