@@ -13,6 +13,8 @@ public class SrvOpenGiftIcon : RewardType
         // The icon starts hidden. It appears only when CheckShow finds activity 20 configured and
         // the gift open.
         Hide();
+        MainPlayer.OpenServerGiftEvent += OnRcvdGift;
+        CheckShow();
     }
 
     void OnDestroy()
