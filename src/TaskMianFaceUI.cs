@@ -24,6 +24,7 @@ public class TaskMianFaceUI : MonoBehaviour
     public Transform questdesbk;
     List<UILabel> questtargetinfo_list = new List<UILabel>();
     private QuestReference quest_ = null;
+    private QuestReference cancelQuest_ = null;
     public UIGrid playquestGrid_;
     public UIGrid awardgrid;
     public UIGrid TragetInfogrid;
@@ -516,6 +517,7 @@ public class TaskMianFaceUI : MonoBehaviour
     void CancelQuestClick()
     {
         if (quest_ == null) return;
+        cancelQuest_ = quest_;
         CommonMsgBoxUI.CreateCommonMsgBox(
             DoCancelQuestClick,
             ErrorCodes.GetText(ErrorCodes.TASK_TASK_FONT),
@@ -532,10 +534,11 @@ public class TaskMianFaceUI : MonoBehaviour
     /// </summary>
     void DoCancelQuestClick(CommonMsgBoxUI.CommonMsg om)
     {
-        if (om.ct_ == CommonMsgBoxUI.ClickType.First)
+        if (om.ct_ == CommonMsgBoxUI.ClickType.First && cancelQuest_ != null)
         {
-            MainPlayer.Instance.RequestQuestCancel(quest_.ID);
+            MainPlayer.Instance.RequestQuestCancel(cancelQuest_.ID);
         }
+        cancelQuest_ = null;
     }
 
     /// <summary>
