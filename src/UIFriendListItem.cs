@@ -131,8 +131,9 @@ public class UIFriendListItem : MonoBehaviour
 	
 	void OnLookFriend()
 	{
-		// Opens the blacklist window with no member set, so it keeps the last stored SN.
+		// Opens the blacklist window, then fills in this row's member.
 		FriendSubwndMgr.OpenGeneralWnd(FriendSubwndMgr.WndType.Black);
+		FriendSubwndMgr.setPlayerInformation(FriendSubwndMgr.WndType.Black, friendType_, CurRelationMem);
 	}
 	
 	void OnTakeLook()
