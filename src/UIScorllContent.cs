@@ -93,28 +93,28 @@ public class UIScorllContent : MonoBehaviour {
 	bool CheckOutFrame(){
 
 		if(UseScorll.x==1){
-			if(PanelObj.transform.localPosition.x<beginPos.x){
+			if(PanelObj.transform.localPosition.x>beginPos.x){
 				EndPos.x = beginPos.x;
 				EndPos.y = beginPos.y;
 				IsOnScroll_ = true;
 				return true;
 			}
 			//最大边界
-			if(PanelObj.transform.localPosition.x>beginPos.x-ScorllLength){
+			if(PanelObj.transform.localPosition.x<beginPos.x-ScorllLength){
 				EndPos.x = beginPos.x-ScorllLength;
 				EndPos.y = beginPos.y;
 				IsOnScroll_ = true;
 				return true;
 			}
 		}else if(UseScorll.y==1){
-			if(PanelObj.transform.localPosition.y<beginPos.y){
+			if(PanelObj.transform.localPosition.y>beginPos.y){
 				EndPos.x = beginPos.x;
 				EndPos.y = beginPos.y;
 				IsOnScroll_ = true;
 				return true;
 			}
 			// Example: beginPos.y 0, PanelLength 500, ScorllLength 200 gives a target of y -300.
-			if(PanelObj.transform.localPosition.y-ScorllLength>beginPos.y-PanelLength){
+			if(PanelObj.transform.localPosition.y-ScorllLength<beginPos.y-PanelLength){
 				EndPos.x = beginPos.x;
 				EndPos.y = beginPos.y-PanelLength+ScorllLength;
 				IsOnScroll_ =true;
