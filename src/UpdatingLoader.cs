@@ -166,6 +166,7 @@ public class UpdatingLoader : AsyncDataLoader
                         continue;
                     }
 
+                    Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                     using (FileStream streamWriter = File.Create(fileName))
                     {
                         int size = 2048;
@@ -213,9 +214,10 @@ public class UpdatingLoader : AsyncDataLoader
                     }
                 }
 
-                // 解压完删除
-                File.Delete(fi.locate_path + "/" + fi.name);
             }
+
+            // 解压完删除
+            File.Delete(fi.locate_path + "/" + fi.name);
         }
         else
         {
