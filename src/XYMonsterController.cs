@@ -730,11 +730,16 @@ public partial class XYMonsterController : MonoBehaviour, IRoleController
         }
 
         /// <summary>
-        /// Despite the name, a human NPC turns only part of the way per call. Strategy_NPC.Update
-        /// keeps lerping toward Forward while the NPC moves.
+        /// Despite the name, a moving human NPC turns only part of the way per call, while an idle
+        /// one turns at once. Strategy_NPC.Update keeps lerping toward Forward while the NPC moves.
         /// </summary>
         public override void TurnImmediacy()
         {
+            if (MoveSpeed == 0)
+            {
+                MyTransform.forward = Forward;
+                return;
+            }
             MyTransform.forward = Vector3.Lerp(MyTransform.forward, Forward, Time.deltaTime * 20);
         }
     }
