@@ -27,6 +27,8 @@ public class XYRoleMotionAnimator : MonoBehaviour
 
 		public BaseObject Role;
 
+		public object Requester;
+
 		public CB_DATA(BaseObject role, string aniName, int aniLayer, WrapMode aniWrapMode, float fadeInValue, float playBackSpeedValue)
 		{
 			name = aniName;
@@ -511,6 +513,7 @@ public class XYRoleMotionAnimator : MonoBehaviour
 				if (animation.Name == aniName)
 				{
 					CB_DATA callbackData = new CB_DATA(role, animation.Name, aniLayer, wrapMode, fadeIn, playBackSpeed);
+					callbackData.Requester = aniState;
 					XYSingleAssetLoader.AsyncLoad(animation.ClipPath, OnCrossFadeAnimationLoaded, callbackData);
 					break;
 				}
@@ -533,7 +536,7 @@ public class XYRoleMotionAnimator : MonoBehaviour
 				data.Role.Animation[animationClip.name].layer = data.layer;
 				data.Role.Animation[animationClip.name].wrapMode = data.wrapMode;
 				data.Role.Animation[animationClip.name].speed = data.playBackSpeed;
-				if (data.Role.Animation[animationClip.name] != null)
+				if (data.Role.Animation[animationClip.name] != null && aniState != null && data.Requester == aniState)
 				{
 					aniState.CrossFadeAni(this, data.Role.Animation, animationClip.name);
 				}
