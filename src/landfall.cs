@@ -704,9 +704,8 @@ public class CompoundInputTip : MonoBehaviour
 		_clientItem = item;
 		if(item == null) return;
         
-		// isClearInput is false here, so the first digit is appended to the "1" already shown:
-		// pressing 5 gives "15".
-		isClearInput = false;
+		// The first digit replaces the "1" already shown instead of being appended.
+		isClearInput = true;
 		_inputNum = 1;
 		input.text = "1";
         MaxInput = item.count;
