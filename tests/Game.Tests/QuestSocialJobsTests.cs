@@ -760,4 +760,28 @@ public class QuestSocialJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void AWorldLineWithAWordInTheQualityPlaceOfALinkIsShown()
+	{
+		try
+		{
+			using (ServerJobsTests.EnterGame("bracket-tester", "Huatuo"))
+			{
+				Chat.Reset();
+				Chat.Instance.SendChat(Chat.WORLD, "[LFG:Ares Tower:need:two:healers]", Chat.WORLD);
+				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count == 1), "no world line back");
+				// As the chat window shows a line.
+				string text = null;
+				ChatMiddle.OnChatContent(ServerJobsTests.ChatLines()[0], Chat.WORLD, ref text);
+				Assert.Contains("Huatuo", text);
+				Assert.Contains("Ares Tower", text);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			Chat.Reset();
+		}
+	}
 }
