@@ -784,4 +784,57 @@ public class QuestSocialJobsTests
 			Chat.Reset();
 		}
 	}
+
+	[Fact]
+	public void ALeaderTicksAnotherPostInTheAppointmentPanel_TheMemberIsAppointedToIt()
+	{
+		LoadTables();
+		int entered = 0;
+		Action onEnter = () => entered++;
+		MainPlayer.GroupEnterSucces += onEnter;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("appointer-tester", "Sunquan"))
+			using (OtherRole member = new OtherRole(server, "appointee-tester", "Zhouyu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.CreateGroup("Wu", "the river");
+				Assert.True(LoginTests.PumpUntil(() => entered == 1), "no group made");
+				mp.GroupInviteRequest(member.Sn);
+				member.Receive(Proto.PROTOCAL_TYPE.GROUP, Proto.Group.Create, Proto.Group.Free, Proto.Group.Parse,
+					m => Proto.Group.get_subid(m) == (int)SubID_Group.GROUP_REPLY_INVITE_RESULT ? 0 : -1);
+				Group(member, Proto.Group.Request.InviteAgree, m => Proto.Group.set_req_group_sn(m, mp.GroupSn));
+				Assert.True(LoginTests.PumpUntil(() => mp.GetGroupMemberCount() == 2), "the member did not join");
+
+				// The popup's post boxes report to their handlers, as the prefab wires them.
+				UnityEngine.PlayerLoop.RunFrame();
+				GroupOperateMemberView prefab = UIFrameworkTests.GiveWindow<GroupOperateMemberView>("GroupOperateMemberView");
+				foreach (string post in new[] { "ViceLeader", "Recruited", "Elite", "Member" })
+				{
+					UICheckbox box = (UICheckbox)typeof(GroupOperateMemberView).GetField(post + "Box").GetValue(prefab);
+					box.startsChecked = false;
+					box.eventReceiver = prefab.gameObject;
+					box.functionName = "OnHandleCheck" + post;
+				}
+				GroupView.SelectMemberSn = member.Sn;
+				GroupOperateMemberView.OpenGroupOperateMemberView();
+				UnityEngine.PlayerLoop.RunFrame();
+				GroupOperateMemberView view = GroupOperateMemberView.Instance;
+				view.SendMessage("OnHandleAppointment");
+				Assert.True(view.MemberBox.isChecked);
+				// Ticking the elite box while the member box is checked leaves only the elite box checked.
+				view.EliteBox.SendMessage("OnClick");
+				Assert.True(view.EliteBox.isChecked);
+				Assert.False(view.MemberBox.isChecked);
+				view.SendMessage("OnHandleConfirm");
+				Assert.True(LoginTests.PumpUntil(() => mp.GetGroupMemberBySn(member.Sn).Post == GroupMemberType.ELITE), "the member was not appointed");
+			}
+		}
+		finally
+		{
+			MainPlayer.GroupEnterSucces -= onEnter;
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
 }
