@@ -837,4 +837,46 @@ public class QuestSocialJobsTests
 			UIManager.DestroyAllWnd();
 		}
 	}
+
+	[Fact]
+	public void TheHudMadeAgainTracksTheQuestsInTheSameOrder()
+	{
+		LoadTables();
+		List<UnityEngine.GameObject> huds = new List<UnityEngine.GameObject>();
+		// The HUD of the map entered, as its prefab makes it.
+		Func<MianFaceUI> makeHud = () =>
+		{
+			UnityEngine.GameObject hud = new UnityEngine.GameObject("MianFaceUI");
+			huds.Add(hud);
+			hud.SetActive(false);
+			MianFaceUI face = UIFrameworkTests.Fill(hud.AddComponent<MianFaceUI>(), 1);
+			hud.SetActive(true);
+			UnityEngine.PlayerLoop.RunFrame();
+			return face;
+		};
+		try
+		{
+			using (ServerJobsTests.EnterGame("trace-order-tester", "Lusu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.RequestQuestAccept(2001, 5001);
+				mp.RequestQuestAccept(2001, 5002);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) != null && mp.GetCurrentQuest(5002) != null), "the quests were not accepted");
+				MianFaceUI first = makeHud();
+				string[] shown = Array.ConvertAll(first.questTypes, l => l.text);
+				Assert.Equal(new[] { 1, 2 }, new[] { mp.GetCurrentQuest(5001).TraceIndex, mp.GetCurrentQuest(5002).TraceIndex });
+
+				// A scene change destroys the HUD; the new one lists the tracked quests as the old one did.
+				UnityEngine.Object.DestroyImmediate(first.gameObject);
+				MianFaceUI second = makeHud();
+				Assert.Equal(shown, Array.ConvertAll(second.questTypes, l => l.text));
+				Assert.Equal(new[] { 1, 2 }, new[] { mp.GetCurrentQuest(5001).TraceIndex, mp.GetCurrentQuest(5002).TraceIndex });
+			}
+		}
+		finally
+		{
+			huds.ForEach(UnityEngine.Object.DestroyImmediate);
+			ServerJobsTests.Leave();
+		}
+	}
 }
