@@ -1119,4 +1119,65 @@ public class DungeonPvpCountryJobsTests
 		Global.item_mgr.Load(ConfigTests.TableFolder());
 		ConfigTests.LoadShipped();
 	}
+
+	[Fact]
+	public void ThePrestigeRankingsSecondPageNumbersOnFromTheFirst_ReopenedAtOnceItKeepsThePlayersRank()
+	{
+		ConfigTests.LoadShipped();
+		int lists = 0;
+		Action onRank = () => lists++;
+		MainPlayer.OnEventPrestigeRank += onRank;
+		GameObject window = null;
+		List<OtherRole> others = new List<OtherRole>();
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("prestige-tester", "Liubei"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				ChooseCamp(CampType.CT_HELL);
+				// Seven roles of the camp: five on the first page, two on the second.
+				foreach (string name in new[] { "Guanyu", "Zhangfei", "Zhaoyun", "Machao", "Huangzhong", "Weiyan" })
+				{
+					OtherRole other = new OtherRole(server, "prestige-" + name, name);
+					others.Add(other);
+					other.Send(Proto.PROTOCAL_TYPE.MISC, Proto.Misc.Create, Proto.Misc.Free, Proto.Misc.Serialize, m =>
+					{
+						Proto.Misc.set_subid(m, (int)Proto.Misc.Request.ChooseCamp);
+						Proto.Misc.set_camp(m, CampType.CT_HELL);
+					});
+					other.Sync();
+				}
+				Assert.True(LoginTests.PumpUntil(() => mp.Camp == CampType.CT_HELL), "the camp was not synced");
+				// The window opens in the map entered.
+				PlayerLoop.RunFrame();
+				window = new GameObject("PrestigeRankUI");
+				window.SetActive(false);
+				PrestigeRankUI ui = UIFrameworkTests.Fill(window.AddComponent<PrestigeRankUI>(), 1);
+				for (int i = 0; i < 5; i++)
+					ui.rankList.Add(UIFrameworkTests.Fill(new GameObject("rank" + i).AddComponent<PrestigeRankItem>()));
+				window.SetActive(true);
+				PlayerLoop.RunFrame();
+				Assert.True(LoginTests.PumpUntil(() => lists == 1 && mp.prestigeRankCount == 7), "no prestige ranking");
+				window.SendMessage("NextBtnClick");
+				Assert.Equal("6", ui.rankList[0].rankLabel.text);
+				Assert.Equal("7", ui.rankList[1].rankLabel.text);
+				// The first reopening asks again; a second one within the cooldown keeps what is shown.
+				window.SetActive(false);
+				window.SetActive(true);
+				Assert.True(LoginTests.PumpUntil(() => lists == 2), "no prestige ranking on reopening");
+				string mine = ui.myRankLabel.text;
+				Assert.NotEqual(string.Empty, mine);
+				window.SetActive(false);
+				window.SetActive(true);
+				Assert.Equal(mine, ui.myRankLabel.text);
+			}
+		}
+		finally
+		{
+			MainPlayer.OnEventPrestigeRank -= onRank;
+			others.ForEach(o => o.Dispose());
+			UnityEngine.Object.DestroyImmediate(window);
+			ServerJobsTests.Leave();
+		}
+	}
 }
