@@ -879,4 +879,43 @@ public class QuestSocialJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void TheJournalCancelsTheQuestConfirmed_EvenWhenAQuestAcceptedMeanwhileResetsTheChoice()
+	{
+		LoadTables();
+		TaskMianFaceUI window = UIFrameworkTests.GiveWindow<TaskMianFaceUI>("TaskMianFaceUI");
+		window.playquestitem.gameObject.AddComponent<UICheckbox>();
+		UnityEngine.GameObject accepted = new UnityEngine.GameObject("accepted"), missed = new UnityEngine.GameObject("missed");
+		accepted.transform.parent = missed.transform.parent = window.transform;
+		window.QuestTypeCheck = new[] { accepted.AddComponent<UICheckbox>(), missed.AddComponent<UICheckbox>() };
+		UIFrameworkTests.GiveWindow<CommonMsgBoxUI>("CommonMsgBoxUI");
+		try
+		{
+			using (ServerJobsTests.EnterGame("journal-cancel-tester", "Handang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.RequestQuestAccept(2001, 5001);
+				mp.RequestQuestAccept(2001, 5102);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) != null && mp.GetCurrentQuest(5102) != null), "the quests were not accepted");
+				TaskMianFaceUI.OpenTaskMianFace();
+				TaskMianFaceUI shown = UnityEngine.Object.FindObjectOfType<TaskMianFaceUI>();
+				// The journal's second row is chosen and its cancel asked; a quest accepted before the OK puts the choice back on the first row.
+				int chosen = mp.GetSortCurrentQuestList()[1].QuestId, other = mp.GetSortCurrentQuestList()[0].QuestId;
+				shown.setQuest(1);
+				shown.SendMessage("CancelQuestClick");
+				mp.RequestQuestAccept(2001, 5103);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5103) != null), "the third quest was not accepted");
+				UnityEngine.Object.FindObjectOfType<CommonMsgBoxUI>().SendMessage("FirstClick");
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(chosen) == null), "the confirmed quest was not cancelled");
+				Assert.NotNull(mp.GetCurrentQuest(other));
+				Assert.NotNull(mp.GetCurrentQuest(5103));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
 }
