@@ -388,4 +388,35 @@ public class CompanionJobsTests
 	{
 		ConfigTests.LoadShipped();
 	}
+
+	[Fact]
+	public void TheAutoDeploysConfirmationCountsTheLevelAndCostTheOneKeySpends_UpToTheLastLevel()
+	{
+		LoadTables();
+		try
+		{
+			using (ServerJobsTests.EnterGame("auto-deploy-tester", "Machao"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				Assert.True(LoginTests.PumpUntil(() => mp.Bag[2] != null), "no bag after entering");
+				// 100 money from the sword and 100 from quest 5001: enough for every step up to level 2, the last.
+				mp.BagQuickSellItems(new[] { 2 });
+				mp.RequestQuestAccept(2001, 5001);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) != null), "the quest was not accepted");
+				mp.RequestQuestSubmit(2001, 5001);
+				Assert.True(LoginTests.PumpUntil(() => mp.Money == 200), "no money");
+				// As SoulTacticalMain's auto button asks before it sends: two steps of 20, three of 30.
+				int cost;
+				Assert.Equal(2, mp.GetDeployByPos(0).MoneyToLevelAndCost(mp.Money, out cost));
+				Assert.Equal(130, cost);
+				mp.SendOneSpiritDeploy(0);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetDeployByPos(0).level == 2), "the deploy did not rise");
+				Assert.True(LoginTests.PumpUntil(() => mp.Money == 200 - cost), "the one-key spent another sum");
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+		}
+	}
 }
