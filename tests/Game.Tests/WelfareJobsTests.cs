@@ -876,4 +876,27 @@ public class WelfareJobsTests
 			UIManager.DestroyAllWnd();
 		}
 	}
+
+	[Fact]
+	public void OnTheOpeningDayTheMainScreenShowsTheOpeningGiftsIconWithItsMark()
+	{
+		LoadTables();
+		UnityEngine.GameObject go = new UnityEngine.GameObject("SrvOpenGiftIcon");
+		go.SetActive(false);
+		SrvOpenGiftIcon icon = UIFrameworkTests.Fill(go.AddComponent<SrvOpenGiftIcon>());
+		try
+		{
+			using (ServerJobsTests.EnterGame("opening-icon-tester", "Lusu"))
+			{
+				go.SetActive(true);
+				Assert.True(icon.Target.activeSelf);
+				Assert.Equal(1, icon.GetCount());
+			}
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+			Leave();
+		}
+	}
 }
