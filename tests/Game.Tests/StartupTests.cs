@@ -260,4 +260,42 @@ public class StartupTests
         }
         return dir;
     }
+
+    [Fact]
+    public void UpdatingLoader_UnpacksAZipsFileIntoAFolderTheZipDoesNotListAndFinishes()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "updating-tests-" + Guid.NewGuid().ToString("N"));
+        string server = Path.Combine(root, "server");
+        Directory.CreateDirectory(Path.Combine(server, "res"));
+        using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(Path.Combine(server, "res", "ui.zip"))))
+        {
+            zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("ui/d.txt"));
+            byte[] data = System.Text.Encoding.UTF8.GetBytes("d, in a folder of the zip");
+            zip.Write(data, 0, data.Length);
+            zip.CloseEntry();
+        }
+        string oldPersistent = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+        LocalAssetTable oldTable = Global.asset_table;
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(root, "persistent"));
+        try
+        {
+            Global.url_config = new UrlConfig { outside = new UpdateUrl { android = "file://" + server } };
+            Global.client_version = new ClientVersion { version = "1.0.0" };
+            Global.server_version = new ClientVersion { version = "1.0.1" };
+            Global.server_version.assetlist.Add("ui;0;res/ui.zip;1;0");
+            Global.asset_table = new LocalAssetTable();
+            Global.update_list.Clear();
+
+            Run(new UpdatingLoader(0.1f, 0.7f));
+            Assert.Equal("d, in a folder of the zip", File.ReadAllText(Application.persistentDataPath + "/res/ui/d.txt"));
+            Assert.Equal("1.0.1", Global.client_version.version);
+        }
+        finally
+        {
+            Global.asset_table = oldTable;
+            Global.update_list.Clear();
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", oldPersistent);
+            Directory.Delete(root, true);
+        }
+    }
 }
