@@ -446,8 +446,8 @@ public class QuestSocialJobsTests
 				Assert.Equal(expected, options);
 				// Misc row 8's level-3 entry at the first question's rate and RightRate (both 1): 70 experience, 140 money,
 				// under the labels QuestionUI gives them.
-				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " 70", shown.rewardExp_.text);
-				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " 140", shown.rewardMoney_.text);
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " 70", shown.rewardExp_.text);
+				Assert.Equal(ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " 140", shown.rewardMoney_.text);
 				UIManager.DestroyAllWnd();
 			}
 		}
@@ -473,8 +473,8 @@ public class QuestSocialJobsTests
 				int right = Global.question_mgr.GetReference(mp.QuestionCurRefid).Answer;
 				Array.Find(shown.AnswerOption_, o => o.AnswerId == right).SendMessage("OnClick");
 				Assert.True(LoginTests.PumpUntil(() => mp.QuestionRightCount == 1 && mp.Exp > exp), "the right answer gave no experience");
-				Assert.Equal(shown.rewardExp_.text, ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " " + (mp.Exp - exp));
-				Assert.Equal(shown.rewardMoney_.text, ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " " + (mp.Money - money));
+				Assert.Equal(shown.rewardExp_.text, ErrorCodes.GetText(ErrorCodes.COMMON_EXP) + " " + (mp.Exp - exp));
+				Assert.Equal(shown.rewardMoney_.text, ErrorCodes.GetText(ErrorCodes.COMMON_MONEY) + " " + (mp.Money - money));
 				UIManager.DestroyAllWnd();
 			}
 		}
@@ -758,6 +758,164 @@ public class QuestSocialJobsTests
 			MainPlayer.GroupEnterSucces -= onEnter;
 			ActivityData.OnGroupTerritoryThreeRank -= onRank;
 			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void AWorldLineWithAWordInTheQualityPlaceOfALinkIsShown()
+	{
+		try
+		{
+			using (ServerJobsTests.EnterGame("bracket-tester", "Huatuo"))
+			{
+				Chat.Reset();
+				Chat.Instance.SendChat(Chat.WORLD, "[LFG:Ares Tower:need:two:healers]", Chat.WORLD);
+				Assert.True(LoginTests.PumpUntil(() => ServerJobsTests.ChatLines().Count == 1), "no world line back");
+				// As the chat window shows a line.
+				string text = null;
+				ChatMiddle.OnChatContent(ServerJobsTests.ChatLines()[0], Chat.WORLD, ref text);
+				Assert.Contains("Huatuo", text);
+				Assert.Contains("Ares Tower", text);
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			Chat.Reset();
+		}
+	}
+
+	[Fact]
+	public void ALeaderTicksAnotherPostInTheAppointmentPanel_TheMemberIsAppointedToIt()
+	{
+		LoadTables();
+		int entered = 0;
+		Action onEnter = () => entered++;
+		MainPlayer.GroupEnterSucces += onEnter;
+		try
+		{
+			using (GameServer server = ServerJobsTests.EnterGame("appointer-tester", "Sunquan"))
+			using (OtherRole member = new OtherRole(server, "appointee-tester", "Zhouyu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.CreateGroup("Wu", "the river");
+				Assert.True(LoginTests.PumpUntil(() => entered == 1), "no group made");
+				mp.GroupInviteRequest(member.Sn);
+				member.Receive(Proto.PROTOCAL_TYPE.GROUP, Proto.Group.Create, Proto.Group.Free, Proto.Group.Parse,
+					m => Proto.Group.get_subid(m) == (int)SubID_Group.GROUP_REPLY_INVITE_RESULT ? 0 : -1);
+				Group(member, Proto.Group.Request.InviteAgree, m => Proto.Group.set_req_group_sn(m, mp.GroupSn));
+				Assert.True(LoginTests.PumpUntil(() => mp.GetGroupMemberCount() == 2), "the member did not join");
+
+				// The popup's post boxes report to their handlers, as the prefab wires them.
+				UnityEngine.PlayerLoop.RunFrame();
+				GroupOperateMemberView prefab = UIFrameworkTests.GiveWindow<GroupOperateMemberView>("GroupOperateMemberView");
+				foreach (string post in new[] { "ViceLeader", "Recruited", "Elite", "Member" })
+				{
+					UICheckbox box = (UICheckbox)typeof(GroupOperateMemberView).GetField(post + "Box").GetValue(prefab);
+					box.startsChecked = false;
+					box.eventReceiver = prefab.gameObject;
+					box.functionName = "OnHandleCheck" + post;
+				}
+				GroupView.SelectMemberSn = member.Sn;
+				GroupOperateMemberView.OpenGroupOperateMemberView();
+				UnityEngine.PlayerLoop.RunFrame();
+				GroupOperateMemberView view = GroupOperateMemberView.Instance;
+				view.SendMessage("OnHandleAppointment");
+				Assert.True(view.MemberBox.isChecked);
+				// Ticking the elite box while the member box is checked leaves only the elite box checked.
+				view.EliteBox.SendMessage("OnClick");
+				Assert.True(view.EliteBox.isChecked);
+				Assert.False(view.MemberBox.isChecked);
+				view.SendMessage("OnHandleConfirm");
+				Assert.True(LoginTests.PumpUntil(() => mp.GetGroupMemberBySn(member.Sn).Post == GroupMemberType.ELITE), "the member was not appointed");
+			}
+		}
+		finally
+		{
+			MainPlayer.GroupEnterSucces -= onEnter;
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
+		}
+	}
+
+	[Fact]
+	public void TheHudMadeAgainTracksTheQuestsInTheSameOrder()
+	{
+		LoadTables();
+		List<UnityEngine.GameObject> huds = new List<UnityEngine.GameObject>();
+		// The HUD of the map entered, as its prefab makes it.
+		Func<MianFaceUI> makeHud = () =>
+		{
+			UnityEngine.GameObject hud = new UnityEngine.GameObject("MianFaceUI");
+			huds.Add(hud);
+			hud.SetActive(false);
+			MianFaceUI face = UIFrameworkTests.Fill(hud.AddComponent<MianFaceUI>(), 1);
+			hud.SetActive(true);
+			UnityEngine.PlayerLoop.RunFrame();
+			return face;
+		};
+		try
+		{
+			using (ServerJobsTests.EnterGame("trace-order-tester", "Lusu"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.RequestQuestAccept(2001, 5001);
+				mp.RequestQuestAccept(2001, 5002);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) != null && mp.GetCurrentQuest(5002) != null), "the quests were not accepted");
+				MianFaceUI first = makeHud();
+				string[] shown = Array.ConvertAll(first.questTypes, l => l.text);
+				Assert.Equal(new[] { 1, 2 }, new[] { mp.GetCurrentQuest(5001).TraceIndex, mp.GetCurrentQuest(5002).TraceIndex });
+
+				// A scene change destroys the HUD; the new one lists the tracked quests as the old one did.
+				UnityEngine.Object.DestroyImmediate(first.gameObject);
+				MianFaceUI second = makeHud();
+				Assert.Equal(shown, Array.ConvertAll(second.questTypes, l => l.text));
+				Assert.Equal(new[] { 1, 2 }, new[] { mp.GetCurrentQuest(5001).TraceIndex, mp.GetCurrentQuest(5002).TraceIndex });
+			}
+		}
+		finally
+		{
+			huds.ForEach(UnityEngine.Object.DestroyImmediate);
+			ServerJobsTests.Leave();
+		}
+	}
+
+	[Fact]
+	public void TheJournalCancelsTheQuestConfirmed_EvenWhenAQuestAcceptedMeanwhileResetsTheChoice()
+	{
+		LoadTables();
+		TaskMianFaceUI window = UIFrameworkTests.GiveWindow<TaskMianFaceUI>("TaskMianFaceUI");
+		window.playquestitem.gameObject.AddComponent<UICheckbox>();
+		UnityEngine.GameObject accepted = new UnityEngine.GameObject("accepted"), missed = new UnityEngine.GameObject("missed");
+		accepted.transform.parent = missed.transform.parent = window.transform;
+		window.QuestTypeCheck = new[] { accepted.AddComponent<UICheckbox>(), missed.AddComponent<UICheckbox>() };
+		UIFrameworkTests.GiveWindow<CommonMsgBoxUI>("CommonMsgBoxUI");
+		try
+		{
+			using (ServerJobsTests.EnterGame("journal-cancel-tester", "Handang"))
+			{
+				MainPlayer mp = MainPlayer.Instance;
+				mp.RequestQuestAccept(2001, 5001);
+				mp.RequestQuestAccept(2001, 5102);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5001) != null && mp.GetCurrentQuest(5102) != null), "the quests were not accepted");
+				TaskMianFaceUI.OpenTaskMianFace();
+				TaskMianFaceUI shown = UnityEngine.Object.FindObjectOfType<TaskMianFaceUI>();
+				// The journal's second row is chosen and its cancel asked; a quest accepted before the OK puts the choice back on the first row.
+				int chosen = mp.GetSortCurrentQuestList()[1].QuestId, other = mp.GetSortCurrentQuestList()[0].QuestId;
+				shown.setQuest(1);
+				shown.SendMessage("CancelQuestClick");
+				mp.RequestQuestAccept(2001, 5103);
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(5103) != null), "the third quest was not accepted");
+				UnityEngine.Object.FindObjectOfType<CommonMsgBoxUI>().SendMessage("FirstClick");
+				Assert.True(LoginTests.PumpUntil(() => mp.GetCurrentQuest(chosen) == null), "the confirmed quest was not cancelled");
+				Assert.NotNull(mp.GetCurrentQuest(other));
+				Assert.NotNull(mp.GetCurrentQuest(5103));
+			}
+		}
+		finally
+		{
+			ServerJobsTests.Leave();
+			UIManager.DestroyAllWnd();
 		}
 	}
 }
