@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 public partial class Proto
 {
 	/// <summary>
-	/// God-weapon requests on the GodWeapon message (PROTOCAL_TYPE.ERANK); the state fields are in Proto.4.cs.
+	/// God-weapon requests on the GodWeapon message (PROTOCAL_TYPE.ERANK); the state fields are in Proto.GlobalTableGodWeaponAndGroup.cs.
 	/// </summary>
 	public partial class GodWeapon
 	{
