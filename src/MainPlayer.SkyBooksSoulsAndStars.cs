@@ -45,16 +45,16 @@ internal partial class MainPlayer : ClientRole
 	/// </summary>
 	private void OnSkyBookUpdate(IntPtr ptr)
 	{
-		int num = Proto.SkyBook.SkyBookUpdate.sky_books_size(ptr);
-		bool flag = false;
-		bool flag2 = false;
-		bool flag3 = false;
-		int num2 = 0;
+		int bookCount = Proto.SkyBook.SkyBookUpdate.sky_books_size(ptr);
+		bool storeChanged = false;
+		bool equippedChanged = false;
+		bool storehouseChanged = false;
+		int newBookCount = 0;
 		for (int i = 0; i < 3; i++)
 		{
 			savvyBooks[i] = null;
 		}
-		for (int j = 0; j < num; j++)
+		for (int j = 0; j < bookCount; j++)
 		{
 			IntPtr sky_books = Proto.SkyBook.SkyBookUpdate.get_sky_books(ptr, j);
 			int skybook_type = Proto.SkyBook.SkyBookInfo.get_skybook_type(sky_books);
@@ -63,15 +63,15 @@ internal partial class MainPlayer : ClientRole
 			// loop rather than once per entry.
 			if (skybook_type == 1)
 			{
-				flag = true;
+				storeChanged = true;
 			}
 			if (skybook_type == 0)
 			{
-				flag2 = true;
+				equippedChanged = true;
 			}
 			if (skybook_type == 2)
 			{
-				flag3 = true;
+				storehouseChanged = true;
 			}
 			ClientSkyBook[] skyBookListByType = GetSkyBookListByType(skybook_type);
 			// An unknown type or an out-of-range index returns from the whole method. The
@@ -110,13 +110,13 @@ internal partial class MainPlayer : ClientRole
 					skyBookListByType[skybook_index] = clientSkyBook;
 					// Only the first three new books are recorded for the award text. Later ones
 					// are still stored in their slots.
-					if (num2 < 3)
+					if (newBookCount < 3)
 					{
 						SavvyBook savvyBook = new SavvyBook();
 						savvyBook.num = 1;
 						savvyBook.name = clientSkyBook.Prop.Name;
 						savvyBook.quality = clientSkyBook.Prop.Quality;
-						savvyBooks[num2++] = savvyBook;
+						savvyBooks[newBookCount++] = savvyBook;
 					}
 				}
 			}
@@ -141,15 +141,15 @@ internal partial class MainPlayer : ClientRole
 			}
 			LOG.Trace("Server同步[天书] type={0}, index={1}, locked={2}", skybook_type, skybook_index, clientSkyBook2.locked);
 		}
-		if (flag)
+		if (storeChanged)
 		{
 			RefreshSkyBookStore();
 		}
-		if (flag2)
+		if (equippedChanged)
 		{
 			RefreshSkyBook();
 		}
-		if (flag3)
+		if (storehouseChanged)
 		{
 			RefreshSkyBookStorehouse();
 		}
@@ -233,17 +233,17 @@ internal partial class MainPlayer : ClientRole
 			SkyBook[i].index = i;
 			SkyBook[i].skybook = null;
 		}
-		int num = 0;
-		int num2 = 0;
-		while (num < skybook_.Length)
+		int slot = 0;
+		int packed = 0;
+		while (slot < skybook_.Length)
 		{
-			if (skybook_[num] != null)
+			if (skybook_[slot] != null)
 			{
-				SkyBook[num2].index = num;
-				SkyBook[num2].skybook = skybook_[num];
-				num2++;
+				SkyBook[packed].index = slot;
+				SkyBook[packed].skybook = skybook_[slot];
+				packed++;
 			}
-			num++;
+			slot++;
 		}
 	}
 
@@ -254,22 +254,22 @@ internal partial class MainPlayer : ClientRole
 	/// </summary>
 	public int OpenSkyBookMaxIndex()
 	{
-		int num = -1;
+		int maxIndex = -1;
 		int[] skyBookHoleOpen = Global.config.sky_book_config.SkyBookHoleOpen;
 		if (skyBookHoleOpen != null)
 		{
 			for (int i = 0; i < skyBookHoleOpen.Length; i++)
 			{
-				int num2 = skyBookHoleOpen[i];
-				if (Instance.Level >= num2)
+				int openLevel = skyBookHoleOpen[i];
+				if (Instance.Level >= openLevel)
 				{
-					num++;
+					maxIndex++;
 					continue;
 				}
 				break;
 			}
 		}
-		return num;
+		return maxIndex;
 	}
 
 	/// <summary>
@@ -302,17 +302,17 @@ internal partial class MainPlayer : ClientRole
 			SkyBookStore[i].index = i;
 			SkyBookStore[i].skybook = null;
 		}
-		int num = 0;
-		int num2 = 0;
-		while (num < skybooks_store_.Length)
+		int slot = 0;
+		int packed = 0;
+		while (slot < skybooks_store_.Length)
 		{
-			if (skybooks_store_[num] != null)
+			if (skybooks_store_[slot] != null)
 			{
-				SkyBookStore[num2].index = num;
-				SkyBookStore[num2].skybook = skybooks_store_[num];
-				num2++;
+				SkyBookStore[packed].index = slot;
+				SkyBookStore[packed].skybook = skybooks_store_[slot];
+				packed++;
 			}
-			num++;
+			slot++;
 		}
 	}
 
@@ -323,17 +323,17 @@ internal partial class MainPlayer : ClientRole
 			SkyBookStorehouse[i].index = i;
 			SkyBookStorehouse[i].skybook = null;
 		}
-		int num = 0;
-		int num2 = 0;
-		while (num < skybooks_storehouse_.Length)
+		int slot = 0;
+		int packed = 0;
+		while (slot < skybooks_storehouse_.Length)
 		{
-			if (skybooks_storehouse_[num] != null)
+			if (skybooks_storehouse_[slot] != null)
 			{
-				SkyBookStorehouse[num2].index = num;
-				SkyBookStorehouse[num2].skybook = skybooks_storehouse_[num];
-				num2++;
+				SkyBookStorehouse[packed].index = slot;
+				SkyBookStorehouse[packed].skybook = skybooks_storehouse_[slot];
+				packed++;
 			}
-			num++;
+			slot++;
 		}
 	}
 
@@ -459,10 +459,10 @@ internal partial class MainPlayer : ClientRole
 	/// </summary>
 	public int GetAutoSwallowExpOut(out ClientSkyBook skyBook)
 	{
-		int num = 0;
-		int num2 = skybooks_store_.Length;
+		int expOut = 0;
+		int count = skybooks_store_.Length;
 		skyBook = null;
-		for (int i = 0; i < num2; i++)
+		for (int i = 0; i < count; i++)
 		{
 			ClientSkyBook clientSkyBook = skybooks_store_[i];
 			if (clientSkyBook == null || clientSkyBook.Prop.Quality <= 0 || clientSkyBook.level >= clientSkyBook.Prop.MaxLevel)
@@ -481,18 +481,18 @@ internal partial class MainPlayer : ClientRole
 		}
 		if (skyBook != null)
 		{
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < count; j++)
 			{
 				ClientSkyBook clientSkyBook2 = skybooks_store_[j];
 				if (clientSkyBook2 != null && clientSkyBook2 != skyBook && !clientSkyBook2.locked && clientSkyBook2.level <= 1 && clientSkyBook2.Prop.Quality > 0 && clientSkyBook2.Prop.Quality <= 3)
 				{
-					num += clientSkyBook2.GetExpOut();
+					expOut += clientSkyBook2.GetExpOut();
 				}
 			}
 		}
-		outExp = num;
+		outExp = expOut;
 		eatBook = skyBook;
-		return num;
+		return expOut;
 	}
 
 	public bool HasBookOfBag()
@@ -770,19 +770,19 @@ internal partial class MainPlayer : ClientRole
 	public void OnSetSoul(IntPtr obj)
 	{
 		int index = Proto.Misc.SetSoul.get_index(obj);
-		int num = -1;
+		int mainSoulRefId = -1;
 		if (index == 0 && MainSoul != null)
 		{
-			num = MainSoul.RefId;
+			mainSoulRefId = MainSoul.RefId;
 		}
-		int num2 = -1;
+		int deployPos = -1;
 		if (!Proto.Misc.SetSoul.has_soul(obj))
 		{
-			// On removal, num2 keeps the removed soul's deploy position so that position's view is
+			// On removal, deployPos keeps the removed soul's deploy position so that position's view is
 			// refreshed.
 			if (soul_[index] != null)
 			{
-				num2 = soul_[index].BindDeploy;
+				deployPos = soul_[index].BindDeploy;
 			}
 			soul_[index] = null;
 		}
@@ -792,12 +792,12 @@ internal partial class MainPlayer : ClientRole
 			int refid = Proto.Soul.get_refid(soul);
 			Soul soul2 = Soul.Create(refid);
 			soul2.ReadFromProto(soul);
-			num2 = soul2.BindDeploy;
+			deployPos = soul2.BindDeploy;
 			// Unbinds any soul already on this deploy position, so each position has at most one
 			// bound soul. The search runs before soul_[index] is replaced.
-			if (num2 != -1)
+			if (deployPos != -1)
 			{
-				GetSoulBindDeploy(num2, out var soul_index);
+				GetSoulBindDeploy(deployPos, out var soul_index);
 				if (soul_index != -1)
 				{
 					soul_[soul_index].BindDeploy = -1;
@@ -805,12 +805,12 @@ internal partial class MainPlayer : ClientRole
 			}
 			soul_[index] = soul2;
 		}
-		if (num2 != -1)
+		if (deployPos != -1)
 		{
-			SoulDeploy deployByPos = GetDeployByPos(num2);
-			RaiseUpdateDeployEvent(deployByPos, num2);
+			SoulDeploy deployByPos = GetDeployByPos(deployPos);
+			RaiseUpdateDeployEvent(deployByPos, deployPos);
 		}
-		if (MainSoul != null && MainSoul.RefId != num)
+		if (MainSoul != null && MainSoul.RefId != mainSoulRefId)
 		{
 			InitSoulSkill();
 			InitSoulShortCut();
@@ -862,7 +862,7 @@ internal partial class MainPlayer : ClientRole
 	/// </summary>
 	public int GetTotalSoulFightValue()
 	{
-		int num = 0;
+		int total = 0;
 		for (int i = 0; i < 5; i++)
 		{
 			Soul soul = GetSoul(i);
@@ -870,19 +870,19 @@ internal partial class MainPlayer : ClientRole
 			{
 				if (i == 0)
 				{
-					num += soul.FightValue;
+					total += soul.FightValue;
 					continue;
 				}
-				int num2 = 5;
+				int rate = 5;
 				SoulDeploy deployByPos = GetDeployByPos(soul.BindDeploy);
 				if (deployByPos != null)
 				{
-					num2 = deployByPos.PropAddRate;
+					rate = deployByPos.PropAddRate;
 				}
-				num += (int)((float)soul.FightValue * ((float)num2 / 100f));
+				total += (int)((float)soul.FightValue * ((float)rate / 100f));
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public void SendTurnSoul()
@@ -1220,19 +1220,19 @@ internal partial class MainPlayer : ClientRole
 	/// </summary>
 	private void StarsReadAll(IntPtr obj)
 	{
-		for (short num = 0; num < 5; num = (short)(num + 1))
+		for (short i = 0; i < 5; i = (short)(i + 1))
 		{
-			stars_[num] = ClientStars.Create(num + 1);
-			if (stars_[num] == null)
+			stars_[i] = ClientStars.Create(i + 1);
+			if (stars_[i] == null)
 			{
 				return;
 			}
 		}
-		int num2 = Proto.StarsArray.index_size(obj);
-		for (short num3 = 0; num3 < num2; num3 = (short)(num3 + 1))
+		int count = Proto.StarsArray.index_size(obj);
+		for (short j = 0; j < count; j = (short)(j + 1))
 		{
-			int index = Proto.StarsArray.get_index(obj, num3);
-			IntPtr stars = Proto.StarsArray.get_stars(obj, num3);
+			int index = Proto.StarsArray.get_index(obj, j);
+			IntPtr stars = Proto.StarsArray.get_stars(obj, j);
 			if (index < stars_.Length)
 			{
 				stars_[index].ReadFromProto(stars);
