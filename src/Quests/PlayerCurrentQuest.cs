@@ -255,8 +255,8 @@ class PlayerCurrentQuest : IComparable<PlayerCurrentQuest>
         exp = 0;
         if (qr == null)
             return;
-        money = (int)qr.AwardMoney;
-        exp = (int)qr.AwardExp;
+        money = qr.AwardMoney;
+        exp = qr.AwardExp;
 
         PlayerCurrentQuest pcq = MainPlayer.Instance == null ? null : MainPlayer.Instance.GetCurrentQuest(qr.QuestId);
         if (pcq == null)

@@ -60,7 +60,7 @@ public class ClientItem
 			return null;
 		ClientItem item = Create(Proto.Item.get_refid(ptr), Proto.Item.get_count(ptr));
 		item.sn = Proto.Item.get_sn(ptr);
-		item.flag_ = (uint)Proto.Item.get_flag(ptr);
+		item.flag_ = Proto.Item.get_flag(ptr);
 		if (Proto.Item.has_quality(ptr))
 			item.quality = Proto.Item.get_quality(ptr);
 		item.stars = Proto.Item.get_stars(ptr);

@@ -494,7 +494,7 @@ partial class MainPlayer : ClientRole
 		}
 		else if (subid == (int)Proto.PVP.Type.Result)
 		{
-			PVPResultUI.OnPVPResult((int)Proto.PVP.get_result(ptr));
+			PVPResultUI.OnPVPResult(Proto.PVP.get_result(ptr));
 		}
 	}
 

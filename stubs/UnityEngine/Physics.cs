@@ -105,8 +105,7 @@ namespace UnityEngine
         }
         public static bool Raycast(Vector3 origin, Vector3 direction, float distance, int layerMask)
         {
-            RaycastHit hit;
-            return Raycast(new Ray(origin, direction), out hit, distance, layerMask);
+            return Raycast(new Ray(origin, direction), out _, distance, layerMask);
         }
     }
 }

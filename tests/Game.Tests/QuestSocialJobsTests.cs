@@ -156,7 +156,7 @@ public class QuestSocialJobsTests
 				Assert.False(mp.RequestRelationships());
 				Assert.True(LoginTests.PumpUntil(() => changes == 1), "no relation list");
 				Assert.True(mp.Friends[dianwei.Sn].OnLine);
-				mp.CreateDungeon(-1, (short)7, null);
+				mp.CreateDungeon(-1, 7, null);
 				Assert.True(LoginTests.PumpUntil(() => mp.teamID > 0), "no team made");
 				dianwei.Send(Proto.PROTOCAL_TYPE.TEAM_DUNGEON, Proto.TeamDungeon.Create, Proto.TeamDungeon.Free, Proto.TeamDungeon.Serialize, m =>
 				{

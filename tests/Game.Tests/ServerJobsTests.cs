@@ -198,7 +198,7 @@ public class ServerJobsTests
 			{
 				MainPlayer mp = MainPlayer.Instance;
 				Chat.Reset();
-				mp.CreateDungeon(-1, (short)7, null);
+				mp.CreateDungeon(-1, 7, null);
 				Assert.True(LoginTests.PumpUntil(() => mp.teamID > 0), "no team info after creating a room");
 				Assert.True(mp.IsTeamCaptain());
 
@@ -548,9 +548,8 @@ public class ServerJobsTests
 				MainPlayer.Instance.WipeDungeon(101, 2);
 				MainPlayer.Instance.EnterDungeon(1, -1);
 				EnterAgain();
-				int free, extra;
-				Assert.Equal(3, MainPlayer.Instance.GetDungeonEnterCount(101, out free, out extra));
-				Assert.Equal(0, MainPlayer.Instance.GetDungeonEnterCount(1, out free, out extra));
+				Assert.Equal(3, MainPlayer.Instance.GetDungeonEnterCount(101, out _, out _));
+				Assert.Equal(0, MainPlayer.Instance.GetDungeonEnterCount(1, out _, out _));
 			}
 		}
 		finally
