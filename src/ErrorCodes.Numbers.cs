@@ -1619,11 +1619,10 @@ internal static partial class ErrorCodes
 		ICON_NAME_FUN_WING_ADVANCE = 14024;
 		// Hint keys start at 1 and rise by one per described field. With N described fields the
 		// keys are exactly 1..N, so a code of 0 or above N never has a hint entry.
-		int num = 1;
-		Type typeFromHandle = typeof(ErrorCodes);
+		int code = 1;
 		// GetFields() without binding flags returns only public fields. A non-public field is
 		// never renumbered, even if it carries EditorEnumAttribute.
-		FieldInfo[] fields = typeFromHandle.GetFields();
+		FieldInfo[] fields = typeof(ErrorCodes).GetFields();
 		// Described fields are numbered in the order GetFields returns them, and .NET does not
 		// promise that this is declaration order. Adding, removing or moving one described field
 		// shifts the number of every described field after it, and its hints_ key moves with it.
@@ -1636,15 +1635,15 @@ internal static partial class ErrorCodes
 			if (!(editorEnumAttribute == null))
 			{
 				// Each described field's new value is also its key in hints_, so hints_[thatField]
-				// returns that field's own Name. num only grows, so a key never repeats and Add
+				// returns that field's own Name. code only grows, so a key never repeats and Add
 				// never throws for a duplicate here.
-				hints_.Add(num, editorEnumAttribute.Name);
+				hints_.Add(code, editorEnumAttribute.Name);
 				// This overwrites the number the assignments above gave the field, so for a
 				// described field only this value remains. A null target works because every field
 				// of a static class is static. The field must accept an int, or SetValue throws
 				// ArgumentException.
-				fieldInfo.SetValue(null, num);
-				num++;
+				fieldInfo.SetValue(null, code);
+				code++;
 			}
 		}
 	}
