@@ -57,8 +57,8 @@ class QuestHolidayRange_RepeatByWeek : QuestHolidayRange
         {
             return string.Format(ErrorCodes.GetText(ErrorCodes.Every_Week) + "{0}", WeekName[beginOfWeek_]);
         }
-        // A range starting on Sunday is listed day by day from Monday up to the end day, leaving
-        // Sunday out of the text.
+        // A range starting on Sunday is listed day by day from Monday up to the end day, with
+        // Sunday (ErrorCodes.Day) last.
         if (beginOfWeek_ == 0)
         {
             if (endOfWeek_ == 6)
