@@ -41,8 +41,8 @@ public class MiscSwordPoolProxy : MiscProxyT<SwordPoolConfig>
         /// </summary>
         for (int i = 0; i < config.time_score.Length; i++)
         {
-            // curMax starts at int.MaxValue, so the first row whose max_value exceeds time qualifies. When nothing
-            // matches, index stays 0 and row 0's score is used.
+            // curMax starts at int.MaxValue, so the first row whose max_value exceeds time
+            // qualifies. When nothing matches, index stays 0 and row 0's score is used.
             if (time < config.time_score[i].max_value && config.time_score[i].max_value <= curMax)
             {
                 curMax = config.time_score[i].max_value;
