@@ -419,4 +419,33 @@ public class CompanionJobsTests
 			ServerJobsTests.Leave();
 		}
 	}
+
+	[Fact]
+	public void TheSoulDeployWindowShowsEachClosedFormationsOpenLevel()
+	{
+		LoadTables();
+		UnityEngine.GameObject go = new UnityEngine.GameObject("SoulTacticalMain");
+		go.SetActive(false);
+		SoulTacticalMain window = go.AddComponent<SoulTacticalMain>();
+		window.steps = new UILabel[4];
+		window.icons = new UITexture[4];
+		window.colliders = new UnityEngine.Collider[4];
+		UIFrameworkTests.Fill(window);
+		try
+		{
+			using (ServerJobsTests.EnterGame("deploy-window-tester", "Machao"))
+			{
+				go.SetActive(true);
+				// The first formation is open at level 0 and the other three are closed: each shows the level its first level opens at.
+				int[] opens = { 1, 20, 30, 40 };
+				for (int pos = 0; pos < 4; pos++)
+					Assert.Equal(ErrorCodes.GetTextFormat(ErrorCodes.SOULDERPLOY_OPENLEVEL, opens[pos]), window.steps[pos].text);
+			}
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+			ServerJobsTests.Leave();
+		}
+	}
 }
