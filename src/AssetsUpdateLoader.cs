@@ -27,9 +27,6 @@ public class AssetsUpdateLoader
                 DownFormSever.Add(list.Key);
             }
         }
-        // The local list is replaced with the server's before the copies run, so a copy that fails
-        // will not be retried on the next compare.
-        LoadtextInMobile.CreateXML("updatelist.txt", Severlist);
     }
     static IEnumerator DownAssetFormSever()
     {
@@ -41,15 +38,20 @@ public class AssetsUpdateLoader
             {
                 yield return www;
 
-                // Only the error is logged; the bytes are still written, even when the request
-                // failed.
+                // A failed request is logged and writes nothing, so the copy in storage stays whole,
+                // and its server version is not recorded, so the next compare queues it again.
                 if (!string.IsNullOrEmpty(www.error))
+                {
                     LOG.Debug(www.error);
-
-                System.IO.File.WriteAllBytes(Application.persistentDataPath + "//" + DownFormSever[updateindex], www.bytes);
+                    Severlist.Remove((string)DownFormSever[updateindex]);
+                }
+                else
+                    System.IO.File.WriteAllBytes(Application.persistentDataPath + "//" + DownFormSever[updateindex], www.bytes);
             }
             updateindex++;
         }
+        // The local list takes the server's versions only once the copies have run.
+        LoadtextInMobile.CreateXML("updatelist.txt", Severlist);
     }
 
     public static string GetSeverUpdatePath(string head, string path) {

@@ -41,6 +41,7 @@ public class HelpTips : IDisposable
         try
         {
             XmlDocument xmldoc = new XmlDocument();
+            xmldoc.Load(XYDirectory.Res + "res/TXT/HelpTipsContent.xml");
             XmlNode node = xmldoc.SelectSingleNode("Main");
             if (node == null)
             {

@@ -61,8 +61,8 @@ public class ItemTipUI : MonoBehaviour {
             }
             
         }
-        // SetUseType decides the final button layout and turns UseBtn back on first, so the CanUse
-        // toggle above does not hold once this runs.
+        // SetUseType decides the final button layout; it keeps the CanUse toggle above and may only
+        // hide UseBtn.
         SetUseType(useType);
         int lineBreakCount = GlobalFun.stringLineBreakCount(Func.text);
         Vector3 lPos; 
@@ -176,8 +176,8 @@ public class ItemTipUI : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Resets every button to its default, then applies the layout for the given mode. An unknown
-    /// mode string leaves the defaults in place.
+    /// Resets every other button to its default (UseBtn keeps the CanUse state its caller set), then
+    /// applies the layout for the given mode. An unknown mode string leaves the defaults in place.
     /// </summary>
     private void SetUseType(string type)
     {
@@ -185,7 +185,6 @@ public class ItemTipUI : MonoBehaviour {
         {
             CompoundBtn.SetActive(false);
         } 
-        UseBtn.SetActive(true);
         BagComoundBtn.SetActive(false);
         BagExchangeBtn.SetActive(false);
         if (type == "UseInBag")

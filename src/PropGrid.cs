@@ -84,9 +84,8 @@ public class PropGrid : MonoBehaviour
 			if (backGroundBoxCollider)
 			{
 				Vector3 collSize = backGroundBoxCollider.size;
-				// This divides by maxPerLine, so it relies on maxPerLine being greater than 0
-				// whenever a collider is set.
-				collSize.x = (float)index * cellWidth / maxPerLine + cellWidth;
+				// Without a line limit the children stand in one column, one cell wide.
+				collSize.x = (maxPerLine > 0 ? (float)index * cellWidth / maxPerLine : 0f) + cellWidth;
 				Vector3 collCenter = backGroundBoxCollider.center;
 				collCenter.x = collSize.x / 2f;
 				backGroundBoxCollider.size = collSize;

@@ -333,4 +333,20 @@ public class UIFrameworkLoopTests
         Assert.True(pages.isFirstPage && pages.isLastPage);
         Object.DestroyImmediate(go);
     }
+
+    [Fact]
+    public void AVerticalPropGridWithNoLineLimitStacksItsChildrenAndSizesItsBackgroundToOneColumn()
+    {
+        GameObject go = new GameObject("Goods");
+        PropGrid grid = go.AddComponent<PropGrid>();
+        grid.arrangement = PropGrid.Arrangement.Vertical;
+        grid.backGroundBoxCollider = go.AddComponent<BoxCollider>();
+        for (int i = 0; i < 2; i++)
+            new GameObject("goods" + i).transform.parent = go.transform;
+        grid.Reposition();
+        Assert.Equal(-400f, go.transform.GetChild(1).localPosition.y);
+        Assert.Equal(200f, grid.backGroundBoxCollider.size.x);
+        Assert.Equal(100f, grid.backGroundBoxCollider.center.x);
+        Object.DestroyImmediate(go);
+    }
 }
